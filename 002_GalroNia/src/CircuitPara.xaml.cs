@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace GalroNia
+{
+	public partial class CircuitPara : Control
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace PellaRen
+{
+     public partial class App : Application
+    {
+    }
+}
