@@ -10,8 +10,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Numerics;
-using MathNet.Numerics;
-using System.Windows.Controls.DataVisualization.Charting;
 
 namespace GalroNia
 {

@@ -6,12 +6,9 @@ using System.Windows.Input;
 using System.Globalization;
 using MathNet.Numerics.LinearAlgebra;
 using MathNet.Numerics.LinearAlgebra.Double;
-using MathNet.Numerics;
 using System.Windows.Forms;
 
 using GalroNia.Properties;
-using GalroNia.GalroNiaDataContext;
-using GalroNia.OutputRailModule;
 
 
 namespace GalroNia

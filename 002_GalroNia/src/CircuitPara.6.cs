@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Numerics;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Controls;
-using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows;
 using System.Data.Objects;
 

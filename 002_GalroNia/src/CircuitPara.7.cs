@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using MathNet.Numerics;
-using System.Data.SqlServerCe;
 using System.Numerics;
 
 

@@ -7,13 +7,6 @@ namespace GalroNia
 {
     public partial class ConverterSpec : Control
     {
-        public double NomSwitchingFreq { get; set; } // Nominal switching freq in Hz
-        public enumType Type { get; set; }
-        public String PartName { get; set; }
-
-		public String LastSavedFilesCultureInfo { get; set; }
-		public String LastLoadedFilesCultureInfo { get; set; }
-
         public ConverterSpec()
         {
             this.DataContext = this;

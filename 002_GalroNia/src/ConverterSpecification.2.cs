@@ -1,4 +1,3 @@
-using dotMath;
 using System;
 using System.Windows.Controls;
 using System.Windows;
@@ -6,7 +5,6 @@ using System.Linq;
 using System.Resources;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using System.Data.SqlServerCe;
 
 namespace GalroNia
 {

@@ -26,7 +26,6 @@ namespace GalroNia
     using System.Windows.Media;
     using System.Data;
     using Microsoft.Win32;
-    using System.Data.SqlServerCe;
     using System.IO;
     using System.Windows.Media.Effects;
     using System.Windows.Shapes;

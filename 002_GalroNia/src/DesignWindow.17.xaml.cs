@@ -1,21 +1,14 @@
-using GalroNia.DataStructures;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Resources;
-using Excel = Microsoft.Office.Interop.Excel;
-using Visio = Microsoft.Office.Interop.Visio;
 using GalroNia.Properties;
 using System.Xml.Linq;
-using HelixToolkit.Wpf;
 using System.Windows.Media.Media3D;
-using MathNet.Numerics;
 using MathNet.Numerics.IntegralTransforms;
 using MathNet.Numerics.LinearAlgebra;
 using MathNet.Numerics.LinearAlgebra.Double;
 using MathNet.Numerics.Distributions;
 using MathNet.Numerics.Statistics;
-using Microsoft.DiaSymReader;
-using HidSharp;
 using System.Windows.Media.Effects;
 
 namespace GalroNia

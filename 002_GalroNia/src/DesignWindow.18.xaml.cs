@@ -6,12 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Microsoft.Windows.Controls;
 
 using System.IO.Packaging;
 using System.IO.Compression;
 using System.Data;
-using System.Data.SqlServerCe;
 using System.Data.Common;
 using System.Data.EntityClient;
 using System.Data.Objects;
@@ -24,11 +22,8 @@ using System.Windows.Markup;
 
 using System.Windows.Interop;
 using System.Windows.Media.Effects;
-using System.Windows.Printing;
-using System.Windows.Serialization;
 using System.Windows.Xps.Packaging;
 
-using System.Windows.Controls.DataVisualization.Charting;
 
 using GalroNia;
 

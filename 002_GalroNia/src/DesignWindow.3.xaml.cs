@@ -12,8 +12,6 @@ using System.Xml.Serialization;
 using System.Linq.Expressions;
 using System.Windows.Media.Animation;
 using System.Diagnostics;//allows easy stopwatch to profile parts of code
-using GalroNia.CustomLibrary;
-using GalroNia.SerializationLibrary;
 using GalroNia;
 using Winforms = System.Windows.Forms;
 

@@ -12,12 +12,10 @@ using System.Windows.Documents.Serialization;
 using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps.Serialization;
-using MathNet.Numerics;
 using System.Windows.Media;
 using System.Xml.Linq;
 using System.Reflection;
 using System.Collections.Generic;
-using System.Data.SqlServerCe;
 using Microsoft.Win32;
 using System.Globalization;
 

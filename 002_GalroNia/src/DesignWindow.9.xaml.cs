@@ -9,7 +9,6 @@ using System.Data.Entity;
 using System.Windows;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Timers;
-using MathNet.Numerics;
 using System.Windows.Markup;
 using System.Resources;
 using System.Windows.Media.Animation;

@@ -11,7 +11,6 @@ namespace GalroNia
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Controls.DataVisualization.Charting;
     using System.Windows.Documents;
     using System.Windows.Markup;
     using System.Windows.Media;

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using GalroNia.EnumTypes;
-using item = System.Collections.Generic.KeyValuePair<string, GalroNia.Imaginary>;
-using transFunc = System.Collections.Generic.KeyValuePair<string, GalroNia.TransFunc>;
+using static GalroNia.EnumTypes;
 using Point = System.Windows.Point;
 
 namespace GalroNia

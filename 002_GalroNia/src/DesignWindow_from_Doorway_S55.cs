@@ -1,4 +1,3 @@
-using MathNet.Numerics;
 using Microsoft.Win32;
 using System;
 using System.ComponentModel;

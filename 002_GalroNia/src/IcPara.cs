@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows;
-using GalroNia.Settings;
-using CALSDK;
 
 namespace GalroNia
 {

@@ -1,10 +1,8 @@
-using GalroNia.CalvoVexDataSetTableAdapters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using static GalroNia.CommonFunctionsStaticClass;
 using static GalroNia.PrideDor;
 
 namespace GalroNia

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Linq.Expressions;
 using System.Windows.Media;
-using GalroNia.Custom_Circuits;
 using System.Windows.Input; 
 
 namespace GalroNia

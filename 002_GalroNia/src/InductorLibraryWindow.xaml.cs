@@ -1,15 +1,11 @@
 using System;
 using GalroNia;
-using System.Data.Entity.Infrastructure;
 using MathNet.Numerics.LinearAlgebra;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
-using System.Data.SqlServerCe;
-using GalroNia.CommonClasses;
-using GalroNia.DataModel;
 using System.Data.Objects.SqlClient;
 using System.Data.Objects;
 using System.Globalization;

@@ -4,7 +4,6 @@ namespace GalroNia
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Threading;
-    using System.Windows.Controls.DataVisualization.Charting;
     using System.Windows.Resources;
 
 

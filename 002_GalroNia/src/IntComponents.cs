@@ -1,4 +1,3 @@
-using GalroNia.DataExchange.BillOfMaterialDataProvider;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

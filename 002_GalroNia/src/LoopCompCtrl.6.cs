@@ -5,26 +5,16 @@ using System.Text;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.DataVisualization;
-using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Input;
 using System.Windows.Media;
 using GalroNia.Properties;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Shapes;
-using Melrovo.LTpowerAnalyzer.LoopAnalysis;
 using Brushes = System.Windows.Media.Brushes;
 using Label = System.Windows.Controls.Label;
 using Color = System.Windows.Media.Color;
-using Melrovo.LTpowerAnalyzer;
-using Melrovo.Framework.UI.Elements;
 using System.Globalization;
-using Melrovo.Base.Models;
-using GalroNia.Managers;
-using LTpowerASC;
-using GalroNia.Datasets;
-using Melrovo.Accessories.Config.Reporting;
 
 namespace GalroNia
 {

@@ -9,7 +9,6 @@ using System.Numerics; //For Complex
 using System.Windows.Forms; // For ProgressBar
 using ProgressBar = System.Windows.Forms.ProgressBar;
 using System.Windows.Documents;
-using System.Data.SqlServerCe;
 using System.Data.Common;
 using System.Data.Entity;
 
@@ -22,7 +21,6 @@ using System.Data.EntityClient;
 using System.Data.Objects;
 using System.ComponentModel;
 
-using LTSpiceFunctions;
 
 namespace GalroNia
 {
@@ -175,7 +173,6 @@ namespace GalroNia
 
         #region ***** Create Instances of Classes for clicking menu in menu bar in Loop Compensation Tab *****
 
-        EditAxesPreferencesLoadTransientMethod2 editAxesPreferencesLoadTransientMethod2 = new EditAxesPreferencesLoadTransientMethod2(); // Instance of EditAxesPreferences
         #endregion
 
 

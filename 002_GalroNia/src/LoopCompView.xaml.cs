@@ -16,11 +16,9 @@ namespace GalroNia
     /// overlay series: the live curve, Freeze, CrossX, CrossY, Strip and Imported. Keep new curves
     /// to that pattern so the sets stay parallel across charts.
     /// </summary>
-    public class LoopCompCtrl : Control
+    public partial class LoopCompCtrl : Control
     {
-        private OutputRailData outputRailData;
         public OutputRailDataDisplay outputRailDataDisplay;
-        private DesignWindow designWindow;
         public IcAbsMax icAbsMax;
 
         public OutputRailDataDisplayComponentCout outputRailDataDisplayComponentCout;

@@ -3,15 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows;
-using System.Windows.Controls.DataVisualization.Charting;
-using System.Windows.Controls.DataVisualization;
 using System.Windows.Threading;
-using PowerCADLibrary.DataModel;
-using PowerCADLibrary.DataModel.InputPages;
-using PowerCADLibrary.DataModel.InputPages.Design;
-using PowerCADLibrary.DataModel.InputPages.Compensation;
-using PowerCADLibrary.DataAccess;
-using PowerCADLibrary.DataConversion;
 using System.Windows.Documents;
 using System.Printing;
 

@@ -1,6 +1,3 @@
-using ET_Equations.PSpice;
-using GalroNia.DataBase;
-using LTspice;
 using MathNet.Numerics.LinearAlgebra;
 using System;
 using System.Collections.Generic;
@@ -8,10 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using System.Data.SqlServerCe;
-using Microsoft.Windows.Controls;
 using System.Windows.Media.Animation;
-using System.Windows.Controls.DataVisualization;
 using System.Windows.Controls.DataVisualization.Charting;
 
 namespace GalroNia

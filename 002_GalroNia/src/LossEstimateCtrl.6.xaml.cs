@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Resources;
 using System.Windows.Threading;
 using System.Printing;
-using System.Windows.Controls.DataVisualization.Charting;
 using System.Globalization;
 
 namespace GalroNia
@@ -15,27 +14,6 @@ namespace GalroNia
     public partial class LossEstimateCtrl : Control
     {
         #region Properties and Variables
-
-        string partTopology;
-        public double InductorCoreLoss { get; set; }
-        public double ExtvccVoltage { get; set; }
-        public double TotalCinLoss { get; set; }
-        public double ControlFetThermalImpedanceStage1 { get; set; }
-        public double RdsControlStage1 { get; set; }
-        public double SyncFetThermalImpedanceStage1 { get; set; }
-        public double RdsSyncStage1 { get; set; }
-        public double SyncFetThermalImpedanceStage2 { get; set; }
-
-        public double Iq;
-
-        TextBox tbEXTVCC;
-
-        OutputRailData outputRailData;
-        DesignWindow designWindow;
-
-        public double newExtvcc, oldExtvcc;
-
-        public MOSFETpara controlMOSparaStage1, syncMOSparaStage1, controlMOSparaStage2, syncMOSparaStage2;
 
         #endregion
 

@@ -94,26 +94,6 @@ namespace GalroNia
         public double newExtvcc;
         public double oldExtvcc;
 
-        private double _totalRsenseLoss;
-        private double _totalDCRLoss;
-        private double _totalControlCondLoss;
-        private double _totalControlCondLoss2;
-        private double _totalSyncCondLoss;
-        private double _totalSyncCondLoss2;
-        private double _totalControlDrivingLoss;
-        private double _totalSyncDrivingLoss;
-        private double _totalBodyDiodeLoss;
-        private double _totalBodyDiodeLossControl;
-        private double _totalControlTurnOnLoss;
-        private double _totalControlTurnOffLoss;
-        private double _totalIqLoss;
-        private double _totalSyncTurnOnLoss;
-        private double _totalSyncTurnOffLoss;
-        private double _totalLDOLossFromControlFet;
-        private double _totalLDOLossFromSyncFet;
-        private double _totalLoss;
-        private double _efficiency;
-
         //I need to check if for the buck boost operating mode needs to be changed, this can happen since the estimate
         //control will update information based on Vin and since for a Buck Boost there is a blurred line where Vin == Vout
         private string GetOperatingModeAppend(OutputRailData outData)

@@ -1,9 +1,6 @@
 using GalroNia;
-using GalroNia.HRParts;
-using GalroNia.ICsWithout.Emulators;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlServerCe;
 using System.Globalization;
 using System.IO;
 using System.IO.Ports;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media.Animation;
 using System.Globalization;
-using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Controls;
 
 namespace GalroNia

@@ -1,5 +1,3 @@
-using GalroNia.DataTables;
-using MathNet.Numerics;
 using MathNet.Numerics.LinearAlgebra;
 using System.Windows.Controls;
 

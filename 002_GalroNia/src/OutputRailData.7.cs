@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Controls.DataVisualization.Charting;
 
 namespace GalroNia
 {

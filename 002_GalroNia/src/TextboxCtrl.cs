@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using GalroNia.EnumTypes;
+using static GalroNia.EnumTypes;
 using System.Windows.Controls.Primitives;
 
 namespace GalroNia

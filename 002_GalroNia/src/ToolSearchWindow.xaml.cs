@@ -16,11 +16,7 @@ using Microsoft.Win32;
 using System.Diagnostics;
 using MathNet.Numerics.LinearAlgebra.Double;
 using MathNet.Numerics.LinearAlgebra.Double.Solvers;
-using MathNet.Numerics.LinearAlgebra.Generic.Solvers;
-using MathNet.Numerics.LinearAlgebra.Generic;
-using MathNet.Numerics.LinearAlgebra.Double.Decomposition.QR;
 
-using MathNet.Numerics;
 using MathNet.Numerics.Distributions;
 
 

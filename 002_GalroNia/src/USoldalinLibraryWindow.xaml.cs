@@ -3,10 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Data.Entity;
-using AppLibrary;
 using System.Windows.Forms.DataVisualization.Charting;
-using System.Data.SqlServerCe;
-using LTspiceWrapper;
 
 namespace GalroNia
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Data.SqlServerCe;
 
 using System.Windows;
 using System.Windows.Controls;
