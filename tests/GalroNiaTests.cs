@@ -1,0 +1,179 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Numerics;
+using GalroNia;
+using Xunit;
+
+public class GalroNiaTests
+{
+    // A 12 V -> 3.3 V, 10 A, 500 kHz single-phase synchronous buck in peak current mode with
+    // resistor sensing: 1.5 uH, 3 mOhm sense resistor, 2 x 330 uF bulk and 2 x 100 uF ceramic
+    // output capacitors, Gm compensator Rth 10 kOhm / Cth 2.2 nF / Cthp 100 pF, 45.3k/10k divider.
+    class Buck
+    {
+        public string ControlType = "PeakCurrentMode";
+        public double Vin = 12, Vo = 3.3, Io = 10, Fs = 500e3, Lo = 1.5e-6, DCR = 2e-3, Rsense = 3e-3, NPh = 1;
+        public double Cob = 330e-6, ESRb = 9e-3, ESLb = 1e-9, Numb = 2;
+        public double Coc = 100e-6, ESRc = 2e-3, ESLc = 0.5e-9, Numc = 2;
+        public double Gm = 2e-3, Roth = 2e6, Rth = 10e3, Cth = 2.2e-9, Cthp = 100e-12;
+        public double RfbTop = 45.3e3, RfbBot = 10e3, CfbTop = 0, Vref = 0.6;
+        public double Ilim = 0.075, Vith = 1.2, OpAmpHFPole = 10e6;
+        public double[] SlopCompSlop = Enumerable.Repeat(0.01, 101).ToArray();
+        public bool ExcludeFBDividerGain = false;
+        // Current sensing: 1 = sense resistor, 0 = inductor DCR through the SenseRs/SenseC filter (SenseRp across SenseC).
+        public double SenseConfig = 1, SenseRs = 0, SenseC = 0, SenseRp = 0;
+
+        public Complex Tv(double f) => new TransferFunc().Tv(freq: f,
+            Cob: Cob, ESRb: ESRb, ESLb: ESLb, Numb: Numb, EquivCoc: Coc, EquivESRc: ESRc, EquivESLc: ESLc, EquivNumc: Numc,
+            Vin: Vin, Vo: Vo, Io: Io, Fs: Fs, Lo: Lo, DCR: DCR, SenseC: SenseC, SenseRs: SenseRs, SenseRp: SenseRp, SlopCompSlop: SlopCompSlop,
+            Ilim: Ilim, Vith: Vith, RfbTopActual: RfbTop, RfbBotActual: RfbBot, CfbTopActual: CfbTop, CfbBotActual: 0,
+            Cthp: Cthp, IntCthp: 0, Cth: Cth, IntCth: 0, Rth: Rth, IntRth: 0, Roth: Roth, Gm: Gm, Rsense: Rsense, CurrentSensingConfigurationType: SenseConfig,
+            CompConfigurationType: 0, CanDisableInterComp: false, HasInterComp: false, Ccomp: 0, IlimOfSlopeCompSlope: Ilim, NPh: NPh, OpAmpHFPole: OpAmpHFPole,
+            ControlType: ControlType, CanDisableOtherGmForPara: false, NIc: 1, CurrentSenseDCPathGainKc: 1, SenseRsDC: 0, SenseCDC: 0,
+            UltraLowDCRSensingInternalRx: 0, UltraLowDCRSensingInternalCx: 0,
+            IsSynchronous: true, TonMin: 50e-9, RdsOnControl: 5e-3, Vdiode: 0.5, PartTopology: "Buck",
+            OutputCur: Io, RdsControl: 5e-3, RdsSync: 3e-3, IoutProgType: 0, IlimRangeSelectedMaxValue: 0, VoutProgType: 1, RemoteSenseAmpR: 0,
+            SenseCdcr2: 0, dcrSensingNetworkHasCdcr2: false, Amod: 0, RfbTop: RfbTop, R3: 0, C3: 0, R2: 0, C1: 0, C2: 0,
+            IncludeNonIdealEASpecs: false, NonIdealEAAvol: 0, NonIdealEAGBW: 0, NonIdealEASlope: 0, Mode: "Buck", HasNoKcGainForStdDCRSensing: false, HasAthFixed: false, FixedAth: 0,
+            RthAreParalleledForPolyPhase: false, IsMasterSlave: false, NPhSlave: 0,
+            CurrentSensingAmpRx: 0, CurrentSensingAmpGm: 0, CurrentSensingAmpRcs1: 0, CurrentSensingAmpRcs2: 0, CurrentSensingAmpCcs1: 0, CurrentSensingAmpCcs2: 0, ExcludeFBDividerGain: ExcludeFBDividerGain, R1: 0, HasInterCthpOnly: false,
+            CurrentSensingAmpRcs3: 0, CurrentSensingAmpCcs3: 0, CurrentSensingAmpRceaFilter: 0, CurrentSensingAmpCceaFilter: 0,
+            CompensatorHFPole: 0, IntCfbTop: 0, IntCfbBot: 0,
+            CanDoUltraLowDCRSensing: false, CanDoUltraLowRsenseSensing: false, SenseRpDC: 0, CanDisableOtherRothForPara: false,
+            Cobf: 0, ESRbf: 0, ESLbf: 0, Numbf: 0, Cocf: 0, ESRcf: 0, ESLcf: 0, Numcf: 0, Ls: 0, DCRs: 0, OutputLCFilterEnabled: false, OutputLCFilterSensingIsLocal: false, OutputLCFilterSensingIsRemote: false);
+
+        // Output deviation (mV) at time t after a load step from IstepLow to IstepHigh at slew Didt (A/s).
+        public double Transient(double t, double IstepLow, double IstepHigh, double Didt, double LoopBW) => new TransferFunc().LoadTransientApproxByOutputImpedance(t: t,
+            Vin: Vin, Io: Io, NPh: NPh, Vo: Vo, Fs: Fs, Lo: Lo, DCR: DCR, SenseRp: SenseRp, SenseRs: SenseRs, SenseC: SenseC,
+            SlopCompSlop: SlopCompSlop, Cob: Cob, ESRb: ESRb, ESLb: ESLb, Numb: Numb, EquivCoc: Coc, EquivESRc: ESRc, EquivESLc: ESLc, EquivNumc: Numc,
+            Roth: Roth, Gm: Gm, Cthp: Cthp, IntCthp: 0, Cth: Cth, IntCth: 0, Rth: Rth, IntRth: 0, RfbTopActual: RfbTop, RfbBotActual: RfbBot, CfbTopActual: CfbTop, CfbBotActual: 0, Rsense: Rsense,
+            CurrentSensingConfigurationType: SenseConfig, CompConfigurationType: 0, CanDisableInterComp: false, HasInterComp: false, Ccomp: 0, Ilim: Ilim, Vith: Vith,
+            IlimOfSlopeCompSlope: Ilim, ControlType: ControlType, CanDisableOtherGmForPara: false, NIc: 1,
+            Vref: Vref, IstepHigh: IstepHigh, Didt: Didt, IstepLow: IstepLow, CurrentSenseDCPathGainKc: 1, SenseRsDC: 0, SenseCDC: 0,
+            UltraLowDCRSensingInternalRx: 0, UltraLowDCRSensingInternalCx: 0,
+            PartTopology: "Buck", OutputCur: Io, RdsControl: 5e-3, RdsSync: 3e-3, IoutProgType: 0, IlimRangeSelectedMaxValue: 0, VoutProgType: 1, RemoteSenseAmpR: 0,
+            SenseCdcr2: 0, dcrSensingNetworkHasCdcr2: false, Amod: 0, RfbTop: RfbTop, R3: 0, C3: 0, R2: 0, C1: 0, C2: 0,
+            OpAmpHFPole: OpAmpHFPole, IsSynchronous: true, TonMin: 50e-9, Vdiode: 0.5,
+            IncludeNonIdealEASpecs: false, NonIdealEAAvol: 0, NonIdealEAGBW: 0, NonIdealEASlope: 0, Mode: "Buck", HasNoKcGainForStdDCRSensing: false, HasAthFixed: false, FixedAth: 0,
+            RthAreParalleledForPolyPhase: false, IsMasterSlave: false, NPhSlave: 0,
+            LoopBW: LoopBW, GainY3_forLoadTrans: new double[100], DOT: 100, AxisX3_forLoadTrans: new double[100],
+            CurrentSensingAmpRx: 0, CurrentSensingAmpGm: 0, CurrentSensingAmpRcs1: 0, CurrentSensingAmpRcs2: 0, CurrentSensingAmpCcs1: 0, CurrentSensingAmpCcs2: 0, ExcludeFBDividerGain: ExcludeFBDividerGain, R1: 0, HasInterCthpOnly: false,
+            CurrentSensingAmpRcs3: 0, CurrentSensingAmpCcs3: 0, CurrentSensingAmpRceaFilter: 0, CurrentSensingAmpCceaFilter: 0,
+            CompensatorHFPole: 0, IntCfbTop: 0, IntCfbBot: 0,
+            CanDoUltraLowDCRSensing: false, CanDoUltraLowRsenseSensing: false, SenseRpDC: 0, CanDisableOtherRothForPara: false,
+            Cobf: 0, ESRbf: 0, ESLbf: 0, Numbf: 0, Cocf: 0, ESRcf: 0, ESLcf: 0, Numcf: 0, Ls: 0, DCRs: 0, OutputLCFilterEnabled: false, OutputLCFilterSensingIsLocal: false, OutputLCFilterSensingIsRemote: false).Item1;
+    }
+
+    // The loop compensation view's Bode curves: gain 20*log10|Tv| and phase margin angle(-Tv).
+    static double GainDb(Complex tv) => 20 * Math.Log10(Complex.Abs(tv));
+    static double PhaseMarginDeg(Complex tv) => Math.Atan2(-tv.Imaginary, -tv.Real) * 180 / Math.PI;
+
+    static double Crossover(Buck d)
+    {
+        double f = 100;
+        while (GainDb(d.Tv(f)) > 0) f *= 1.01;
+        return f;
+    }
+
+    [Fact]
+    public void LoopGainOfBuckCrossesOverNearCurrentModeEstimateWithPositivePhaseMargin()
+    {
+        var d = new Buck();
+        // Current-mode estimate: fc = Kdiv*Gm*Rth*(Ath/Rsense) / (2*pi*Cout) = 0.181*20*20.8/(2*pi*860uF) = 14 kHz.
+        double kdiv = d.RfbBot / (d.RfbTop + d.RfbBot);
+        double estimate = kdiv * d.Gm * d.Rth * (d.Ilim / d.Vith / d.Rsense) / (2 * Math.PI * (d.Numb * d.Cob + d.Numc * d.Coc));
+
+        Assert.True(GainDb(d.Tv(100)) > 30);
+        double fc = Crossover(d);
+        Assert.InRange(fc, estimate / 1.5, estimate * 1.5);
+        Assert.InRange(PhaseMarginDeg(d.Tv(fc)), 30, 90);
+        Assert.True(GainDb(d.Tv(d.Fs / 2)) < -10);
+    }
+
+    [Fact]
+    public void ExcludingTheDividerGainLeavesTheDividerOutOfTheLoopGain()
+    {
+        var d = new Buck();
+        var tv = d.Tv(10e3);
+        d.ExcludeFBDividerGain = true;
+        Assert.Equal((d.RfbTop + d.RfbBot) / d.RfbBot, Complex.Abs(d.Tv(10e3)) / Complex.Abs(tv), 6);
+    }
+
+    [Fact]
+    public void FeedForwardCapacitorAcrossTopResistorAddsPhaseMarginAtCrossover()
+    {
+        var d = new Buck();
+        double pm = PhaseMarginDeg(d.Tv(Crossover(d)));
+        d.CfbTop = 1 / (2 * Math.PI * 15e3 * d.RfbTop);
+        Assert.True(PhaseMarginDeg(d.Tv(Crossover(d))) > pm + 10);
+    }
+
+    [Fact]
+    public void DcrSensingWithMatchedFilterGivesTheLoopGainOfASenseResistorEqualToDcr()
+    {
+        var r = new Buck { Rsense = 2e-3 };
+        var dcr = new Buck { SenseConfig = 0, SenseRs = 1e3, SenseC = 1.5e-6 / 2e-3 / 1e3, SenseRp = 1e12 };
+        foreach (var f in new[] { 1e3, 10e3, 100e3 })
+        {
+            Assert.Equal(GainDb(r.Tv(f)), GainDb(dcr.Tv(f)), 3);
+            Assert.Equal(PhaseMarginDeg(r.Tv(f)), PhaseMarginDeg(dcr.Tv(f)), 3);
+        }
+    }
+
+    [Fact]
+    public void LoadStepDeviationPeaksNearCurrentOverCrossoverCapacitanceAndSettlesBack()
+    {
+        var d = new Buck();
+        double fc = Crossover(d);
+        // 0 -> 5 A at 5 A/us: ramp of 1 us.
+        var times = Enumerable.Range(0, 2000).Select(k => k * 0.25e-6).ToArray();
+        var mv = times.Select(t => d.Transient(t, 0, 5, 5e6, fc)).ToArray();
+        // Rule of thumb for the deviation: dI / (2*pi*fc*Cout), in mV.
+        double estimate = 1e3 * 5 / (2 * Math.PI * fc * (d.Numb * d.Cob + d.Numc * d.Coc));
+
+        Assert.Equal(0, d.Transient(-1e-6, 0, 5, 5e6, fc));
+        Assert.Equal(0, mv[0], 9);
+        Assert.InRange(mv.Max(), estimate / 2, estimate * 1.5);
+        Assert.InRange(Array.IndexOf(mv, mv.Max()) * 0.25e-6, 1e-6, 1 / fc);
+        Assert.True(Math.Abs(d.Transient(1e-3, 0, 5, 5e6, fc)) < 0.01);
+    }
+
+    [Fact]
+    public void SlowerLoadStepSlewGivesSmallerDeviation()
+    {
+        var d = new Buck();
+        double fc = Crossover(d);
+        var times = Enumerable.Range(0, 2000).Select(k => k * 0.25e-6).ToArray();
+        double fast = times.Max(t => d.Transient(t, 0, 5, 5e6, fc));
+        double slow = times.Max(t => d.Transient(t, 0, 5, 0.05e6, fc));
+        Assert.True(slow < fast / 2);
+    }
+
+    [Fact]
+    public void UpgradeSyncListingHoldsRelativeNamesSizesAndCrcAndSkipsTempXls()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "GalroNiaTests" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            Directory.CreateDirectory(Path.Combine(root, "sub"));
+            File.WriteAllText(Path.Combine(root, "a.txt"), "123456789");
+            File.WriteAllBytes(Path.Combine(root, "sub", "b.bin"), new byte[0]);
+            File.WriteAllText(Path.Combine(root, "TempXLS.xlsm"), "skipped");
+
+            var rows = new GenUserLibUpgrades(root).dtUserLib.Rows.Cast<DataRow>().ToList();
+
+            var sep = Path.DirectorySeparatorChar.ToString();
+            // Subfolders are listed before the folder's own files.
+            Assert.Equal(new[] { sep + "sub" + sep + "b.bin", sep + "a.txt" }, rows.Select(r => (string)r["Name"]));
+            Assert.Equal(new[] { 0L, 9L }, rows.Select(r => (long)r["Size"]));
+            Assert.Equal(new[] { "0", "CBF43926" }, rows.Select(r => (string)r["CRC32"]));
+            Assert.Equal(File.GetLastWriteTimeUtc(Path.Combine(root, "a.txt")), (DateTime)rows[1]["Date"]);
+        }
+        finally
+        {
+            Directory.Delete(root, true);
+        }
+    }
+}
