@@ -1661,6 +1661,8 @@ namespace GalroNia
                         UpdateLoginForUpgradedReleaseTypeWindow UpdateLoginForUpgradedReleaseTypeWindow = new UpdateLoginForUpgradedReleaseTypeWindow();
 
                         UpdateLoginForUpgradedReleaseTypeWindow.ShowDialog();
+                        username = Properties.Settings.Default.UpgradedReleaseUserName;
+                        userPassword = Properties.Settings.Default.UpgradedReleasePassword;
                     }
 
 
@@ -1903,7 +1905,7 @@ namespace GalroNia
             }
         }
 
-        private Tuple<bool, bool, bool> CheckConnectionToWayfarerFindIdentity(string UserName, string UserPassword)
+        internal Tuple<bool, bool, bool> CheckConnectionToWayfarerFindIdentity(string UserName, string UserPassword)
         {
             string username = UserName;
             string userPassword = UserPassword;

@@ -16,7 +16,6 @@ namespace GalroNia
     public partial class PrintPreviewWindow : Window
     {
         string PartName;
-        DocumentViewer myDocumentViewer;
         bool isLandScape = false;
         bool LayoutUpdated = false;
         PrintDialog dialog = new PrintDialog();

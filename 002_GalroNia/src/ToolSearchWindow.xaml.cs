@@ -454,7 +454,7 @@ namespace GalroNia
             popupWindow.Topmost = false;
         }
 
-        public void updateUpgradedSavedLoginInfo(string username, string password)
+        public static void updateUpgradedSavedLoginInfo(string username, string password)
         {
             Properties.Settings.Default.UpgradedReleaseUserName = username;
             Properties.Settings.Default.UpgradedReleasePassword = password;
@@ -463,7 +463,7 @@ namespace GalroNia
         }
 
 
-        public void updateLastRecordedUpgradedLoginInfoSaveDate()
+        public static void updateLastRecordedUpgradedLoginInfoSaveDate()
         {
             DateTime dateTime = DateTime.Today;
             // Only the date is stored: DateTime.Today has its time part at midnight.
