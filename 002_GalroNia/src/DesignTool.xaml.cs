@@ -61,7 +61,7 @@ namespace GalroNia
             // the wait cursor stays on while the project file is read.
             this.Cursor = System.Windows.Input.Cursors.Wait;
             if (!PowerStageTab.IsSelected) PowerStageTab.IsSelected = true;
-            mtdLoadSavedProjectFile(savedFileName, loadFromSolutionDataSubfolder: true);
+            mtdLoadSavedProjectFile(savedFileName, openedFromUserSavedFile: true);
             this.Cursor = System.Windows.Input.Cursors.Arrow;
             // After loading, the window switches to the save options for the file just opened.
             this.UpdateSaveOptions(false, false, true, false, savedFileName);

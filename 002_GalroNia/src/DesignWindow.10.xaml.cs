@@ -29,7 +29,7 @@ namespace GalroNia
 
             // A null root, such as when the file could not be loaded, gives an empty list instead
             // of an exception.
-            XElement mainXElement = DesignWindow.LoadSerializedDataFromFile(fileName);
+            XElement mainXElement = LoadSerializedDataFromFile(fileName);
             if (mainXElement != null)
             {
                 // Only IcPara children directly under IcParas are read. A file without that
@@ -52,7 +52,7 @@ namespace GalroNia
 
             // This follows the same rules as mtdGetSavedIcPara: a null root or a missing IcAbsMaxs
             // section gives an empty list.
-            XElement mainXElement = DesignWindow.LoadSerializedDataFromFile(fileName);
+            XElement mainXElement = LoadSerializedDataFromFile(fileName);
             if (mainXElement != null)
             {
                 foreach (var item in mainXElement.Elements("IcAbsMaxs").Elements("IcAbsMax"))

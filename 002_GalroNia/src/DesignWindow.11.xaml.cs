@@ -436,6 +436,15 @@ namespace GalroNia
         } // end OnMouseMove
 
         /// <summary>
+        /// Keeps a drag pan of the design canvas going while the pointer is over the rest of the
+        /// window.
+        /// </summary>
+        private void Window_MouseMove(object sender, MouseEventArgs e)
+        {
+            OnMouseMove(sender, e);
+        }
+
+        /// <summary>
         /// Text and scrollbar parts are excluded so clicks there keep their normal behaviour
         /// instead of starting a pan.
         /// </summary>

@@ -957,6 +957,38 @@ namespace GalroNia
             backgroundWorkerForBOM.RunWorkerAsync();
         }
 
+        /// <summary>
+        /// Writes the bill of materials as it stands in the BOM grid to a .csv file the user picks.
+        /// The file dialog and the copy of the rows run on the window's thread.
+        /// </summary>
+        private void backgroundWorkerForBOM_DoWork(object sender, DoWorkEventArgs e)
+        {
+            string fileName = null;
+            List<BOMPartData> parts = null;
+            Dispatcher.Invoke(() =>
+            {
+                Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
+                dlg.FileName = converterSpec.PartName + "_BOM";
+                dlg.InitialDirectory = AppDomain.CurrentDomain.BaseDirectory + "User\\Exported\\";
+                dlg.DefaultExt = ".csv";
+                dlg.Filter = "Comma-separated values (.csv)|*.csv";
+                dlg.Title = "Export BOM Data";
+                if (dlg.ShowDialog(this) == true) fileName = dlg.FileName;
+                parts = _BOMPartsCollection.ToList();
+            });
+            if (fileName == null) return;
+
+            List<string> lines = new List<string>();
+            lines.Add("Name,Value,Count,Type,Mfr. Name,Mfr. Part #,Output Rail,Package,L(mm),W(mm),H(mm),User Note");
+            foreach (BOMPartData part in parts)
+            {
+                object[] cells = { part.ComponentName, part.ComponentValue, part.ComponentCount, part.ComponentType, part.ComponentMfr, part.ComponentMfrPartNum,
+                                   part.ComponentOutputRailNum, part.ComponentPackageDropDownText, part.ComponentLength, part.ComponentWidth, part.ComponentHeight, part.ComponentUserNote };
+                lines.Add(string.Join(",", cells.Select(c => "\"" + Convert.ToString(c, System.Globalization.CultureInfo.InvariantCulture).Replace("\"", "\"\"") + "\"")));
+            }
+            File.WriteAllLines(fileName, lines);
+        }
+
         private void backgroundWorkerForBOM_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Errors thrown inside the worker surface here, on the UI thread, as e.Error. They are
@@ -1037,6 +1069,18 @@ namespace GalroNia
 
             if (!isEmpty)
                 mtdReadCopiedElementsFromConfigFile(filename);
+        }
+
+        /// <summary>
+        /// Reads a copied notation label like a saved one, plus the origin it had when copied,
+        /// which places the pasted labels.
+        /// </summary>
+        private NotationLabelCtrl DeserializeCopiedNotationLabelCtrl(XElement notationLabelCtrlXML)
+        {
+            NotationLabelCtrl notationLabelCtrl = DeserializeNotationLabelCtrl(notationLabelCtrlXML, PartName, Properties.Settings.Default.GalroNiaUpdateVer);
+            if (notationLabelCtrlXML.Element("origOriginPoint") != null)
+                notationLabelCtrl.origOriginPoint = Point.Parse(notationLabelCtrlXML.Element("origOriginPoint").Value);
+            return notationLabelCtrl;
         }
 
         public void mtdReadCopiedElementsFromConfigFile(string fileName)

@@ -140,6 +140,102 @@ namespace GalroNia
         public static readonly DependencyProperty FootprintClearanceFactorProperty =
             DependencyProperty.Register("FootprintClearanceFactor", typeof(double), typeof(DesignWindow), new PropertyMetadata(1.5)); // Default value 1.5
 
+        public Visibility OptionSchVisibility
+        {
+            get { return (Visibility)GetValue(OptionSchVisibilityProperty); }
+            set { SetValue(OptionSchVisibilityProperty, value); }
+        }
+
+        public Visibility DCRSchVisibility
+        {
+            get { return (Visibility)GetValue(DCRSchVisibilityProperty); }
+            set { SetValue(DCRSchVisibilityProperty, value); }
+        }
+
+        public Visibility InterCompVisibility0
+        {
+            get { return (Visibility)GetValue(InterCompVisibility0Property); }
+            set { SetValue(InterCompVisibility0Property, value); }
+        }
+
+        public Visibility InterCompVisibility1
+        {
+            get { return (Visibility)GetValue(InterCompVisibility1Property); }
+            set { SetValue(InterCompVisibility1Property, value); }
+        }
+
+        public Visibility InterCompVisibility2
+        {
+            get { return (Visibility)GetValue(InterCompVisibility2Property); }
+            set { SetValue(InterCompVisibility2Property, value); }
+        }
+
+        public Visibility InterCompVisibility3
+        {
+            get { return (Visibility)GetValue(InterCompVisibility3Property); }
+            set { SetValue(InterCompVisibility3Property, value); }
+        }
+
+        public Visibility InterCompVisibility4
+        {
+            get { return (Visibility)GetValue(InterCompVisibility4Property); }
+            set { SetValue(InterCompVisibility4Property, value); }
+        }
+
+        public Visibility ExterCompVisibility0
+        {
+            get { return (Visibility)GetValue(ExterCompVisibility0Property); }
+            set { SetValue(ExterCompVisibility0Property, value); }
+        }
+
+        public Visibility ExterCompVisibility1
+        {
+            get { return (Visibility)GetValue(ExterCompVisibility1Property); }
+            set { SetValue(ExterCompVisibility1Property, value); }
+        }
+
+        public Visibility ExterCompVisibility2
+        {
+            get { return (Visibility)GetValue(ExterCompVisibility2Property); }
+            set { SetValue(ExterCompVisibility2Property, value); }
+        }
+
+        public Visibility ExterCompVisibility3
+        {
+            get { return (Visibility)GetValue(ExterCompVisibility3Property); }
+            set { SetValue(ExterCompVisibility3Property, value); }
+        }
+
+        public Visibility ExterCompVisibility4
+        {
+            get { return (Visibility)GetValue(ExterCompVisibility4Property); }
+            set { SetValue(ExterCompVisibility4Property, value); }
+        }
+
+        public string PartName
+        {
+            get { return (string)GetValue(PartNameProperty); }
+            set { SetValue(PartNameProperty, value); }
+        }
+
+        public bool NeedToSave
+        {
+            get { return (bool)GetValue(NeedToSaveProperty); }
+            set { SetValue(NeedToSaveProperty, value); }
+        }
+
+        public bool NeedToSaveAs
+        {
+            get { return (bool)GetValue(NeedToSaveAsProperty); }
+            set { SetValue(NeedToSaveAsProperty, value); }
+        }
+
+        public double FootprintClearanceFactor
+        {
+            get { return (double)GetValue(FootprintClearanceFactorProperty); }
+            set { SetValue(FootprintClearanceFactorProperty, value); }
+        }
+
 
         /// <summary>
         /// One row of the Performance Specs list. Every field is a string so the values arrive

@@ -690,6 +690,58 @@ namespace GalroNia
             toolWindow.ShowDialog();
         }
 
+        /// <summary>
+        /// Exports the power stage of the first rail as an LTspice schematic of the part's
+        /// topology (file suffix _Buck, _Boost or _BuckBoost).
+        /// </summary>
+        private void butExportSpice_Click(object sender, RoutedEventArgs e)
+        {
+            butExportToLTSpiceLoop_Click(sender, e, partTopology.Replace("-", ""), 0);
+        }
+
+        private void OBDERENWebButton_Click(object sender, RoutedEventArgs e)
+        {
+            OpenWebPage("http://www.vendor.example/parametric/Switching_Regulator");
+        }
+
+        private void butFindDemoBoards_Click(object sender, RoutedEventArgs e)
+        {
+            // The part name goes into the address as it is, as in the layout viewer.
+            OpenWebPage("http://www.vendor.example/solutions/" + PartName + "?type=demo");
+        }
+
+        private void OpenWebPage(string targetURL)
+        {
+            try
+            {
+                Process.Start(targetURL);
+            }
+            catch (System.ComponentModel.Win32Exception noBrowser)
+            {
+                MessageBox.Show(noBrowser.Message);
+            }
+        }
+
+        /// <summary>
+        /// Edits the derating switches of the loss calculations. The first rail's settings are
+        /// shown; the choice applies to every rail, which is then recalculated.
+        /// </summary>
+        private void butDerateComponents_Click(object sender, RoutedEventArgs e)
+        {
+            if (outputRailDataList.Count() == 0) return;
+            EditDeratingSettings deratingWindow = new EditDeratingSettings(outputRailDataList[0].CapacitorDeratingEnabled,
+                outputRailDataList[0].RdsOnDeratingEnabled, outputRailDataList[0].DcrDeratingEnabled);
+            deratingWindow.Owner = this;
+            deratingWindow.ShowDialog();
+            foreach (OutputRailData outputRailData in outputRailDataList)
+            {
+                outputRailData.CapacitorDeratingEnabled = deratingWindow.dcDeratingEnabled;
+                outputRailData.RdsOnDeratingEnabled = deratingWindow.rdsOnDeratingEnabled;
+                outputRailData.DcrDeratingEnabled = deratingWindow.dcrDeratingEnabled;
+            }
+            UpdateAllOutputRailDataAndCircuitPara();
+        }
+
         private void UpdateBeforePrinting()
         {
             // Rail data and circuit parameters are refreshed first, so each later update and zoom

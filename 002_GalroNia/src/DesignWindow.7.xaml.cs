@@ -467,6 +467,24 @@ namespace GalroNia
 			}
 		}
 
+        /// <summary>
+        /// Keeps the save state and the File menu in step: an edit marks the design unsaved; a save
+        /// or an open records the file that later plain saves write to; saveAsRequired sends the
+        /// next save through Save As.
+        /// </summary>
+        private void UpdateSaveOptions(bool dataChanged, bool fileSaved, bool fileOpened, bool saveAsRequired, string fileName)
+        {
+            if (fileSaved || fileOpened)
+            {
+                savedFileLocation = fileName;
+                NeedToSave = false;
+                NeedToSaveAs = fileName == null;
+            }
+            if (dataChanged) NeedToSave = true;
+            if (saveAsRequired) NeedToSaveAs = true;
+            menuSaveProject.IsEnabled = NeedToSave || NeedToSaveAs;
+        }
+
         public bool SaveProjectToUserSolutionsFolder(string filePath)
         {
             // Save Project to specified file

@@ -38,6 +38,32 @@ namespace GalroNia
             outputRailData.loopCompCtrl.outputRailDataDisplayComponentCout.ApplyTemplate();
         }
 
+        /// <summary>
+        /// Dragging an output rail tab with the left button held starts moving it.
+        /// </summary>
+        private void TabItem_PreviewMouseMove(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            TabItem tabItem = e.Source as TabItem;
+            if (tabItem != null && e.LeftButton == System.Windows.Input.MouseButtonState.Pressed)
+                DragDrop.DoDragDrop(tabItem, tabItem, DragDropEffects.Move);
+        }
+
+        /// <summary>
+        /// Dropping a rail tab on another tab of the same tab control puts it in that tab's place.
+        /// </summary>
+        private void TabItem_Drop(object sender, DragEventArgs e)
+        {
+            TabItem targetTab = e.Source as TabItem;
+            TabItem sourceTab = e.Data.GetData(typeof(TabItem)) as TabItem;
+            TabControl tabControlOfTabs = targetTab == null ? null : targetTab.Parent as TabControl;
+            if (sourceTab == null || tabControlOfTabs == null || sourceTab == targetTab || sourceTab.Parent != tabControlOfTabs)
+                return;
+            int targetIndex = tabControlOfTabs.Items.IndexOf(targetTab);
+            tabControlOfTabs.Items.Remove(sourceTab);
+            tabControlOfTabs.Items.Insert(targetIndex, sourceTab);
+            sourceTab.IsSelected = true;
+        }
+
         private void InitializeCompConfigurationVisibility(List<OutputRailData> projectOutputRailDataList)
         {
             if (projectOutputRailDataList != null)

@@ -243,6 +243,47 @@ namespace GalroNia
             return deserializedInstance;
         }
 
+        /// <summary>
+        /// Counterpart of DeserializeXmlToClass: writes an object the project file holds as one
+        /// element whose children are named after the properties read back on load.
+        /// </summary>
+        private XElement SerializeXmlFromClass(object Class)
+        {
+            switch (Class)
+            {
+                case TextboxCtrl textboxCtrl: return TextboxCtrlToXElement(textboxCtrl);
+                case LabelCtrl labelCtrl: return LabelCtrlToXElement(labelCtrl);
+                case ButtonCtrl buttonCtrl: return ButtonCtrlToXElement(buttonCtrl);
+                case ComboBoxCtrl comboBoxCtrl: return ComboBoxCtrlToXElement(comboBoxCtrl);
+                case NotationLabelCtrl notationLabelCtrl: return NotationLabelCtrlToXElement(notationLabelCtrl);
+                case ConverterSpec converterSpec: return ConverterSpecToXElement(converterSpec);
+                case ProgramUserInfo programUserInfo: return ProgramUserInfoToXElement(programUserInfo);
+                case OutputRailData outputRailData: return CreateOutputRailDataElement(outputRailData);
+                case IcPara icPara: return IcParaToXElement(icPara);
+                case IcAbsMax icAbsMax: return IcAbsMaxToXElement(icAbsMax);
+                default: throw new NotSupportedException("No project file layout for " + Class.GetType().Name);
+            }
+        }
+
+        /// <summary>
+        /// Reads a numbered property such as "OutputCur2" by its name.
+        /// </summary>
+        private double GetObjProperty(object obj, string propertyName)
+        {
+            return Convert.ToDouble(obj.GetType().GetProperty(propertyName).GetValue(obj, null), CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Hides what the release type does not allow: the LTspice export is for the FAE and
+        /// Factory releases only, as in the loop compensation tab; any other release type hides it.
+        /// </summary>
+        private void EnableFunctionsForReleaseVersion()
+        {
+            string releaseType = Properties.Settings.Default.ReleaseType;
+            bool isInternalRelease = releaseType == "FAE" || releaseType == "Factory";
+            butExportSpice.Visibility = isInternalRelease ? Visibility.Visible : Visibility.Collapsed;
+        }
+
         #region SetupPowerStageDesignRequirements
 
         /// <summary>

@@ -305,7 +305,7 @@ namespace GalroNia
                         }
                     }
                     // Now tie the visibility to the appropriate property
-                    BindSetupOptionsTextboxesVisibility(item);
+                    BindSetupOptionsTextboxesVisibility((UIElement)item);
                 }
             }
         }
@@ -370,7 +370,7 @@ namespace GalroNia
                         }
                     }
                     // Now tie the visibility to the appropriate property
-                    BindSetupOptionsTextboxesVisibility(item);
+                    BindSetupOptionsTextboxesVisibility((UIElement)item);
                 }
             }
         }
