@@ -436,8 +436,8 @@ namespace GalroNia
         } // end OnMouseMove
 
         /// <summary>
-        /// Keeps a drag pan of the design canvas going while the pointer is over the rest of the
-        /// window.
+        /// The window hands its mouse moves to the design canvas's drag pan. A move the scroll
+        /// viewer has already handled changes nothing here, as the stored point has moved with it.
         /// </summary>
         private void Window_MouseMove(object sender, MouseEventArgs e)
         {
