@@ -435,6 +435,15 @@ namespace GalroNia
         } // end OnMouseMove
 
         /// <summary>
+        /// The window hands its mouse moves to the design canvas's drag pan. A move the scroll
+        /// viewer has already handled changes nothing here, as the stored point has moved with it.
+        /// </summary>
+        private void Window_MouseMove(object sender, MouseEventArgs e)
+        {
+            OnMouseMove(sender, e);
+        }
+
+        /// <summary>
         /// Text and scrollbar parts are excluded so clicks there keep their normal behaviour
         /// instead of starting a pan.
         /// </summary>

@@ -304,7 +304,7 @@ namespace GalroNia
                         }
                     }
                     // Now tie the visibility to the appropriate property
-                    BindSetupOptionsTextboxesVisibility(item);
+                    BindSetupOptionsTextboxesVisibility((UIElement)item);
                 }
             }
         }
@@ -369,7 +369,7 @@ namespace GalroNia
                         }
                     }
                     // Now tie the visibility to the appropriate property
-                    BindSetupOptionsTextboxesVisibility(item);
+                    BindSetupOptionsTextboxesVisibility((UIElement)item);
                 }
             }
         }
