@@ -499,7 +499,7 @@ namespace PellaRen
                             oldString1 = tempPart.VisualType.ToString();
                             // Switches and loads cycle through three visuals: 0 to 1, 1 to 2, then
                             // 2 back to 0.
-                            if ((tempPart.SubType == SubType.Switch || tempPart.SubType == SubType.Load) && tempPart.VisualType < 2)
+                            if ((tempPart.SubType == SubType.Power || tempPart.SubType == SubType.Load) && tempPart.VisualType < 2)
                             {
                                 newString = (tempPart.VisualType + 1).ToString();
                             }

@@ -8,7 +8,6 @@ using System.Windows.Media;
 
 namespace PellaRen
 {
-    [Serializable()]
     public partial class MainWindow : Window
     {
         /// <summary>
@@ -124,13 +123,13 @@ namespace PellaRen
                     myBasePart = Load_Part(mySystemTab, DataArray[i].Remove(DataArray[i].IndexOf("<BPrt> "), 7));
 
                     //SubType.Net, SubType.Resistor, SubType.Capacitor, are default to Transparent and will overwritten by the visual type
-                    if (myBasePart.SubType == BasePart.SubType.Load) { myBasePart.Rectangle.Fill = Brushes.LightPink; myBasePart.color = Brushes.LightPink; }
-                    else if (myBasePart.SubType == BasePart.SubType.Converter) { myBasePart.Rectangle.Fill = Brushes.PeachPuff; myBasePart.color = Brushes.PeachPuff; }
-                    else if (myBasePart.SubType == BasePart.SubType.LDO) { myBasePart.Rectangle.Fill = Brushes.DarkKhaki; myBasePart.color = Brushes.DarkKhaki; }
-                    else if (myBasePart.SubType == BasePart.SubType.Net) { myBasePart.Rectangle.Fill = Brushes.Transparent; myBasePart.color = Brushes.Transparent; }
-                    else if (myBasePart.SubType == BasePart.SubType.Power) { myBasePart.Rectangle.Fill = Brushes.LightBlue; myBasePart.color = Brushes.LightBlue; }
-                    else if (myBasePart.SubType == BasePart.SubType.Resistor) { myBasePart.Rectangle.Fill = Brushes.Transparent; myBasePart.color = Brushes.Transparent; }
-                    else if (myBasePart.SubType == BasePart.SubType.Capacitor) { myBasePart.Rectangle.Fill = Brushes.Transparent; myBasePart.color = Brushes.Transparent; }
+                    if (myBasePart.SubType == SubType.Load) { myBasePart.Rectangle.Fill = Brushes.LightPink; myBasePart.color = Brushes.LightPink; }
+                    else if (myBasePart.SubType == SubType.Converter) { myBasePart.Rectangle.Fill = Brushes.PeachPuff; myBasePart.color = Brushes.PeachPuff; }
+                    else if (myBasePart.SubType == SubType.LDO) { myBasePart.Rectangle.Fill = Brushes.DarkKhaki; myBasePart.color = Brushes.DarkKhaki; }
+                    else if (myBasePart.SubType == SubType.Net) { myBasePart.Rectangle.Fill = Brushes.Transparent; myBasePart.color = Brushes.Transparent; }
+                    else if (myBasePart.SubType == SubType.Power) { myBasePart.Rectangle.Fill = Brushes.LightBlue; myBasePart.color = Brushes.LightBlue; }
+                    else if (myBasePart.SubType == SubType.Resistor) { myBasePart.Rectangle.Fill = Brushes.Transparent; myBasePart.color = Brushes.Transparent; }
+                    else if (myBasePart.SubType == SubType.Capacitor) { myBasePart.Rectangle.Fill = Brushes.Transparent; myBasePart.color = Brushes.Transparent; }
 
                     partstoLoad.Add(myBasePart);
 
@@ -140,10 +139,10 @@ namespace PellaRen
                     {
                         //Migrate from 115 system width to 120 global width Update legacy files
 
-                        if (myBasePart.SubType != BasePart.SubType.Net) { myBasePart.Width = 120; myBasePart.widthThumb = 120;
+                        if (myBasePart.SubType != SubType.Net) { myBasePart.Width = 120; myBasePart.widthThumb = 120;
                             // A resistor also needs its symbol label widened, so the label matches
                             // the new part width.
-                            if (myBasePart.SubType == BasePart.SubType.Resistor) myBasePart.SymbolLabel.Width = 120;
+                            if (myBasePart.SubType == SubType.Resistor) myBasePart.SymbolLabel.Width = 120;
                         }
 
                         // Terminals are placed again after the width change so they line up with
@@ -262,11 +261,11 @@ namespace PellaRen
                                 myBasePart.Rectangle.Fill = myBasePart.color;
 
                                 //resistors, and filled nets and loads in visual type 2, get a black outline
-                                if (myBasePart.SubType == BasePart.SubType.Resistor || ((myBasePart.SubType == BasePart.SubType.Net || myBasePart.SubType == BasePart.SubType.Load) && tempint == 2 && myBasePart.color.ToString() != "#00FFFFFF"))
+                                if (myBasePart.SubType == SubType.Resistor || ((myBasePart.SubType == SubType.Net || myBasePart.SubType == SubType.Load) && tempint == 2 && myBasePart.color.ToString() != "#00FFFFFF"))
                                 {
                                     myBasePart.Rectangle.Stroke = Brushes.Black;
                                 }
-                                else if (myBasePart.SubType != BasePart.SubType.Converter && myBasePart.SubType != BasePart.SubType.LDO)
+                                else if (myBasePart.SubType != SubType.Converter && myBasePart.SubType != SubType.LDO)
                                 {
                                     myBasePart.Rectangle.Stroke = Brushes.Transparent;
                                 }
@@ -296,8 +295,8 @@ namespace PellaRen
                                 myBasePart.commentAsLabel = Boolean.Parse(DataArray[i + 1].Substring(11, DataArray[i + 1].Length - 11).ToString());
 
                                 //load the comments as labels
-                                if ((myBasePart.SubType == BasePart.SubType.Load || myBasePart.SubType == BasePart.SubType.Net) && myBasePart.VisualType == 2 ||
-                                    ((myBasePart.SubType == BasePart.SubType.Converter || myBasePart.SubType == BasePart.SubType.LDO) && myBasePart.VisualType == 1))
+                                if ((myBasePart.SubType == SubType.Load || myBasePart.SubType == SubType.Net) && myBasePart.VisualType == 2 ||
+                                    ((myBasePart.SubType == SubType.Converter || myBasePart.SubType == SubType.LDO) && myBasePart.VisualType == 1))
 
                                     myBasePart.TextBox.Text = myBasePart.comments;
                             }
@@ -441,7 +440,7 @@ namespace PellaRen
                                 }
                             }
                             //update terminal voltage and update terminal label
-                            if (myBasePart.SubType == BasePart.SubType.Power)
+                            if (myBasePart.SubType == SubType.Power)
                             {
                                 // A Power part uses ResistorType to choose its voltage: 1 takes
                                 // VoutMin, 2 takes VoutMax, and any other value keeps Vout.
@@ -501,7 +500,7 @@ namespace PellaRen
                                 // file.
                                 tempPart = mySystemTab.FindPartByID(tempPartID);
 
-                                if (tempPart.Type == BaseUIElement.GeneralType.BasePart)
+                                if (tempPart.Type == GeneralType.BasePart)
                                 {
                                     myBasePart = tempPart as BasePart;
                                     
@@ -562,7 +561,7 @@ namespace PellaRen
                                 tempPartID = Convert.ToInt32(DataArray[i + 1].Substring(11, DataArray[i + 1].Length - 11));
                                 tempPart = mySystemTab.FindPartByID(tempPartID);
 
-                                if (tempPart.Type == BaseUIElement.GeneralType.BasePart)
+                                if (tempPart.Type == GeneralType.BasePart)
                                 {
                                     myBasePart = tempPart as BasePart;
 
@@ -734,11 +733,11 @@ namespace PellaRen
 
                                 // Color goes to whichever element the subtype draws. A label uses
                                 // it as its text color in both the TextBlock and the TextBox.
-                                if (mysymbol._SubType == Symbol.SubType.Line)
+                                if (mysymbol._SubType == SubType.Line)
                                     mysymbol.Line.Stroke = mysymbol.color;
-                                else if (mysymbol._SubType == Symbol.SubType.Rectangle)
+                                else if (mysymbol._SubType == SubType.Rectangle)
                                     mysymbol.Rectangle.Stroke = mysymbol.color;
-                                else if (mysymbol._SubType == Symbol.SubType.Label)
+                                else if (mysymbol._SubType == SubType.Label)
                                 {
                                     mysymbol.TextBlock.Foreground = mysymbol.color;
                                     mysymbol.TextBox.Foreground = mysymbol.color;
@@ -750,11 +749,11 @@ namespace PellaRen
                                 // stroke width.
                                 mysymbol.thickness = Convert.ToInt32(DataArray[i + 1].Substring(11, DataArray[i + 1].Length - 11));
 
-                                if (mysymbol._SubType == Symbol.SubType.Line)
+                                if (mysymbol._SubType == SubType.Line)
                                     mysymbol.Line.StrokeThickness = mysymbol.thickness;
-                                else if (mysymbol._SubType == Symbol.SubType.Rectangle)
+                                else if (mysymbol._SubType == SubType.Rectangle)
                                     mysymbol.Rectangle.StrokeThickness = mysymbol.thickness;
-                                else if (mysymbol._SubType == Symbol.SubType.Label)
+                                else if (mysymbol._SubType == SubType.Label)
                                 {
                                     mysymbol.TextBlock.FontSize = mysymbol.thickness;
                                     mysymbol.TextBox.FontSize = mysymbol.thickness;

@@ -12,7 +12,6 @@ using Xceed.Wpf.Toolkit;
 using System.Linq;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
-using BLLSync;
 
 namespace PellaRen
 {

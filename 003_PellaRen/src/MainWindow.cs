@@ -294,9 +294,9 @@ namespace PellaRen
 
             // An empty setting means no autosave has been stored, so nothing is loaded and the
             // current design stays open.
-            if (PellaRen.Properties.Settings.Default.LastAutoSave != "")
+            if (PellaRen.Properties.Settings.Default.AutoSave != "")
             {
-                OpenFromString(PellaRen.Properties.Settings.Default.LastAutoSave);
+                OpenFromString(PellaRen.Properties.Settings.Default.AutoSave);
                 filePath = "";
             }
         }

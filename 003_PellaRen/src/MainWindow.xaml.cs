@@ -127,9 +127,9 @@ namespace PellaRen
                 File.Delete(AppDomain.CurrentDomain.BaseDirectory + "\\debug.txt");
 
             // Enable recovery of the last auto saved file if there is one
-            if (PellaRen.Properties.Settings.Default.LastAutoSave != "")
+            if (PellaRen.Properties.Settings.Default.AutoSave != "")
             {
-                // LastAutoSave only enables the menu entry; the AutoSave check below decides
+                // A stored auto-save only enables the menu entry; the RecoverCrashData check below decides
                 // whether to prompt.
                 RecoverAutoSaveHeader.IsEnabled = true;
             }

@@ -812,7 +812,7 @@ namespace PellaRen
                         // Comments reach the label only when commentAsLabel is set and the part
                         // shows a visual that carries a label: Load or Regulator with VisualType
                         // 2, or Converter or LDO with VisualType 1.
-                        if(part.commentAsLabel && ((part.SubType == SubType.Load || part.SubType == SubType.Regulator) && part.VisualType == 2 || (part.SubType == SubType.Converter || part.SubType == SubType.LDO) && part.VisualType == 1))
+                        if(part.commentAsLabel && ((part.SubType == SubType.Load || part.SubType == SubType.Power) && part.VisualType == 2 || (part.SubType == SubType.Converter || part.SubType == SubType.LDO) && part.VisualType == 1))
                         {
                             part.TextBox.Text = tb.Text;
                         }

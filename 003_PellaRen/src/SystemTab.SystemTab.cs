@@ -79,7 +79,7 @@ namespace PellaRen
                                 // Only ordinary parts (not Net or Capacitor, with VisualType Part)
                                 // go back to a black outline. All other parts keep no visible
                                 // outline when they are not selected.
-                                if (clickedItem.SubType != SubType.Net && clickedItem.SubType != SubType.Capacitor && clickedItem.VisualType == VisualType.Part)
+                                if (clickedItem.SubType != SubType.Net && clickedItem.SubType != SubType.Capacitor && clickedItem.VisualType == 0)
                                 {
                                     clickedItem.Rectangle.Stroke = Brushes.Black;
                                 }

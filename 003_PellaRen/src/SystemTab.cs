@@ -14,14 +14,6 @@ namespace PellaRen
     public partial class SystemTab : TabItem
     {
         private MainWindow mainWindow;
-        internal StackPanel headerStackPanel;
-        internal Label headerLabel;
-        internal TextBox headerTextBox;
-        internal Grid PrintGrid;
-        internal ScrollViewer systemCanvasScrollViewer;
-        internal Canvas systemCanvas;
-        internal Expander PropertiesExpander;
-        internal TextBlock ExpanderHeader;
 
         public SystemTab(MainWindow m, string headerName, int IDArg)
         {
@@ -122,7 +114,7 @@ namespace PellaRen
             x.ColorPickerDefaultTextFontColor.SelectedColor = System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B);
 
             c = Properties.Settings.Default.PowerColor;
-            x.ColorPickerDefauevteRexSourceColor.SelectedColor = System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B);
+            x.ColorPickerDefaultPowerSourceColor.SelectedColor = System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B);
 
             c = Properties.Settings.Default.ConverterColor;
             x.ColorPickerDefaultConverterColor.SelectedColor = System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B);

@@ -8,8 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using IntuitiveSpice;
-using LTSpice;
 using Microsoft.Win32;
 using Xceed.Wpf.Toolkit;
 using System.Windows.Threading;
@@ -351,7 +349,7 @@ namespace PellaRen
             psp.ComboBoxNameFontSize.SelectedItem = psp.part.fontSize;
             psp.CheckBoxCommentsAsLabel.IsChecked = psp.part.commentAsLabel;
 
-            if (psp.part.SubType == SubType.Source || psp.part.SubType == SubType.Load)
+            if (psp.part.SubType == SubType.Power || psp.part.SubType == SubType.Load)
             {
                 // Can adjust as label and size if visually is label, can't adjust size otherwise
                 if(psp.part.VisualType == 2)
@@ -571,8 +569,8 @@ namespace PellaRen
                 basePart.MainThumb.Opacity = 0;
                 basePart.Rectangle.StrokeThickness = 2;
                 //Make sure Black BaseBox outline doesn't show on certain parts (where visual type matters)
-                if(((basePart.SubType == SubType.Source || basePart.SubType == SubType.Load || basePart.SubType == SubType.Resistor) && basePart.VisualType == 1) || 
-                        ((basePart.SubType == SubType.Source || basePart.SubType == SubType.Load) && (basePart.VisualType == 2 && basePart.color.ToString() == Brushes.Transparent.ToString())) ||
+                if(((basePart.SubType == SubType.Power || basePart.SubType == SubType.Load || basePart.SubType == SubType.Resistor) && basePart.VisualType == 1) || 
+                        ((basePart.SubType == SubType.Power || basePart.SubType == SubType.Load) && (basePart.VisualType == 2 && basePart.color.ToString() == Brushes.Transparent.ToString())) ||
                         ((basePart.SubType == SubType.Net || basePart.SubType == SubType.Capacitor) && basePart.color.ToString() == Brushes.Transparent.ToString()))
                 {
                     basePart.Rectangle.Stroke = Brushes.Transparent;

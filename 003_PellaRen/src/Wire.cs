@@ -208,7 +208,7 @@ namespace PellaRen
                     Polyline.Points.Add(Polyline.Points[Polyline.Points.Count - 1]);
                 }
 
-                if (MainWindow.mode == Mode.Arrow || MainWindow.mode == Mode.Move)
+                if (MainWindow.mode == Mode.Select || MainWindow.mode == Mode.Move)
                 {                    
                     // A vertical segment moves only sideways and a horizontal one only up or down,
                     // both snapped to the 5-unit grid: position.X 23 gives Math.Round(4.6)*5 = 25.
@@ -243,7 +243,7 @@ namespace PellaRen
         /// </summary>
         protected void  Polyline_MouseEnter(object sender, MouseEventArgs e)
         { 
-            if (MainWindow.mode == Mode.Arrow && !isMouseDown)
+            if (MainWindow.mode == Mode.Select && !isMouseDown)
             {
                 Point p = Mouse.GetPosition(Polyline);
                 p.X = Math.Round(p.X / 5) * 5;
@@ -286,7 +286,7 @@ namespace PellaRen
             isMouseDown = true;
             indexAdjust = 0;     
 
-            if (MainWindow.mode == Mode.Arrow || MainWindow.mode == Mode.Wire)
+            if (MainWindow.mode == Mode.Select || MainWindow.mode == Mode.Wire)
             {
                 Polyline.CaptureMouse();
                 Point p = Mouse.GetPosition(Polyline);
@@ -321,7 +321,7 @@ namespace PellaRen
 
             // In Wire mode only a press without a drag counts as a click; a drag falls through to
             // the move event.
-            if (MainWindow.mode == Mode.Arrow ||(MainWindow.mode == Mode.Wire && isMouseDown && !isDragging))
+            if (MainWindow.mode == Mode.Select ||(MainWindow.mode == Mode.Wire && isMouseDown && !isDragging))
             {
                 RaiseEvent(new RoutedEventArgs(WireClick_Event, this));
             }

@@ -812,7 +812,7 @@ namespace PellaRen
 		/// </summary>
 		public void SwitchVisual(int visualState)
 		{
-			if (SubType == SubType.Unknown || SubType == SubType.Load)
+			if (SubType == SubType.Power || SubType == SubType.Load)
 			{
 				if (visualState == 0)
 				{

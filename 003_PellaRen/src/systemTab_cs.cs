@@ -9,7 +9,6 @@ namespace PellaRen
   using System.Windows.Controls.Primitives;
   using System.Windows.Documents;
   using System.Windows.Media;
-  using AlnoTo;
   using Xceed.Wpf.Toolkit;
 
   public partial class SystemTab : TabItem, System.Windows.Markup.IComponentConnector
@@ -48,13 +47,13 @@ namespace PellaRen
 
       foreach (BaseUIElement baseElem in this.systemCanvas.Children)
       {
-        if (baseElem.Type == AlnoTo.GeneralType.Wire)
+        if (baseElem.Type == GeneralType.Wire)
         {
           Wire wire = baseElem as Wire;
           wires.Add(wire);
           wires2.Add(wire);
         }
-        else if (baseElem.Type == AlnoTo.GeneralType.BasePart)
+        else if (baseElem.Type == GeneralType.BasePart)
         {
           BasePart basePart = baseElem as BasePart;
 

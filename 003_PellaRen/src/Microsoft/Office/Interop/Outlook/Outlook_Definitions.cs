@@ -1,7 +1,7 @@
 /* Outlook Object Library
  * 
  * Reference this file and copy below definitons of:
- *          Attachments, Attachment, OlItemType,
+ *          Application, MailItem, Attachments, Attachment, OlItemType, OlAttachmentType,
  *          Recipient, Recipients
  * to use Outlook's functionality for sending email reports.
  */
@@ -21,6 +21,7 @@ namespace Microsoft.Office.Interop.Outlook
     [TypeIdentifierAttribute()]
     [DefaultMemberAttribute("Item")]
     [GuidAttribute("0006303C-0000-0000-C000-000000000046")]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport()]
     public interface Attachments : System.Collections.IEnumerable
     {
@@ -51,6 +52,7 @@ namespace Microsoft.Office.Interop.Outlook
 
     [TypeIdentifierAttribute()]
     [GuidAttribute("00063045-0000-0000-C000-000000000046")]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport()]
     public interface Recipient
     {
@@ -63,6 +65,7 @@ namespace Microsoft.Office.Interop.Outlook
     [TypeIdentifierAttribute()]
     [DefaultMemberAttribute("Item")]
     [GuidAttribute("0006303B-0000-0000-C000-000000000046")]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport()]
     public interface Recipients : System.Collections.IEnumerable
     {
@@ -70,5 +73,71 @@ namespace Microsoft.Office.Interop.Outlook
         [DispIdAttribute(111)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Recipient Add([In][MarshalAs(UnmanagedType.BStr)] string Name);
+        }
+
+    /// <summary>
+    /// Outlook itself, created through its class id; CreateItem returns the new item as an object.
+    /// </summary>
+    [GuidAttribute("00063001-0000-0000-C000-000000000046")]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
+    [CoClassAttribute(typeof(ApplicationClass))]
+    [ComImport()]
+    public interface Application
+    {
+        [DispIdAttribute(266)]
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        object CreateItem([In] OlItemType ItemType);
+        }
+
+    [GuidAttribute("0006F03A-0000-0000-C000-000000000046")]
+    [ClassInterfaceAttribute(ClassInterfaceType.None)]
+    [ComImport()]
+    public class ApplicationClass
+    {
+        }
+
+    [TypeIdentifierAttribute()]
+    [GuidAttribute("00063034-0000-0000-C000-000000000046")]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport()]
+    public interface MailItem
+    {
+        [DispIdAttribute(55)]
+        string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In][param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispIdAttribute(37120)]
+        string Body { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In][param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispIdAttribute(62468)]
+        string HTMLBody { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In][param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispIdAttribute(63508)]
+        Recipients Recipients { [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        [DispIdAttribute(63509)]
+        Attachments Attachments { [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        [DispIdAttribute(61557)]
+        void Send();
+        }
+
+    [TypeIdentifierAttribute()]
+    [GuidAttribute("00063007-0000-0000-C000-000000000046")]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport()]
+    public interface Attachment
+    {
+        }
+
+    /// <summary>
+    /// olByValue (1) attaches a copy of the file.
+    /// </summary>
+    [TypeIdentifierAttribute("00062fff-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Outlook.OlAttachmentType")]
+    public enum OlAttachmentType
+    {
+        olByValue = 1,
+        olByReference = 4,
+        olEmbeddeditem = 5,
+        olOLE = 6,
         }
 }
