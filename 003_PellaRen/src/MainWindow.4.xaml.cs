@@ -876,5 +876,126 @@ namespace PellaRen
             if (systemTab != null)
                 Cursor = System.Windows.Input.Cursors.Cross;
         }
+
+        //The paste mode that lets the pasted parts and symbols follow the mouse until a click drops them
+        public void PasteMode(List<BaseUIElement> pasted)
+        {
+            SystemTab systemTab = SystemTabs.SelectedItem as SystemTab;
+            List<BaseUIElement> items = pasted.Where(item => item.Type == GeneralType.BasePart || item.Type == GeneralType.Symbol).ToList();
+            if (systemTab == null || items.Count == 0)
+                return;
+
+            systemTab.SelectParts(items);
+            // The items keep their place relative to the top left corner of the group, which
+            // follows the mouse (systemCanvas_MouseMove adds left and top to the mouse position).
+            double minLeft = items.Min(item => Canvas.GetLeft(item as UIElement));
+            double minTop = items.Min(item => Canvas.GetTop(item as UIElement));
+            foreach (BasePart part in systemTab.selectedParts)
+            {
+                part.left = Canvas.GetLeft(part) - minLeft;
+                part.top = Canvas.GetTop(part) - minTop;
+                part.IsHitTestVisible = false;
+            }
+            foreach (Symbol symbol in systemTab.selectedSymbols)
+            {
+                symbol.left = Canvas.GetLeft(symbol) - minLeft;
+                symbol.top = Canvas.GetTop(symbol) - minTop;
+                symbol.IsHitTestVisible = false;
+            }
+            mode = Mode.Paste;
+            systemTab.systemCanvas.CaptureMouse();
+            Cursor = System.Windows.Input.Cursors.Hand;
+        }
+
+        //The symbol modes: a press on the canvas starts the symbol and the release places it
+        public void RectangleMode()
+        {
+            SymbolMode(Mode.SymbolRectangle);
+        }
+
+        public void LineMode()
+        {
+            SymbolMode(Mode.SymbolLine);
+        }
+
+        public void TextMode()
+        {
+            SymbolMode(Mode.SymbolText);
+        }
+
+        private void SymbolMode(Mode symbolMode)
+        {
+            mode = symbolMode;
+            SystemTab systemTab = SystemTabs.SelectedItem as SystemTab;
+            if (systemTab != null)
+            {
+                Cursor = System.Windows.Input.Cursors.Cross;
+                // A line is drawn in canvas coordinates, so the drawing symbol sits at the origin
+                // until the press moves a text or rectangle symbol to the mouse.
+                systemTab.addSymbol.Width = Double.NaN;
+                systemTab.addSymbol.Height = Double.NaN;
+                Canvas.SetLeft(systemTab.addSymbol, 0);
+                Canvas.SetTop(systemTab.addSymbol, 0);
+                systemTab.addSymbol.Rectangle.Visibility = symbolMode == Mode.SymbolRectangle ? Visibility.Visible : Visibility.Hidden;
+                systemTab.addSymbol.Line.Visibility = symbolMode == Mode.SymbolLine ? Visibility.Visible : Visibility.Hidden;
+                systemTab.addSymbol.Label.Visibility = symbolMode == Mode.SymbolText ? Visibility.Visible : Visibility.Hidden;
+            }
+        }
+
+        /// <summary>
+        /// Describes the open plan for the solutions library: [0] the input rails (the power
+        /// sources' output voltages), [1] the output rails (the converters' and LDOs' output
+        /// voltages) and [2] the converters' and LDOs' part numbers, each list comma separated
+        /// without repeats.
+        /// </summary>
+        public string[] GetSolutionData()
+        {
+            List<string> inputRails = new List<string>();
+            List<string> outputRails = new List<string>();
+            List<string> partNumbers = new List<string>();
+            foreach (SystemTab systemTab in SystemTabs.Items)
+            {
+                foreach (UIElement element in systemTab.systemCanvas.Children)
+                {
+                    BasePart part = element as BasePart;
+                    if (part == null || part.ID <= 0)
+                        continue;
+                    if (part.SubType == SubType.Power || part.SubType == SubType.Converter || part.SubType == SubType.LDO)
+                    {
+                        List<string> rails = part.SubType == SubType.Power ? inputRails : outputRails;
+                        foreach (Terminal terminal in part.OutputTerminals.Children)
+                            if (!Double.IsNaN(terminal.vout) && !rails.Contains(terminal.vout + "V"))
+                                rails.Add(terminal.vout + "V");
+                    }
+                    if ((part.SubType == SubType.Converter || part.SubType == SubType.LDO) && part.partNumber != "" && !partNumbers.Contains(part.partNumber))
+                        partNumbers.Add(part.partNumber);
+                }
+            }
+            return new string[] { String.Join(", ", inputRails), String.Join(", ", outputRails), String.Join(", ", partNumbers) };
+        }
+
+        //Opens the solutions library, where the open plan can be saved and saved plans opened
+        public void Click_SolutionsLibrary(object sender, RoutedEventArgs e)
+        {
+            debugWrite("Main Button: Solutions Library\r\n");
+            SelectMode();
+            SolutionsLibraryWindow solutionsLibrary;
+            try
+            {
+                solutionsLibrary = new SolutionsLibraryWindow(this);
+            }
+            catch (ArgumentException)
+            {
+                // No connection string for the library databases in the application configuration.
+                System.Windows.MessageBox.Show("The database file was not found.", "Warning", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+            // The window disables and closes itself when a library database cannot be read.
+            if (solutionsLibrary.IsEnabled)
+            {
+                solutionsLibrary.Owner = this;
+                solutionsLibrary.ShowDialog();
+            }
+        }
     }
 }

@@ -279,6 +279,15 @@ namespace PellaRen
             saveIsCurrent = true;
         }
 
+        /// <summary>
+        /// A .ltp3 file opens only when it was written in this program's file format: the part of
+        /// its version before the space ("V3.0") must match that of version.
+        /// </summary>
+        public bool CheckVersion(string fileVersion)
+        {
+            return fileVersion.Split(' ')[0] == version.Split(' ')[0];
+        }
+
         public void ClickRecoverAutosave(Object sender, EventArgs e)
         {
             // The prompt appears only for unsaved work, unlike the file open path, which checks

@@ -29,6 +29,25 @@ namespace PellaRen
         }
         private static Mode _mode;
 
+        public static bool debugMode = false;
+        public static ScrollViewer debugSV = new ScrollViewer();
+        /// <summary>
+        /// True while the open plan matches its file; every undoable change clears it.
+        /// </summary>
+        public static bool saveIsCurrent = true;
+        public string filePath = "";
+        public string windowTitle = "PrineVo III V1.0.0";
+        /// <summary>
+        /// Written as the &lt;Vers&gt; line of every .ltp3 file. The part before the space is the file
+        /// format, which CheckVersion compares.
+        /// </summary>
+        public string version = "V3.0 1.0.0";
+        /// <summary>
+        /// PrineVo II versions whose .ltp2 files are not imported, as they follow "&lt;Version   " on
+        /// the file's second line, ";" included.
+        /// </summary>
+        public List<string> incompatibleLTP2Versions = new List<string> { "V2.0 1.3.0 INCOMPATIBLE TEST;" };
+
         /// <summary>
         /// Appends s to debug.txt beside the executable and then reloads the whole file into
         /// debugSV. It does nothing unless debugMode is set.

@@ -633,5 +633,64 @@ namespace PellaRen
                 MainWindow.debugWrite("Zoom = %" + Math.Round(zoom * 100) + "\r\n");
             }
         }
+
+        /// <summary>
+        /// Tells the wires that meet wire at point about it: each one adds wire to the neighbour
+        /// list of its end that lies on point.
+        /// </summary>
+        public void UpdateWires(Wire wire, Point point, List<Wire> wires)
+        {
+            foreach (Wire w in wires)
+            {
+                if (w == null || w == wire || w.Polyline.Points.Count == 0)
+                    continue;
+                List<Wire> neighbours = null;
+                if (w.Polyline.Points[0] == point)
+                    neighbours = w.StartWires;
+                else if (w.Polyline.Points[w.Polyline.Points.Count - 1] == point)
+                    neighbours = w.EndWires;
+                if (neighbours != null && !neighbours.Contains(wire))
+                    neighbours.Add(wire);
+            }
+        }
+
+        /// <summary>
+        /// Points the given wires at newWire wherever their neighbour lists held oldWire.
+        /// </summary>
+        public void UpdateWires(Wire newWire, Wire oldWire, List<Wire> wires)
+        {
+            foreach (Wire w in wires)
+            {
+                if (w == null)
+                    continue;
+                foreach (List<Wire> neighbours in new List<Wire>[] { w.StartWires, w.EndWires })
+                {
+                    int index = neighbours.IndexOf(oldWire);
+                    if (index < 0)
+                        continue;
+                    if (neighbours.Contains(newWire))
+                        neighbours.RemoveAt(index);
+                    else
+                        neighbours[index] = newWire;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Brings every wire on the canvas in line after a change: its ends follow the terminals
+        /// they are tied to, and repeated points are dropped.
+        /// </summary>
+        public void UpdateWirePoints()
+        {
+            foreach (UIElement element in systemCanvas.Children)
+            {
+                Wire wire = element as Wire;
+                if (wire != null && wire.ID > 0 && wire.Polyline.Points.Count > 1)
+                {
+                    UpdateWireTerminalLocation(wire);
+                    WireCleanDuplicatePoints(wire);
+                }
+            }
+        }
     }
 }

@@ -566,5 +566,245 @@ namespace PellaRen
             }
 
         }
+
+        /// <summary>
+        /// Ends what a press on the canvas began: the drag box selects or deletes what it holds, a
+        /// part or symbol being drawn is added, pasted items are dropped, and a screenshot frame
+        /// is copied to the clipboard. Every change goes through the undo stack.
+        /// </summary>
+        public void systemCanvas_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            if (MainWindow.mode == Mode.Select || MainWindow.mode == Mode.Delete)
+            {
+                if (systemCanvas.Children.Contains(dragSelect))
+                {
+                    MainWindow.debugWrite("Drag Select: End (" + dragSelectParts.Count + " parts, " + dragSelectSymbols.Count + " symbols)\r\n");
+                    List<BaseUIElement> enclosed = dragSelectParts.Cast<BaseUIElement>().Concat(dragSelectSymbols).ToList();
+                    if (MainWindow.mode == Mode.Select)
+                    {
+                        // The box highlight is the selection highlight, so the items keep it.
+                        foreach (BasePart basePart in dragSelectParts)
+                            selectedParts.Add(basePart);
+                        foreach (Symbol symbol in dragSelectSymbols)
+                            selectedSymbols.Add(symbol);
+                        dragSelectParts = new List<BasePart>();
+                        dragSelectSymbols = new List<Symbol>();
+                        ClearMouseLeftDown();
+                    }
+                    else
+                    {
+                        ClearMouseLeftDown();
+                        if (enclosed.Count > 0)
+                        {
+                            undoRedoStack.Execute(new Delete(this, enclosed, WireUpdate(enclosed)));
+                            UpdateUndoRedoButtons();
+                        }
+                    }
+                }
+                else
+                    ClearMouseLeftDown();
+            }
+            else if (MainWindow.mode.ToString().Contains("Create") && systemCanvas.Children.Contains(addPart))
+            {
+                PartIDIndex++;
+                BasePart part = new BasePart(addPart.SubType, PartIDIndex);
+                undoRedoStack.Execute(new AddPart(this, part, Canvas.GetLeft(addPart), Canvas.GetTop(addPart)));
+                UpdateUndoRedoButtons();
+                // A fresh outline replaces the pressed one for the next part.
+                systemCanvas.Children.Remove(addPart);
+                UpdateMode();
+            }
+            else if (MainWindow.mode == Mode.Paste)
+            {
+                systemCanvas.ReleaseMouseCapture();
+                undoRedoStack.Execute(new Paste(this, selectedParts, selectedSymbols));
+                UpdateUndoRedoButtons();
+                mainWindow.SelectMode();
+            }
+            else if ((MainWindow.mode == Mode.SymbolText || MainWindow.mode == Mode.SymbolLine || MainWindow.mode == Mode.SymbolRectangle) && systemCanvas.Children.Contains(addSymbol))
+            {
+                systemCanvas.ReleaseMouseCapture();
+                this.Cursor = null;
+                systemCanvas.Children.Remove(addSymbol);
+
+                Symbol symbol = null;
+                double left = Canvas.GetLeft(addSymbol);
+                double top = Canvas.GetTop(addSymbol);
+                if (MainWindow.mode == Mode.SymbolLine)
+                {
+                    // The drawn line is in canvas coordinates; the new symbol sits at the top left
+                    // corner of the line's box.
+                    Point p1 = new Point(addSymbol.Line.X1, addSymbol.Line.Y1);
+                    Point p2 = new Point(addSymbol.Line.X2, addSymbol.Line.Y2);
+                    left = Math.Min(p1.X, p2.X);
+                    top = Math.Min(p1.Y, p2.Y);
+                    if (p1 != p2)
+                        symbol = new Symbol(PartIDIndex + 1, SubType.Line, p1, p2);
+                }
+                else if (MainWindow.mode == Mode.SymbolRectangle)
+                {
+                    if (addSymbol.Rectangle.Width > 0 && addSymbol.Rectangle.Height > 0)
+                        symbol = new Symbol(PartIDIndex + 1, SubType.Rectangle, new Point(addSymbol.Rectangle.Width, addSymbol.Rectangle.Height), new Point());
+                }
+                else
+                {
+                    symbol = new Symbol(PartIDIndex + 1, SubType.Label, new Point(), new Point());
+                    symbol.TextBlock.Text = addSymbol.TextBlock.Text;
+                    symbol.TextBox.Text = addSymbol.TextBox.Text;
+                    symbol.comments = addSymbol.comments;
+                }
+
+                if (symbol != null)
+                {
+                    PartIDIndex++;
+                    undoRedoStack.Execute(new AddSymbol(this, symbol, left, top));
+                    UpdateUndoRedoButtons();
+                }
+            }
+            else if (MainWindow.mode == Mode.Screenshot && systemCanvas.Children.Contains(addSymbol))
+            {
+                systemCanvas.ReleaseMouseCapture();
+                Rect frame = new Rect(Canvas.GetLeft(addSymbol), Canvas.GetTop(addSymbol), addSymbol.Rectangle.Width, addSymbol.Rectangle.Height);
+                systemCanvas.Children.Remove(addSymbol);
+                if (frame.Width > 0 && frame.Height > 0)
+                {
+                    // The frame is drawn on the tab's background colour, at the canvas's own scale.
+                    systemCanvas.UpdateLayout();
+                    DrawingVisual visual = new DrawingVisual();
+                    using (DrawingContext context = visual.RenderOpen())
+                    {
+                        context.DrawRectangle(systemCanvasScrollViewer.Background, null, new Rect(frame.Size));
+                        VisualBrush canvasBrush = new VisualBrush(systemCanvas);
+                        canvasBrush.ViewboxUnits = BrushMappingMode.Absolute;
+                        canvasBrush.Viewbox = frame;
+                        context.DrawRectangle(canvasBrush, null, new Rect(frame.Size));
+                    }
+                    System.Windows.Media.Imaging.RenderTargetBitmap screenshot = new System.Windows.Media.Imaging.RenderTargetBitmap((int)frame.Width, (int)frame.Height, 96, 96, PixelFormats.Pbgra32);
+                    screenshot.Render(visual);
+                    System.Windows.Clipboard.SetImage(screenshot);
+                    MainWindow.debugWrite("Screenshot: " + frame.ToString() + "\r\n");
+                }
+                mainWindow.SelectMode();
+            }
+        }
+
+        /// <summary>
+        /// Drops a drag box that a press on the canvas started: the box leaves the canvas, the
+        /// items it highlighted get their normal look back, and the canvas lets the mouse go.
+        /// </summary>
+        public void ClearMouseLeftDown()
+        {
+            foreach (BasePart basePart in dragSelectParts)
+            {
+                basePart.MainThumb.Background = Brushes.Transparent;
+                basePart.MainThumb.Opacity = 0.00;
+                basePart.Rectangle.StrokeThickness = 2;
+                if (basePart.SubType != SubType.Net && basePart.SubType != SubType.Capacitor && basePart.VisualType == 0)
+                    basePart.Rectangle.Stroke = Brushes.Black;
+                else
+                    basePart.Rectangle.Stroke = Brushes.Transparent;
+            }
+            foreach (Symbol symbol in dragSelectSymbols)
+            {
+                symbol.Opacity = 1.00;
+                if (symbol.SubType == SubType.Label)
+                    symbol.Label.Background = Brushes.Transparent;
+                else if (symbol.SubType == SubType.Line)
+                    symbol.Line.Stroke = symbol.color;
+                else if (symbol.SubType == SubType.Rectangle)
+                    symbol.Rectangle.Stroke = symbol.color;
+            }
+            dragSelectParts = new List<BasePart>();
+            dragSelectSymbols = new List<Symbol>();
+
+            if (systemCanvas.Children.Contains(dragSelect))
+                systemCanvas.Children.Remove(dragSelect);
+            if ((MainWindow.mode == Mode.Select || MainWindow.mode == Mode.Delete) && systemCanvas.IsMouseCaptured)
+                systemCanvas.ReleaseMouseCapture();
+        }
+
+        /// <summary>
+        /// In a Create mode, shows the part to be placed half transparent under the mouse, on the
+        /// 5-unit grid. It is rebuilt when the mode asks for another kind of part. The outline
+        /// keeps ID -1 and takes no mouse input, so the canvas gets the click that places the part.
+        /// </summary>
+        public void UpdateMode()
+        {
+            SubType subType;
+            switch (MainWindow.mode)
+            {
+                case Mode.CreatePower: subType = SubType.Power; break;
+                case Mode.CreateSingle: subType = SubType.Converter; break;
+                case Mode.CreateLDO: subType = SubType.LDO; break;
+                case Mode.CreateResistor: subType = SubType.Resistor; break;
+                case Mode.CreateCapacitor: subType = SubType.Capacitor; break;
+                case Mode.CreateLoad: subType = SubType.Load; break;
+                case Mode.CreateNet: subType = SubType.Net; break;
+                default: return;
+            }
+
+            if (!systemCanvas.Children.Contains(addPart) || addPart.SubType != subType)
+            {
+                systemCanvas.Children.Remove(addPart);
+                addPart = new BasePart(subType, -1);
+                addPart.Opacity = 0.5;
+                addPart.IsHitTestVisible = false;
+                systemCanvas.Children.Add(addPart);
+            }
+            Canvas.SetLeft(addPart, Math.Round(Mouse.GetPosition(systemCanvas).X / 5) * 5);
+            Canvas.SetTop(addPart, Math.Round(Mouse.GetPosition(systemCanvas).Y / 5) * 5);
+        }
+
+        /// <summary>
+        /// Snaps to the terminals of the parts on the canvas. The moving points are the terminals
+        /// of part and of the other selected parts, or point when part is null; each is shifted by
+        /// move. When one of them then lies within range of a terminal of another part on both
+        /// axes, move is corrected so that it lands on the nearest such terminal. Returns the
+        /// corrected move; with move (0,0) that is the offset that puts point on the terminal.
+        /// </summary>
+        public Point GetSnapPoints(BasePart part, Point point, Point move, int range)
+        {
+            List<Point> moving = new List<Point>();
+            List<Point> targets = new List<Point>();
+            if (part == null)
+                moving.Add(point);
+
+            foreach (UIElement element in systemCanvas.Children)
+            {
+                BasePart basePart = element as BasePart;
+                if (basePart == null || basePart.ID <= 0)
+                    continue;
+                bool isMoving = part != null && (basePart == part || selectedParts.Contains(basePart));
+                foreach (Panel terminals in new Panel[] { basePart.InputTerminals, basePart.OutputTerminals, basePart.AuxTerminals })
+                {
+                    foreach (Terminal terminal in terminals.Children)
+                    {
+                        Point location = basePart.TerminalLocation(terminal);
+                        location.Offset(Canvas.GetLeft(basePart), Canvas.GetTop(basePart));
+                        if (isMoving)
+                            moving.Add(location);
+                        else
+                            targets.Add(location);
+                    }
+                }
+            }
+
+            Point snapped = move;
+            double nearest = double.MaxValue;
+            foreach (Point from in moving)
+            {
+                foreach (Point to in targets)
+                {
+                    double dx = to.X - (from.X + move.X);
+                    double dy = to.Y - (from.Y + move.Y);
+                    if (Math.Abs(dx) <= range && Math.Abs(dy) <= range && Math.Abs(dx) + Math.Abs(dy) < nearest)
+                    {
+                        nearest = Math.Abs(dx) + Math.Abs(dy);
+                        snapped = new Point(move.X + dx, move.Y + dy);
+                    }
+                }
+            }
+            return snapped;
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -568,6 +569,160 @@ namespace PellaRen
             }
             
             PropertiesExpanderShowConverterOutputs();
+        }
+
+        /// <summary>
+        /// Applies the tab's display settings: symbols, the summary report, and the converters'
+        /// and LDOs' efficiency, power loss and input and output labels show only while their
+        /// boxes are ticked.
+        /// </summary>
+        public void UpdateDisplaySettings()
+        {
+            PropertyStackPanel psp = PropertiesExpander.Content as PropertyStackPanel;
+            Visibility symbols = psp.CheckBoxSymbolVisibility.IsChecked == false ? Visibility.Collapsed : Visibility.Visible;
+            Visibility efficiency = psp.CheckBoxConverterEfficiency.IsChecked == false ? Visibility.Hidden : Visibility.Visible;
+            Visibility powerLoss = psp.CheckBoxConverterPloss.IsChecked == false ? Visibility.Hidden : Visibility.Visible;
+            Visibility input = psp.CheckBoxConverterInput.IsChecked == false ? Visibility.Hidden : Visibility.Visible;
+            Visibility output = psp.CheckBoxConverterOutput.IsChecked == false ? Visibility.Hidden : Visibility.Visible;
+            summaryReport.Visibility = psp.CheckBoxSummaryReportVisibility.IsChecked == false ? Visibility.Collapsed : Visibility.Visible;
+
+            foreach (UIElement element in systemCanvas.Children)
+            {
+                Symbol symbol = element as Symbol;
+                BasePart part = element as BasePart;
+                if (symbol != null && symbol.ID > 0 && symbol != summaryReport)
+                    symbol.Visibility = symbols;
+                else if (part != null && (part.SubType == SubType.Converter || part.SubType == SubType.LDO))
+                {
+                    part.TextBlockEfficiency.Visibility = efficiency;
+                    part.TextBlockPowerLoss.Visibility = powerLoss;
+                    foreach (Terminal terminal in part.InputTerminals.Children)
+                        terminal.Terminal_Label.Visibility = input;
+                    foreach (Terminal terminal in part.OutputTerminals.Children)
+                        terminal.Terminal_Label.Visibility = output;
+                }
+            }
+        }
+
+        public void AdjustDisplaySettings(object sender, RoutedEventArgs e)
+        {
+            MainWindow.debugWrite("Display Settings Changed\r\n");
+            UpdateDisplaySettings();
+        }
+
+        /// <summary>
+        /// Ends any label edit: the text box is hidden and the text shown. A text box that loses
+        /// focus this way passes a changed text on through its lost-focus event (UpdateText).
+        /// </summary>
+        public void SetLabelHideTextBox()
+        {
+            foreach (UIElement element in systemCanvas.Children)
+            {
+                Symbol symbol = element as Symbol;
+                if (symbol != null && symbol.SubType == SubType.Label && symbol.TextBox.Visibility == Visibility.Visible)
+                {
+                    symbol.TextBlock.Visibility = Visibility.Visible;
+                    symbol.TextBox.Visibility = Visibility.Hidden;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the part in GalroNia, which is installed one folder above this program. A linked
+        /// .ltpc design is opened as it is. Otherwise the part's input range and outputs are handed
+        /// over as a converter spec in Temp\Search.ltpc, which GalroNia reads from its
+        /// "PrineVo III" folder when it is started with the argument "PrineVo".
+        /// </summary>
+        public void LaunchGalroNia(object sender, RoutedEventArgs e)
+        {
+            BasePart part = e.Source as BasePart;
+            if (part == null)
+                return;
+            MainWindow.debugWrite("Launch GalroNia: " + part.SubType + " " + part.ID + "\r\n");
+
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+            string galroNia = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(baseDirectory), "GalroNia.exe");
+            string arguments = "\"" + part.powerCADPath + "\"";
+            try
+            {
+                if (part.powerCADPath == "")
+                {
+                    ConverterSpec spec = new ConverterSpec();
+                    spec.LastSavedFilesCultureInfo = System.Globalization.CultureInfo.CurrentCulture.Name;
+                    spec.NPara = 1;
+                    if (part.InputTerminals.Children.Count > 0)
+                    {
+                        // The input range set on the part, else the input voltage of the last calculation.
+                        Terminal input = part.InputTerminals.Children[0] as Terminal;
+                        spec.MinVin = SpecValue(Double.IsNaN(input.vinMin) ? input.voltage : input.vinMin);
+                        spec.MaxVin = SpecValue(Double.IsNaN(input.vinMax) ? input.voltage : input.vinMax);
+                        spec.NomVin = SpecValue(Double.IsNaN(input.voltage) ? (spec.MinVin + spec.MaxVin) / 2 : input.voltage);
+                    }
+                    List<Terminal> outputs = part.OutputTerminals.Children.Cast<Terminal>().Take(4).ToList();
+                    if (outputs.Count > 0)
+                        spec.OutputNum = (ConverterSpec.enumOutputNum)outputs.Count;
+                    double[] vout = outputs.Select(t => SpecValue(t.vout)).Concat(new double[4]).ToArray();
+                    double[] iout = outputs.Select(t => SpecValue(t.ioutMax)).Concat(new double[4]).ToArray();
+                    spec.OutputVol1 = vout[0]; spec.OutputCur1 = iout[0];
+                    spec.OutputVol2 = vout[1]; spec.OutputCur2 = iout[1];
+                    spec.OutputVol3 = vout[2]; spec.OutputCur3 = iout[2];
+                    spec.OutputVol4 = vout[3]; spec.OutputCur4 = iout[3];
+
+                    System.Xml.Linq.XElement search = new System.Xml.Linq.XElement("Root",
+                        new System.Xml.Linq.XElement("ConverterSpecs",
+                            new System.Xml.Linq.XElement("ConverterSpec",
+                                new System.Xml.Linq.XElement("LastSavedFilesCultureInfo", spec.LastSavedFilesCultureInfo),
+                                new System.Xml.Linq.XElement("OutputNum", spec.OutputNum),
+                                new System.Xml.Linq.XElement("MinVin", spec.MinVin),
+                                new System.Xml.Linq.XElement("NomVin", spec.NomVin),
+                                new System.Xml.Linq.XElement("MaxVin", spec.MaxVin),
+                                new System.Xml.Linq.XElement("OutputVol1", spec.OutputVol1),
+                                new System.Xml.Linq.XElement("OutputCur1", spec.OutputCur1),
+                                new System.Xml.Linq.XElement("OutputVol2", spec.OutputVol2),
+                                new System.Xml.Linq.XElement("OutputCur2", spec.OutputCur2),
+                                new System.Xml.Linq.XElement("OutputVol3", spec.OutputVol3),
+                                new System.Xml.Linq.XElement("OutputCur3", spec.OutputCur3),
+                                new System.Xml.Linq.XElement("OutputVol4", spec.OutputVol4),
+                                new System.Xml.Linq.XElement("OutputCur4", spec.OutputCur4),
+                                new System.Xml.Linq.XElement("NPara", spec.NPara),
+                                new System.Xml.Linq.XElement("Topology", spec.Topology),
+                                new System.Xml.Linq.XElement("Type", spec.Type))));
+                    string searchPath = System.IO.Path.Combine(baseDirectory, "Temp", "Search.ltpc");
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(searchPath));
+                    search.Save(searchPath);
+                    arguments = "PrineVo";
+                }
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(galroNia, arguments));
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(galroNia + " : \n\n" + exception.Message, "Error opening GalroNia Instance");
+            }
+        }
+
+        private static double SpecValue(double value)
+        {
+            return Double.IsNaN(value) ? 0 : value;
+        }
+
+        /// <summary>
+        /// Opens the part's linked LTspice schematic (.asc) with the program Windows associates
+        /// with it.
+        /// </summary>
+        public void LaunchLTspice(object sender, RoutedEventArgs e)
+        {
+            BasePart part = e.Source as BasePart;
+            if (part == null || part.spicePath == "")
+                return;
+            MainWindow.debugWrite("Launch LTspice: " + part.spicePath + "\r\n");
+            try
+            {
+                System.Diagnostics.Process.Start(part.spicePath);
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(part.spicePath + " : \n\n" + exception.Message, "Error opening LTspice");
+            }
         }
     }
 }
