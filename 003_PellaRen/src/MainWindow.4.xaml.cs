@@ -744,6 +744,8 @@ namespace PellaRen
                 debugMode = true;
                 debugSV.Visibility = Visibility.Visible;
                 Grid.SetColumnSpan(SystemTabs, 1);
+                // The panel joins the grid the first time it is shown.
+                UpdateDebugMode(sender, e);
             }
         }
 

@@ -203,11 +203,22 @@ namespace PellaRen
                     Open(openPath, false);
             }
 
-            // RecoverCrashData is set on every start, so the next start will offer recovery unless
-            // other code clears it.
+            // RecoverCrashData is set on every start and cleared by a clean exit (OnClosed), so the
+            // next start offers recovery only after a crash.
             PellaRen.Properties.Settings.Default.RecoverCrashData = true;
             PellaRen.Properties.Settings.Default.Updated = false;
             PellaRen.Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// A clean exit clears RecoverCrashData, so the recovery prompt at the next start follows
+        /// only a crash; the auto-save stays available from the menu.
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            PellaRen.Properties.Settings.Default.RecoverCrashData = false;
+            PellaRen.Properties.Settings.Default.Save();
+            base.OnClosed(e);
         }
 
         /// <summary>
