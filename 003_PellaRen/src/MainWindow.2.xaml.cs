@@ -541,7 +541,7 @@ namespace PellaRen
                 // This cuts the folder off the path and then the ".ltp3" extension off the name.
                 // For example, "C:\p\demo.ltp3" gives "demo". A name without ".ltp3" makes IndexOf
                 // return -1, and Remove then throws.
-                nameWithoutPath = openFilePath.Remove(0, filePath.LastIndexOf("\\") + 1);
+                nameWithoutPath = openFilePath.Remove(0, openFilePath.LastIndexOf("\\") + 1);
                 nameWithoutPath = nameWithoutPath.Remove(nameWithoutPath.IndexOf(".ltp3"), 5);
                 Title = windowTitle + " - [" + nameWithoutPath + ".ltp3]";
             }
