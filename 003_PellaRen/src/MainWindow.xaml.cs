@@ -29,6 +29,25 @@ namespace PellaRen
         }
         private static Mode _mode;
 
+        public static bool debugMode = false;
+        public static ScrollViewer debugSV = new ScrollViewer();
+        /// <summary>
+        /// True while the open plan matches its file; every undoable change clears it.
+        /// </summary>
+        public static bool saveIsCurrent = true;
+        public string filePath = "";
+        public string windowTitle = "PrineVo III V1.0.0";
+        /// <summary>
+        /// Written as the &lt;Vers&gt; line of every .ltp3 file. The part before the space is the file
+        /// format, which CheckVersion compares.
+        /// </summary>
+        public string version = "V3.0 1.0.0";
+        /// <summary>
+        /// PrineVo II versions whose .ltp2 files are not imported, as they follow "&lt;Version   " on
+        /// the file's second line, ";" included.
+        /// </summary>
+        public List<string> incompatibleLTP2Versions = new List<string> { "V2.0 1.3.0 INCOMPATIBLE TEST;" };
+
         /// <summary>
         /// Appends s to debug.txt beside the executable and then reloads the whole file into
         /// debugSV. It does nothing unless debugMode is set.
@@ -127,9 +146,9 @@ namespace PellaRen
                 File.Delete(AppDomain.CurrentDomain.BaseDirectory + "\\debug.txt");
 
             // Enable recovery of the last auto saved file if there is one
-            if (PellaRen.Properties.Settings.Default.LastAutoSave != "")
+            if (PellaRen.Properties.Settings.Default.AutoSave != "")
             {
-                // LastAutoSave only enables the menu entry; the AutoSave check below decides
+                // A stored auto-save only enables the menu entry; the RecoverCrashData check below decides
                 // whether to prompt.
                 RecoverAutoSaveHeader.IsEnabled = true;
             }
@@ -184,11 +203,22 @@ namespace PellaRen
                     Open(openPath, false);
             }
 
-            // RecoverCrashData is set on every start, so the next start will offer recovery unless
-            // other code clears it.
+            // RecoverCrashData is set on every start and cleared by a clean exit (OnClosed), so the
+            // next start offers recovery only after a crash.
             PellaRen.Properties.Settings.Default.RecoverCrashData = true;
             PellaRen.Properties.Settings.Default.Updated = false;
             PellaRen.Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// A clean exit clears RecoverCrashData, so the recovery prompt at the next start follows
+        /// only a crash; the auto-save stays available from the menu.
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            PellaRen.Properties.Settings.Default.RecoverCrashData = false;
+            PellaRen.Properties.Settings.Default.Save();
+            base.OnClosed(e);
         }
 
         /// <summary>
