@@ -482,6 +482,33 @@ namespace GalroNia
             return CinTotalLoss;
         }
 
+        // The output capacitor set splits and weighs the output ripple current exactly as the
+        // input set above splits the input ripple current, at NPh × fsw.
+        public double CalcIoutRMSBulk(double IoutRMSTotal, double Cob, double ESR_Cob, double Num_Cob, double Coc, double ESR_Coc, double Num_Coc, double Nph, double fsw)
+        {
+            return CalcIinRMSBulk(IoutRMSTotal, Cob, ESR_Cob, Num_Cob, Coc, ESR_Coc, Num_Coc, fsw, Nph);
+        }
+
+        public double CalcIoutRMSCeramic(double IoutRMSTotal, double Cob, double ESR_Cob, double Num_Cob, double Coc, double ESR_Coc, double Num_Coc, double Nph, double fsw)
+        {
+            return CalcIinRMSCeramic(IoutRMSTotal, Cob, ESR_Cob, Num_Cob, Coc, ESR_Coc, Num_Coc, fsw, Nph);
+        }
+
+        public double CalcCoutbLoss(double IoutRMSCoutb, double ESRCout_B, double nCout_B, double ESRCout_C, double nCout_C)
+        {
+            return CalcCinbLoss(IoutRMSCoutb, ESRCout_B, nCout_B, ESRCout_C, nCout_C);
+        }
+
+        public double CalcCoutcLoss(double IoutRMSCoutc, double ESRCout_B, double nCout_B, double ESRCout_C, double nCout_C)
+        {
+            return CalcCincLoss(IoutRMSCoutc, ESRCout_B, nCout_B, ESRCout_C, nCout_C);
+        }
+
+        public double CalcCoutTotalLoss(double CoutbLoss, double CoutcLoss)
+        {
+            return CalcCinTotalLoss(CoutbLoss, CoutcLoss);
+        }
+
         #region Compute IoutPhase, Ibase, IbaseTotal, IinbTotal)
         //IoutPhase = Io / Nphase
         public double CalcPhaseCur(double Io, double NPh)

@@ -756,5 +756,366 @@ namespace GalroNia
             return Cth2;
 
         }
+    
+
+        #region Boost forms of the phase current, ripple, limit and sense calculations
+        // Each follows its buck twin in CircuitPara.3 and CircuitPara.2. In a boost the output
+        // current flows only during 1 - D, so the per-phase inductor current is Io / NPh / (1 - D),
+        // and the on-time ripple is driven by Vin less the drop at that current, as in
+        // CalcVsenseRipplePkPkDCRBoost.
+
+        public double CalcPhaseCurBoost(double Io, double NPh, double Vin, double Vo, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, double Lo, double Fs)
+        {
+            double Duty = CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
+            double IoutPhase = Io / NPh / (1 - Duty);
+            return IoutPhase;
+        }
+
+        public double CalcILAvgBoost(double Vin, double Vo, double Io, double RdsControl, double RdsSync, double NPh,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, double Lo, double Fs)
+        {
+            return CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
+        }
+
+        /// <summary>
+        /// As the buck twin, returns the per-phase current.
+        /// </summary>
+        public double CalcTotalPhaseCurBoost(double Io, double NPh, double Vin, double Vo, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, double Lo, double Fs)
+        {
+            return CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
+        }
+
+        public double CalcIoutPhaseCurBoost(double Io, double NPh)
+        {
+            return CalcIoutPhaseCur(Io, NPh);
+        }
+
+        public double CalcLoSuggestBoost(double Vin, double Vo, double Io, double Fs, double RipplePrecentDesired, double NPh,
+            double RdsControl, double RdsSync, double SynchronousOrNonSynchronousConfigurationType, double Vforward, double Lo)
+        {
+            double Duty = CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
+            double phaseCur = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
+            // The inverse of CalcCurRippleBoost for a ripple of the given percent of the phase
+            // current.
+            double LoSuggest = (Vin - RdsSync * phaseCur) * Duty / (Fs * (RipplePrecentDesired / 100) * phaseCur);
+            return LoSuggest;
+        }
+
+        public double CalcCurRippleBoost(double Vin, double Vo, double Lo, double Fs, double Io, double RdsControl, double RdsSync,
+            double NPh, double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double Duty = CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
+            double phaseCur = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
+            double CurRipple = (Vin - RdsSync * phaseCur) * Duty / (Lo * Fs);
+            return CurRipple;
+        }
+
+        public double CalcCurRipplePercentBoost(double Vin, double Vo, double Io, double Lo, double Fs, double RdsControl, double RdsSync,
+            double NPh, double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double phaseCur = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
+            double CurRipplePercent = CurRipple * 100 / phaseCur;
+            return CurRipplePercent;
+        }
+
+        public double CalcPeakCurBoost(double Vin, double Vo, double Io, double Lo, double Fs, double RdsControl, double RdsSync,
+            double NPh, double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double PeakCur = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs) + CurRipple / 2;
+            return PeakCur;
+        }
+
+        public double CalcValleyCurBoost(double Vin, double Vo, double Io, double Lo, double Fs, double RdsControl, double RdsSync,
+            double NPh, double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double ValleyCur = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs) - CurRipple / 2;
+            return ValleyCur;
+        }
+
+        /// <summary>
+        /// RMS of the per-phase inductor current: sqrt(I^2 + dI^2/12).
+        /// </summary>
+        public double CalcInductorRMSBoost(double Vin, double Vo, double Io, double Lo, double Fs, double NPh, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double phaseCur = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
+            double InductorRMS = Math.Sqrt(Math.Pow(phaseCur, 2) + Math.Pow(CurRipple, 2) / 12);
+            return InductorRMS;
+        }
+
+        /// <summary>
+        /// Input RMS ripple current of NPh interleaved boost phases (the input current is the
+        /// inductor current).
+        /// </summary>
+        public double CalcIinRMSBoost(double Vin, double Vo, double Io, double Lo, double Fs, double NPh, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double IinRMS = CurRipple * NPh / (2 * NPh - 1) / Math.Sqrt(12);
+            return IinRMS;
+        }
+
+        public double CalcIinRMSBulkBoost(double IinRMSTotal, double Cinb, double ESR_Cinb, double Num_Cinb, double Cinc, double ESR_Cinc, double Num_Cinc, double fsw, double Nph)
+        {
+            return CalcIinRMSBulk(IinRMSTotal, Cinb, ESR_Cinb, Num_Cinb, Cinc, ESR_Cinc, Num_Cinc, fsw, Nph);
+        }
+
+        public double CalcIinRMSCeramicBoost(double IinRMSTotal, double Cinb, double ESR_Cinb, double Num_Cinb, double Cinc, double ESR_Cinc, double Num_Cinc, double fsw, double Nph)
+        {
+            return CalcIinRMSCeramic(IinRMSTotal, Cinb, ESR_Cinb, Num_Cinb, Cinc, ESR_Cinc, Num_Cinc, fsw, Nph);
+        }
+
+        public double CalcCinbLossBoost(double IinRMSCinb, double ESRCin_B, double nCin_B, double ESRCin_C, double nCin_C)
+        {
+            return CalcCinbLoss(IinRMSCinb, ESRCin_B, nCin_B, ESRCin_C, nCin_C);
+        }
+
+        public double CalcCincLossBoost(double IinRMSCinc, double ESRCin_B, double nCin_B, double ESRCin_C, double nCin_C)
+        {
+            return CalcCincLoss(IinRMSCinc, ESRCin_B, nCin_B, ESRCin_C, nCin_C);
+        }
+
+        public double CalcCinTotalLossBoost(double CinbLoss, double CincLoss)
+        {
+            return CalcCinTotalLoss(CinbLoss, CincLoss);
+        }
+
+        /// <summary>
+        /// The output capacitors see the sync switch current, which steps from zero to the peak
+        /// inductor current; that step times the bank impedance at NPh × Fs gives the ripple.
+        /// </summary>
+        public double CalcVoutRipplePkPkBoost(double Vin, double Vo, double Lo, double Fs, double NPh, double EquivNumc, double EquivCoc, double EquivESLc, double EquivESRc,
+            double Numb, double Cob, double ESLb, double ESRb, double RdsControl, double RdsSync, double Io, double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double CurIpkPk = CalcPeakCurBoost(Vin, Vo, Io, Lo, Fs, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+
+            // Admittance of each group as in CalcVoutRipplePkPk: count × C × s / (ESL·C·s² + ESR·C·s + 1).
+            var s = new System.Numerics.Complex(0, NPh * Fs * 2 * pi);
+            var EquivalentCout = (EquivNumc * EquivCoc) * s / ((EquivESLc * EquivCoc) * s * s + (EquivESRc * EquivCoc) * s + 1);
+            var EquivalentBulk = (Numb * Cob) * s / ((ESLb * Cob) * s * s + (ESRb * Cob) * s + 1);
+            double EquivalentCap = System.Numerics.Complex.Abs(1 / (EquivalentCout + EquivalentBulk));
+
+            double VoutRipplePkPk = EquivalentCap * CurIpkPk;
+            return VoutRipplePkPk;
+        }
+
+        public double CalcVoutRipplePercentBoost(double VoRipple, double Vo)
+        {
+            return CalcVoutRipplePercent(VoRipple, Vo);
+        }
+
+        public double CalcILIMInternalBoost(double ILIM)
+        {
+            return CalcILIMInternal(ILIM);
+        }
+
+        public double CalcVRNGActualBoost(double VRNG)
+        {
+            return CalcVRNGActual(VRNG);
+        }
+
+        public double CalcVsenseMaxProgByVRNGBoost(double VRNG)
+        {
+            return CalcVsenseMaxProgByVRNG(VRNG);
+        }
+
+        /// <summary>
+        /// Maximum sense voltage set through the slope pin. The part's Vsense-versus-duty constants
+        /// (';'-separated, en-US) are the coefficients c0; c1; c2 ... of c0 + c1·D + c2·D² ...,
+        /// read at the boost duty for the slope condition, and scaled by the slope set over that
+        /// condition, as the slope compensation is scaled in the loop gain.
+        /// </summary>
+        public double CalcVsenseProgBySlopePinBoost(double SlopeCondition, double Slope, double Vin, double Vo, double Io, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, double NPh, double Lo, double Fs)
+        {
+            double Duty = CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
+            string[] constants = (VsenseMaxVsDutyConstantsString ?? "").Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+            double VsenseAtSlopeCondition = 0;
+            for (int i = 0; i < constants.Length; i++)
+            {
+                VsenseAtSlopeCondition += CheckIfNumAndReturnManyConsiderCulture(constants[i], "en-US").Item2 * Math.Pow(Duty, i);
+            }
+            double Vsense = VsenseAtSlopeCondition * Slope / SlopeCondition;
+            return Vsense;
+        }
+
+        public double CalcOutputCurrentLimitDesiredBoost(double IoutMaxTotal, double MarginIoLimit)
+        {
+            return CalcOutputCurrentLimitDesired(IoutMaxTotal, MarginIoLimit);
+        }
+
+        /// <summary>
+        /// Per-phase inductor current at the desired output current limit plus half the ripple.
+        /// </summary>
+        public double CalcInductorPeakAtDesiredCurrentLimitBoost(double IoutMaxTotal, double MarginIoLimit, double NPh, double Vin, double Vo, double Lo, double Fs,
+            double Io, double RdsControl, double RdsSync, double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double OutputCurrentLimitDesired = CalcOutputCurrentLimitDesiredBoost(IoutMaxTotal, MarginIoLimit);
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double IL_peak_Ilim_desired = CalcPhaseCurBoost(OutputCurrentLimitDesired, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs) + CurRipple / 2;
+            return IL_peak_Ilim_desired;
+        }
+
+        public double CalcInductorValleyAtDesiredCurrentLimitBoost(double IoutMaxTotal, double MarginIoLimit, double NPh, double Vin, double Vo, double Lo, double Fs,
+            double Io, double RdsControl, double RdsSync, double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double OutputCurrentLimitDesired = CalcOutputCurrentLimitDesiredBoost(IoutMaxTotal, MarginIoLimit);
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double IL_valley_Ilim_desired = CalcPhaseCurBoost(OutputCurrentLimitDesired, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs) - CurRipple / 2;
+            return IL_valley_Ilim_desired;
+        }
+
+        public double CalcSuggestRsenseBoost(double IoutMaxTotal, double MarginIoLimit, double NPh, double Vin, double Vo, double Lo, double Fs, double Ilim, double Io,
+            double RdsControl, double RdsSync, double SynchronousOrNonSynchronousConfigurationType, double Vforward, string controlType)
+        {
+            double IL_peak_Ilim_desired = CalcInductorPeakAtDesiredCurrentLimitBoost(IoutMaxTotal, MarginIoLimit, NPh, Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double IL_valley_Ilim_desired = CalcInductorValleyAtDesiredCurrentLimitBoost(IoutMaxTotal, MarginIoLimit, NPh, Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            // Valley control compares the limit against the valley current, every other mode
+            // against the peak.
+            double SuggestedRsense = controlType == "ValleyCurrentMode" ? Ilim / IL_valley_Ilim_desired : Ilim / IL_peak_Ilim_desired;
+            return SuggestedRsense;
+        }
+
+        /// <summary>
+        /// Output current for a total inductor current limit: the inductor delivers to the output
+        /// only during 1 - D.
+        /// </summary>
+        public double CalcOutputCurEachPhaseBoost(double Io, double NPh, double Vin, double Vo, double RdsControl, double RdsSync, double InductorCurrentLimitTotal,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, double Lo, double Fs)
+        {
+            double Duty = CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
+            double OutputCur = InductorCurrentLimitTotal * (1 - Duty);
+            return OutputCur;
+        }
+
+        public double CalcInductorPeakAtActualRsenseCurrentLimitBoost(double Ilim, double Rsense, double Vin, double Vo, double Lo, double Fs, double Io, double RdsControl, double RdsSync,
+            double NPh, double SynchronousOrNonSynchronousConfigurationType, double Vforward, string partTopology, double RPROG, double VsenseMaxLimit, double CurrentSensingConfigurationType,
+            double InductorCurrentLimit, double CurrentSenseDCPathGainKc, double SenseRs, double SenseC)
+        {
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double IL_peak;
+            switch (ControlType)
+            {
+                case "ValleyCurrentMode":
+                    // A valley limit lets the peak reach the full ripple above the limit current.
+                    IL_peak = Ilim / Rsense + CurRipple;
+                    break;
+                case "AverageCurrentMode":
+                    double IL_peak_TotalCurrentLimit = CalcOutputCurrentLimitActualRsenseBoost(Ilim, Rsense, NPh, Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType,
+                        Vforward, partTopology, RPROG, VsenseMaxLimit, CurrentSensingConfigurationType, InductorCurrentLimit, CurrentSenseDCPathGainKc, SenseRs, SenseC);
+                    // The total output limit as a per-phase inductor current, plus half the ripple.
+                    IL_peak = CalcPhaseCurBoost(IL_peak_TotalCurrentLimit, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs) + CurRipple / 2;
+                    break;
+                default:
+                    IL_peak = Ilim / Rsense;
+                    break;
+            }
+            return IL_peak;
+        }
+
+        public double CalcInductorValleyAtActualRsenseCurrentLimitBoost(double Ilim, double Rsense, double Vin, double Vo, double Lo, double Fs, double Io, double RdsControl, double RdsSync,
+            double NPh, double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double IL_valley = ControlType == "ValleyCurrentMode" ? Ilim / Rsense : Ilim / Rsense - CurRipple;
+            return IL_valley;
+        }
+
+        public double CalcOutputCurrentLimitActualRsenseBoost(double Ilim, double Rsense, double NPh, double Vin, double Vo, double Lo, double Fs, double Io, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, string partTopology, double RPROG, double VsenseMaxLimit, double CurrentSensingConfigurationType,
+            double InductorCurrentLimit, double CurrentSenseDCPathGainKc, double SenseRs, double SenseC)
+        {
+            bool canDoUltra = CanDoUltraLowDCRSensing && CanDoUltraLowRsenseSensing;
+            double Duty = CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
+            double Output_current_Limit_act = 0;
+            if (canDoUltra)
+            {
+                if (CurrentSensingConfigurationType == 1)
+                {
+                    double IL_TotalmaxOCTS = Ilim * CurrentSenseDCPathGainKc;
+                    double Delta_VsenseTS = CalcVsenseRipplePkPkRsenseBoost(Vin, Vo, Lo, Fs, Rsense, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward, SenseRs, SenseC);
+                    double IL_Limit = NPh * (IL_TotalmaxOCTS - 0.5 * Delta_VsenseTS) / (Rsense * (CurrentSenseDCPathGainKc - 1));
+                    Output_current_Limit_act = IL_Limit * (1 - Duty);
+                }
+            }
+            else if (CurrentSensingConfigurationType == 3)
+            {
+                // RPROG programs the output current of each phase. When the inductor current this
+                // asks for exceeds the inductor limit, the limit sets the output current instead.
+                Output_current_Limit_act = VsenseMaxLimit / RPROG * NPh;
+                double IL = Output_current_Limit_act / NPh / (1 - Duty);
+                if (IL > InductorCurrentLimit) Output_current_Limit_act = InductorCurrentLimit * NPh * (1 - Duty);
+            }
+            else
+            {
+                double IL_peak = CalcInductorPeakAtActualRsenseCurrentLimitBoost(Ilim, Rsense, Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward,
+                    partTopology, RPROG, VsenseMaxLimit, CurrentSensingConfigurationType, InductorCurrentLimit, CurrentSenseDCPathGainKc, SenseRs, SenseC);
+                double CurRipple = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
+                Output_current_Limit_act = NPh * (IL_peak - CurRipple / 2) * (1 - Duty);
+            }
+            return Output_current_Limit_act;
+        }
+
+        public double CalcVsensePkRsenseBoost(double Vin, double Vo, double Lo, double Fs, double Io, double NPh, double Rsense, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward)
+        {
+            double VsensePkTS = CalcPeakCurBoost(Vin, Vo, Io, Lo, Fs, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward) * Rsense;
+            return VsensePkTS;
+        }
+
+        public double CalcVsenseVlyRsenseBoost(double Vin, double Vo, double Lo, double Fs, double Io, double NPh, double Rsense, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, bool CanDoUltraLowDCRSensing, bool CanDoUltraLowRsenseSensing,
+            double CurrentSenseDCPathGainKc, double SenseRs, double SenseC)
+        {
+            double VsenseVlyTS;
+            if (CanDoUltraLowDCRSensing && CanDoUltraLowRsenseSensing)
+            {
+                // The DC term through Rsense·(Kc − 1) less half the filtered ripple, as the buck
+                // peak sense voltage adds it.
+                double phaseCur = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
+                double Delta_VsenseTS = CalcVsenseRipplePkPkRsenseBoost(Vin, Vo, Lo, Fs, Rsense, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward, SenseRs, SenseC);
+                VsenseVlyTS = phaseCur * Rsense * (CurrentSenseDCPathGainKc - 1) - Delta_VsenseTS / 2;
+            }
+            else
+                VsenseVlyTS = CalcValleyCurBoost(Vin, Vo, Io, Lo, Fs, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward) * Rsense;
+            return VsenseVlyTS;
+        }
+
+        public double CalcVsenseRipplePkPkRsenseBoost(double Vin, double Vo, double Lo, double Fs, double Rsense, double Io, double RdsControl, double RdsSync, double NPh,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, double SenseRs, double SenseC)
+        {
+            double Delta_VsenseTS;
+            if (CanDoUltraLowDCRSensing && CanDoUltraLowRsenseSensing)
+            {
+                // Ripple at the RC filter: the on-time inductor voltage over Rs·C.
+                double Duty = CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
+                double phaseCur = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
+                Delta_VsenseTS = (Vin - RdsSync * phaseCur) * Duty / (Fs * SenseRs * SenseC);
+            }
+            else
+                Delta_VsenseTS = CalcCurRippleBoost(Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward) * Rsense;
+            return Delta_VsenseTS;
+        }
+
+        /// <summary>
+        /// Loss in the sense resistor at the per-phase inductor RMS current; in Buck-Boost it
+        /// conducts for the boost duty D only.
+        /// </summary>
+        public double CalcPLossMaxOnRsenseBoost(double Vin, double Vo, double Io, double Lo, double Fs, double NPh, double Rsense, double RdsControl, double RdsSync,
+            double SynchronousOrNonSynchronousConfigurationType, double Vforward, string partTopology)
+        {
+            double IRMS = CalcInductorRMSBoost(Vin, Vo, Io, Lo, Fs, NPh, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward);
+            double PlossMaxOnRsense = Math.Pow(IRMS, 2) * Rsense;
+            if (partTopology == "Buck-Boost")
+                PlossMaxOnRsense = PlossMaxOnRsense * CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
+            return PlossMaxOnRsense;
+        }
+        #endregion
     }
 }
