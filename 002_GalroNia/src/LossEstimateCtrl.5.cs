@@ -641,6 +641,106 @@ namespace GalroNia
                 return Alpha;
             }
 
+        /// <summary>
+        /// Fits each A coefficient (a2, a1, a0) over the rail's input range as b2·Vin² + b1·Vin + b0
+        /// and stores the B matrix in outputRailData.
+        /// </summary>
+        private void GenerateLossCurveFitMatricesForVoutNominal()
+        {
+            double[][] beta = GenerateLossCurveFitBMatrix();
+            UpdateLossCurveFitBMatrixParametersToOutputRailData(
+                beta[2][2], beta[2][1], beta[2][0], beta[2][3],
+                beta[1][2], beta[1][1], beta[1][0], beta[1][3],
+                beta[0][2], beta[0][1], beta[0][0], beta[0][3]);
+        }
+
+        /// <summary>
+        /// Returns, for a0, a1 and a2 (index k), the fit {b0, b1, b2, R²} of a_k over
+        /// LossCurveFitPoints input voltages from MinVin to MaxVin, at the rail's present Vout.
+        /// </summary>
+        private double[][] GenerateLossCurveFitBMatrix()
+        {
+            double[] vins = new double[LossCurveFitPoints];
+            double[][] alphas = new double[3][];
+            for (int k = 0; k < 3; k++) alphas[k] = new double[LossCurveFitPoints];
+            for (int i = 0; i < LossCurveFitPoints; i++)
+            {
+                vins[i] = outputRailData.MinVin + (outputRailData.MaxVin - outputRailData.MinVin) * i / (LossCurveFitPoints - 1);
+                double[] Alpha = GenerateLossCurveFitAMatrix(vins[i]);
+                for (int k = 0; k < 3; k++) alphas[k][i] = Alpha[k];
+            }
+            double[][] beta = new double[3][];
+            for (int k = 0; k < 3; k++)
+                beta[k] = Return2ndOrderPolynomialCurveFitParameters(vins, alphas[k], 2, outputRailData, outputRailData.VinToCalc);
+            return beta;
+        }
+
+        /// <summary>
+        /// Fits each B coefficient over output voltages from Vout / 1.5 to Vout × 1.5 as
+        /// c2·Vout² + c1·Vout + c0 and stores the C matrix. The rail's Vout is set to each point in
+        /// turn and put back afterwards.
+        /// </summary>
+        private void GenerateLossCurveFitCvoMatrix()
+        {
+            double outputVolNom = outputRailData.OutputVol;
+            double margin = 1.5;
+            double[] vouts = new double[LossCurveFitPoints];
+            // betas[k][j][i]: b_j of a_k at the i-th Vout.
+            double[][][] betas = new double[3][][];
+            for (int k = 0; k < 3; k++)
+            {
+                betas[k] = new double[3][];
+                for (int j = 0; j < 3; j++) betas[k][j] = new double[LossCurveFitPoints];
+            }
+            try
+            {
+                for (int i = 0; i < LossCurveFitPoints; i++)
+                {
+                    vouts[i] = outputVolNom / margin + (outputVolNom * margin - outputVolNom / margin) * i / (LossCurveFitPoints - 1);
+                    outputRailData.OutputVol = vouts[i];
+                    double[][] beta = GenerateLossCurveFitBMatrix();
+                    for (int k = 0; k < 3; k++)
+                        for (int j = 0; j < 3; j++) betas[k][j][i] = beta[k][j];
+                }
+            }
+            finally
+            {
+                outputRailData.OutputVol = outputVolNom;
+            }
+            // c[k][j] = {c0, c1, c2, R²} of b_j of a_k.
+            double[][][] c = new double[3][][];
+            for (int k = 0; k < 3; k++)
+            {
+                c[k] = new double[3][];
+                for (int j = 0; j < 3; j++)
+                    c[k][j] = Return2ndOrderPolynomialCurveFitParameters(vouts, betas[k][j], 2, outputRailData, outputRailData.VinToCalc);
+            }
+            UpdateLossCurveFitCMatrixParametersToOutputRailData(
+                c[2][2][2], c[2][2][1], c[2][2][0], c[2][2][3],
+                c[2][1][2], c[2][1][1], c[2][1][0], c[2][1][3],
+                c[2][0][2], c[2][0][1], c[2][0][0], c[2][0][3],
+                c[1][2][2], c[1][2][1], c[1][2][0], c[1][2][3],
+                c[1][1][2], c[1][1][1], c[1][1][0], c[1][1][3],
+                c[1][0][2], c[1][0][1], c[1][0][0], c[1][0][3],
+                c[0][2][2], c[0][2][1], c[0][2][0], c[0][2][3],
+                c[0][1][2], c[0][1][1], c[0][1][0], c[0][1][3],
+                c[0][0][2], c[0][0][1], c[0][0][0], c[0][0][3], outputVolNom);
+        }
+
+        /// <summary>Number of input (and output) voltages each fit over Vin (and Vout) samples.</summary>
+        private const int LossCurveFitPoints = 11;
+
+        /// <summary>
+        /// Least-squares polynomial of the given order through the points (x, y) of the rail at
+        /// VinForCalc. Returns the coefficients from the constant term up, followed by R².
+        /// </summary>
+        private double[] Return2ndOrderPolynomialCurveFitParameters(double[] x, double[] y, int order, OutputRailData railData, double VinForCalc)
+        {
+            double[] p = MathNet.Numerics.Fit.Polynomial(x, y, order);
+            double r2 = MathNet.Numerics.GoodnessOfFit.RSquared(x.Select(xi => MathNet.Numerics.Polynomial.Evaluate(xi, p)), y);
+            return p.Concat(new[] { r2 }).ToArray();
+        }
+
         #endregion
 
         }
