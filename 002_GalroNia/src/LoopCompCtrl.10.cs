@@ -439,6 +439,54 @@ namespace GalroNia           // Power supply name space group
 
 
         /// <summary>
+        /// The five loop-data exports load their columns (frequency, magnitude, phase, kept as
+        /// text in the user's culture) into a new Excel workbook on these workers, row by row,
+        /// and show Excel when done. Without Excel the error reaches RunWorkerCompleted.
+        /// </summary>
+        private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            LoadDataInExcel((System.ComponentModel.BackgroundWorker)sender, AxisXStringArray, GainYStringArray, PhaseYStringArray);
+        }
+
+        private void backgroundWorker1B_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            LoadDataInExcel((System.ComponentModel.BackgroundWorker)sender, AxisXStringArray2, GainYStringArray2, PhaseYStringArray2);
+        }
+
+        private void backgroundWorker1C_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            LoadDataInExcel((System.ComponentModel.BackgroundWorker)sender, AxisXStringArray3, GainYStringArray3, PhaseYStringArray3);
+        }
+
+        private void backgroundWorker1D_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            LoadDataInExcel((System.ComponentModel.BackgroundWorker)sender, AxisXStringArray4, GainYStringArray4, PhaseYStringArray4);
+        }
+
+        private void backgroundWorker1E_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            LoadDataInExcel((System.ComponentModel.BackgroundWorker)sender, AxisXStringArray5, GainYStringArray5, PhaseYStringArray5);
+        }
+
+        private static void LoadDataInExcel(System.ComponentModel.BackgroundWorker worker, string[] axisX, string[] gainY, string[] phaseY)
+        {
+            Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
+            Microsoft.Office.Interop.Excel.Workbook workbook = excelApp.Workbooks.Add(Type.Missing);
+            Microsoft.Office.Interop.Excel.Range cells = ((Microsoft.Office.Interop.Excel.Worksheet)workbook.ActiveSheet).Cells;
+            cells[1, 1] = "Frequency";
+            cells[1, 2] = "Mag [B/A]";
+            cells[1, 3] = "Phase [B-A]";
+            for (int s = 0; s < axisX.Length; s++)
+            {
+                cells[s + 2, 1] = axisX[s];
+                cells[s + 2, 2] = gainY[s];
+                cells[s + 2, 3] = phaseY[s];
+                worker.ReportProgress((s + 1) * 100 / axisX.Length);
+            }
+            excelApp.Visible = true;
+        }
+
+        /// <summary>
         /// BackgroundWorker raises ProgressChanged on the thread that started it, so the progress
         /// bar can be set here directly. ProgressPercentage must lie within the bar's Minimum and
         /// Maximum.

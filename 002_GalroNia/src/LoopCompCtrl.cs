@@ -171,6 +171,13 @@ namespace GalroNia
         string[] PhaseYStringArray5 = new string[100];
         string[] AxisXStringArray5 = new string[100];
 
+        /// <summary>
+        /// The load-transient plot shows time in µs and the output deviation in mV: seconds per
+        /// µs and volts per mV.
+        /// </summary>
+        public double TimeUnit { get { return 1e-6; } }
+        public double VoutScale { get { return 1e-3; } }
+
         #endregion
 
         #region ***** Create Instances of Classes for clicking menu in menu bar in Loop Compensation Tab *****

@@ -46,5 +46,27 @@ namespace Microsoft.Office.Interop.Excel
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Workbook
     {
+        /// <summary>The sheet shown, as a Worksheet for a worksheet.</summary>
+        [DispId(307)]
+        object ActiveSheet { get; }
+    }
+
+    [ComImport]
+    [Guid("000208D8-0000-0000-C000-000000000046")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface Worksheet
+    {
+        [DispId(238)]
+        Range Cells { get; }
+    }
+
+    [ComImport]
+    [Guid("00020846-0000-0000-C000-000000000046")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface Range
+    {
+        /// <summary>The cell at the row and column given (from 1); setting it enters the value.</summary>
+        [DispId(170)]
+        object this[object RowIndex, object ColumnIndex] { get; set; }
     }
 }
