@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
+using static GalroNia.CommonFunctionsStaticClass;
 
 namespace GalroNia
 {

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using static GalroNia.CommonFunctionsStaticClass;
 
 namespace GalroNia
 {

@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Data.SqlServerCe;
 using System.Data.OleDb;
 using System.Globalization;
+using static GalroNia.CommonFunctionsStaticClass;
 
 
 namespace GalroNia

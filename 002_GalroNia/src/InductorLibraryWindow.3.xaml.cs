@@ -173,7 +173,7 @@ namespace GalroNia
         }        //List<Inductor> GetQualifiedList(List<Inductor> incomingList)
 
         //2.5.1 SN
-        public IQueryable<Inductor> AllMelveToInductors(PrideDor prideDor)
+        public IQueryable<Inductor> AllLTDataBaseInductors(PrideDor prideDor)
         {
             // The whole table is loaded into memory first. AsQueryable then filters with LINQ to
             // Objects, so the predicate runs as ordinary C#.
@@ -188,7 +188,7 @@ namespace GalroNia
             return qualifiedList;
         }
 
-        public IQueryable<Inductor> AllSuggestedMelveToInductors(PrideDor prideDor)
+        public IQueryable<Inductor> AllSuggestedLTDataBaseInductors(PrideDor prideDor)
         {
             // The filter below reads the recommended inductance, the tolerances and the search
             // flags from the window. This call runs before the query is built and enumerated.

@@ -13,6 +13,7 @@ using System.Windows.Media;
 using System.Windows.Controls.Primitives;
 using System.Linq.Expressions;
 using System.Data.SqlServerCe;
+using static GalroNia.CommonFunctionsStaticClass;
 
 namespace GalroNia
 {

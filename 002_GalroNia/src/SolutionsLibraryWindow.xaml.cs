@@ -8,6 +8,7 @@ using System.Data.SqlServerCe;
 using System.Reflection;
 using System.IO;
 using System.Xml.Linq;
+using static GalroNia.CommonFunctionsStaticClass;
 
 namespace GalroNia
 {
