@@ -293,11 +293,11 @@ namespace GalroNia
             return qualifiedList;
         }
 
-        public IQueryable<CustInductor> AllLTCustDataBaseInductors(LTCustDataBaseEntities lTCustDataBaseEntities)
+        public IQueryable<CustInductor> AllOblaLioDataBaseInductors(OblaLioDataBaseEntities oblaLioDataBaseEntities)
         {
             // Materialises the whole table into memory. The LINQ filter below therefore runs as
             // LINQ-to-Objects, not as SQL.
-            List<CustInductor> CustIndList = lTCustDataBaseEntities.CustInductors.ToList();
+            List<CustInductor> CustIndList = oblaLioDataBaseEntities.CustInductors.ToList();
             IQueryable<CustInductor> CustAllParts = CustIndList.AsQueryable();
            
             // Negative inductance rows are dropped. When showAECQOnly is set, only
@@ -314,14 +314,14 @@ namespace GalroNia
         
 
 
-        public IQueryable<CustInductor> AllSuggestedLTCustDataBaseInductors(LTCustDataBaseEntities lTCustDataBaseEntities)
+        public IQueryable<CustInductor> AllSuggestedOblaLioDataBaseInductors(OblaLioDataBaseEntities oblaLioDataBaseEntities)
         {
             // Must run first: the filter below reads inductanceRecommended, Ltol, IheatTol,
             // IsatTol and isTraditionalDCRSensing, which this call sets.
             GetApplicationParameters();
 
             //Call to the user selection parametric function
-            IQueryable<CustInductor> inductorParts = GetUserExtraRatings(lTCustDataBaseEntities);
+            IQueryable<CustInductor> inductorParts = GetUserExtraRatings(oblaLioDataBaseEntities);
 
             // Keeps parts within plus or minus Ltol of the recommended inductance. Example: 4.7
             // with Ltol 0.2 accepts 3.76 to 5.64.

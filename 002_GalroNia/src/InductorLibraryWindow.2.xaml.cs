@@ -695,7 +695,7 @@ namespace GalroNia
 
                 CollectionViewSource userInductorsLDBViewSource = ((CollectionViewSource)(FindResource("UserInductorsViewSource")));
                 LTCustDataBaseEntities userInductorsLDBDataContext = new LTCustDataBaseEntities();
-                List<object> allLTCustDataBaseInductors = new List<object>(AllLTCustDataBaseInductors(userInductorsLDBDataContext).ToList());
+                List<object> allLTCustDataBaseInductors = new List<object>(AllOblaLioDataBaseInductors(userInductorsLDBDataContext).ToList());
 
                 userInductorsLDBViewSource.Source = allLTCustDataBaseInductors;
 
@@ -714,7 +714,7 @@ namespace GalroNia
 
                 CollectionViewSource userInductorsLDBViewSource = ((CollectionViewSource)(FindResource("UserInductorsViewSource")));
                 LTCustDataBaseEntities userInductorsLDBDataContext = new LTCustDataBaseEntities();
-                List<CustInductor> allSuggestedLTCustDataBaseInductors = GetCustFinalList(AllSuggestedLTCustDataBaseInductors(userInductorsLDBDataContext).ToList());
+                List<CustInductor> allSuggestedLTCustDataBaseInductors = GetCustFinalList(AllSuggestedOblaLioDataBaseInductors(userInductorsLDBDataContext).ToList());
                 userInductorsLDBViewSource.Source = allSuggestedLTCustDataBaseInductors;
 
                 inductorsLDBDataContext.Dispose();

@@ -30,7 +30,7 @@ namespace GalroNia
         public IQueryable<CustInductor> FindUserPart(LTCustDataBaseEntities lTCustDataBaseEntities)
         {
             GetSearchEntries();
-            return ApplySearchEntries(AllLTCustDataBaseInductors(lTCustDataBaseEntities));
+            return ApplySearchEntries(AllOblaLioDataBaseInductors(lTCustDataBaseEntities));
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace GalroNia
         public IQueryable<CustInductor> FindSuggestedUserPart(LTCustDataBaseEntities lTCustDataBaseEntities)
         {
             GetSearchEntries();
-            return ApplySearchEntries(AllSuggestedLTCustDataBaseInductors(lTCustDataBaseEntities));
+            return ApplySearchEntries(AllSuggestedOblaLioDataBaseInductors(lTCustDataBaseEntities));
         }
 
         /// <summary>

@@ -40,14 +40,11 @@ namespace GalroNia
     }
 
     /// <summary>
-    /// A vendor MOSFET of the parts database (entity set PrideDor.MOSFETs).
+    /// The columns of a vendor MOSFET (entity set PrideDor.MOSFETs) beyond its key PartName,
+    /// which MOSFET.cs declares with the entity type.
     /// </summary>
-    [DataContract(IsReference = true)]
-    [Serializable()]
-    [EdmEntityType(NamespaceName = "LTDataBaseModel", Name = "MOSFET")]
-    public partial class MOSFET : EntityObject, IMOSFETPart
+    public partial class MOSFET : IMOSFETPart
     {
-        [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)] [DataMember] public string PartName { get; set; }
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)] [DataMember] public string Vendor { get; set; }
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)] [DataMember] public string Package { get; set; }
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)] [DataMember] public string Type { get; set; }

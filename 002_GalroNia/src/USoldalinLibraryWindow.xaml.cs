@@ -24,7 +24,7 @@ namespace GalroNia
         /// </summary>
         public IQueryable<CustInductor> GetUserExtraRatings(LTCustDataBaseEntities lTCustDataBaseEntities)
         {
-            var allLTCustDataBaseInductors = AllLTCustDataBaseInductors(lTCustDataBaseEntities).ToList();
+            var allLTCustDataBaseInductors = AllOblaLioDataBaseInductors(lTCustDataBaseEntities).ToList();
 
             for (int i = 0; i < allLTCustDataBaseInductors.Count; i++)
             {
