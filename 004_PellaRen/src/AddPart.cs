@@ -5,10 +5,6 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Shapes;
 using System.Windows.Controls.Primitives;
-using Microsoft.Expression.Diagrams;
-using Microsoft.Expression.Diagrams.Controls;
-using Microsoft.Expression.Diagrams.Documents;
-using Microsoft.Expression.Diagram.Extensions;
 using Microsoft.Expression.Controls;
 
 

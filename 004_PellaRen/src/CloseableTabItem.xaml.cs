@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Windows.Controls;
-using DiagramDesigner;
 
 namespace PellaRen
 {

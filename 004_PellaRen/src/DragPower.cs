@@ -1,4 +1,3 @@
-using NewSimulation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

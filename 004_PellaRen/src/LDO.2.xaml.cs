@@ -108,7 +108,7 @@ namespace PellaRen
                             // Going through the tab's undo/redo service makes the junction
                             // undoable. The undo buttons are refreshed right after so they show
                             // the new history.
-                            ICommand add = new AddJunction(Target, connection, PList, wireIndex, FirstPartID, resistor.ID, tpoint);
+                            IDiagramCommand add = new AddJunction(Target, connection, PList, wireIndex, FirstPartID, resistor.ID, tpoint);
                             CloseableTabItem item = designTabs.SelectedItem as CloseableTabItem;
                             item.undoredoservice.Execute(add);
                             updateCanUndoRedostatus();
@@ -390,7 +390,7 @@ namespace PellaRen
                         NetConnection connection = Target.findNetConnectionByID(wire.NetId);
                         if (Target != null)
                         {
-                            ICommand add = new AddJunction(Target, connection, PList, wireIndex, FirstPartID, resistor.ID, tpoint);
+                            IDiagramCommand add = new AddJunction(Target, connection, PList, wireIndex, FirstPartID, resistor.ID, tpoint);
                             CloseableTabItem item = designTabs.SelectedItem as CloseableTabItem;
                             item.undoredoservice.Execute(add);
                             updateCanUndoRedostatus();
@@ -637,7 +637,7 @@ namespace PellaRen
                 ldo.OutputTerminalCoord = new Point(x, y);
                 // Adding the part through an AddPart command is what puts it on the canvas and
                 // makes the placement undoable.
-                ICommand add = new AddPart(Target, ldo);
+                IDiagramCommand add = new AddPart(Target, ldo);
                 item.undoredoservice.Execute(add);
                 updateCanUndoRedostatus();
             }
@@ -660,7 +660,7 @@ namespace PellaRen
                 {
                     // Both the old and new bounds are stored, so undo and redo can restore the
                     // position and the size together.
-                    ICommand drag = new DragLDO(Target, ldo, ldo.TopBeforeDrag, ldo.LeftBeforeDrag, ldo.HeightBeforeResize, ldo.WidthBeforeResize, ldo.TopAfterDrag, ldo.LeftAfterDrag, ldo.Height, ldo.Width);
+                    IDiagramCommand drag = new DragLDO(Target, ldo, ldo.TopBeforeDrag, ldo.LeftBeforeDrag, ldo.HeightBeforeResize, ldo.WidthBeforeResize, ldo.TopAfterDrag, ldo.LeftAfterDrag, ldo.Height, ldo.Width);
                     CloseableTabItem item = designTabs.SelectedItem as CloseableTabItem;
                     item.undoredoservice.Execute(drag);
                     updateCanUndoRedostatus();

@@ -12,7 +12,6 @@ using System.Windows.Threading;
 using System.IO;
 using Microsoft.Win32;
 using System.Printing;
-using Microsoft.Expression.Shapes; 
 
 namespace PellaRen
 {

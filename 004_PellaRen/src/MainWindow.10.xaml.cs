@@ -11,7 +11,6 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using System.Windows.Media;
 using System.Windows.Input;
-using Microsoft.Expression.Shapes;
 using System.Resources;
 using System.Printing;
 using System.Windows.Markup;

@@ -7,13 +7,11 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Microsoft.Expression.Controls;
-using Microsoft.Expression.Drawing.Core;
 using System.IO.Packaging;
 using System.Windows.Xps.Packaging;
 
 namespace PellaRen
 {
-    [Serializable]
     public partial class MainWindow : Window
     {
         /// <summary>

@@ -13,7 +13,6 @@ using System.IO.IsolatedStorage;
 using System.IO;
 using Microsoft.Expression.Controls;
 using Microsoft.Expression.Media;
-using Microsoft.Expression.Shapes;
 using System.Windows.Documents.Serialization;
 using System.Windows.Xps.Serialization;
 using System.Windows.Xps.Packaging;

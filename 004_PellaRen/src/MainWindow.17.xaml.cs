@@ -8,7 +8,6 @@ namespace PellaRen
     /// <summary>
     /// the graphic interface
     /// </summary>
-    [Serializable()]
     public partial class MainWindow : Window
     {
         /// <summary>

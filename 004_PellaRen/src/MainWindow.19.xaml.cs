@@ -16,7 +16,6 @@ using IOPath = System.IO.Path;
 
 namespace PellaRen
 {
-    [Serializable]
     public partial class MainWindow : Window
     {
         #region Stage3: Solver

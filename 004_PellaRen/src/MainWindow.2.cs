@@ -7,8 +7,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using PellaRen.ScrollableTabControl;
-using PellaRen.Converters;
 using System.Windows.Threading;
 using System.Windows.Markup;
 using System.Xml.Linq;

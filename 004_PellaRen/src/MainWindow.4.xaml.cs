@@ -1472,7 +1472,7 @@ namespace PellaRen
                             Microsoft.Expression.Controls.LineArrow pastedLine = new Microsoft.Expression.Controls.LineArrow();
                             // Line and arrow comments share one type; the end-arrow setting
                             // decides which counter and name prefix the copy gets.
-                            if (originalLine.EndArrow == Microsoft.Expression.Media.ArrowType.NoArrows)
+                            if (originalLine.EndArrow == Microsoft.Expression.Media.ArrowType.NoArrow)
                             {
                                 lineIndex = lineIndex + 1;
                                 pastedLine.Name = "LineComment" + lineIndex;

@@ -23,12 +23,7 @@ using Panel = System.Windows.Controls.Panel;
 
 
 // Using Undo Redo Library
-using Undo.Services;
-using Undo;
-using Undo.Actions;
 using System.Windows.Markup;
-using TimeoutDialog;
-using PellaRen.State;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Diagnostics;
 using System.Xml.Linq;
@@ -420,6 +415,77 @@ namespace PellaRen
             }
 
 
+        }
+        #endregion
+        #region >> Function LoadClick - Deal with adding a load in the right place
+        /*Adding a load*/
+        private void LoadClick(object sender, RoutedEventArgs e)
+        {
+            Reset();
+            CreateLoad();
+        }
+
+        /*Adds a load the way CreatePower adds a power source, to the right of where power sources go*/
+        private void CreateLoad()
+        {
+            DesignCanvas newDesignCanvas = FindFocusDesignCanvas(designTabs);
+            if (newDesignCanvas != null)
+            {
+                newDesignCanvas.componentCount = 0;
+                foreach (FrameworkElement child in newDesignCanvas.Children)
+                {
+                    if (child.Name == "LoadControl" || child.Name == "PowerControl" || child.Name == "LDOControl" || child.Name == "ResistorControl"
+                        || child.Name == "SingleControl" || child.Name == "DualControl" || child.Name == "CapacitorControl")
+                        newDesignCanvas.componentCount += 1;
+                }
+                CloseableTabItem selectedtabitem = designTabs.SelectedItem as CloseableTabItem;
+                DesignTabContainer newdesigntabcontainer = selectedtabitem.Content as DesignTabContainer;
+                ScrollViewer selectedscrollViewer = newdesigntabcontainer.Template.FindName("scrollViewer", newdesigntabcontainer) as ScrollViewer;
+
+                double top = (selectedscrollViewer.VerticalOffset) / selectedtabitem.Zoom + 100 + ((newDesignCanvas.componentCount) % 5) * 10;
+                double left = (selectedscrollViewer.HorizontalOffset) / selectedtabitem.Zoom + 100 + (((newDesignCanvas.componentCount) % 5) * 10 + 400);
+
+                Load D = new Load();
+                Canvas.SetTop(D, top);
+                Canvas.SetLeft(D, left);
+                Panel.SetZIndex(D, _zindex++);
+                loadIndex++;
+                D.ID = "Load" + loadIndex;
+                D.LText.Text = D.ID;
+                D.ChildrenID = new List<string>();
+                D.LText.MaxLength = Convert.ToInt16((D.Width - 32) / 14);
+                D.LText.MaxLines = 1;
+                // The same point LoadTerminalClick computes for the input terminal.
+                D.InputTerminalCoord = new Point(Math.Round(Canvas.GetLeft(D) + 1 + 100, 3), Math.Round(Canvas.GetTop(D) + D.Height / 2, 3));
+
+                AddPart undo_service_add = new AddPart(newDesignCanvas, D);
+                selectedtabitem.undoredoservice.Execute(undo_service_add);
+                updateCanUndoRedostatus();
+            }
+        }
+        #endregion
+        #region >> Function LoadDragComplete - Deal with after load dragged or resized
+        private void LoadDragComplete(object source, RoutedEventArgs args)
+        {
+            Load H = args.OriginalSource as Load;
+            if (this.Cursor == System.Windows.Input.Cursors.Hand || this.Cursor == System.Windows.Input.Cursors.Arrow || this.Cursor == System.Windows.Input.Cursors.SizeNWSE)
+            {
+                DesignCanvas selectedDesignCanvas = FindFocusDesignCanvas(designTabs);
+                if (selectedDesignCanvas != null && (H.LeftAfterDrag != H.LeftBeforeDrag || H.TopAfterDrag != H.TopBeforeDrag || H.HeightAfterResize != H.HeightBeforeResize || H.WidthAfterResize != H.WidthBeforeResize))
+                {
+                    DragLoad selectedDragLoad = new DragLoad(selectedDesignCanvas, H, H.TopBeforeDrag, H.LeftBeforeDrag, H.HeightBeforeResize, H.WidthBeforeResize,
+                    H.TopAfterDrag, H.LeftAfterDrag, H.Height, H.Width);
+                    CloseableTabItem selectedtabitem = designTabs.SelectedItem as CloseableTabItem;
+                    selectedtabitem.undoredoservice.Execute(selectedDragLoad);
+                    updateCanUndoRedostatus();
+                }
+                if (selectedDesignCanvas != null)
+                {
+                    if (selectedDesignCanvas.Children.Contains(loadinputupper)) selectedDesignCanvas.Children.Remove(loadinputupper);
+                    if (selectedDesignCanvas.Children.Contains(loadinputlower)) selectedDesignCanvas.Children.Remove(loadinputlower);
+                }
+                Mode = "Select";
+            }
         }
         #endregion
         #region >> Function PowerDragComplete - Deal with after power dragged and function that add power to canvas

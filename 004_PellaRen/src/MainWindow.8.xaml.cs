@@ -1,5 +1,3 @@
-using Microsoft.Expression.Drawing;
-using Microsoft.Expression.Drawing.Core;
 using Microsoft.Win32;
 using PellaRen;
 using System;

@@ -1,0 +1,12 @@
+// Stand-in for Microsoft.Expression.Media.ArrowType (Blend SDK, Microsoft.Expression.Drawing.dll): the head drawn at a LineArrow's end.
+namespace Microsoft.Expression.Media
+{
+    public enum ArrowType
+    {
+        NoArrow,
+        ArrowHead,
+        StealthArrow,
+        OvalArrow,
+        OpenArrow
+    }
+}
