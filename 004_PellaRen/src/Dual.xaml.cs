@@ -487,7 +487,7 @@ namespace PellaRen
                 Topology = CCPW.cbTopology.SelectedValue.ToString();
                 // The isolated topology shows IsolateImage in the middle of the block; any other
                 // choice hides it.
-                if (CCPW.cbTopology.SelectedItem.ToString() == "cbiTopologyIsolated")
+                if (((ComboBoxItem)CCPW.cbTopology.SelectedItem).Name == "cbiTopologyIsolated")
                 {
                     IsolateStatus = true;
                     IsolateImage.Visibility = System.Windows.Visibility.Visible;

@@ -655,9 +655,9 @@ namespace PellaRen
                         // by "&".
                         writer.WriteLine("   <" + temp.ID + " OutputCoord1: " + temp.OutputTerminalCoord1.X + "&" + temp.OutputTerminalCoord1.Y + ";");
                         writer.WriteLine("   <" + temp.ID + " OutputCoord2: " + temp.OutputTerminalCoord2.X + "&" + temp.OutputTerminalCoord2.Y + ";");
-                        // The enable status is written under the key EnableStat.
-                        writer.WriteLine("   <" + temp.ID + " EnableStat:  " + temp.EnableStatus1 + ";");
-                        writer.WriteLine("   <" + temp.ID + " EnableStat:  " + temp.EnableStatus1 + ";");
+                        // The enable status is written under EnableStat1: and EnableStat2:, one per output.
+                        writer.WriteLine("   <" + temp.ID + " EnableStat1: " + temp.EnableStatus1 + ";");
+                        writer.WriteLine("   <" + temp.ID + " EnableStat2: " + temp.EnableStatus2 + ";");
                         writer.WriteLine("   <" + temp.ID + " Iso_Stat:    " + temp.IsolateStatus + ";");
 
                         // Need to check before replacing \r\n.

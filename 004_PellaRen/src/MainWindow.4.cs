@@ -727,7 +727,7 @@ namespace PellaRen
 
         /// <summary>
         /// Builds a converter spec from a clicked Single, Dual or LDO, writes it to
-        /// Temp\Search.ltpc, and launches the design program with the argument "EvteRexPlanner".
+        /// Temp\Search.ltpc, and launches the design program with the argument "PrineVo", under which it reads that file.
         /// </summary>
         public void ConverterCADButtonClick(Object sender, RoutedEventArgs args)
         {
@@ -783,7 +783,7 @@ namespace PellaRen
                     case "Monolithic":
                         newConverterSpec.Type = ConverterSpec.enumType.Monolithic;
                         break;
-                    case "uModule":
+                    case "µModule":
                         newConverterSpec.Type = ConverterSpec.enumType.uModule;
                         break;
                     default:
@@ -835,7 +835,7 @@ namespace PellaRen
                     case "Monolithic":
                         newConverterSpec.Type = ConverterSpec.enumType.Monolithic;
                         break;
-                    case "uModule":
+                    case "µModule":
                         newConverterSpec.Type = ConverterSpec.enumType.uModule;
                         break;
                     default:
@@ -865,14 +865,14 @@ namespace PellaRen
             // the planner's subpath. If the base directory is elsewhere the Replace changes
             // nothing, and Process.Start is then given the .ltpc path itself.
             string path = AppDomain.CurrentDomain.BaseDirectory + "Temp\\Search.ltpc";
-            string path2 = "Program Resources\\Toolbox\\EvteRexPlanner II\\Temp\\Search.ltpc";
+            string path2 = "Program Resources\\Toolbox\\PrineVo II\\Temp\\Search.ltpc";
             path = path.Replace(path2, "GalroNia.exe");
             try
             {
                 Process.Start(new ProcessStartInfo
                 {
                     FileName = path,
-                    Arguments = "EvteRexPlanner"
+                    Arguments = "PrineVo"
                 });
             }
             catch (Exception exc)

@@ -559,7 +559,7 @@ namespace PellaRen
 
                 //Set Topology and CType
                 Topology = SingleControlSettingWindow.cbTopology.SelectedValue.ToString();
-                if (SingleControlSettingWindow.cbTopology.SelectedItem.ToString() == "cbiTopologyIsolated")
+                if (((ComboBoxItem)SingleControlSettingWindow.cbTopology.SelectedItem).Name == "cbiTopologyIsolated")
                 {
                     IsolateStatus = true;
                     IsolateImage.Visibility = System.Windows.Visibility.Visible;
