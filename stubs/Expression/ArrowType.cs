@@ -4,9 +4,7 @@ namespace Microsoft.Expression.Media
     public enum ArrowType
     {
         NoArrow,
-        ArrowHead,
         StealthArrow,
-        OvalArrow,
         OpenArrow
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for Microsoft.Expression.Controls.LineArrow (Blend SDK, Microsoft.Expression.Drawing.dll): a line from its start corner to the opposite corner, with arrow heads.
-using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -22,11 +21,11 @@ namespace Microsoft.Expression.Controls
         public static readonly DependencyProperty ArrowSizeProperty = DependencyProperty.Register("ArrowSize", typeof(double), typeof(LineArrow),
             new FrameworkPropertyMetadata(10.0, FrameworkPropertyMetadataOptions.AffectsRender));
         public static readonly DependencyProperty BendAmountProperty = DependencyProperty.Register("BendAmount", typeof(double), typeof(LineArrow),
-            new FrameworkPropertyMetadata(0.5, FrameworkPropertyMetadataOptions.AffectsRender));
+            new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.AffectsRender));
         public static readonly DependencyProperty StartArrowProperty = DependencyProperty.Register("StartArrow", typeof(ArrowType), typeof(LineArrow),
             new FrameworkPropertyMetadata(ArrowType.NoArrow, FrameworkPropertyMetadataOptions.AffectsRender));
         public static readonly DependencyProperty EndArrowProperty = DependencyProperty.Register("EndArrow", typeof(ArrowType), typeof(LineArrow),
-            new FrameworkPropertyMetadata(ArrowType.ArrowHead, FrameworkPropertyMetadataOptions.AffectsRender));
+            new FrameworkPropertyMetadata(ArrowType.NoArrow, FrameworkPropertyMetadataOptions.AffectsRender));
 
         public Brush Stroke { get { return (Brush)GetValue(StrokeProperty); } set { SetValue(StrokeProperty, value); } }
         public double StrokeThickness { get { return (double)GetValue(StrokeThicknessProperty); } set { SetValue(StrokeThicknessProperty, value); } }
@@ -74,11 +73,6 @@ namespace Microsoft.Expression.Controls
             Vector back = -direction * ArrowSize;
             Vector across = new Vector(-direction.Y, direction.X) * (ArrowSize / 2);
             Point left = tip + back + across, right = tip + back - across;
-            if (type == ArrowType.OvalArrow)
-            {
-                dc.DrawEllipse(Stroke, pen, tip + back / 2, ArrowSize / 2, ArrowSize / 2);
-                return;
-            }
             StreamGeometry head = new StreamGeometry();
             using (StreamGeometryContext ctx = head.Open())
             {
