@@ -141,7 +141,7 @@ namespace GalroNia
             bool success = true;
             // The path is built from the assembly location, not the working directory, so the
             // database is found however the program is started.
-            string dataBasePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + "\\UserLibraries\\SolteZo.sdf";
+            string dataBasePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + "\\UserLibraries\\LTCustDataBase.sdf";
             SqlCeConnection connection = new SqlCeConnection("datasource=" + dataBasePath);
             // A newly built connection is always Closed, so this open always runs; it sits outside
             // the try, so a failure to open escapes this method.
@@ -218,7 +218,7 @@ namespace GalroNia
         private void DeletePartRowFromSolteZoByPartName(string partName)
         {
             bool failed = false;
-            string dataBasePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + "\\UserLibraries\\SolteZo.sdf";
+            string dataBasePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + "\\UserLibraries\\LTCustDataBase.sdf";
             SqlCeConnection connection = new SqlCeConnection("datasource=" + dataBasePath);
             if (connection.State == ConnectionState.Closed)
             {

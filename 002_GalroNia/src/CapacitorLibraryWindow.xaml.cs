@@ -443,7 +443,7 @@ namespace GalroNia
             MessageBoxResult result = System.Windows.MessageBox.Show("Are you sure you would like to delete this Part?", "Confirm User Part Deletion", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Warning);
 
             if (result == MessageBoxResult.Yes)
-                DeletePartRowFromOblaLioDataBaseByPartName(selPartNumberToDelete);
+                DeletePartRowFromSolteZoByPartName(selPartNumberToDelete);
         }
 
         #endregion

@@ -918,24 +918,24 @@ namespace GalroNia
         /// <summary>
         /// Returns the difference field unchanged, keeping its sign.
         /// </summary>
-        private static double GetDifference(ao<double, double> d) => d.difference;
+        private static double GetDifference(NumberDifferencePair<double, double> d) => d.difference;
 
         /// <summary>
         /// Only the magnitude of number is returned. A negative number and its positive counterpart
         /// give the same result, so callers cannot recover the sign from this.
         /// </summary>
-        private static double GetAbsNumber(ao<double, double> d) => Abs(d.number);
+        private static double GetAbsNumber(NumberDifferencePair<double, double> d) => Abs(d.number);
 
         /// <summary>
         /// Returns number with its sign kept, unlike GetAbsNumber.
         /// </summary>
-        private static double GetNumber(ao<double, double> d) => d.number;
+        private static double GetNumber(NumberDifferencePair<double, double> d) => d.number;
 
         /// <summary>
         /// Returns exactly the same field as GetNumber. Changing one of them without the other
         /// would make callers of the two disagree.
         /// </summary>
-        private static double GetNumberValue(ao<double, double> d) => d.number;
+        private static double GetNumberValue(NumberDifferencePair<double, double> d) => d.number;
     }
     #endregion
 }

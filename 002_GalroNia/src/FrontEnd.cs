@@ -28,6 +28,17 @@ namespace GalroNia
         }
 
         /// <summary>
+        /// The values of IcPara.VoutProgType: 1 output set on the ISET pin (Vout = Vref), 2 Vref
+        /// set by the divider selection, 5 Vref following the feedback divider (tracking).
+        /// </summary>
+        public enum geVoutProgrammableType : int
+        {
+            BuckCnst = 1,
+            BuckCnstVAdj = 2,
+            BuckTrkngWRfb = 5,
+        }
+
+        /// <summary>
         /// Every category here starts at None = 1, so the default value 0 of an enum field is not a
         /// named member. A field whose tag was never set therefore fails to match any case.
         /// </summary>

@@ -293,7 +293,7 @@ namespace GalroNia
             return qualifiedList;
         }
 
-        public IQueryable<CustInductor> AllOblaLioDataBaseInductors(OblaLioDataBaseEntities oblaLioDataBaseEntities)
+        public IQueryable<CustInductor> AllOblaLioDataBaseInductors(LTCustDataBaseEntities oblaLioDataBaseEntities)
         {
             // Materialises the whole table into memory. The LINQ filter below therefore runs as
             // LINQ-to-Objects, not as SQL.
@@ -314,7 +314,7 @@ namespace GalroNia
         
 
 
-        public IQueryable<CustInductor> AllSuggestedOblaLioDataBaseInductors(OblaLioDataBaseEntities oblaLioDataBaseEntities)
+        public IQueryable<CustInductor> AllSuggestedOblaLioDataBaseInductors(LTCustDataBaseEntities oblaLioDataBaseEntities)
         {
             // Must run first: the filter below reads inductanceRecommended, Ltol, IheatTol,
             // IsatTol and isTraditionalDCRSensing, which this call sets.

@@ -778,7 +778,7 @@ namespace GalroNia
 
         /// <summary>
         /// Keeps only the qualified parts, then sorts them ascending by DCR and breaks ties by
-        /// AreaFootprint. For example, parts with (DCR, area) of (5, 20), (3, 30) and (3, 10) come
+        /// FootprintArea. For example, parts with (DCR, area) of (5, 20), (3, 30) and (3, 10) come
         /// out in the order (3, 10), (3, 30), (5, 20).
         /// </summary>
         private List<Inductor> GetFinalList(List<Inductor> incomingList)
@@ -787,7 +787,7 @@ namespace GalroNia
             List<Inductor> outgoingList = new List<Inductor>();
             // OrderBy followed by ThenBy is a stable sort, so parts that are equal on both keys
             // keep the order GetQualifiedList gave them.
-            outgoingList = temp.OrderBy(s => s.DCR).ThenBy(s => s.AreaFootprint).ToList();
+            outgoingList = temp.OrderBy(s => s.DCR).ThenBy(s => s.FootprintArea).ToList();
             return outgoingList;
         }
 

@@ -136,8 +136,8 @@ namespace GalroNia
 
             bool isExcelFAE = Convert.ToBoolean((bool?)query.IsExcelFAE);
             bool isLTSpiceFAE = Convert.ToBoolean((bool?)query.IsLTSpiceFAE);
-            bool isLTpowerPlannerFAE = Convert.ToBoolean((bool?)query.isLTpowerPlannerFAE);
-            bool isLTpowerPlanner = Convert.ToBoolean((bool?)query.isLTpowerPlanner);
+            bool isLTpowerPlannerFAE = Convert.ToBoolean((bool?)query.isEvteRexPlannerFAE);
+            bool isLTpowerPlanner = Convert.ToBoolean((bool?)query.isEvteRexPlanner);
 
             bool isPDF = Convert.ToBoolean((bool?)query.isPDF);
             bool isPDFFAE = Convert.ToBoolean((bool?)query.isPDFFAE);
