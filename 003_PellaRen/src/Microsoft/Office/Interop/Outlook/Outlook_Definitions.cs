@@ -76,7 +76,7 @@ namespace Microsoft.Office.Interop.Outlook
         }
 
     /// <summary>
-    /// Outlook itself, created through its class id; CreateItem returns the new item as an object.
+    /// Outlook itself, created through its class id; CreateItem returns the new item late-bound, as embedded interop types do.
     /// </summary>
     [GuidAttribute("00063001-0000-0000-C000-000000000046")]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
@@ -86,7 +86,7 @@ namespace Microsoft.Office.Interop.Outlook
     {
         [DispIdAttribute(266)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
-        object CreateItem([In] OlItemType ItemType);
+        dynamic CreateItem([In] OlItemType ItemType);
         }
 
     [GuidAttribute("0006F03A-0000-0000-C000-000000000046")]
