@@ -151,7 +151,7 @@ namespace GalroNia
                 WidthSyncStage2 = syncMOSparaStage2.Width;
                 HeightSyncStage2 = syncMOSparaStage2.Height;
                 SyncMosfetPackageStage2 = syncMOSparaStage2.Package;
-                SyncMosfetUserNoteStage1 = syncMOSparaStage1.UserNote;
+                SyncMosfetUserNoteStage2 = syncMOSparaStage2.UserNote;
                 SyncFetThermalImpedanceStage2 = (double)syncMOSparaStage2.ThetaJX;
 
                 SyncMOSparaStage2 = syncMOSparaStage2;
@@ -291,7 +291,7 @@ namespace GalroNia
             outputRailData.WidthSyncStage2 = WidthSyncStage2;
             outputRailData.HeightSyncStage2 = HeightSyncStage2;
             outputRailData.PackageSyncStage2 = SyncMosfetPackageStage2;
-            outputRailData.UserNoteSyncStage2 = SyncMosfetUserNoteStage1;
+            outputRailData.UserNoteSyncStage2 = SyncMosfetUserNoteStage2;
             outputRailData.ThetaJXSyncStage2 = SyncFetThermalImpedanceStage2;
         }
 
