@@ -3,6 +3,9 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Numerics;
+using System.Reflection;
+using System.Xml.Linq;
+using System.Data.Objects.DataClasses;
 using GalroNia;
 using Xunit;
 
@@ -174,6 +177,46 @@ public class GalroNiaTests
         finally
         {
             Directory.Delete(root, true);
+        }
+    }
+
+    // The library windows load their parts through the entity model: each entity class must
+    // declare exactly the properties of its conceptual type, and each of those must be mapped to
+    // a column of its table, or the object context refuses to load.
+    [Fact]
+    public void EveryPartEntityClassMatchesItsConceptualTypeAndEveryPropertyIsMappedToAColumn()
+    {
+        var assembly = typeof(CustMOSFET).Assembly;
+        Func<string, XDocument[]> models = extension => assembly.GetManifestResourceNames().Where(n => n.EndsWith(extension))
+            .Select(n => XDocument.Load(assembly.GetManifestResourceStream(n))).ToArray();
+        var conceptual = models(".csdl");
+        var mappings = models(".msl");
+        var stores = models(".ssdl");
+        Type[] types;
+        try { types = assembly.GetTypes(); }
+        catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+
+        var entityClasses = types.Select(t => new { Type = t, Entity = t.GetCustomAttribute<EdmEntityTypeAttribute>() }).Where(c => c.Entity != null).ToList();
+        Assert.Contains(entityClasses, c => c.Type == typeof(MOSFET));
+        Assert.Contains(entityClasses, c => c.Type == typeof(CustMOSFET));
+        foreach (var c in entityClasses)
+        {
+            string typeName = c.Entity.NamespaceName + "." + c.Entity.Name;
+            var entityType = conceptual.Where(d => (string)d.Root.Attribute("Namespace") == c.Entity.NamespaceName)
+                .SelectMany(d => d.Root.Elements().Where(e => e.Name.LocalName == "EntityType" && (string)e.Attribute("Name") == c.Entity.Name))
+                .SingleOrDefault();
+            Assert.True(entityType != null, typeName + " has no conceptual type");
+            var modelProperties = entityType.Elements().Where(e => e.Name.LocalName == "Property").Select(e => (string)e.Attribute("Name")).OrderBy(n => n);
+            var classProperties = c.Type.GetProperties().Where(p => p.GetCustomAttribute<EdmScalarPropertyAttribute>() != null).Select(p => p.Name).OrderBy(n => n);
+            Assert.Equal(modelProperties, classProperties);
+
+            var fragment = mappings.SelectMany(d => d.Descendants()).Where(e => e.Name.LocalName == "EntityTypeMapping" && (string)e.Attribute("TypeName") == typeName)
+                .SelectMany(e => e.Elements()).Single();
+            var table = stores.SelectMany(d => d.Root.Elements()).Single(e => e.Name.LocalName == "EntityType" && (string)e.Attribute("Name") == (string)fragment.Attribute("StoreEntitySet"));
+            var columns = table.Elements().Where(e => e.Name.LocalName == "Property").Select(e => (string)e.Attribute("Name")).ToList();
+            var mapped = fragment.Elements().ToDictionary(e => (string)e.Attribute("Name"), e => (string)e.Attribute("ColumnName"));
+            foreach (string property in modelProperties)
+                Assert.True(mapped.ContainsKey(property) && columns.Contains(mapped[property]), typeName + "." + property + " is not mapped to a column");
         }
     }
 }
