@@ -176,4 +176,59 @@ public class GalroNiaTests
             Directory.Delete(root, true);
         }
     }
+
+    // Design curves: a 12 V -> 3.3 V, 10 A, 1.5 uH, 500 kHz buck (D = 0.275, ripple 3.19 A) and a
+    // 5 V -> 12 V, 2 A, two-phase, 2.2 uH, 1 MHz boost (D = 7/12) with lossless switches.
+    static readonly DesignCurvesFunc curves = new DesignCurvesFunc();
+
+    [Fact]
+    public void BuckDesignCurvesGiveInductorPeakValleyRippleAndInputRms()
+    {
+        Assert.Equal(11.595, curves.CalcPeakCur(12, 3.3, 10, 1.5e-6, 500e3, 1), 3);
+        Assert.Equal(8.405, curves.CalcValleyCur(12, 3.3, 10, 1.5e-6, 500e3, 1), 3);
+        Assert.Equal(31.9, curves.CalcCurRipplePercent(12, 3.3, 10, 1.5e-6, 500e3, 1), 3);
+        // One phase: Io * sqrt(D (1 - D)).
+        Assert.Equal(10 * Math.Sqrt(0.275 * 0.725), curves.CalcIinRMS(12, 3.3, 10, 1.5e-6, 500e3, 1), 6);
+    }
+
+    [Fact]
+    public void InterleavedPhasesLowerBuckInputRmsAndCancelItWhereDutyIsAMultipleOfOnePhase()
+    {
+        Assert.Equal(10 * Math.Sqrt(0.275 * 0.225), curves.CalcIinRMS(12, 3.3, 10, 1.5e-6, 500e3, 2), 6);
+        Assert.Equal(0, curves.CalcIinRMS(6.6, 3.3, 10, 1.5e-6, 500e3, 2), 9);
+    }
+
+    [Fact]
+    public void BoostInductorCarriesOutputCurrentOnlyDuringOffTime()
+    {
+        double d = 7.0 / 12, ripple = 5 * d / (2.2e-6 * 1e6);
+        Assert.Equal(2.4, curves.CalcILAvgBoost(5, 2, 12, 2, 0, 0), 9);
+        Assert.Equal(2.4 + ripple / 2, curves.CalcPeakCurBoost(5, 12, 2, 2.2e-6, 1e6, 0, 0, 2), 9);
+        Assert.Equal(2.4 - ripple / 2, curves.CalcValleyCurBoost(5, 12, 2, 2.2e-6, 1e6, 0, 0, 2), 9);
+        Assert.Equal(ripple / 2.4 * 100, curves.CalcCurRipplePercentBoost(5, 12, 2, 2.2e-6, 1e6, 0, 0, 2), 9);
+        // A 50 mV / 10 mOhm peak limit per phase reaches the output only through 1 - D.
+        Assert.Equal(2 * (5 - ripple / 2) * (1 - d), curves.CalcOutputCurrentLimitActualRsenseBoost(5, 0.05, 0.01, 2, 12, 2.2e-6, 1e6, "", 2, 0, 0, "PeakCurrentMode", 1, 0, 0, 0), 9);
+        // Switch drops raise the duty and so the inductor current.
+        Assert.True(curves.CalcILAvgBoost(5, 2, 12, 2, 0.05, 0.05) > 2.4);
+    }
+
+    [Fact]
+    public void SenseResistorLimitTakesHalfRippleOffInPeakModeAddsItInValleyModeAndProgrammedLimitIsCappedByInductor()
+    {
+        // 75 mV over 3 mOhm is 25 A at the sensed peak or valley.
+        Assert.Equal(25 - 3.19 / 2, curves.CalcOutputCurrentLimitActualRsense(0.075, 3e-3, 1, 12, 3.3, 1.5e-6, 500e3, "", "PeakCurrentMode", 1, 0, 0, 0), 6);
+        Assert.Equal(25 + 3.19 / 2, curves.CalcOutputCurrentLimitActualRsense(0.075, 3e-3, 1, 12, 3.3, 1.5e-6, 500e3, "", "ValleyCurrentMode", 1, 0, 0, 0), 6);
+        Assert.Equal(10, curves.CalcOutputCurrentLimitActualRsense(0.075, 3e-3, 1, 12, 3.3, 1.5e-6, 500e3, "", "PeakCurrentMode", 3, 0.1, 0.01, 15), 9);
+        Assert.Equal(8, curves.CalcOutputCurrentLimitActualRsense(0.075, 3e-3, 1, 12, 3.3, 1.5e-6, 500e3, "", "PeakCurrentMode", 3, 0.1, 0.01, 8), 9);
+    }
+
+    [Fact]
+    public void DcrSensingLimitFollowsTheRsRpDividerAndUltraLowPathUsesLOverRsC()
+    {
+        // Matched filter: Rs C = L / DCR = 750 us, so the sensed ripple is 3.19 A x 2 mOhm.
+        double Limit(double rp, int config, double kc) => curves.CalcOutputCurrentLimitActualDCR(12, 3.3, 500e3, 7.5e3, rp, 100e-9, 1, 2e-3, 0.05, "", config, kc, 0, 1.5e-6, "PeakCurrentMode", false);
+        Assert.Equal(25 - 3.19 / 2, Limit(1e15, 0, 1), 6);
+        Assert.Equal(2 * (25 - 3.19 / 2), Limit(7.5e3, 0, 1), 6);
+        Assert.Equal(50 - 3.19 / 2, Limit(7.5e3, 2, 2), 6);
+    }
 }
