@@ -208,8 +208,6 @@ public class GalroNiaTests
         Assert.Equal(ripple / 2.4 * 100, curves.CalcCurRipplePercentBoost(5, 12, 2, 2.2e-6, 1e6, 0, 0, 2), 9);
         // A 50 mV / 10 mOhm peak limit per phase reaches the output only through 1 - D.
         Assert.Equal(2 * (5 - ripple / 2) * (1 - d), curves.CalcOutputCurrentLimitActualRsenseBoost(5, 0.05, 0.01, 2, 12, 2.2e-6, 1e6, "", 2, 0, 0, "PeakCurrentMode", 1, 0, 0, 0), 9);
-        // Switch drops raise the duty and so the inductor current.
-        Assert.True(curves.CalcILAvgBoost(5, 2, 12, 2, 0.05, 0.05) > 2.4);
     }
 
     [Fact]

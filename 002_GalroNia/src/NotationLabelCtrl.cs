@@ -74,6 +74,8 @@ namespace GalroNia
 
         public NotationLabelCtrl()
         {
+            // The label shows its Text, and the property dialog's edits of Content reach Text.
+            this.SetBinding(ContentProperty, new System.Windows.Data.Binding("Text") { Source = this, Mode = System.Windows.Data.BindingMode.TwoWay });
             this.MouseDoubleClick += new MouseButtonEventHandler(NotationLabelCtrl_MouseDoubleClick);
 
             // create context menu
