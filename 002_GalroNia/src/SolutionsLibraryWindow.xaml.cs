@@ -470,7 +470,7 @@ namespace GalroNia
                     vout3RipplePercent = 0; // NA [param SPEC.VOUT_3_RIPPLE_VALUEType Number] [default 0]
                     vout4RipplePercent = 0; // NA [param SPEC.VOUT_4_RIPPLE_VALUEType Number] [default 0]
                     vout1LossCoefficients = outputRailDataList[0].LossCurveA2 + ", " + outputRailDataList[0].LossCurveA1 + ", " + outputRailDataList[0].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
-                    vout2LossCoefficients = outputRailDataList[1].LossCurveA2 + ", " + outputRailDataList[1].LossCurveA1 + ", " + outputRailDataList[1].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
+                    vout2LossCoefficients = outputRailDataList[1].LossCurveA2 + ", " + outputRailDataList[1].LossCurveA1 + ", " + outputRailDataList[1].LossCurveA0 + ", " + outputRailDataList[1].LossCurveR2;
                     vout3LossCoefficients = null; // NA [param SPEC.VOUT_3_LOSS_COEFF_VALUE1Type Text] [default NULL]
                     vout4LossCoefficients = null; // NA [param SPEC.VOUT_4_LOSS_COEFF_VALUE1Type Text] [default NULL]
                     break;
@@ -493,8 +493,8 @@ namespace GalroNia
                     vout3RipplePercent = Math.Round(outputRailDataList[2].VoutRipplePercent, 10);
                     vout4RipplePercent = 0; // NA [param SPEC.VOUT_4_RIPPLE_VALUEType Number] [default 0]
                     vout1LossCoefficients = outputRailDataList[0].LossCurveA2 + ", " + outputRailDataList[0].LossCurveA1 + ", " + outputRailDataList[0].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
-                    vout2LossCoefficients = outputRailDataList[1].LossCurveA2 + ", " + outputRailDataList[1].LossCurveA1 + ", " + outputRailDataList[1].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
-                    vout3LossCoefficients = outputRailDataList[2].LossCurveA2 + ", " + outputRailDataList[2].LossCurveA1 + ", " + outputRailDataList[2].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
+                    vout2LossCoefficients = outputRailDataList[1].LossCurveA2 + ", " + outputRailDataList[1].LossCurveA1 + ", " + outputRailDataList[1].LossCurveA0 + ", " + outputRailDataList[1].LossCurveR2;
+                    vout3LossCoefficients = outputRailDataList[2].LossCurveA2 + ", " + outputRailDataList[2].LossCurveA1 + ", " + outputRailDataList[2].LossCurveA0 + ", " + outputRailDataList[2].LossCurveR2;
                     vout4LossCoefficients = null; // NA [param SPEC.VOUT_4_LOSS_COEFF_VALUE1Type Text] [default NULL]
                     break;
                 case "4":
@@ -516,9 +516,9 @@ namespace GalroNia
                     vout3RipplePercent = Math.Round(outputRailDataList[2].VoutRipplePercent, 10);
                     vout4RipplePercent = Math.Round(outputRailDataList[3].VoutRipplePercent, 10);
                     vout1LossCoefficients = outputRailDataList[0].LossCurveA2 + ", " + outputRailDataList[0].LossCurveA1 + ", " + outputRailDataList[0].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
-                    vout2LossCoefficients = outputRailDataList[1].LossCurveA2 + ", " + outputRailDataList[1].LossCurveA1 + ", " + outputRailDataList[1].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
-                    vout3LossCoefficients = outputRailDataList[2].LossCurveA2 + ", " + outputRailDataList[2].LossCurveA1 + ", " + outputRailDataList[2].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
-                    vout4LossCoefficients = outputRailDataList[3].LossCurveA2 + ", " + outputRailDataList[3].LossCurveA1 + ", " + outputRailDataList[3].LossCurveA0 + ", " + outputRailDataList[0].LossCurveR2;
+                    vout2LossCoefficients = outputRailDataList[1].LossCurveA2 + ", " + outputRailDataList[1].LossCurveA1 + ", " + outputRailDataList[1].LossCurveA0 + ", " + outputRailDataList[1].LossCurveR2;
+                    vout3LossCoefficients = outputRailDataList[2].LossCurveA2 + ", " + outputRailDataList[2].LossCurveA1 + ", " + outputRailDataList[2].LossCurveA0 + ", " + outputRailDataList[2].LossCurveR2;
+                    vout4LossCoefficients = outputRailDataList[3].LossCurveA2 + ", " + outputRailDataList[3].LossCurveA1 + ", " + outputRailDataList[3].LossCurveA0 + ", " + outputRailDataList[3].LossCurveR2;
                     break;
                 default:
                     vout1 = outputRailDataList[0].OutputVol;
