@@ -480,12 +480,15 @@ namespace PellaRen
 
         /// <summary>
         /// Runs after every undo-stack change. It saves first, then marks the document as not
-        /// current, and enables each button only when its stack is non-empty.
+        /// current, applies the display settings, and enables each button only when its stack is
+        /// non-empty.
         /// </summary>
         public void UpdateUndoRedoButtons()
         {
             mainWindow.Save("", new List<String>());
             MainWindow.saveIsCurrent = false;
+            // Parts, terminals and symbols the change brought onto the canvas follow the display settings.
+            UpdateDisplaySettings();
 
             if (undoRedoStack.UndoCommands.Count == 0)
                 mainWindow.UndoButton.IsEnabled = false;
