@@ -569,8 +569,9 @@ namespace PellaRen
 
         /// <summary>
         /// Ends what a press on the canvas began: the drag box selects or deletes what it holds, a
-        /// part or symbol being drawn is added, pasted items are dropped, and a screenshot frame
-        /// is copied to the clipboard. Every change goes through the undo stack.
+        /// part or symbol being drawn is added, a wire being drawn gets its next bend, pasted
+        /// items are dropped, and a screenshot frame is copied to the clipboard. Every change goes
+        /// through the undo stack.
         /// </summary>
         public void systemCanvas_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
@@ -613,6 +614,14 @@ namespace PellaRen
                 // A fresh outline replaces the pressed one for the next part.
                 systemCanvas.Children.Remove(addPart);
                 UpdateMode();
+            }
+            else if (MainWindow.mode == Mode.Wire && wireToDraw.Polyline.Points.Count > 0 && systemCanvas.Children.Contains(currentWire))
+            {
+                // A click on the canvas fixes the previewed segment: its end becomes the next
+                // bend of the wire being drawn. A preview pulled off its axis by a nearby terminal
+                // is not fixed, so the wire's start stays on its terminal.
+                if (currentWire.Line.X2 == currentWire.Line.X1 || currentWire.Line.Y2 == currentWire.Line.Y1)
+                    wireToDraw.AddPoint(new Point(currentWire.Line.X2, currentWire.Line.Y2));
             }
             else if (MainWindow.mode == Mode.Paste)
             {
