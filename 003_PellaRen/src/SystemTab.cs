@@ -650,6 +650,9 @@ namespace PellaRen
                     ConverterSpec spec = new ConverterSpec();
                     spec.LastSavedFilesCultureInfo = System.Globalization.CultureInfo.CurrentCulture.Name;
                     spec.NPara = 1;
+                    // The part's topology and type boxes list the spec's values in order, from All.
+                    spec.Topology = (ConverterSpec.enumTopology)(part.topology + 1);
+                    spec.Type = (ConverterSpec.enumType)(part.converterType + 1);
                     if (part.InputTerminals.Children.Count > 0)
                     {
                         // The input range set on the part, else the input voltage of the last calculation.
