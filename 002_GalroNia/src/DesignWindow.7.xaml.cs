@@ -729,14 +729,14 @@ namespace GalroNia
             // The phase count is taken from the first rail, so the file must hold at least one
             // rail; an empty rail list throws here.
             double nPhConfigFromFile = projectOutputRailDataList[0].NPh;
-            string configPath = AppDomain.CurrentDomain.BaseDirectory + "ZalnoFen v2\\config\\" + PartName + ".config";
+            string configPath = AppDomain.CurrentDomain.BaseDirectory + "LTCLib v2\\config\\" + PartName + ".config";
 			 
             // A single output running more than one phase uses the part's parallel config when one
             // exists. For example, part "X" with one output and NPh 2 loads "XPARA.config" instead
             // of "X.config".
             if ((ParaConfigForThisPart) && (outputNum == 1) && (nPhConfigFromFile > 1))
 			{
-                configPath = AppDomain.CurrentDomain.BaseDirectory + "ZalnoFen v2\\config\\" + PartName  + "PARA.config";
+                configPath = AppDomain.CurrentDomain.BaseDirectory + "LTCLib v2\\config\\" + PartName  + "PARA.config";
 			}
 
 			int num_out = projectOutputRailDataList.Count();

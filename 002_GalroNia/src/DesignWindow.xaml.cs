@@ -210,19 +210,19 @@ namespace GalroNia
                     if (properties[i].PropertyType.IsEnum)
                     {
                         ConverterSpec.enumTopology enumTopology;
-                        if (Enum.TryParse<ConverterSpec.enumTopology>(xml.Element(properties[i].Name).Value, true, out enumTopology))
+                        if (properties[i].PropertyType == typeof(ConverterSpec.enumTopology) && Enum.TryParse<ConverterSpec.enumTopology>(xml.Element(properties[i].Name).Value, true, out enumTopology))
                             partialData = enumTopology;
                         else
                         {
                             ConverterSpec.enumOutputNum enumOutputNum;
 
-                            if (Enum.TryParse<ConverterSpec.enumOutputNum>(xml.Element(properties[i].Name).Value, true, out enumOutputNum))
+                            if (properties[i].PropertyType == typeof(ConverterSpec.enumOutputNum) && Enum.TryParse<ConverterSpec.enumOutputNum>(xml.Element(properties[i].Name).Value, true, out enumOutputNum))
                                 partialData = enumOutputNum;
                             else
                             {
                                 ConverterSpec.enumType enumType;
 
-                                if (Enum.TryParse<ConverterSpec.enumType>(xml.Element(properties[i].Name).Value, true, out enumType))
+                                if (properties[i].PropertyType == typeof(ConverterSpec.enumType) && Enum.TryParse<ConverterSpec.enumType>(xml.Element(properties[i].Name).Value, true, out enumType))
                                     partialData = enumType;
                             }
                         }

@@ -271,9 +271,9 @@ namespace GalroNia
                         ConverterSpec.enumOutputNum outputNum;
                         ConverterSpec.enumType PartType;
 
-                        if (Enum.TryParse<ConverterSpec.enumTopology>(xml.Element(properties[i].Name).Value, true, out topology)) parsedValue = topology;
-                        else if (Enum.TryParse<ConverterSpec.enumOutputNum>(xml.Element(properties[i].Name).Value, true, out outputNum)) parsedValue = outputNum;
-                        else if (Enum.TryParse<ConverterSpec.enumType>(xml.Element(properties[i].Name).Value, true, out PartType)) parsedValue = PartType;
+                        if (properties[i].PropertyType == typeof(ConverterSpec.enumTopology) && Enum.TryParse<ConverterSpec.enumTopology>(xml.Element(properties[i].Name).Value, true, out topology)) parsedValue = topology;
+                        else if (properties[i].PropertyType == typeof(ConverterSpec.enumOutputNum) && Enum.TryParse<ConverterSpec.enumOutputNum>(xml.Element(properties[i].Name).Value, true, out outputNum)) parsedValue = outputNum;
+                        else if (properties[i].PropertyType == typeof(ConverterSpec.enumType) && Enum.TryParse<ConverterSpec.enumType>(xml.Element(properties[i].Name).Value, true, out PartType)) parsedValue = PartType;
                         else { Debug.WriteLine("Enum not recognized"); }
                     }
                     else

@@ -44,7 +44,7 @@ namespace GalroNia
 
             ShowParts(part =>
                 !(part.Vinmin > converterSpec.MinVin) && !(part.Vinmax < converterSpec.MaxVin) && !(part.VoutNum < outputNum)
-                && (topology == null || string.Equals(part.Topology, topology, StringComparison.OrdinalIgnoreCase))
+                && (topology == null || string.Equals(part.Topology?.Replace("-", ""), topology, StringComparison.OrdinalIgnoreCase))
                 && (type == null || string.Equals(part.Type, type, StringComparison.OrdinalIgnoreCase))
                 && Enumerable.Range(0, outputNum).All(i => !(part.Vomin > vouts[i]) && !(part.Vomax < vouts[i]) && !(part.Imax < iouts[i])));
         }
@@ -100,6 +100,8 @@ namespace GalroNia
             if (part == null) return;
 
             converterSpec.PartName = part.PartName;
+            // The part's nominal switching frequency (Hz) starts each rail.
+            ConverterSpec partSpec = new ConverterSpec(part.PartName);
             int outputNum = Math.Max(1, Convert.ToInt32(converterSpec.OutputNum));
             double[] vouts = { converterSpec.OutputVol1, converterSpec.OutputVol2, converterSpec.OutputVol3, converterSpec.OutputVol4 };
             double[] iouts = { converterSpec.OutputCur1, converterSpec.OutputCur2, converterSpec.OutputCur3, converterSpec.OutputCur4 };
@@ -115,6 +117,7 @@ namespace GalroNia
                 outputRailData.OutputVol = vouts[i];
                 outputRailData.OutputCur = iouts[i];
                 outputRailData.NPh = phasesPerRail;
+                outputRailData.SwitchingFreq = partSpec.NomSwitchingFreq;
                 outputRailDataList.Add(outputRailData);
             }
 
@@ -131,6 +134,9 @@ namespace GalroNia
             designWindow.Width = this.Width;
             designWindow.Height = this.Height;
             this.Cursor = System.Windows.Input.Cursors.Arrow;
+            // Unless the user keeps it, the part search closes once the design opens; the design
+            // window's closing then goes through the save prompt for a closed part search.
+            if (ClosePageCheckBox.IsChecked != true) this.Close();
             designWindow.ShowDialog();
         }
 
