@@ -735,9 +735,12 @@ namespace GalroNia
             deratingWindow.ShowDialog();
             foreach (OutputRailData outputRailData in outputRailDataList)
             {
+                bool capacitorDeratingChanged = outputRailData.CapacitorDeratingEnabled != deratingWindow.dcDeratingEnabled;
                 outputRailData.CapacitorDeratingEnabled = deratingWindow.dcDeratingEnabled;
                 outputRailData.RdsOnDeratingEnabled = deratingWindow.rdsOnDeratingEnabled;
                 outputRailData.DcrDeratingEnabled = deratingWindow.dcrDeratingEnabled;
+                // The capacitances switch between their derated and nominal values with the setting.
+                if (capacitorDeratingChanged) outputRailData.DerateCapacitances(outputRailData.CapacitorDeratingEnabled);
             }
             UpdateAllOutputRailDataAndCircuitPara();
         }

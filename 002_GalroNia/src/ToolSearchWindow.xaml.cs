@@ -271,7 +271,7 @@ namespace GalroNia
                 // Resources.
                 if (FileName == "PowerPlanner2.0.exe" )
                 {
-                    string stringToOpen = AppDomain.CurrentDomain.BaseDirectory + "Program Resources\\Toolbox\\" + "LTpowerPlanner II\\" + FileName;
+                    string stringToOpen = AppDomain.CurrentDomain.BaseDirectory + "Program Resources\\Toolbox\\" + "PrineVo II\\" + FileName;
                     try
                     {
 
@@ -287,11 +287,11 @@ namespace GalroNia
                 else  
                 {
 
-                    string stringToOpen = AppDomain.CurrentDomain.BaseDirectory + "LTpowerPlanner III" + "\\" + FileName;
+                    string stringToOpen = AppDomain.CurrentDomain.BaseDirectory + "PrineVo III" + "\\" + FileName;
                     System.IO.FileInfo tempFile = new System.IO.FileInfo(stringToOpen);
 
 
-                    string stringToDelete = AppDomain.CurrentDomain.BaseDirectory + "Program Resources\\Toolbox\\" + "LTpowerPlanner III - Beta\\" + FileName;
+                    string stringToDelete = AppDomain.CurrentDomain.BaseDirectory + "Program Resources\\Toolbox\\" + "PrineVo III - Beta\\" + FileName;
                     System.IO.FileInfo tempFile2 = new System.IO.FileInfo(stringToDelete);
 
                    // The whole beta folder is removed only when both the installed III copy and
@@ -299,7 +299,7 @@ namespace GalroNia
                    // deleted.
                    if (tempFile.Exists && tempFile2.Exists)
                    {
-                        System.IO.Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "Program Resources\\Toolbox\\" + "LTpowerPlanner III - Beta" , true);
+                        System.IO.Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "Program Resources\\Toolbox\\" + "PrineVo III - Beta" , true);
                    }
 
                     try
