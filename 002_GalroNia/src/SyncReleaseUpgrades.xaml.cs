@@ -136,6 +136,7 @@ namespace GalroNia
                     mergeOldUserTableToNewTable("CustMOSFETs", "LTCustDataBase");
                     mergeOldUserTableToNewTable("CustCapacitor", "LTCustDataBase");
                     mergeOldUserTableToNewTable("CustInductors", "LTCustDataBase");
+                    mergeOldUserTableToNewTable("CustDiodes", "LTCustDataBase");
                     CleanUpFilesAfterCustTableUpdates("LTCustDataBase");
                 }
                 else if (!IfUserCustLibraryFileExist(dr, dtUserLib))
