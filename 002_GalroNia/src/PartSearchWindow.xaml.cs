@@ -30,9 +30,11 @@ namespace GalroNia
         }
 
         /// <summary>
-        /// The parts whose input range holds the spec's, that have enough outputs, and whose output
-        /// voltage range and current hold each rail of the spec. A topology or type of All (or none
-        /// given) matches every part; a value the part list leaves empty excludes nothing.
+        /// The parts whose input range holds the spec's, that have enough outputs, whose output
+        /// voltage range holds each rail of the spec, and whose phases together (Imax per phase
+        /// times the phase count, as the design window counts it) carry the rails' total current.
+        /// A topology or type of All (or none given) matches every part; a value the part list
+        /// leaves empty excludes nothing.
         /// </summary>
         public void SearchButton_Search()
         {
@@ -46,7 +48,8 @@ namespace GalroNia
                 !(part.Vinmin > converterSpec.MinVin) && !(part.Vinmax < converterSpec.MaxVin) && !(part.VoutNum < outputNum)
                 && (topology == null || string.Equals(part.Topology?.Replace("-", ""), topology, StringComparison.OrdinalIgnoreCase))
                 && (type == null || string.Equals(part.Type, type, StringComparison.OrdinalIgnoreCase))
-                && Enumerable.Range(0, outputNum).All(i => !(part.Vomin > vouts[i]) && !(part.Vomax < vouts[i]) && !(part.Imax < iouts[i])));
+                && !(part.Imax * (part.PhasesNum ?? 1) < iouts.Take(outputNum).Sum())
+                && Enumerable.Range(0, outputNum).All(i => !(part.Vomin > vouts[i]) && !(part.Vomax < vouts[i])));
         }
 
         public void FindUserEnteredPartNumberButton_Search()
