@@ -509,13 +509,13 @@ namespace PellaRen
         {
             Text_box myText = args.OriginalSource as Text_box;
 
-            if (Cursor == Cursors.Hand)
+            if (Cursor == Cursors.Hand || Cursor == Cursors.SizeNWSE)
             {
                 DesignCanvas activeCanvas = FindFocusDesignCanvas(designTabs);
 
-                // Moved part.
+                // Moved or resized part.
                 if (activeCanvas != null && (myText.LeftAfterDrag != myText.LeftBeforeDrag
-                 || myText.TopAfterDrag != myText.TopBeforeDrag))
+                 || myText.TopAfterDrag != myText.TopBeforeDrag || myText.Height != myText.HeightBeforeResize || myText.Width != myText.WidthBeforeResize))
                 {
 
                     // The resize values go in with the move, so undo restores the size as well as

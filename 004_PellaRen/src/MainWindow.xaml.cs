@@ -208,6 +208,7 @@ namespace PellaRen
             this.AddHandler(PellaRen.SummaryReport.SummaryReportBeingDragged_Event, new RoutedEventHandler(ThumbBeingDragged));
 
             this.AddHandler(Text_box.TextDragComplete_Event, new RoutedEventHandler(TextDragComplete));
+            this.AddHandler(Text_box.TextResizeComplete_Event, new RoutedEventHandler(TextDragComplete));
             this.AddHandler(Text_box.TextBeingDragged_Event, new RoutedEventHandler(ThumbBeingDragged));
 
             // Every mouse press anywhere in the window first goes through ResetMode.

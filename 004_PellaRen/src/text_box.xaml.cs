@@ -240,6 +240,8 @@ namespace PellaRen
             // after positions of one move.
             TextControl.LeftBeforeDrag = Canvas.GetLeft(TextControl);
             TextControl.TopBeforeDrag = Canvas.GetTop(TextControl);
+            TextControl.HeightBeforeResize = TextControl.Height;
+            TextControl.WidthBeforeResize = TextControl.Width;
         }
         #endregion
 
