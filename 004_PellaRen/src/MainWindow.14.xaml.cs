@@ -19,7 +19,7 @@ namespace PellaRen
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Opens a LTP2 File and draws the data to the screen
+        /// Opens a DRAROTOR File and draws the data to the screen
         /// </summary>
         private void OpenFileClick(object sender, RoutedEventArgs e)
         {

@@ -177,8 +177,8 @@ namespace PellaRen
                             netIndex++;
                             X.ID = "NetConnection" + netIndex;
                             X.canvas = newDesignCanvas;
-                            // createConnection is called directly here, not through the undo
-                            // service as junctions are.
+                            // createConnection runs the new net through the undo service, as
+                            // junctions are.
                             createConnection(newDesignCanvas, X, points, wireIndex, FirstPartID, SelectedLoadControl.ID);
 
                             wireIndex = wireIndex + points.Count - 1;

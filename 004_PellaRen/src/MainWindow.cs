@@ -110,9 +110,9 @@ namespace PellaRen
 
                         if (activeCanvas != null)
                         {
-                            // Going through the undo service keeps the junction reversible, unlike
-                            // the direct createConnection, addConnection and mergeConnections
-                            // calls below.
+                            // Going through the undo service keeps the junction reversible, as
+                            // the createConnection, addConnection and mergeConnections calls below
+                            // do for theirs.
                             AddJunction command = new AddJunction(activeCanvas, net1, pointList, wireIndex, FirstPartID, myTerminal.ID, p);
                             CloseableTabItem closeableTabItem = (designTabs.SelectedItem as CloseableTabItem);
                             closeableTabItem.undoredoservice.Execute(command);
