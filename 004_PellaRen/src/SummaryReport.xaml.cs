@@ -148,7 +148,12 @@ namespace PellaRen
         }
         private void DragStarted(object sender, DragStartedEventArgs e)
         {
-
+            // The place before the move, and the size, which a move keeps, are what DragReport
+            // puts back on undo.
+            LeftBeforeDrag = Canvas.GetLeft(this);
+            TopBeforeDrag = Canvas.GetTop(this);
+            HeightBeforeResize = HeightAfterResize = Height;
+            WidthBeforeResize = WidthAfterResize = Width;
         }
         private void Thumb_MouseLeave(object sender, MouseEventArgs e)
         {
