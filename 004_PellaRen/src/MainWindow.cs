@@ -110,9 +110,9 @@ namespace PellaRen
 
                         if (activeCanvas != null)
                         {
-                            // Going through the undo service keeps the junction reversible, unlike
-                            // the direct createConnection, addConnection and mergeConnections
-                            // calls below.
+                            // Going through the undo service keeps the junction reversible, as
+                            // the createConnection, addConnection and mergeConnections calls below
+                            // do for theirs.
                             AddJunction command = new AddJunction(activeCanvas, net1, pointList, wireIndex, FirstPartID, myTerminal.ID, p);
                             CloseableTabItem closeableTabItem = (designTabs.SelectedItem as CloseableTabItem);
                             closeableTabItem.undoredoservice.Execute(command);
@@ -509,13 +509,13 @@ namespace PellaRen
         {
             Text_box myText = args.OriginalSource as Text_box;
 
-            if (Cursor == Cursors.Hand)
+            if (Cursor == Cursors.Hand || Cursor == Cursors.SizeNWSE)
             {
                 DesignCanvas activeCanvas = FindFocusDesignCanvas(designTabs);
 
-                // Moved part.
+                // Moved or resized part.
                 if (activeCanvas != null && (myText.LeftAfterDrag != myText.LeftBeforeDrag
-                 || myText.TopAfterDrag != myText.TopBeforeDrag))
+                 || myText.TopAfterDrag != myText.TopBeforeDrag || myText.Height != myText.HeightBeforeResize || myText.Width != myText.WidthBeforeResize))
                 {
 
                     // The resize values go in with the move, so undo restores the size as well as
