@@ -74,6 +74,8 @@ namespace GalroNia
         {
 
             String userCulture = CultureInfo.CurrentCulture.Name;
+            buttonOkPressed = true;
+            Close();
 
         }
 

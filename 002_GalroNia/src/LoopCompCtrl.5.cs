@@ -1292,6 +1292,7 @@ namespace GalroNia
 
         private void SlewRateSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
+            outputRailData.LoadStepSlewRate = slewRateSlider.Value / u;
             UpdateValuesAndPlots();
         }
         #region Line Cursors for mouse events
