@@ -151,6 +151,19 @@ public class GalroNiaTests
         Assert.True(slow < fast / 2);
     }
 
+    // Output LC filter (100 nH, 1 mOhm, 2 x 22 uF ceramic, resonance near 76 kHz) behind the buck's
+    // output capacitors: sensing beyond the filter adds its roll-off to the control-to-output path.
+    [Fact]
+    public void RemoteSensingBeyondOutputLcFilterAddsTheFilterRollOffLocalSensingDoesNot()
+    {
+        var d = new Buck();
+        Func<double, bool, Complex> gvi = (f, remote) => new TransferFunc().Gvi(f, d.Cob, d.ESRb, d.ESLb, d.Numb, d.Coc, d.ESRc, d.ESLc, d.Numc, d.Vo, d.Io,
+            0, 0, 0, 0, 22e-6, 2e-3, 0.5e-9, 2, 100e-9, 1e-3, true, !remote, remote);
+
+        Assert.InRange(Complex.Abs(gvi(1e3, true)) / Complex.Abs(gvi(1e3, false)), 0.95, 1.05);
+        Assert.True(Complex.Abs(gvi(1e6, true)) < Complex.Abs(gvi(1e6, false)) / 10);
+    }
+
     [Fact]
     public void UpgradeSyncListingHoldsRelativeNamesSizesAndCrcAndSkipsTempXls()
     {
