@@ -713,7 +713,7 @@ namespace GalroNia           // Power supply name space group
                 aList.Add(outputRailData.CfbBotActual);
 
                 aList.Add(outputRailData.icPara.Roth);
-                aList.Add(outputRailData.icPara.IoutProgType);
+                aList.Add((double)outputRailData.icPara.IoutProgType);
                 aList.Add(this.outputRailData.IlimRangeSelectedMaxValue);
 
                 // take off the start in the end of this button when selected
