@@ -100,11 +100,10 @@ namespace GalroNia
                 double maxPoleKHz = Math.Round(outputRailData.SwitchingFreq / KHz, 1);
                 double minPoleKHz = Math.Round(ZLC / KHz, 0);
 
-                // Only the minimum is set on p2Slider, so its maximum keeps whatever value it
-                // already had.
                 p1Slider.Minimum = minPoleKHz;
                 p1Slider.Maximum = maxPoleKHz;
                 p2Slider.Minimum = minPoleKHz;
+                p2Slider.Maximum = maxPoleKHz;
             }
         }
     }
