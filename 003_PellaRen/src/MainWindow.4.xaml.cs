@@ -981,17 +981,7 @@ namespace PellaRen
         {
             debugWrite("Main Button: Solutions Library\r\n");
             SelectMode();
-            SolutionsLibraryWindow solutionsLibrary;
-            try
-            {
-                solutionsLibrary = new SolutionsLibraryWindow(this);
-            }
-            catch (ArgumentException)
-            {
-                // No connection string for the library databases in the application configuration.
-                System.Windows.MessageBox.Show("The database file was not found.", "Warning", MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                return;
-            }
+            SolutionsLibraryWindow solutionsLibrary = new SolutionsLibraryWindow(this);
             // The window disables and closes itself when a library database cannot be read.
             if (solutionsLibrary.IsEnabled)
             {
