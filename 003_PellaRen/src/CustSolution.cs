@@ -21,24 +21,6 @@ namespace PellaRen
         private int _ID;
         private string _GroupParam;
 
-        public static CustSolution CreateCustSolution(string solutionName, string description, string note, string inputRails, string outputRails, string powerPartNumber, DateTime date, string designer, string vendor, string device, int id)
-        {
-            return new CustSolution
-            {
-                SolutionName = solutionName, 
-                Description = description, 
-                Note = note, 
-                InputRails = inputRails, 
-                OutputRails = outputRails, 
-                PowerPartNumber = powerPartNumber, 
-                Date = date, 
-                Designer = designer, 
-                Vendor = vendor, 
-                Device = device, 
-                ID = id
-            };
-        }
-
         [DataMember, EdmScalarProperty(EntityKeyProperty=false, IsNullable=false)]
         public string SolutionName
         {
