@@ -389,7 +389,7 @@ namespace PellaRen
             {
                 Directory.CreateDirectory(folder);
             }
-            string fileSavefile = folder + "\\AutoSavefile.drarotor";
+            string fileSavefile = folder + "\\AutoSavefile.ltp2";
             // The StreamWriter below creates the file anyway; this only makes sure an empty file
             // exists beforehand.
             if (!File.Exists(fileSavefile))
@@ -412,7 +412,7 @@ namespace PellaRen
             {
                 Directory.CreateDirectory(folder);
             }
-            appFileSave.Filter = "DRAROTOR files (.drarotor)|*.drarotor|All files (*.*)|*.*";
+            appFileSave.Filter = "LTP2 Files (*.ltp2)|*.ltp2|All files (*.*)|*.*";
             bool? result = appFileSave.ShowDialog();
             // ShowDialog returns null or false on cancel; the caller treats a null return as "do
             // not save".
@@ -435,9 +435,9 @@ namespace PellaRen
                 // truncates the file named by FileName.
                 Microsoft.Win32.SaveFileDialog AppFileSave = new Microsoft.Win32.SaveFileDialog();
                 AppFileSave.FileName = saveFile;
-                // This relies on the path containing ".drarotor"; with no match the index is -1,
+                // This relies on the path containing ".ltp2"; with no match the index is -1,
                 // Substring then throws, and the catch below reports the failure as a save error.
-                int saveFileSymbol = saveFile.IndexOf(".drarotor");
+                int saveFileSymbol = saveFile.IndexOf(".ltp2");
                 int j = saveFileSymbol;
                 int x = 0;
                 for (j = saveFileSymbol; j > 0; j--)
@@ -452,10 +452,10 @@ namespace PellaRen
                     }
                 }
                 // The window title gets the bare file name: the loop walks back from the
-                // ".drarotor" index to just after the last backslash. For "C:\d\plan.drarotor",
+                // ".ltp2" index to just after the last backslash. For "C:\d\plan.ltp2",
                 // saveFileSymbol is 9, x ends at 6, and Substring(5, 4) gives "plan".
                 saveFile = saveFile.Substring(x - 1, saveFileSymbol - x + 1);
-                this.Title = "PrineVo II V1.1.0 " + saveFile + ".drarotor";
+                this.Title = "PrineVo II V1.1.0 " + saveFile + ".ltp2";
                 Store = AppFileSave.OpenFile();
                 StreamWriter streamwrite = new System.IO.StreamWriter(Store);
                 WriteData(streamwrite);

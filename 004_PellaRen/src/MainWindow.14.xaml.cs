@@ -19,7 +19,7 @@ namespace PellaRen
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Opens a DRAROTOR File and draws the data to the screen
+        /// Opens a LTP2 File and draws the data to the screen
         /// </summary>
         private void OpenFileClick(object sender, RoutedEventArgs e)
         {
@@ -222,7 +222,7 @@ namespace PellaRen
             OpenFileDialog dlg = new OpenFileDialog();
 
             // Set filter for file extension and default file extension 
-            dlg.Filter = "DRAROTOR files (.drarotor)|*.drarotor";
+            dlg.Filter = "LTP2 Files (*.ltp2)|*.ltp2";
 
             if (System.IO.Directory.Exists(openSaveFile))
             {
@@ -257,11 +257,11 @@ namespace PellaRen
                 saveFileDialog1.FileName = fullfilename;
 
                 string filename = fullfilename;
-                int startIndex = filename.IndexOf(".drarotor");
+                int startIndex = filename.IndexOf(".ltp2");
                 int nl = 0;
                 int index = startIndex;
-                // This walks back from ".drarotor" while the preceding character is not a backslash,
-                // leaving nl at the first character of the bare name. For C:\d\ab.drarotor, startIndex
+                // This walks back from ".ltp2" while the preceding character is not a backslash,
+                // leaving nl at the first character of the bare name. For C:\d\ab.ltp2, startIndex
                 // is 7 and nl is 5.
                 for (; index > 0 && !filename.Substring(index - 1, 1).Contains("\\"); index--)
                 {
@@ -273,7 +273,7 @@ namespace PellaRen
                 filename = filename.Substring(nl - 1, startIndex - nl + 1);
 
                 // Sets the Window Title to include filename
-                this.Title = windowTitle + " " + filename + ".drarotor";
+                this.Title = windowTitle + " " + filename + ".ltp2";
 
                 //open the file and wrap it in a reader
                 myStream = saveFileDialog1.OpenFile();
