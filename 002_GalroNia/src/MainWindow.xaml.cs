@@ -20,6 +20,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Numerics;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
 using Microsoft.Win32;
 
 using System.Windows.Media.Imaging;

@@ -1,6 +1,7 @@
 using GalroNia;
 using System;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
 using System.Globalization;
 using System.IO;
 using System.IO.Ports;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media.Animation;
 using System.Globalization;
+using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Controls;
 
 namespace GalroNia

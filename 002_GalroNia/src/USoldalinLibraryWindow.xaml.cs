@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Data.Entity;
 using System.Windows.Forms.DataVisualization.Charting;
+using System.Data.SqlServerCe;
 
 namespace GalroNia
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Data.SqlServerCe;
 
 using System.Windows;
 using System.Windows.Controls;
