@@ -50,8 +50,6 @@ namespace System.Windows.Controls.DataVisualization.Charting
 
         public string DependentValuePath { get; set; }
 
-        public NumericAxis IndependentAxis { get; set; }
-
         public NumericAxis DependentRangeAxis { get; set; }
     }
 
@@ -76,7 +74,6 @@ namespace System.Windows.Controls.DataVisualization.Charting
 
     public enum AxisOrientation
     {
-        None,
         X,
         Y
     }
@@ -114,8 +111,6 @@ namespace System.Windows.Controls.DataVisualization.Charting
         }
 
         public AxisOrientation Orientation { get; set; }
-
-        public bool ShowGridLines { get; set; }
 
         protected Range<IComparable> ActualRange
         {
@@ -198,7 +193,7 @@ namespace System.Windows.Controls.DataVisualization.Charting
         }
     }
 
-    /// <summary>A numeric axis with ticks every Interval.</summary>
+    /// <summary>A numeric axis; Interval is the spacing of its ticks.</summary>
     public class LinearAxis : NumericAxis
     {
         public static readonly DependencyProperty IntervalProperty =
@@ -208,22 +203,6 @@ namespace System.Windows.Controls.DataVisualization.Charting
         {
             get => (double?)GetValue(IntervalProperty);
             set => SetValue(IntervalProperty, value);
-        }
-
-        protected override IEnumerable<IComparable> GetMajorTickMarkValues(Size availableSize)
-        {
-            if (!ActualRange.HasData || !Interval.HasValue || Interval.Value <= 0.0)
-            {
-                return base.GetMajorTickMarkValues(availableSize);
-            }
-            double minimum = Convert.ToDouble(ActualRange.Minimum);
-            double maximum = Convert.ToDouble(ActualRange.Maximum);
-            List<IComparable> ticks = new List<IComparable>();
-            for (int i = 0; minimum + i * Interval.Value <= maximum; i++)
-            {
-                ticks.Add(minimum + i * Interval.Value);
-            }
-            return ticks;
         }
     }
 

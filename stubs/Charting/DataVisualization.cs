@@ -29,8 +29,7 @@ namespace System.Windows.Controls.DataVisualization
 
     public enum Unit
     {
-        Pixels,
-        Degrees
+        Pixels
     }
 
     /// <summary>A value with its unit.</summary>

@@ -7,14 +7,14 @@ using System.Linq;
 namespace System.Data.SqlServerCe
 {
     [Flags]
-    public enum ResultSetOptions { None = 0, Updatable = 1, Scrollable = 2, Sensitive = 4, Insensitive = 8 }
+    public enum ResultSetOptions { Updatable = 1, Scrollable = 2 }
 
     public class SqlCeException : DbException
     {
         public SqlCeException(string message, Exception inner) : base(message, inner) { }
     }
 
-    public sealed class SqlCeConnection : IDisposable
+    public sealed class SqlCeConnection
     {
         internal readonly SQLiteConnection Inner;
 
@@ -30,7 +30,6 @@ namespace System.Data.SqlServerCe
         public ConnectionState State => Inner.State;
         public void Open() => SqlCeCommand.Run(() => { Inner.Open(); return 0; });
         public void Close() => Inner.Close();
-        public void Dispose() => Inner.Dispose();
         public SqlCeCommand CreateCommand() => new SqlCeCommand(null, this);
     }
 
@@ -41,14 +40,13 @@ namespace System.Data.SqlServerCe
         public void AddWithValue(string parameterName, object value) => Items.Add(new KeyValuePair<string, object>(parameterName, value ?? DBNull.Value));
     }
 
-    public sealed class SqlCeCommand : IDisposable
+    public sealed class SqlCeCommand
     {
-        public SqlCeCommand() { }
         public SqlCeCommand(string commandText, SqlCeConnection connection) { CommandText = commandText; Connection = connection; }
 
         public string CommandText { get; set; }
         public CommandType CommandType { get; set; } = CommandType.Text;
-        public SqlCeConnection Connection { get; set; }
+        internal SqlCeConnection Connection { get; }
         public SqlCeParameterCollection Parameters { get; } = new SqlCeParameterCollection();
 
         internal static T Run<T>(Func<T> work)
@@ -73,12 +71,10 @@ namespace System.Data.SqlServerCe
             using (var c = Build()) using (var reader = c.ExecuteReader()) table.Load(reader);
             return new SqlCeResultSet(this, table);
         });
-
-        public void Dispose() { }
     }
 
     /// <summary>The rows of a command read at once; records inserted go to the command's table.</summary>
-    public sealed class SqlCeResultSet : IDisposable
+    public sealed class SqlCeResultSet
     {
         private readonly SqlCeCommand command;
         private readonly DataTable table;
@@ -106,8 +102,6 @@ namespace System.Data.SqlServerCe
             for (int i = 0; i < record.Names.Length; i++) insert.Parameters.AddWithValue("@p" + i, record.Values[i]);
             insert.ExecuteNonQuery();
         }
-
-        public void Dispose() { }
     }
 
     public sealed class SqlCeUpdatableRecord
@@ -129,7 +123,7 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    public sealed class SqlCeDataAdapter : IDisposable
+    public sealed class SqlCeDataAdapter
     {
         private readonly SqlCeCommand command;
 
@@ -139,7 +133,5 @@ namespace System.Data.SqlServerCe
         {
             using (var c = command.Build()) using (var adapter = new SQLiteDataAdapter(c)) return adapter.Fill(dataTable);
         });
-
-        public void Dispose() { }
     }
 }
