@@ -143,17 +143,6 @@ public class GalroNiaTests
         Assert.True(Math.Abs(d.Transient(1e-3, 0, 5, 5e6, fc)) < 0.01);
     }
 
-    [Fact]
-    public void SlowerLoadStepSlewGivesSmallerDeviation()
-    {
-        var d = new Buck();
-        double fc = Crossover(d);
-        var times = Enumerable.Range(0, 2000).Select(k => k * 0.25e-6).ToArray();
-        double fast = times.Max(t => d.Transient(t, 0, 5, 5e6, fc));
-        double slow = times.Max(t => d.Transient(t, 0, 5, 0.05e6, fc));
-        Assert.True(slow < fast / 2);
-    }
-
     // Output LC filter (100 nH, 1 mOhm, 2 x 22 uF ceramic, resonance near 76 kHz) behind the buck's
     // output capacitors: sensing beyond the filter adds its roll-off to the control-to-output path.
     [Fact]

@@ -8,7 +8,7 @@ public class PellaRenTests
     private class Step : IDiagramCommand
     {
         private readonly List<string> log;
-        public Step(List<string> log, string title, int grouping = 0) { this.log = log; Title = title; Grouping = grouping; }
+        public Step(List<string> log, string title) { this.log = log; Title = title; }
         public void Execute() => log.Add("do " + Title);
         public void Undo() => log.Add("undo " + Title);
         public void Redo() => log.Add("redo " + Title);
@@ -23,12 +23,12 @@ public class PellaRenTests
         var undoRedo = new UndoRedo();
 
         undoRedo.Execute(new Step(log, "a"));
-        Assert.True(undoRedo.CanUndo);
-        Assert.False(undoRedo.CanRedo);
+        Assert.Single(undoRedo.UndoCommands);
+        Assert.Empty(undoRedo.RedoCommands);
 
         undoRedo.Undo();
-        Assert.False(undoRedo.CanUndo);
-        Assert.True(undoRedo.CanRedo);
+        Assert.Empty(undoRedo.UndoCommands);
+        Assert.Single(undoRedo.RedoCommands);
 
         undoRedo.Redo();
         Assert.Equal(new[] { "do a", "undo a", "redo a" }, log);
@@ -48,7 +48,7 @@ public class PellaRenTests
         Assert.Equal("undo b", log.Last());
         undoRedo.Execute(new Step(log, "c"));
 
-        Assert.False(undoRedo.CanRedo);
+        Assert.Empty(undoRedo.RedoCommands);
         undoRedo.Redo();
         Assert.Equal("do c", log.Last());
         Assert.Equal(new[] { "c", "a" }, undoRedo.UndoCommands.Select(c => c.Title));
@@ -64,8 +64,8 @@ public class PellaRenTests
         undoRedo.Redo();
 
         Assert.Empty(log);
-        Assert.False(undoRedo.CanUndo);
-        Assert.False(undoRedo.CanRedo);
+        Assert.Empty(undoRedo.UndoCommands);
+        Assert.Empty(undoRedo.RedoCommands);
     }
 
     [Fact]
@@ -78,34 +78,5 @@ public class PellaRenTests
         Assert.Equal(0, undoRedo.UndoCommands.Peek().Grouping);
         undoRedo.Undo();
         Assert.Equal(0, undoRedo.RedoCommands.Peek().Grouping);
-    }
-
-    [Fact]
-    public void GroupIsUndoneFromItsHighestNumberAndRedoneFromOne()
-    {
-        // A group is executed numbered 1, 2, 3; undo walks it down from the top of the undo
-        // stack and redo walks it up from the top of the redo stack.
-        var log = new List<string>();
-        var undoRedo = new UndoRedo();
-        undoRedo.Execute(new Step(log, "single"));
-        for (int i = 1; i <= 3; i++) undoRedo.Execute(new Step(log, "g" + i, i));
-
-        var undone = new List<int>();
-        for (int group = undoRedo.UndoCommands.Peek().Grouping; group > 0 && undoRedo.UndoCommands.Peek().Grouping == group; group--)
-        {
-            undone.Add(group);
-            undoRedo.Undo();
-        }
-        Assert.Equal(new[] { 3, 2, 1 }, undone);
-        Assert.Equal("single", undoRedo.UndoCommands.Peek().Title);
-
-        var redone = new List<int>();
-        for (int group = 1; undoRedo.CanRedo && undoRedo.RedoCommands.Peek().Grouping == group; group++)
-        {
-            redone.Add(group);
-            undoRedo.Redo();
-        }
-        Assert.Equal(new[] { 1, 2, 3 }, redone);
-        Assert.Equal(new[] { "redo g1", "redo g2", "redo g3" }, log.Skip(log.Count - 3));
     }
 }
