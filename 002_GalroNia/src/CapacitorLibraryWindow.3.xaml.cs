@@ -10,6 +10,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Numerics;
+using System.Windows.Controls.DataVisualization.Charting;
 
 namespace GalroNia
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Resources;
 using System.Xml.Serialization;
 using System.Xml.XPath;
+using System.Data.SqlServerCe;
 
 namespace GalroNia
 {

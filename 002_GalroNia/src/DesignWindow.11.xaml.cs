@@ -26,6 +26,7 @@ namespace GalroNia
     using System.Windows.Media;
     using System.Data;
     using Microsoft.Win32;
+    using System.Data.SqlServerCe;
     using System.IO;
     using System.Windows.Media.Effects;
     using System.Windows.Shapes;

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Resources;
+using Excel = Microsoft.Office.Interop.Excel;
 using GalroNia.Properties;
 using System.Xml.Linq;
 using System.Windows.Media.Media3D;

@@ -10,6 +10,7 @@ using System.Windows.Threading;
 using System.IO.Packaging;
 using System.IO.Compression;
 using System.Data;
+using System.Data.SqlServerCe;
 using System.Data.Common;
 using System.Data.EntityClient;
 using System.Data.Objects;
@@ -24,6 +25,7 @@ using System.Windows.Interop;
 using System.Windows.Media.Effects;
 using System.Windows.Xps.Packaging;
 
+using System.Windows.Controls.DataVisualization.Charting;
 
 using GalroNia;
 

@@ -2,10 +2,12 @@ namespace GalroNia
 {
     using GalroNia.Properties;
     using System;
+    using System.Data.SqlServerCe;
     using System.Diagnostics;
     using System.IO;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Controls.DataVisualization.Charting;
     using System.Windows.Media;
     using System.Windows.Media.Animation;
     using System.Windows.Media.Imaging;

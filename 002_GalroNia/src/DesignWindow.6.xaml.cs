@@ -10,6 +10,7 @@ namespace GalroNia
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Media.Imaging;
+    using System.Data.SqlServerCe;
     using System.Windows.Threading;
     using System.Windows.Media.Animation;
     using MathNet.Numerics.LinearAlgebra.Double;

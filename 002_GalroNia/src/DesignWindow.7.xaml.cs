@@ -16,6 +16,7 @@ using System.Windows.Media;
 using System.Xml.Linq;
 using System.Reflection;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
 using Microsoft.Win32;
 using System.Globalization;
 

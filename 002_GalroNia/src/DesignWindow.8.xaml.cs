@@ -20,6 +20,7 @@ using Path = System.Windows.Shapes.Path;
 using SaveFileDialog = Microsoft.Win32.SaveFileDialog;
 using TextBox = System.Windows.Controls.TextBox;
 using Image = System.Windows.Controls.Image;
+using System.Data.SqlServerCe;
 using System.Data.Entity;
 using System.Windows.Documents;
 using System.Windows.Media.Effects;

@@ -11,6 +11,7 @@ namespace GalroNia
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Controls.DataVisualization.Charting;
     using System.Windows.Documents;
     using System.Windows.Markup;
     using System.Windows.Media;

@@ -12,6 +12,8 @@ using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 using MathNet.Numerics.LinearAlgebra;
+using System.Windows.Controls.DataVisualization.Charting;
+using System.Windows.Controls.DataVisualization;
 using System.ComponentModel;
 using MessageBox = System.Windows.MessageBox;
 using System.Data.Entity;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Documents;
 
 namespace GalroNia

@@ -5,6 +5,7 @@ namespace GalroNia
     using System.Windows.Controls;
     using System.Windows.Threading;
 
+    using System.Windows.Controls.DataVisualization.Charting;
     using System.Windows.Resources;
     #endregion Usings
 

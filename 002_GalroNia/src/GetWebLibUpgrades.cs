@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Resources;
 
 using System.IO;
+using System.Data.SqlServerCe;
 using System.Data;
 using Microsoft.Win32;
 

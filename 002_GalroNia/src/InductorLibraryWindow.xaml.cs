@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
+using System.Data.SqlServerCe;
 using System.Data.Objects.SqlClient;
 using System.Data.Objects;
 using System.Globalization;

@@ -4,6 +4,7 @@ namespace GalroNia
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Threading;
+    using System.Windows.Controls.DataVisualization.Charting;
     using System.Windows.Resources;
 
 

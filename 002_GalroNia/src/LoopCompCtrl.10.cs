@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.Globalization; // get current locale so that export to excel has right " " and " )
 using System.IO;
@@ -10,6 +11,7 @@ using System.Windows.Media;
 
 using System.Numerics;
 
+using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Threading;
 using MathNet.Numerics;
 

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Windows.Threading;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Media;
+using System.Windows.Controls.DataVisualization.Charting;
 using System.Xml.Serialization;
 using System.Windows.Controls.Primitives;
 using Microsoft.Win32;

@@ -5,6 +5,8 @@ using System.Text;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.DataVisualization;
+using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Input;
 using System.Windows.Media;
 using GalroNia.Properties;

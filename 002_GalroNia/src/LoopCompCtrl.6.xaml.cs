@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.DataVisualization.Charting;
 using MathNet.Numerics.LinearAlgebra.Complex;
 using System.ComponentModel;
 using System.Drawing;

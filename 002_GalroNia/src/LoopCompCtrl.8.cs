@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using Math = System.Math;
+using System.Windows.Controls.DataVisualization.Charting;
 using System.Numerics;
 
 namespace GalroNia

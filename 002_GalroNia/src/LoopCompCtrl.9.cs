@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
+using System.Windows.Controls.DataVisualization.Charting;
 using System.IO;
 using System.Windows.Threading;
 using MathNet.Numerics.LinearAlgebra;

@@ -9,6 +9,7 @@ using System.Numerics; //For Complex
 using System.Windows.Forms; // For ProgressBar
 using ProgressBar = System.Windows.Forms.ProgressBar;
 using System.Windows.Documents;
+using System.Data.SqlServerCe;
 using System.Data.Common;
 using System.Data.Entity;
 

@@ -2,6 +2,7 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Numerics;
 using Microsoft.Win32;
+using System.Windows.Controls.DataVisualization.Charting;
 using MathNet.Numerics.LinearAlgebra;
 
 namespace GalroNia

@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Resources;
 using System.Windows.Threading;
 using System.Printing;
+using System.Windows.Controls.DataVisualization.Charting;
 using System.Globalization;
 
 namespace GalroNia

@@ -12,6 +12,7 @@ using Microsoft.Win32;
 using System.IO;
 using System.CodeDom.Compiler;
 using GalroNia;
+using System.Data.SqlServerCe;
 using System.Windows.Media.Imaging;
 
 namespace GalroNia

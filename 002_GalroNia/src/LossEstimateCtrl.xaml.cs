@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Documents;
+using System.Data.SqlServerCe;
 using System.Numerics;
 using MathNet.Numerics.Statistics;
 using System.Windows.Controls.DataVisualization;
