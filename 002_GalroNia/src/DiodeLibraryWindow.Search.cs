@@ -129,7 +129,7 @@ namespace GalroNia
             // The diode is what this window chooses, so the rail is taken as non-synchronous (1).
             double nonSynchronous = 1;
             string topology = outputRailData.icPara.Topology.ToString();
-            if (topology == "Buck" || (topology == "Buck-Boost" && outputRailData.Mode == "Buck"))
+            if (topology == "Buck" || (topology == "BuckBoost" && outputRailData.Mode == "Buck"))
                 return outputRailData.circuitPara.CalcPLossmaxOnNonSynchronousDiode(outputRailData.OutputCur, outputRailData.NPh, vf,
                     outputRailData.NomVin, outputRailData.OutputVol, nonSynchronous);
             return outputRailData.circuitPara.CalcPLossmaxOnNonSynchronousDiodeBoost(outputRailData.OutputCur, outputRailData.NPh, vf,
