@@ -701,7 +701,7 @@ namespace GalroNia
 
         private void OBDERENWebButton_Click(object sender, RoutedEventArgs e)
         {
-            OpenWebPage("http://www.vendor.example/parametric/Switching_Regulator");
+            OpenWebPage("http://parametric.vendor.example/switching_regulator");
         }
 
         private void butFindDemoBoards_Click(object sender, RoutedEventArgs e)
