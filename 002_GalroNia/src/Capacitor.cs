@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class Capacitor : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new Capacitor object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static Capacitor CreateCapacitor(global::System.String partName)
-        {
-            Capacitor capacitor = new Capacitor();
-            capacitor.PartName = partName;
-            return capacitor;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

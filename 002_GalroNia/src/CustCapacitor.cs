@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class CustCapacitor : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new CustCapacitor object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static CustCapacitor CreateCustCapacitor(global::System.String partName)
-        {
-            CustCapacitor custCapacitor = new CustCapacitor();
-            custCapacitor.PartName = partName;
-            return custCapacitor;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

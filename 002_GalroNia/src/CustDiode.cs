@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class CustDiode : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new CustDiode object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static CustDiode CreateCustDiode(global::System.String partName)
-        {
-            CustDiode custDiode = new CustDiode();
-            custDiode.PartName = partName;
-            return custDiode;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class CustInductor : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new CustInductor object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static CustInductor CreateCustInductor(global::System.String partName)
-        {
-            CustInductor custInductor = new CustInductor();
-            custInductor.PartName = partName;
-            return custInductor;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

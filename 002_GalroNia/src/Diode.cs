@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class Diode : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new Diode object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static Diode CreateDiode(global::System.String partName)
-        {
-            Diode diode = new Diode();
-            diode.PartName = partName;
-            return diode;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class Inductor : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new Inductor object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static Inductor CreateInductor(global::System.String partName)
-        {
-            Inductor inductor = new Inductor();
-            inductor.PartName = partName;
-            return inductor;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

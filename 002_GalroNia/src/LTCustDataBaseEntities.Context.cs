@@ -2,7 +2,6 @@ namespace GalroNia
 {
     using System.Data.Objects;
     using System.Data.Objects.DataClasses;
-    using System.Data.EntityClient;
     
     /// <summary>
     /// Object context for the user parts database, UserLibraries\LTCustDataBase.sdf (connection string 'LTCustDataBaseEntities').
@@ -11,18 +10,6 @@ namespace GalroNia
     {
         public LTCustDataBaseEntities()
             : base("name=LTCustDataBaseEntities", "LTCustDataBaseEntities")
-        {
-            this.ContextOptions.LazyLoadingEnabled = true;
-        }
-    
-        public LTCustDataBaseEntities(string connectionString)
-            : base(connectionString, "LTCustDataBaseEntities")
-        {
-            this.ContextOptions.LazyLoadingEnabled = true;
-        }
-    
-        public LTCustDataBaseEntities(EntityConnection connection)
-            : base(connection, "LTCustDataBaseEntities")
         {
             this.ContextOptions.LazyLoadingEnabled = true;
         }
@@ -67,21 +54,6 @@ namespace GalroNia
                 }
                 return _CustSenseResistors;
             }
-        }
-    
-        public void AddToCustInductors(CustInductor custInductor)
-        {
-            base.AddObject("CustInductors", custInductor);
-        }
-    
-        public void AddToCustDiodes(CustDiode custDiode)
-        {
-            base.AddObject("CustDiodes", custDiode);
-        }
-    
-        public void AddToCustSenseResistors(CustSenseResistor custSenseResistor)
-        {
-            base.AddObject("CustSenseResistors", custSenseResistor);
         }
     }
 }
