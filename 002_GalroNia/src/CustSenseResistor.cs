@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class CustSenseResistor : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new CustSenseResistor object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static CustSenseResistor CreateCustSenseResistor(global::System.String partName)
-        {
-            CustSenseResistor custSenseResistor = new CustSenseResistor();
-            custSenseResistor.PartName = partName;
-            return custSenseResistor;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.
