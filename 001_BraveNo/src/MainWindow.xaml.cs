@@ -122,7 +122,7 @@ namespace BraveNo
                             else if (relativeFilePath.Contains(@"PlannerCustSolutionDataBase.sdf"))
                             {
                                 string localArchivedUserLibFile = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                                        @"\LTpowerPlanner III\PlannerDataBase\TableUpdate\" + @"PlannerCustSolutionDataBase.sdf";
+                                                        @"\PrineVo III\PlannerDataBase\TableUpdate\" + @"PlannerCustSolutionDataBase.sdf";
                                 string updatedCustDatabase = urlPath + '/' + @"PrineVo III" + '/' + @"PlannerDataBase" + '/' +
                                                         @"PlannerCustSolutionDataBase.sdf";
                                 DownFile(updatedCustDatabase, localArchivedUserLibFile, false);
@@ -180,6 +180,8 @@ namespace BraveNo
 
                 var Result = IsUpdateSuccess(ndtUserLib, dtWebLib);
                 bool updateMsg = Result.Item1;
+                SwapOldExecutablesWithNewForVersion(localPath);
+                HouseKeepingForProgramChanges();
 
                 if (updateMsg)
                 {
@@ -211,7 +213,7 @@ namespace BraveNo
             string origToolBoxFolder = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
                                             @"\Program Resources\Toolbox\PrineVo III";
             string newToolBoxFolder = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                            @"\LTpowerPlanner III";
+                                            @"\PrineVo III";
 
             if (Directory.Exists(origToolBoxFolder)) Directory.Delete(origToolBoxFolder, true);
 
@@ -222,9 +224,9 @@ namespace BraveNo
         {
             SqlCeConnection conn = null, conn2 = null;
             string UserLibraryService = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                        @"\LTpowerPlanner III\PlannerDataBase\" + UserLibraryName + ".sdf";
+                                        @"\PrineVo III\PlannerDataBase\" + UserLibraryName + ".sdf";
             string UserLibraryServicePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                        @"\LTpowerPlanner III\PlannerDataBase\TableUpdate\" + UserLibraryName + ".sdf";
+                                        @"\PrineVo III\PlannerDataBase\TableUpdate\" + UserLibraryName + ".sdf";
             if (File.Exists(UserLibraryServicePath))
             {
                 try
@@ -285,14 +287,14 @@ namespace BraveNo
         private void CleanUpPrineVoFilesAfterCustTableUpdates(string UserLibraryName)
         {
             string UserLibraryService = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                        @"\LTpowerPlanner III\PlannerDataBase\" + UserLibraryName + ".sdf";
+                                        @"\PrineVo III\PlannerDataBase\" + UserLibraryName + ".sdf";
             string UserLibraryServicePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                        @"\LTpowerPlanner III\PlannerDataBase\TableUpdate\" + UserLibraryName + ".sdf";
+                                        @"\PrineVo III\PlannerDataBase\TableUpdate\" + UserLibraryName + ".sdf";
 
             if (File.Exists(UserLibraryServicePath))
             {
                 string oldFileArchive = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                        @"\LTpowerPlanner III\PlannerDataBase\TableArchive";
+                                        @"\PrineVo III\PlannerDataBase\TableArchive";
                 Directory.CreateDirectory(oldFileArchive);
                 string archivedOldFile = oldFileArchive + @"\" + UserLibraryName + ISO_Date() + ".sdf";
                 System.IO.File.Move(UserLibraryService, archivedOldFile);
@@ -403,9 +405,9 @@ namespace BraveNo
             bool CopyUserTableFlag = false;
             SqlCeConnection conn1 = null, conn2 = null;
             string UserLibraryService = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                        @"\LTpowerPlanner III\PlannerDataBase\" + UserLibraryName + ".sdf";
+                                        @"\PrineVo III\PlannerDataBase\" + UserLibraryName + ".sdf";
             string UserLibraryServicePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName +
-                                        @"\LTpowerPlanner III\PlannerDataBase\TableUpdate\" + UserLibraryName + ".sdf";
+                                        @"\PrineVo III\PlannerDataBase\TableUpdate\" + UserLibraryName + ".sdf";
             if (File.Exists(UserLibraryServicePath))
             {
                 try
