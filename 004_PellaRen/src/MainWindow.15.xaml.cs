@@ -97,11 +97,11 @@ namespace PellaRen
                     // That call looks up the canvas of the selected tab, and until layout runs the
                     // tab's content has no canvas to find.
                     designTabs.SelectedItem = newclosableTab;
+                    newclosableTab.UpdateLayout();
                     //=============================================                    
                     newclosableTab.undoredoservice.Execute(null);
                     updateCanUndoRedostatus();
 
-                    newclosableTab.UpdateLayout();
                     // From here until the next "<Tab" line, all parts are added to this canvas.
                     designCanvas = FindFocusDesignCanvas(designTabs);
 
@@ -2595,14 +2595,16 @@ namespace PellaRen
                                 string TempString = StringArray[i + n].Substring(
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
 
-                                // The use-nominal and use-peak flags are only ever set to true
-                                // here; a "False" value leaves the default. The efficiency values
-                                // must come earlier in the block for the label to show them.
+                                // A "False" use-nominal flag clears its default of true; the
+                                // use-peak flags start false and are only set to true. The efficiency
+                                // values must come earlier in the block for the label to show them.
                                 if (TempString == "True" || TempString == "true")
                                 {
                                     newDual.UseNomEff1 = true;
                                     newDual.Label_Eff1.Content = "Eff1=" + newDual.EffNom1.ToString() + "%";
                                 }
+                                else
+                                    newDual.UseNomEff1 = false;
                             }
                             //read nomeff2
                             else if (StringArray[i + n].Contains("UseNomEff2:"))
@@ -2615,6 +2617,8 @@ namespace PellaRen
                                     newDual.UseNomEff2 = true;
                                     newDual.Label_Eff2.Content = "Eff2=" + newDual.EffNom2.ToString() + "%";
                                 }
+                                else
+                                    newDual.UseNomEff2 = false;
                             }
                             //read usepkeff1
                             else if (StringArray[i + n].Contains("UsePkEff1:"))
