@@ -143,7 +143,7 @@ namespace PellaRen
                     // times 10 gives 60.
                     thePart.Width = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 7].Substring(DataArray[j + 7].IndexOf("Width:") + 13, DataArray[j + 7].IndexOf(";") - DataArray[j + 7].IndexOf("Width:") - 13)) / 30)) * 10);
                     thePart.widthThumb = thePart.Width;
-                    thePart.partNumber = DataArray[j + 8].Substring(DataArray[j + 8].IndexOf("ICPartNumber:") + 13, DataArray[j + 8].IndexOf(";") - DataArray[j + 8].IndexOf("ICPartNumber:") - 13);
+                    thePart.partNumber = DataArray[j + 8].Substring(DataArray[j + 8].IndexOf("ICPartNumber:") + 18, DataArray[j + 8].IndexOf(";") - DataArray[j + 8].IndexOf("ICPartNumber:") - 18);
                     thePart.solutionSizex = double.Parse(DataArray[j + 31].Substring(DataArray[j + 31].IndexOf("Solution_x:") + 13, DataArray[j + 31].IndexOf(";") - DataArray[j + 31].IndexOf("Solution_x:") - 13));
                     thePart.solutionSizey = double.Parse(DataArray[j + 32].Substring(DataArray[j + 32].IndexOf("Solution_y:") + 13, DataArray[j + 32].IndexOf(";") - DataArray[j + 32].IndexOf("Solution_y:") - 13));
                     // The area is worked out here from the two sizes, not read from the file.
@@ -160,7 +160,7 @@ namespace PellaRen
                     {
                         thePart.topology = 2;
                     }
-                    else if (tempString == "BuckBoost")
+                    else if (tempString == "Buck-Boost")
                     {
                         thePart.topology = 3;
                     }
@@ -171,7 +171,7 @@ namespace PellaRen
                     {
                         thePart.converterType = 1;
                     }
-                    else if(tempString == "uModule")
+                    else if(tempString == "µModule")
                     {
                         thePart.converterType = 2;
                     }
@@ -235,7 +235,7 @@ namespace PellaRen
                     thePart.heightThumb = thePart.Height;
                     thePart.Width = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 10].Substring(DataArray[j + 10].IndexOf("Width:") + 13, DataArray[j + 10].IndexOf(";") - DataArray[j + 10].IndexOf("Width:") - 13)) / 30)) * 10);
                     thePart.widthThumb = thePart.Width;
-                    thePart.partNumber = DataArray[j + 11].Substring(DataArray[j + 11].IndexOf("ICPartNumber:") + 13, DataArray[j + 11].IndexOf(";") - DataArray[j + 11].IndexOf("ICPartNumber:") - 13);
+                    thePart.partNumber = DataArray[j + 11].Substring(DataArray[j + 11].IndexOf("ICPartNumber:") + 18, DataArray[j + 11].IndexOf(";") - DataArray[j + 11].IndexOf("ICPartNumber:") - 18);
                     // The solution size lines sit at the same +31/+32 offsets as in a
                     // single-output block.
                     thePart.solutionSizex = double.Parse(DataArray[j + 31].Substring(DataArray[j + 31].IndexOf("Solution_x:") + 13, DataArray[j + 31].IndexOf(";") - DataArray[j + 31].IndexOf("Solution_x:") - 13));
@@ -250,7 +250,7 @@ namespace PellaRen
                     {
                         thePart.topology = 2;
                     }
-                    else if (tempString == "BuckBoost")
+                    else if (tempString == "Buck-Boost")
                     {
                         thePart.topology = 3;
                     }
@@ -259,7 +259,7 @@ namespace PellaRen
                     {
                         thePart.converterType = 1;
                     }
-                    else if (tempString == "uModule")
+                    else if (tempString == "µModule")
                     {
                         thePart.converterType = 2;
                     }
@@ -340,7 +340,7 @@ namespace PellaRen
                     thePart.heightThumb = thePart.Height;
                     thePart.Width = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 7].Substring(DataArray[j + 7].IndexOf("Width:") + 13, DataArray[j + 7].IndexOf(";") - DataArray[j + 7].IndexOf("Width:") - 13)) / 30)) * 10);
                     thePart.widthThumb = thePart.Width;
-                    thePart.partNumber = DataArray[j + 8].Substring(DataArray[j + 8].IndexOf("ICPartNumber:") + 13, DataArray[j + 8].IndexOf(";") - DataArray[j + 8].IndexOf("ICPartNumber:") - 13);
+                    thePart.partNumber = DataArray[j + 8].Substring(DataArray[j + 8].IndexOf("ICPartNumber:") + 14, DataArray[j + 8].IndexOf(";") - DataArray[j + 8].IndexOf("ICPartNumber:") - 14);
                     //Load Terminal
                     theTerminal = Load_Terminal(thePart, "Input, 1");
                     parameterCounter = DataArray[j + 10].IndexOf("Vin_min:") + 13;
@@ -358,42 +358,40 @@ namespace PellaRen
                     theTerminal.voutMax = double.Parse(DataArray[j + 18].Substring(parameterCounter, (DataArray[j + 18].Length - 1 - parameterCounter)));
                     theTerminal.UpdateTerminalLabel();
                     // Set before the optional-line checks. Each optional line that is present
-                    // moves j on by one, so the block's 33-line length still ends in the right
+                    // moves j on by one, so the block's 32-line length still ends in the right
                     // place.
-                    valueIndex = 33;
+                    valueIndex = 32;
                     // The Io_min line is optional. When it is present, j++ shifts every later
                     // offset down by one line.
                     if (DataArray[j + 19].Contains("Io_min"))
                     {
                         parameterCounter = DataArray[j + 19].IndexOf("Io_min:") + 13;
-                        theTerminal.voutMax = double.Parse(DataArray[j + 19].Substring(parameterCounter, (DataArray[j + 19].Length - 1 - parameterCounter)));
+                        theTerminal.ioutMin = double.Parse(DataArray[j + 19].Substring(parameterCounter, (DataArray[j + 19].Length - 1 - parameterCounter)));
                         j++;
                     }
+                    parameterCounter = DataArray[j + 19].IndexOf("Io_max:") + 13;
+                    theTerminal.ioutMax = double.Parse(DataArray[j + 19].Substring(parameterCounter, (DataArray[j + 19].Length - 1 - parameterCounter)));
                     // This offset is read after the shift above. So +21 means one line further on
                     // when Io_min was present. Vdropout is also optional and shifts later offsets
                     // again.
                     if (DataArray[j + 21].Contains("Vdropout"))
                     {
                         parameterCounter = DataArray[j + 21].IndexOf("Vdropout:") + 13;
-                        theTerminal.voutMax = double.Parse(DataArray[j + 21].Substring(parameterCounter, (DataArray[j + 21].Length - 1 - parameterCounter)));
+                        theTerminal.vDropout = double.Parse(DataArray[j + 21].Substring(parameterCounter, (DataArray[j + 21].Length - 1 - parameterCounter)));
                         j++;
                     }
-                    thePart.solutionSizex = double.Parse(DataArray[j + 22].Substring(DataArray[j + 22].IndexOf("Solution_x:") + 13, DataArray[j + 22].IndexOf(";") - DataArray[j + 22].IndexOf("Solution_x:") - 13));
-                    thePart.solutionSizey = double.Parse(DataArray[j + 23].Substring(DataArray[j + 23].IndexOf("Solution_y:") + 13, DataArray[j + 23].IndexOf(";") - DataArray[j + 23].IndexOf("Solution_y:") - 13));
+                    thePart.solutionSizex = double.Parse(DataArray[j + 21].Substring(DataArray[j + 21].IndexOf("Solution_x:") + 13, DataArray[j + 21].IndexOf(";") - DataArray[j + 21].IndexOf("Solution_x:") - 13));
+                    thePart.solutionSizey = double.Parse(DataArray[j + 22].Substring(DataArray[j + 22].IndexOf("Solution_y:") + 13, DataArray[j + 22].IndexOf(";") - DataArray[j + 22].IndexOf("Solution_y:") - 13));
                     thePart.solutionArea = thePart.solutionSizex * thePart.solutionSizey;
-                    thePart.spicePath = DataArray[j + 25].Substring(DataArray[j + 25].IndexOf("LTSpicePath:") + 13, DataArray[j + 25].IndexOf(";") - DataArray[j + 25].IndexOf("LTSpicePath:") - 13);
-                    thePart.powerCADPath = DataArray[j + 26].Substring(DataArray[j + 26].IndexOf("LTPCADPath:") + 12, DataArray[j + 26].IndexOf(";") - DataArray[j + 26].IndexOf("LTPCADPath:") - 12);
-                    thePart.comments = DataArray[j + 30].Substring(DataArray[j + 30].IndexOf("Comment:") + 13, DataArray[j + 30].IndexOf(";") - DataArray[j + 30].IndexOf("Comment:") - 13).Replace("-!@#$-", "\r\n");
+                    thePart.spicePath = DataArray[j + 24].Substring(DataArray[j + 24].IndexOf("LTSpicePath:") + 13, DataArray[j + 24].IndexOf(";") - DataArray[j + 24].IndexOf("LTSpicePath:") - 13);
+                    thePart.powerCADPath = DataArray[j + 25].Substring(DataArray[j + 25].IndexOf("LTPCADPath:") + 12, DataArray[j + 25].IndexOf(";") - DataArray[j + 25].IndexOf("LTPCADPath:") - 12);
+                    thePart.comments = DataArray[j + 29].Substring(DataArray[j + 29].IndexOf("Comment:") + 13, DataArray[j + 29].IndexOf(";") - DataArray[j + 29].IndexOf("Comment:") - 13).Replace("-!@#$-", "\r\n");
                     if (thePart.comments == "NA")
                     {
                         thePart.comments = "";
                     }
-                    thePart.color = (SolidColorBrush)new BrushConverter().ConvertFromString(DataArray[j + 31].Substring(DataArray[j + 31].IndexOf("Color:") + 13, 9));
+                    thePart.color = (SolidColorBrush)new BrushConverter().ConvertFromString(DataArray[j + 30].Substring(DataArray[j + 30].IndexOf("Color:") + 13, 9));
                     thePart.Rectangle.Fill = thePart.color;
-                    // This is read after any shifts, so +19 here refers to a different file line
-                    // than the +19 tested above whenever j has moved.
-                    parameterCounter = DataArray[j + 19].IndexOf("Io_max:") + 13;
-                    theTerminal.ioutMax = double.Parse(DataArray[j + 19].Substring(parameterCounter, (DataArray[j + 19].Length - 1 - parameterCounter)));
                 }
                 else if (DataArray[j].Contains("<Capacitor") && DataArray[j].Contains("Name:") && DataArray[j + 4].Contains("Top") && DataArray[j + 5].Contains("Left") && theTab != null)                                                                       //Create new capacitor
                 {
@@ -530,9 +528,10 @@ namespace PellaRen
                     elementCounter++;
                     theSymbol = Load_Symbol(theTab, "Label, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + ploc.ToString() + ", 0, 0");
                     theElements.Add(theSymbol);
-                    // The content runs from 15 characters past "Content:", which is two more than
-                    // the usual 13.
-                    theSymbol.comments = DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Content:") + 15, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Content:") - 15).Replace("-!@#$-", "\r\n");
+                    // The content runs from 15 characters past "Content:", two more than the usual 13;
+                    // a multi-line content, stored with "-!@#$-" breaks, runs from 13.
+                    int contentStart = DataArray[j + 5].Contains("-!@#$-") ? 13 : 15;
+                    theSymbol.comments = DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Content:") + contentStart, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Content:") - contentStart).Replace("-!@#$-", "\r\n");
                     theSymbol.TextBlock.Text = theSymbol.comments;
                     theSymbol.TextBox.Text = theSymbol.comments;
                     // The font size is stored in thickness. This key uses an offset of 12.
