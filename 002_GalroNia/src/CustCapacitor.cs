@@ -401,6 +401,12 @@ namespace GalroNia
         partial void OnAECQQualifiedChanged();
 
         #endregion
+        #region Derived Values
+
+        // Worked out from the stored length and width; no column holds it.
+        public double? FootprintArea { get { return Length * Width; } }
+
+        #endregion
     }
 }
 

@@ -201,7 +201,7 @@ namespace GalroNia
                 IDAvg_Sch = (outputRailData.OutputCur / outputRailData.NPh) / (outputRailData.NomVin / outputRailData.OutputVol);
             }
 
-            else if (outputRailData.icPara.Topology.ToString() == "Buck-Boost")
+            else if (outputRailData.icPara.Topology == IcPara.EnumTopology.BuckBoost)
             {
                 // A buck-boost rail can run either way, so the diode must block whichever of the
                 // output voltage and the maximum input voltage is larger. Example: 12 V out and 20
