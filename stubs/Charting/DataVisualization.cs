@@ -1,4 +1,4 @@
-// Stand-in for the WPF Toolkit's DataVisualization (System.Windows.Controls.DataVisualization), which no registry serves: the members the programs call; it draws nothing.
+// Stand-in for the WPF Toolkit's DataVisualization (System.Windows.Controls.DataVisualization), which no registry serves: the range, unit value, title and palette types that the charts and their callers use.
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
