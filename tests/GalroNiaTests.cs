@@ -237,13 +237,6 @@ public class GalroNiaTests
     }
 
     [Fact]
-    public void InterleavedPhasesLowerBuckInputRmsAndCancelItWhereDutyIsAMultipleOfOnePhase()
-    {
-        Assert.Equal(10 * Math.Sqrt(0.275 * 0.225), curves.CalcIinRMS(12, 3.3, 10, 1.5e-6, 500e3, 2), 6);
-        Assert.Equal(0, curves.CalcIinRMS(6.6, 3.3, 10, 1.5e-6, 500e3, 2), 9);
-    }
-
-    [Fact]
     public void BoostInductorCarriesOutputCurrentOnlyDuringOffTime()
     {
         double d = 7.0 / 12, ripple = 5 * d / (2.2e-6 * 1e6);

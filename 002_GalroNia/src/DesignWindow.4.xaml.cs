@@ -691,7 +691,7 @@ namespace GalroNia
         }
 
         /// <summary>
-        /// Exports the power stage of the first rail as an LTspice schematic of the part's
+        /// Exports the power stage of the first rail as a simulator schematic of the part's
         /// topology (file suffix _Buck, _Boost or _BuckBoost).
         /// </summary>
         private void butExportSpice_Click(object sender, RoutedEventArgs e)

@@ -273,7 +273,7 @@ namespace GalroNia
         }
 
         /// <summary>
-        /// Hides what the release type does not allow: the LTspice export is for the FAE and
+        /// Hides what the release type does not allow: the simulator export is for the FAE and
         /// Factory releases only, as in the loop compensation tab; any other release type hides it.
         /// </summary>
         private void EnableFunctionsForReleaseVersion()

@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class MOSFET : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new MOSFET object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static MOSFET CreateMOSFET(global::System.String partName)
-        {
-            MOSFET mOSFET = new MOSFET();
-            mOSFET.PartName = partName;
-            return mOSFET;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class PartList : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new PartList object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static PartList CreatePartList(global::System.String partName)
-        {
-            PartList partList = new PartList();
-            partList.PartName = partName;
-            return partList;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

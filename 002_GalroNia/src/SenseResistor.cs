@@ -12,20 +12,6 @@ namespace GalroNia
     [global::System.Serializable()]
     public partial class SenseResistor : global::System.Data.Objects.DataClasses.EntityObject
     {
-        #region Factory Method
-    
-        /// <summary>
-        /// Create a new SenseResistor object.
-        /// </summary>
-        /// <param name="partName">Initial value of the PartName property.</param>
-        public static SenseResistor CreateSenseResistor(global::System.String partName)
-        {
-            SenseResistor senseResistor = new SenseResistor();
-            senseResistor.PartName = partName;
-            return senseResistor;
-        }
-
-        #endregion
         #region Primitive Properties
         /// <summary>
         /// No Metadata Documentation available.

@@ -2,7 +2,6 @@ namespace GalroNia
 {
     using System.Data.Objects;
     using System.Data.Objects.DataClasses;
-    using System.Data.EntityClient;
     
     /// <summary>
     /// Object context for the user capacitors, table CustCapacitor of UserLibraries\LTCustDataBase.sdf (connection string 'SolteZoEntities').
@@ -11,18 +10,6 @@ namespace GalroNia
     {
         public SolteZoEntities()
             : base("name=SolteZoEntities", "SolteZoEntities")
-        {
-            this.ContextOptions.LazyLoadingEnabled = true;
-        }
-    
-        public SolteZoEntities(string connectionString)
-            : base(connectionString, "SolteZoEntities")
-        {
-            this.ContextOptions.LazyLoadingEnabled = true;
-        }
-    
-        public SolteZoEntities(EntityConnection connection)
-            : base(connection, "SolteZoEntities")
         {
             this.ContextOptions.LazyLoadingEnabled = true;
         }
@@ -39,11 +26,6 @@ namespace GalroNia
                 }
                 return _CustCapacitors;
             }
-        }
-    
-        public void AddToCustCapacitors(CustCapacitor custCapacitor)
-        {
-            base.AddObject("CustCapacitors", custCapacitor);
         }
     }
 }

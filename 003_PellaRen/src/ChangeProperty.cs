@@ -497,7 +497,7 @@ namespace PellaRen
                             // The fill colour and the visual index are both saved. Undo switches
                             // back to the old visual and then reapplies the old fill.
                             oldString1 = tempPart.VisualType.ToString();
-                            // Switches and loads cycle through three visuals: 0 to 1, 1 to 2, then
+                            // Power and Load parts cycle through three visuals: 0 to 1, 1 to 2, then
                             // 2 back to 0.
                             if ((tempPart.SubType == SubType.Power || tempPart.SubType == SubType.Load) && tempPart.VisualType < 2)
                             {

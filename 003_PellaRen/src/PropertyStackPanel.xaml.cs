@@ -810,7 +810,7 @@ namespace PellaRen
                     else if (tb.Name == "TextBoxComments")
                     {
                         // Comments reach the label only when commentAsLabel is set and the part
-                        // shows a visual that carries a label: Load or Regulator with VisualType
+                        // shows a visual that carries a label: Load or Power with VisualType
                         // 2, or Converter or LDO with VisualType 1.
                         if(part.commentAsLabel && ((part.SubType == SubType.Load || part.SubType == SubType.Power) && part.VisualType == 2 || (part.SubType == SubType.Converter || part.SubType == SubType.LDO) && part.VisualType == 1))
                         {

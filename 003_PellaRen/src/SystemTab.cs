@@ -709,7 +709,7 @@ namespace PellaRen
         }
 
         /// <summary>
-        /// Opens the part's linked LTspice schematic (.asc) with the program Windows associates
+        /// Opens the part's linked simulator schematic (.asc) with the program Windows associates
         /// with it.
         /// </summary>
         public void LaunchLTspice(object sender, RoutedEventArgs e)
@@ -717,14 +717,14 @@ namespace PellaRen
             BasePart part = e.Source as BasePart;
             if (part == null || part.spicePath == "")
                 return;
-            MainWindow.debugWrite("Launch LTspice: " + part.spicePath + "\r\n");
+            MainWindow.debugWrite("Launch the simulator: " + part.spicePath + "\r\n");
             try
             {
                 System.Diagnostics.Process.Start(part.spicePath);
             }
             catch (Exception exception)
             {
-                MessageBox.Show(part.spicePath + " : \n\n" + exception.Message, "Error opening LTspice");
+                MessageBox.Show(part.spicePath + " : \n\n" + exception.Message, "Error opening the simulator");
             }
         }
     }

@@ -807,7 +807,7 @@ namespace PellaRen
 
 		/// <summary>
 		/// visualState 0 is the boxed look with a header text box. 1 is the symbol-only transparent
-		/// look. 2, for Unknown and Load only, is a free text box sized to its content. Values not
+		/// look. 2, for Power and Load only, is a free text box sized to its content. Values not
 		/// listed for a subtype change nothing.
 		/// </summary>
 		public void SwitchVisual(int visualState)
