@@ -93,6 +93,11 @@ public class GalroNiaTests
         Assert.InRange(fc, estimate / 1.5, estimate * 1.5);
         Assert.InRange(PhaseMarginDeg(d.Tv(fc)), 30, 90);
         Assert.True(GainDb(d.Tv(d.Fs / 2)) < -10);
+
+        // A feed-forward capacitor across the top resistor adds phase margin at crossover.
+        double pm = PhaseMarginDeg(d.Tv(fc));
+        d.CfbTop = 1 / (2 * Math.PI * 15e3 * d.RfbTop);
+        Assert.True(PhaseMarginDeg(d.Tv(Crossover(d))) > pm + 10);
     }
 
     [Fact]
@@ -102,15 +107,6 @@ public class GalroNiaTests
         var tv = d.Tv(10e3);
         d.ExcludeFBDividerGain = true;
         Assert.Equal((d.RfbTop + d.RfbBot) / d.RfbBot, Complex.Abs(d.Tv(10e3)) / Complex.Abs(tv), 6);
-    }
-
-    [Fact]
-    public void FeedForwardCapacitorAcrossTopResistorAddsPhaseMarginAtCrossover()
-    {
-        var d = new Buck();
-        double pm = PhaseMarginDeg(d.Tv(Crossover(d)));
-        d.CfbTop = 1 / (2 * Math.PI * 15e3 * d.RfbTop);
-        Assert.True(PhaseMarginDeg(d.Tv(Crossover(d))) > pm + 10);
     }
 
     [Fact]

@@ -895,11 +895,8 @@ namespace GalroNia
         {
             double CurIpkPk = CalcPeakCurBoost(Vin, Vo, Io, Lo, Fs, RdsControl, RdsSync, NPh, SynchronousOrNonSynchronousConfigurationType, Vforward);
 
-            // Admittance of each group as in CalcVoutRipplePkPk: count × C × s / (ESL·C·s² + ESR·C·s + 1).
-            var s = new System.Numerics.Complex(0, NPh * Fs * 2 * pi);
-            var EquivalentCout = (EquivNumc * EquivCoc) * s / ((EquivESLc * EquivCoc) * s * s + (EquivESRc * EquivCoc) * s + 1);
-            var EquivalentBulk = (Numb * Cob) * s / ((ESLb * Cob) * s * s + (ESRb * Cob) * s + 1);
-            double EquivalentCap = System.Numerics.Complex.Abs(1 / (EquivalentCout + EquivalentBulk));
+            // The bank impedance is the boost output impedance of the loop calculations.
+            double EquivalentCap = System.Numerics.Complex.Abs(new TransferFunc().ZoBoost(NPh * Fs, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc));
 
             double VoutRipplePkPk = EquivalentCap * CurIpkPk;
             return VoutRipplePkPk;

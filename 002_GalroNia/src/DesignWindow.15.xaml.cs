@@ -1078,8 +1078,7 @@ namespace GalroNia
         private NotationLabelCtrl DeserializeCopiedNotationLabelCtrl(XElement notationLabelCtrlXML)
         {
             NotationLabelCtrl notationLabelCtrl = DeserializeNotationLabelCtrl(notationLabelCtrlXML, PartName, Properties.Settings.Default.GalroNiaUpdateVer);
-            if (notationLabelCtrlXML.Element("origOriginPoint") != null)
-                notationLabelCtrl.origOriginPoint = Point.Parse(notationLabelCtrlXML.Element("origOriginPoint").Value);
+            notationLabelCtrl.origOriginPoint = Point.Parse(notationLabelCtrlXML.Element("origOriginPoint").Value);
             return notationLabelCtrl;
         }
 

@@ -728,7 +728,6 @@ namespace GalroNia
         /// </summary>
         private void butDerateComponents_Click(object sender, RoutedEventArgs e)
         {
-            if (outputRailDataList.Count() == 0) return;
             EditDeratingSettings deratingWindow = new EditDeratingSettings(outputRailDataList[0].CapacitorDeratingEnabled,
                 outputRailDataList[0].RdsOnDeratingEnabled, outputRailDataList[0].DcrDeratingEnabled);
             deratingWindow.Owner = this;

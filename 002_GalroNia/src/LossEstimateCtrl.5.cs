@@ -692,21 +692,15 @@ namespace GalroNia
                 betas[k] = new double[3][];
                 for (int j = 0; j < 3; j++) betas[k][j] = new double[LossCurveFitPoints];
             }
-            try
+            for (int i = 0; i < LossCurveFitPoints; i++)
             {
-                for (int i = 0; i < LossCurveFitPoints; i++)
-                {
-                    vouts[i] = outputVolNom / margin + (outputVolNom * margin - outputVolNom / margin) * i / (LossCurveFitPoints - 1);
-                    outputRailData.OutputVol = vouts[i];
-                    double[][] beta = GenerateLossCurveFitBMatrix();
-                    for (int k = 0; k < 3; k++)
-                        for (int j = 0; j < 3; j++) betas[k][j][i] = beta[k][j];
-                }
+                vouts[i] = outputVolNom / margin + (outputVolNom * margin - outputVolNom / margin) * i / (LossCurveFitPoints - 1);
+                outputRailData.OutputVol = vouts[i];
+                double[][] beta = GenerateLossCurveFitBMatrix();
+                for (int k = 0; k < 3; k++)
+                    for (int j = 0; j < 3; j++) betas[k][j][i] = beta[k][j];
             }
-            finally
-            {
-                outputRailData.OutputVol = outputVolNom;
-            }
+            outputRailData.OutputVol = outputVolNom;
             // c[k][j] = {c0, c1, c2, R²} of b_j of a_k.
             double[][][] c = new double[3][][];
             for (int k = 0; k < 3; k++)

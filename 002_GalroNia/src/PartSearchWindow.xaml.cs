@@ -55,7 +55,7 @@ namespace GalroNia
         public void FindUserEnteredPartNumberButton_Search()
         {
             string partNumber = converterSpec.UserEnteredPartNumber.ToString(CultureInfo.InvariantCulture);
-            ShowParts(part => part.PartName != null && part.PartName.Contains(partNumber));
+            ShowParts(part => part.PartName.Contains(partNumber));
         }
 
         private void ShowParts(Func<PartList, bool> fits)

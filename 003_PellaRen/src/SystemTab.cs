@@ -636,8 +636,6 @@ namespace PellaRen
         public void LaunchGalroNia(object sender, RoutedEventArgs e)
         {
             BasePart part = e.Source as BasePart;
-            if (part == null)
-                return;
             MainWindow.debugWrite("Launch GalroNia: " + part.SubType + " " + part.ID + "\r\n");
 
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
@@ -715,7 +713,7 @@ namespace PellaRen
         public void LaunchLTspice(object sender, RoutedEventArgs e)
         {
             BasePart part = e.Source as BasePart;
-            if (part == null || part.spicePath == "")
+            if (part.spicePath == "")
                 return;
             MainWindow.debugWrite("Launch the simulator: " + part.spicePath + "\r\n");
             try

@@ -71,7 +71,7 @@ namespace PellaRen
         /// </summary>
         public void ColorChange(DesignCanvas canvas, UIElement element, SolidColorBrush currentColor)
         {
-            if (canvas != null && element != null)
+            if (canvas != null)
             {
                 System.Windows.Forms.ColorDialog colorDialog1 = new System.Windows.Forms.ColorDialog();
                 colorDialog1.CustomColors = new Int32[10] { 0xCADBEC, 0xF2F2F2, 0xD3CFE9, 0xE0FFFF, 0xC2D1E0, 0xC2D1D1, 0xCCE0CC, 0xE3E3CF, 0xFFE9D3, 0xFFE4F1 };
@@ -93,7 +93,7 @@ namespace PellaRen
         /// </summary>
         public void CommentStyleChange(DesignCanvas canvas, UIElement element, double thickness, DoubleCollection dashArray)
         {
-            if (canvas != null && element != null)
+            if (canvas != null)
             {
                 ChangingCommentStyle changedstyle = new ChangingCommentStyle(canvas, element, thickness, dashArray);
                 CloseableTabItem tab = designTabs.SelectedItem as CloseableTabItem;
@@ -108,7 +108,7 @@ namespace PellaRen
         /// </summary>
         public void Text_FontChange(DesignCanvas canvas, Text_box text, FontFamily fontFamily, FontStyle fontStyle, FontWeight fontWeight, double fontSize)
         {
-            if (canvas != null && text != null)
+            if (canvas != null)
             {
                 ChangeTextSetting changedfont = new ChangeTextSetting(text, fontFamily, fontStyle, fontWeight, fontSize);
                 CloseableTabItem tab = designTabs.SelectedItem as CloseableTabItem;

@@ -338,7 +338,7 @@ namespace System.Windows.Controls.DataVisualization.Charting
     }
 
     /// <summary>An axis over doubles, from Minimum to Maximum (else the data's range), mapped linearly onto its length; the chart lays it along the plot area.</summary>
-    public class NumericAxis : Control
+    public abstract class NumericAxis : Control
     {
         public static readonly DependencyProperty TitleProperty =
             DependencyProperty.Register("Title", typeof(object), typeof(NumericAxis),
@@ -509,14 +509,7 @@ namespace System.Windows.Controls.DataVisualization.Charting
             return minimum + value.Value * (maximum - minimum) / ActualLength;
         }
 
-        protected virtual IEnumerable<IComparable> GetMajorTickMarkValues(Size availableSize)
-        {
-            if (ActualRange.HasData)
-            {
-                yield return ActualRange.Minimum;
-                yield return ActualRange.Maximum;
-            }
-        }
+        protected abstract IEnumerable<IComparable> GetMajorTickMarkValues(Size availableSize);
 
         protected virtual IEnumerable<IComparable> GetMinorTickMarkValues(Size availableSize)
         {

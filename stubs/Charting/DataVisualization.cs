@@ -2,10 +2,6 @@
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
-
-[assembly: XmlnsDefinition("http://schemas.microsoft.com/wpf/2008/toolkit", "System.Windows.Controls.DataVisualization")]
-[assembly: XmlnsDefinition("http://schemas.microsoft.com/wpf/2008/toolkit", "System.Windows.Controls.DataVisualization.Charting")]
 
 namespace System.Windows.Controls.DataVisualization
 {

@@ -11,7 +11,7 @@ namespace System.Data.SqlServerCe
 
     public class SqlCeException : DbException
     {
-        public SqlCeException(string message, Exception inner) : base(message, inner) { }
+        internal SqlCeException(string message, Exception inner) : base(message, inner) { }
     }
 
     public sealed class SqlCeConnection

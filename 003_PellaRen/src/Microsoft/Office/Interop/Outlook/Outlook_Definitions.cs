@@ -136,8 +136,5 @@ namespace Microsoft.Office.Interop.Outlook
     public enum OlAttachmentType
     {
         olByValue = 1,
-        olByReference = 4,
-        olEmbeddeditem = 5,
-        olOLE = 6,
         }
 }
