@@ -344,6 +344,13 @@ namespace PellaRen
 
         public void CapacitorPartBinding()
         {
+            TextEditWindow newOne = new TextEditWindow();
+            newOne.Text_input.Text = CapacitorComment;
+            newOne.ShowDialog();
+            if (newOne.OK_btn_click)
+            {
+                CapacitorComment = newOne.Text_input.Text;
+            }
         }
 
         private void ChangeSize(object sender, DragDeltaEventArgs e)
@@ -550,10 +557,12 @@ namespace PellaRen
 
         private void ShowCapacitorComment_Click(object sender, RoutedEventArgs e)
         {
+            CommentText.Visibility = Visibility.Visible;
         }
 
         private void HideCapacitorComment_Click(object sender, RoutedEventArgs e)
         {
+            CommentText.Visibility = Visibility.Collapsed;
         }
 
         private void PThumb_BR_ResizeStarted(object sender, DragStartedEventArgs e)

@@ -1094,9 +1094,11 @@ namespace PellaRen
 
         private void ShowComment_Click(object sender, RoutedEventArgs e)
         {
+            CommentText.Visibility = Visibility.Visible;
         }
         private void HideComment_Click(object sender, RoutedEventArgs e)
         {
+            CommentText.Visibility = Visibility.Collapsed;
         }
         /// <summary>
         /// Terminal clicks are hooked here rather than in XAML. Each one raises its own routed

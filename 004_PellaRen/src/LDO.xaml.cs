@@ -983,12 +983,12 @@ namespace PellaRen
 
         private void ShowLDOComment_Click(object sender, RoutedEventArgs e)
         {
-
+            CommentText.Visibility = Visibility.Visible;
         }
 
         private void HideLDOComment_Click(object sender, RoutedEventArgs e)
         {
-
+            CommentText.Visibility = Visibility.Collapsed;
         }
 
         //The enable button toggles the enabled status

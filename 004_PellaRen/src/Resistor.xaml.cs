@@ -918,12 +918,12 @@ namespace PellaRen
 
         private void ShowResistorComment_Click(object sender, RoutedEventArgs e)
         {
-
+            CommentText.Visibility = Visibility.Visible;
         }
 
         private void HideResistorComment_Click(object sender, RoutedEventArgs e)
         {
-
+            CommentText.Visibility = Visibility.Collapsed;
         }
 
         private void OnClick(object sender, RoutedEventArgs e)

@@ -781,10 +781,12 @@ namespace PellaRen
 
         private void ShowSingleControlComment_Click(object sender, RoutedEventArgs e)
         {
+            CommentText.Visibility = Visibility.Visible;
         }
 
         private void HideSingleControlComment_Click(object sender, RoutedEventArgs e)
         {
+            CommentText.Visibility = Visibility.Collapsed;
         }
 
         private void OnClick(object sender, RoutedEventArgs e)

@@ -447,11 +447,12 @@ namespace PellaRen
         #region Comment related
         private void ShowLoadComment_Click(object sender, RoutedEventArgs e)
         {
-
+            CommentText.Visibility = Visibility.Visible;
         }
 
         private void HideLoadComment_Click(object sender, RoutedEventArgs e)
         {
+            CommentText.Visibility = Visibility.Collapsed;
         }
         #endregion
         #region Extra exception handle for string with ','
