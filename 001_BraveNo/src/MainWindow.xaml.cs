@@ -54,8 +54,8 @@ namespace BraveNo
                 DataTable dtWebLib = updatedLib.dtWebLib;
 
 
-                int localVer = Convert.ToInt32(System.Windows.Forms.Application.ProductVersion.Replace(".", "0"));
-                int intranetVer = Convert.ToInt32(updatedLib.WebVersion.Replace(".", "0"));
+                Version localVer = new Version(System.Windows.Forms.Application.ProductVersion);
+                Version intranetVer = new Version(updatedLib.WebVersion);
 
                 if (localVer < intranetVer)
                 {
@@ -141,6 +141,7 @@ namespace BraveNo
                         else if (IfUserCustLibraryFileExist(drWebLib, dtUserLib) == false)
                         {
                             string localPathFile = localPath + (string)drWebLib[0];
+                            if (!IsUnderFolder(localPath, localPathFile)) continue;
 
                             string[] fileSplitName = ((string)drWebLib[0]).Split(new string[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
                             relativeFilePath = urlPath;
@@ -157,6 +158,7 @@ namespace BraveNo
                         if (IfFileExist(drWebLib, dtUserLib) == false)
                         {
                             string localPathFile = localPath + (string)drWebLib[0];
+                            if (!IsUnderFolder(localPath, localPathFile)) continue;
 
                             string[] fileSplitName = ((string)drWebLib[0]).Split(new string[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
                             relativeFilePath = urlPath;
@@ -273,6 +275,8 @@ namespace BraveNo
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.ToString());
+                    if (conn2 != null) conn2.Close();
+                    File.Delete(UserLibraryServicePath);
                 }
                 finally
                 {
@@ -360,6 +364,8 @@ namespace BraveNo
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.ToString());
+                    if (conn2 != null) conn2.Close();
+                    File.Delete(UserLibraryServicePath);
                 }
                 finally
                 {
@@ -397,6 +403,12 @@ namespace BraveNo
         static string ISO_Date()
         {
             return DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss");
+        }
+
+        private static bool IsUnderFolder(string folder, string path)
+        {
+            string root = Path.GetFullPath(folder).TrimEnd('\\') + "\\";
+            return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 
 
@@ -508,10 +520,6 @@ namespace BraveNo
         public bool DownFile(string strUrl,string strCompletePath, bool showUpdateMessages)
         {
             FileInfo fi = new FileInfo(strCompletePath);
-            if (fi.Exists)
-            {
-                fi.Delete();
-            }
             if (fi.Directory.Exists == false)
             {
                 fi.Directory.Create();
@@ -519,7 +527,7 @@ namespace BraveNo
 
             try
             {
-                FileStream fs = new FileStream(strCompletePath, FileMode.Create);
+                FileStream fs = new FileStream(strCompletePath + ".tmp", FileMode.Create);
 
                 // Determine the download size-Attempt to Download
                 System.Net.HttpWebRequest Myrq = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(strUrl);
@@ -564,6 +572,13 @@ namespace BraveNo
                 fs.Close();
                 st.Close();
 
+                fi.Refresh();
+                if (fi.Exists)
+                {
+                    fi.Delete();
+                }
+                File.Move(strCompletePath + ".tmp", strCompletePath);
+
                 if (showUpdateMessages)
                 {
                     listBox1.Items.Remove("Updating " + curFile + " ...");
@@ -595,7 +610,7 @@ namespace BraveNo
             }
             else {
                 listBox1.Items.Add("");
-                listBox1.Items.Add("GalroNia Design Tool library update ok");
+                listBox1.Items.Add("GalroNia Design Tool library update failed");
                 listBox1.Items.Add("Items : " + offendingFileName);
             }
         
@@ -662,7 +677,7 @@ namespace BraveNo
                         if (j == dtnewUserLib.Rows.Count - 1)
                         {
                             string offendingFilename = System.Convert.ToString(dtWebLib.Rows[i][0]);
-                            return Tuple.Create<bool, string>(true, offendingFilename);
+                            return Tuple.Create<bool, string>(false, offendingFilename);
                         }
 
                     }
