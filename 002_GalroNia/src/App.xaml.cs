@@ -39,8 +39,10 @@ namespace GalroNia
 
             // Retrieve the assembly data from the embedded resource.
             var rm = new System.Resources.ResourceManager(GetType().Namespace + ".Properties.Resources", Assembly.GetExecutingAssembly());
-            // If no resource has this key, the result is null and the load call below fails.
+            // If no resource has this key, the result is null and null is returned so the normal fallback continues.
             var assemblyData = (byte[])rm.GetObject(sb.ToString());
+            if (assemblyData == null)
+                return null;
 
             // Load and return the assembly.
             return Assembly.Load(assemblyData);
