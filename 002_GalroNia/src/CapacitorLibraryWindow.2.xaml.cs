@@ -144,11 +144,19 @@ namespace GalroNia
             // database is found however the program is started.
             string dataBasePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + "\\UserLibraries\\LTCustDataBase.sdf";
             SqlCeConnection connection = new SqlCeConnection("datasource=" + dataBasePath);
-            // A newly built connection is always Closed, so this open always runs; it sits outside
-            // the try, so a failure to open escapes this method.
-            if (connection.State == ConnectionState.Closed)
+            // A newly built connection is always Closed, so this open always runs; a failure to
+            // open is reported and the add is abandoned.
+            try
             {
-                connection.Open();
+                if (connection.State == ConnectionState.Closed)
+                {
+                    connection.Open();
+                }
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, "Error Exception - New Part Not Added", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
             }
             SqlCeCommand command;
             // Every value goes in through a named parameter, so quotes or other SQL characters in
