@@ -34,9 +34,9 @@ namespace GalroNia
             var direction = (e.Column.SortDirection != ListSortDirection.Ascending) ? ListSortDirection.Ascending : ListSortDirection.Descending;
             e.Column.SortDirection = direction;
 
-            // The sort is applied to the user grid's view whichever grid raised the event, using
-            // the clicked column's SortMemberPath.
-            var view = CollectionViewSource.GetDefaultView(UserCapacitorLibraryDataGrid.ItemsSource);
+            // The sort is applied to the view of the grid that raised the event, using the
+            // clicked column's SortMemberPath.
+            var view = CollectionViewSource.GetDefaultView(((DataGrid)sender).ItemsSource);
 
             // Clearing first keeps a single sort key; otherwise each click would add another
             // secondary sort.
