@@ -24,6 +24,8 @@ namespace GalroNia
 
             // Every rail is sampled on the time base of the first rail's switching frequency, so
             // all rails are treated as switching at that frequency.
+            if (outputRailDataList.Count() == 0)
+                return 0;
             double swingFreq = outputRailDataList[0].SwitchingFreq;
             double period = 1 / swingFreq;
             double[] jj = new double[numSamples];
@@ -183,6 +185,8 @@ namespace GalroNia
             int numSamples = 1001;
             double[] IinIadd = new double[numSamples];
 
+            if (outputRailDataList.Count() == 0)
+                return 0;
             double swingFreq = outputRailDataList[0].SwitchingFreq;
             double period = 1 / swingFreq;
             double[] jj = new double[numSamples];
@@ -874,6 +878,11 @@ namespace GalroNia
                     IL_peak = Ilim / Rsense;
                     break;
                 case "AverageCurrentMode":
+                    if (!(CanDoUltraLowDCRSensing && CanDoUltraLowRsenseSensing) && CurrentSensingConfigurationType != 3)
+                    {
+                        IL_peak = Ilim / Rsense;
+                        break;
+                    }
                     double IL_peak_TotalCurrentLimit = CalcOutputCurrentLimitActualRsense(Ilim, Rsense, NPh, Vin, Vo, Lo, Fs, RPROG, VsenseMaxLimit, CurrentSensingConfigurationType, InductorCurrentLimit, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, Io, SenseRs, SenseC, CurrentSenseDCPathGainKc);
                     // In average-current mode the total limit is split across phases, and half the
                     // ripple is added to get the peak.
