@@ -187,13 +187,13 @@ namespace GalroNia
             bool isUltraLowDCR_RsenseSensingConfig = CanDoUltraLowDCRSensing && CanDoUltraLowRsenseSensing;
             // The Kc scaling of Ilim must match CalcSenseRsSuggest. Otherwise the two suggestions
             // disagree on cmpIL.
-            if (isUltraLowDCR_RsenseSensingConfig) Ilim = Ilim * CurrentSenseDCPathGainKc;
-            else if (CanDoUltraLowDCRSensing && CurrentSensingConfigurationType == 0 && !HasNoKcGainForStdDCRSensing) Ilim = Ilim * CurrentSenseDCPathGainKc;
+            if (!isUltraLowDCR_RsenseSensingConfig && CanDoUltraLowDCRSensing && CurrentSensingConfigurationType == 0 && !HasNoKcGainForStdDCRSensing) Ilim = Ilim * CurrentSenseDCPathGainKc;
             double valInductorCompareIL = 0.0;
             bool cmpIL = false;
             double iRatio = 0.0;
             // The first switch fixes cmpIL and iRatio, and the second switch picks the formula.
-            // For VoltageMode cmpIL stays false, so most VoltageMode branches return MAX_RP.
+            // For VoltageMode cmpIL is set only with RLIM fitted in configuration 0, so most
+            // VoltageMode branches return MAX_RP.
             switch (ControlType)
             {
                 case "ValleyCurrentMode":
@@ -218,7 +218,7 @@ namespace GalroNia
                     {
                         double OutputCurLimit = CalcOutputCurrentLimitDesired(OutputCur, MarginIoLimit);
                         double IL = OutputCurLimit / Nph;
-                        cmpIL = false;
+                        cmpIL = HasRLIM && CurrentSensingConfigurationType == 0 && !(DCR * IL < VsenseMaxLimit);
                         // IL is zero when OutputCurLimit is zero, and the division then gives an
                         // infinite iRatio.
                         iRatio = VsenseMaxLimit / IL;
@@ -301,7 +301,7 @@ namespace GalroNia
                             else
                             {
                                 // iRatio is recomputed from Ilim because the first switch set it
-                                // from VsenseMaxLimit. Since cmpIL is false for VoltageMode, this
+                                // from VsenseMaxLimit. Since cmpIL is false for VoltageMode without RLIM, this
                                 // branch is reached only if the first switch changes.
                                 iRatio = Ilim / valInductorCompareIL;
                                 double sgRp1 = Lo / (DCR * SenseC * iRatio / DCR);
@@ -612,12 +612,12 @@ namespace GalroNia
         }
 
         /// <summary>
-        /// The name says power, but the code returns current, (Vin - Vo) / SenseRs.
+        /// Maximum power loss on the sense resistor, (Vin - Vo)² / SenseRs.
         /// </summary>
         public double CalcPLossMaxOnRs(double Vin, double Vo, double SenseRs)
         {
             double V = Vin - Vo;
-            return V / SenseRs;
+            return V * V / SenseRs;
         }
 
         public double CalcVRinSense(double Vin, double Vo, double Lo, double Fs, double Io, double NPh, double RinSense)
