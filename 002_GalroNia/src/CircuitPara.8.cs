@@ -25,13 +25,13 @@ namespace GalroNia
             double DesignLimit;
             if (ControlType == "ValleyCurrentMode")
             {
-                DesignLimit = CalcInductorValleyAtDesiredCurrentLimitBoost(Io, MarginIoLimit, NPh, Vin, Vo, Lo, Fs, Io,
+                DesignLimit = CalcInductorValleyAtDesiredCurrentLimitBoost(OutputCur, MarginIoLimit, NPh, Vin, Vo, Lo, Fs, OutputCur,
                                                                     RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward);
                 IDesignLimit = DesignLimit;
             }
             else if (ControlType == "PeakCurrentMode")
             {
-                DesignLimit = CalcInductorPeakAtDesiredCurrentLimitBoost(Io, MarginIoLimit, NPh, Vin, Vo, Lo, Fs, Io,
+                DesignLimit = CalcInductorPeakAtDesiredCurrentLimitBoost(OutputCur, MarginIoLimit, NPh, Vin, Vo, Lo, Fs, OutputCur,
                                                                     RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward);
                 IDesignLimit = DesignLimit;
             }
@@ -123,12 +123,11 @@ namespace GalroNia
             return SenseRs;
         }
         /// <summary>
-        /// Current through SenseRs when it has the full Vo − Vin across it. Despite the name, the
-        /// result is in amperes, not watts.
+        /// Maximum power loss on SenseRs, with the full Vo − Vin across it: (Vo − Vin)² / SenseRs.
         /// </summary>
         public double CalcPLossMaxOnRsBoost(double Vin, double Vo, double SenseRs)
         {
-            double result = (Vo - Vin) / SenseRs;
+            double result = (Vo - Vin) * (Vo - Vin) / SenseRs;
             return result;
         }
         public double CalcVsenseRipplePkPkDCRBoost(double Vin, double Vout, double Fs, double SenseRs, double SenseC, double SenseRp,
@@ -643,9 +642,9 @@ namespace GalroNia
             double kckmosIdelsqr = mosIdelsqr / 12;
             double mosIrsqr = mosIdcsqr + kckmosIdelsqr;
             double mosIr = Math.Sqrt(mosIrsqr);
-            // The control-switch RMS here is scaled by √(1 − D), and the sync-switch RMS below by
-            // √D.
-            double coeffMos = 1 - Duty;
+            // The control-switch RMS here is scaled by √D, and the sync-switch RMS below by
+            // √(1 − D).
+            double coeffMos = Duty;
             double mosIrms = Math.Sqrt(coeffMos);
             double criMosRms = mosIr * mosIrms;
             double controlMosRms = criMosRms;
@@ -662,7 +661,7 @@ namespace GalroNia
             double kckmosIdelsqr = mosIdelsqr / 12;
             double mosIrsqr = mosIdcsqr + kckmosIdelsqr;
             double mosIr = Math.Sqrt(mosIrsqr);
-            double mosIrms = Math.Sqrt(Duty);
+            double mosIrms = Math.Sqrt(1 - Duty);
             double sriMosRms = mosIr * mosIrms;
             double syncMosRms = sriMosRms;
             return syncMosRms;
@@ -699,7 +698,7 @@ namespace GalroNia
             TransferFunc move = new TransferFunc();
             System.Numerics.Complex Kv = move.KdivBoost(fc, RfbTopActual, RfbBotActual, CfbTopActual, CfbBotActual, VoutProgType, RemoteSenseAmpR);
             double phiKvRad = Phase(Kv);
-            double phiKvDeg = phiKvRad * pi / 180;
+            double phiKvDeg = phiKvRad;
             double gainKvdB = Gain(Kv);
             System.Numerics.Complex Gcv = move.GcvBoost(fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc,
                                                         Vin, signalModeVout, signalModeIout, fsw, Lo, DCR, SenseC, SenseRs,
@@ -1004,6 +1003,11 @@ namespace GalroNia
                     IL_peak = Ilim / Rsense + CurRipple;
                     break;
                 case "AverageCurrentMode":
+                    if (!(CanDoUltraLowDCRSensing && CanDoUltraLowRsenseSensing) && CurrentSensingConfigurationType != 3)
+                    {
+                        IL_peak = Ilim / Rsense;
+                        break;
+                    }
                     double IL_peak_TotalCurrentLimit = CalcOutputCurrentLimitActualRsenseBoost(Ilim, Rsense, NPh, Vin, Vo, Lo, Fs, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType,
                         Vforward, partTopology, RPROG, VsenseMaxLimit, CurrentSensingConfigurationType, InductorCurrentLimit, CurrentSenseDCPathGainKc, SenseRs, SenseC);
                     // The total output limit as a per-phase inductor current, plus half the ripple.
