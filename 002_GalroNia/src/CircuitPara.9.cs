@@ -52,7 +52,7 @@ namespace GalroNia
 
             double tmpKdRatioPhaseRes = Phase(Calculations);
 
-            double CombinedPhase1 = tmpKdRatioPhaseRes * ((float)Math.PI / 180.0);
+            double CombinedPhase1 = tmpKdRatioPhaseRes;
 
             double tmpKdRatioGainRes = Gain(Calculations);
 
@@ -171,7 +171,7 @@ namespace GalroNia
 
             double tmpKdRatioPhaseRes = Phase(Calculations);
 
-            double CombinedPhase1 = tmpKdRatioPhaseRes * ((float)Math.PI / 180.0);
+            double CombinedPhase1 = tmpKdRatioPhaseRes;
 
             double tmpKdRatioGainRes = Gain(Calculations);
 
@@ -532,7 +532,7 @@ namespace GalroNia
                     break;
                 case "10":
                     // Types "10" and "11" invert the power law R = constant·Fs^k, giving Fs =
-                    // (constant/R)^(-1/k).
+                    // (constant/R)^(-1/k); type "11" does this in kHz.
                     double middleStep21 = FreqSetConstant / Rfreq;
 
                     double middleStep22 = -1 / (FreqSetOffset);
@@ -541,11 +541,11 @@ namespace GalroNia
 
                     break;
                 case "11":
-                    double middleStep23 = FreqSetConstant / Rfreq;
+                    double middleStep23 = FreqSetConstant * 1000 / Rfreq;
 
                     double middleStep24 = -1 / FreqSetExponent;
 
-                    SwitchingFrequencyProgrammed = Math.Pow(middleStep23, middleStep24);
+                    SwitchingFrequencyProgrammed = Math.Pow(middleStep23, middleStep24) * 1000;
 
                     break;
                 default:
@@ -559,13 +559,13 @@ namespace GalroNia
         }
 
         /// <summary>
-        /// Diode conduction loss per phase: (Io/NPh)·Vf·(1-D). With Io=2A, NPh=1, Vf=0.5V and D=0.6
-        /// this is 0.4W. It is 0 when the configuration type is 0.
+        /// Diode conduction loss per phase: (Io/NPh)·Vf. With Io=2A, NPh=1 and Vf=0.5V
+        /// this is 1W. It is 0 when the configuration type is 0.
         /// </summary>
         public double CalcPLossmaxOnNonSynchronousDiodeBoost(double Io, double NPh, double Vforward, double Vin, double Vo, double SynchronousOrNonSynchronousConfigurationType, double RdsControl, double RdsSync, double Lo, double Fs)
         {
             double Duty = CalcDutyBoost(Vin, Vo, Io, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, Fs);
-            double PforwardDiode = (Io / NPh) * Vforward * (1 - Duty);
+            double PforwardDiode = (Io / NPh) * Vforward;
             if (SynchronousOrNonSynchronousConfigurationType == 0) PforwardDiode = 0;
 
             return PforwardDiode;
@@ -625,7 +625,8 @@ namespace GalroNia
                     string DecimalSeparator = ",";
                     string EvenNumberSeparator = ".";
                     string NumberWithCorrectFormat = Convert.ToString(Expression).Replace(DecimalSeparator, EvenNumberSeparator).Replace(ThousandSeparator, EvenNumberSeparator);
-                    double AfterCorrectFormat = double.Parse(NumberWithCorrectFormat, CultureInfo.InvariantCulture);
+                    double AfterCorrectFormat;
+                    double.TryParse(NumberWithCorrectFormat, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out AfterCorrectFormat);
 
                     if (AfterCorrectFormat != 0)
                     {
