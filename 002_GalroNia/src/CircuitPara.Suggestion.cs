@@ -379,7 +379,7 @@ namespace GalroNia
             else
                 C1new = R1;
 
-            C1new = FindCapacitorValue(C1new);
+            C1new = FindResistorValue(C1new);
 
             return C1new;
         }
