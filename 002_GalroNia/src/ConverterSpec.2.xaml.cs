@@ -294,8 +294,8 @@ namespace GalroNia
         }
         public double BotFetThermalImpedanceCH4
         {
-            get { return (double)GetValue(BotFetThermalImpedanceCH1Property); }
-            set { SetValue(BotFetThermalImpedanceCH1Property, value); }
+            get { return (double)GetValue(BotFetThermalImpedanceCH4Property); }
+            set { SetValue(BotFetThermalImpedanceCH4Property, value); }
         }
 
         #endregion
