@@ -1559,16 +1559,16 @@ namespace GalroNia
         /// a value is set.
         /// </summary>
         public static readonly DependencyProperty InductorCoreLossCH1Property =
-           DependencyProperty.Register("InductorCoreLossCH1", typeof(double), typeof(LossEstimateCtrl),
+           DependencyProperty.Register("InductorCoreLossCH1", typeof(double), typeof(ConverterSpec),
            new PropertyMetadata(Convert.ToDouble("0")));
         public static readonly DependencyProperty InductorCoreLossCH2Property =
-           DependencyProperty.Register("InductorCoreLossCH2", typeof(double), typeof(LossEstimateCtrl),
+           DependencyProperty.Register("InductorCoreLossCH2", typeof(double), typeof(ConverterSpec),
            new PropertyMetadata(Convert.ToDouble("0")));
         public static readonly DependencyProperty InductorCoreLossCH3Property =
-           DependencyProperty.Register("InductorCoreLossCH3", typeof(double), typeof(LossEstimateCtrl),
+           DependencyProperty.Register("InductorCoreLossCH3", typeof(double), typeof(ConverterSpec),
            new PropertyMetadata(Convert.ToDouble("0")));
         public static readonly DependencyProperty InductorCoreLossCH4Property =
-           DependencyProperty.Register("InductorCoreLossCH4", typeof(double), typeof(LossEstimateCtrl),
+           DependencyProperty.Register("InductorCoreLossCH4", typeof(double), typeof(ConverterSpec),
            new PropertyMetadata(Convert.ToDouble("0")));
 
 
