@@ -86,7 +86,7 @@ namespace GalroNia {
          if (printDlg.ShowDialog().GetValueOrDefault()) {
             // The zoom transform is removed so the canvas prints at its unscaled size. Measure and
             // Arrange then lay it out again at its actual size before PrintVisual. The saved
-            // transform is not put back here.
+            // transform is put back after printing.
             Transform transformBackup = this.LayoutTransform;
             this.LayoutTransform = null;
             
@@ -95,6 +95,7 @@ namespace GalroNia {
             this.Arrange(new Rect(size));
 
             printDlg.PrintVisual(this, "Design Schematic");
+            this.LayoutTransform = transformBackup;
          }
       }
     }
