@@ -245,8 +245,10 @@ namespace GalroNia
                 Ic[i] = 0; //current in phase c
             }
             // Every output is simulated on the first output's period. A list with different
-            // switching frequencies is still folded onto this single time axis, and an empty list
-            // throws here before the Count check below is reached.
+            // switching frequencies is still folded onto this single time axis; an empty list
+            // gives 0.
+            if (outputRailDataList.Count() == 0)
+                return 0;
             double Sw_freq = outputRailDataList[0].SwitchingFreq; //take the frequency of the 1st output
             double Time = 1 / Sw_freq; //the time for one switching cycle
 
@@ -741,7 +743,7 @@ namespace GalroNia
 
             // The duty split selects between two closed forms for the output ripple RMS. Both
             // divide by NPh·(1 - D), so a duty of 1 gives Infinity or NaN.
-            if (Duty >= .5)
+            if (Duty >= .5 || NPh == 1)
             {
                 double Part1 = NPh * (1 - Duty);
                 double Part2 = 1 - Part1;
