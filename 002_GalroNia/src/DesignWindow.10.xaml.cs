@@ -234,8 +234,8 @@ namespace GalroNia
             deserializedLabel.Content = labelCtrlXML.Element("Text").Value;
 
             deserializedLabel.OutputRailNum = (EnumTypes.enumOutputRailNum)Enum.Parse(typeof(EnumTypes.enumOutputRailNum), labelCtrlXML.Element("OutputRailNum").Value);
-            deserializedLabel.ValueType = (EnumTypes.enumLabelValueType)Enum.Parse(typeof(EnumTypes.enumTextboxValueType), labelCtrlXML.Element("ValueType").Value);
-            deserializedLabel.DisplayType = (EnumTypes.enumLabelDispType)Enum.Parse(typeof(EnumTypes.enumTextboxDispType), labelCtrlXML.Element("DisplayType").Value);
+            deserializedLabel.ValueType = (EnumTypes.enumLabelValueType)Enum.Parse(typeof(EnumTypes.enumLabelValueType), labelCtrlXML.Element("ValueType").Value);
+            deserializedLabel.DisplayType = (EnumTypes.enumLabelDispType)Enum.Parse(typeof(EnumTypes.enumLabelDispType), labelCtrlXML.Element("DisplayType").Value);
             deserializedLabel.GroupType = (EnumTypes.enumLabelGroupType)Enum.Parse(typeof(EnumTypes.enumLabelGroupType), labelCtrlXML.Element("GroupType").Value);
 
 
