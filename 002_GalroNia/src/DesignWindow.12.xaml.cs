@@ -20,12 +20,15 @@ namespace GalroNia
 {
 	public partial class DesignWindow : global::System.Windows.Window, global::System.Windows.Markup.IComponentConnector, global::System.Windows.Markup.IStyleConnector {
 
+        private object summaryPageDutyHeaderDefault;
+
         public void UpdatePerformanceSpecsData()
         {
-            // Only rail 0's topology sets the column layout for the whole table. This method only
-            // collapses columns and sets the header; nothing here makes the columns visible again
-            // or restores the header. An empty outputRailDataList throws here, because index 0 is
-            // read before any count check.
+            // Only rail 0's topology sets the column layout for the whole table. Other topologies
+            // make the columns visible again and restore the original header. An empty
+            // outputRailDataList throws here, because index 0 is read before any count check.
+            if (summaryPageDutyHeaderDefault == null)
+                summaryPageDutyHeaderDefault = SummaryPageDutyColumn.Header;
             if (outputRailDataList[0].PartTopology == "Boost" || outputRailDataList[0].PartTopology == "Buck-Boost")
             {
                 SummaryPageDutyColumn.Header = "Duty Max";
@@ -34,6 +37,15 @@ namespace GalroNia
                 SummaryPageIoStepSlewColumn.Visibility = Visibility.Collapsed;
                 SummaryPageDeltaVoStepColumn.Visibility = Visibility.Collapsed;
                 SummaryPageDeltaVoStepPercentColumn.Visibility = Visibility.Collapsed;
+            }
+            else
+            {
+                SummaryPageDutyColumn.Header = summaryPageDutyHeaderDefault;
+                SummaryPageIoStepLowColumn.Visibility = Visibility.Visible;
+                SummaryPageIoStepHighColumn.Visibility = Visibility.Visible;
+                SummaryPageIoStepSlewColumn.Visibility = Visibility.Visible;
+                SummaryPageDeltaVoStepColumn.Visibility = Visibility.Visible;
+                SummaryPageDeltaVoStepPercentColumn.Visibility = Visibility.Visible;
             }
 
             string tempTitle = outputRailDataList[0].PartName + " Supply Design Summary ";
