@@ -570,9 +570,11 @@ namespace GalroNia
             switch (componentName)
             {
                 case "Cin":
-                    // The count cases use their own set of names; a name that matches no case
-                    // keeps the default of one.
+                case "Cinb":
                     componentCount = Convert.ToString(newOutputRailData.NCin);
+                    break;
+                case "Cinc":
+                    componentCount = Convert.ToString(newOutputRailData.NCinCeramic);
                     break;
 
                 case "Cob":
