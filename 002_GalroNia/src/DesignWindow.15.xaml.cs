@@ -847,6 +847,7 @@ namespace GalroNia
             DrawingContext dc = dv.RenderOpen();
 
             PrintDialog printDialog = new PrintDialog();
+            bool? printConfirmed = printDialog.ShowDialog();
             // Find the printable size
             double printableWidth = printDialog.PrintableAreaWidth;
             double printableHeight = printDialog.PrintableAreaHeight;
@@ -863,10 +864,9 @@ namespace GalroNia
             double newHeight = rtb.Height * selectedRatio;
 
 
-            // The dialog is shown only after the size has been computed from its default printable
-            // area. Choosing another printer or paper size in the dialog does not change newWidth
-            // or newHeight.
-            if (printDialog.ShowDialog() == true)
+            // The size is computed from the printable area of the printer and paper chosen in the
+            // dialog.
+            if (printConfirmed == true)
             {
                 System.Drawing.Printing.PrintDocument doc = new System.Drawing.Printing.PrintDocument();
 
@@ -954,7 +954,8 @@ namespace GalroNia
         {
             // RunWorkerAsync throws InvalidOperationException if the worker is still busy from an
             // earlier click.
-            backgroundWorkerForBOM.RunWorkerAsync();
+            if (!backgroundWorkerForBOM.IsBusy)
+                backgroundWorkerForBOM.RunWorkerAsync();
         }
 
         /// <summary>
