@@ -366,6 +366,11 @@ namespace GalroNia
             // Mode may already have been set by the saved data loaded above, and GetPartInfo then
             // uses it instead of inferring a mode.
             GetPartInfo(converterSpec); //information from Database
+            if (!openedFromUserSavedFile)
+            {
+                Freqmin = partFreqmin;
+                Freqmax = partFreqmax;
+            }
 
             //Member instances
             ConvSpc = converterSpec;
