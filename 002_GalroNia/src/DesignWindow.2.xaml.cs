@@ -122,8 +122,9 @@ namespace GalroNia
                     {
                         // This writes the computed phase counts back into the project's rail list,
                         // so the OutputRailData objects built below start from the split phase
-                        // counts.
-                        projectOutputRailDataList[i].NPh = phasesArrayBasedOnLoadCurrent[i];
+                        // counts. The counts are in descending-current order, so sortedIndex
+                        // maps each one back to its rail.
+                        projectOutputRailDataList[sortedIndex[i]].NPh = phasesArrayBasedOnLoadCurrent[i];
                     }
 
 
@@ -522,7 +523,7 @@ namespace GalroNia
 
                     if (i == TotalNumberOfOutputRails - 1 && extraphases > 0)
                     {
-                        i = 0;
+                        i = -1;
                     }
 
                     if (extraphases == 0)
@@ -537,10 +538,9 @@ namespace GalroNia
             // Create the array in the correct order (ie: in order of the rails according to the inputted output currents)
             for (int i = 0; i < (int)TotalNumberOfOutputRails; i++)
             {
-                // LoadPhasesList is still in sorted, largest-current-first order here, so rail i
-                // receives the i-th largest current's phase count rather than the count computed
-                // from its own current.
-                outputRailDataList[i].NPh = Convert.ToDouble(LoadPhasesList[i]);
+                // LoadPhasesList is still in sorted, largest-current-first order here, so
+                // sortedIndex maps each entry back to the rail whose current it was computed from.
+                outputRailDataList[sortedIndex[i]].NPh = Convert.ToDouble(LoadPhasesList[i]);
             }
 
             // This returns, in order, the descending currents, the phase counts in that same
