@@ -64,6 +64,7 @@ namespace GalroNia
             img.Frames.Add(BitmapFrame.Create(renderBitmap));
             // The PNG bytes stay in this memory stream, which the returned image reads from.
             img.Save(outStream);
+            outStream.Seek(0, SeekOrigin.Begin);
 
             // Transform back the original canvas size
             canvas.LayoutTransform = canvasTransform;
@@ -128,6 +129,7 @@ namespace GalroNia
             PngBitmapEncoder img = new PngBitmapEncoder();
             img.Frames.Add(BitmapFrame.Create(renderBitmap));
             img.Save(outStream);
+            outStream.Seek(0, SeekOrigin.Begin);
 
             // Transform back the original canvas size
             viewbox.LayoutTransform = viewboxTransform;
@@ -180,8 +182,8 @@ namespace GalroNia
                     {
                         bool saveAsPromptClosed = SaveProjectAs();
                         // When the Save As prompt reports it was closed, the direct-exit flag is
-                        // cleared. Close and Shutdown still run afterwards.
-                        if (saveAsPromptClosed) userWantsToExitDirectly = false;
+                        // cleared and the project stays open.
+                        if (saveAsPromptClosed) { userWantsToExitDirectly = false; return; }
                     }
                     else
                     {
