@@ -312,16 +312,18 @@ namespace GalroNia
 			if (result == true)
 			{
 				// Save document
-				if (File.Exists(dlg.FileName))
-				{
-					File.Delete(dlg.FileName);
-				}
+				string tempFileName = dlg.FileName + ".tmp";
 
 				try
 				{
 					// UpdateSaveOptions records this path, so later plain saves go to it without a
 					// prompt.
-					xElement.Save(dlg.FileName);
+					xElement.Save(tempFileName);
+					if (File.Exists(dlg.FileName))
+					{
+						File.Delete(dlg.FileName);
+					}
+					File.Move(tempFileName, dlg.FileName);
 					UpdateSaveOptions(false, true, false, false, dlg.FileName);
 					success = false;
 				}
@@ -445,16 +447,18 @@ namespace GalroNia
 			else
 			{
 				// we want to save to the current Project File location - no prompt
-				if (File.Exists(savedFileLocation))
-				{
-					File.Delete(savedFileLocation);
-				}
+				string tempFileLocation = savedFileLocation + ".tmp";
 
 				try
 				{
 					// Saving to the current location never shows a dialog; any error is reported
 					// in a message box and the window state is left unchanged.
-					xElement.Save(savedFileLocation);
+					xElement.Save(tempFileLocation);
+					if (File.Exists(savedFileLocation))
+					{
+						File.Delete(savedFileLocation);
+					}
+					File.Move(tempFileLocation, savedFileLocation);
 					UpdateSaveOptions(false, true, false, false, savedFileLocation);
 
 				}
@@ -555,10 +559,7 @@ namespace GalroNia
             bool success = false;
 
             // Save document  
-            if (File.Exists(filePath))
-            {
-                File.Delete(filePath);
-            }
+            string tempFilePath = filePath + ".tmp";
 
 
 
@@ -571,7 +572,12 @@ namespace GalroNia
                 Directory.CreateDirectory(directoryDest);
             try
             {
-                xElement.Save(filePath);
+                xElement.Save(tempFilePath);
+                if (File.Exists(filePath))
+                {
+                    File.Delete(filePath);
+                }
+                File.Move(tempFilePath, filePath);
                 UpdateSaveOptions(false, true, false, false, filePath);
                 success = false;
             }
