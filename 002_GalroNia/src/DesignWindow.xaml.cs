@@ -366,7 +366,7 @@ namespace GalroNia
                     {
                         if (remainingDifference > 0)
                         {
-                            i = 0;
+                            i = -1;
                         }
                     }
                     if (remainingDifference == 0)
