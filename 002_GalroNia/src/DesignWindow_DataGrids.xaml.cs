@@ -337,6 +337,14 @@ namespace GalroNia
                         outputRailDataList[componentOutputRailNum].SchottkyLength = newValue;
 
                     }
+                    else if (componentName.Contains("Cobf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].BulkFilterCapacitorLength = newValue;
+                    }
+                    else if (componentName.Contains("Cocf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorLength = newValue;
+                    }
                     else if (componentName.Contains("Cob"))
                     {
                         outputRailDataList[componentOutputRailNum].BulkCapacitorLength = newValue;
@@ -400,6 +408,14 @@ namespace GalroNia
                     {
                         outputRailDataList[componentOutputRailNum].SchottkyWidth = newValue;
 
+                    }
+                    else if (componentName.Contains("Cobf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].BulkFilterCapacitorWidth = newValue;
+                    }
+                    else if (componentName.Contains("Cocf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorWidth = newValue;
                     }
                     else if (componentName.Contains("Cob"))
                     {
@@ -466,6 +482,14 @@ namespace GalroNia
                     {
                         outputRailDataList[componentOutputRailNum].SchottkyHeight = newValue;
 
+                    }
+                    else if (componentName.Contains("Cobf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].BulkFilterCapacitorHeight = newValue;
+                    }
+                    else if (componentName.Contains("Cocf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorHeight = newValue;
                     }
                     else if (componentName.Contains("Cob"))
                     {
@@ -535,6 +559,14 @@ namespace GalroNia
                         outputRailDataList[componentOutputRailNum].SchottkyVendor = newValueString;
 
                     }
+                    else if (componentName.Contains("Cobf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].BulkFilterCapacitorManufacturer = newValueString;
+                    }
+                    else if (componentName.Contains("Cocf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorManufacturer = newValueString;
+                    }
                     else if (componentName.Contains("Cob"))
                     {
                         outputRailDataList[componentOutputRailNum].BulkCapacitorManufacturer = newValueString;
@@ -598,6 +630,14 @@ namespace GalroNia
                         outputRailDataList[componentOutputRailNum].SchottkyPartName = newValueString;
 
                     }
+                    else if (componentName.Contains("Cobf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].BulkFilterCapacitorPartNumber = newValueString;
+                    }
+                    else if (componentName.Contains("Cocf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorPartNumber = newValueString;
+                    }
                     else if (componentName.Contains("Cob"))
                     {
                         outputRailDataList[componentOutputRailNum].BulkCapacitorPartNumber = newValueString;
@@ -659,6 +699,14 @@ namespace GalroNia
                     {
                         outputRailDataList[componentOutputRailNum].SchottkyUserNote = newValueString;
 
+                    }
+                    else if (componentName.Contains("Cobf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].BulkFilterCapacitorUserNote = newValueString;
+                    }
+                    else if (componentName.Contains("Cocf"))
+                    {
+                        outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorUserNote = newValueString;
                     }
                     else if (componentName.Contains("Cob"))
                     {
