@@ -116,14 +116,13 @@ namespace GalroNia
         const Double u = 1e-6;
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Unlike the p, n and m string converters, zero is shown as "0" and a null value
-            // throws.
+            // Unlike the p, n and m string converters, zero and a null value are shown as "0".
             double output;
-            // Parses with the binding culture and no comma replacement, so "4,7" is read
+            // Parses with the current culture and no comma replacement, so "4,7" is read
             // differently depending on culture; a failed parse gives 0, which shows as "0", not
             // empty.
-            double.TryParse(value.ToString(), System.Globalization.NumberStyles.Any, culture, out output);
-            return (output / u).ToString();
+            double.TryParse(System.Convert.ToString(value), System.Globalization.NumberStyles.Any, CultureInfo.CurrentCulture, out output);
+            return (output / u).ToString(culture);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -195,9 +194,9 @@ namespace GalroNia
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             double output;
-            double.TryParse(value.ToString(), System.Globalization.NumberStyles.Any, culture, out output);
+            double.TryParse(value.ToString(), System.Globalization.NumberStyles.Any, CultureInfo.CurrentCulture, out output);
             // Convert divides by 1e3, so a base value of 4700 shows as 4.7 in kilo units.
-            return (output / k).ToString();
+            return (output / k).ToString(culture);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
