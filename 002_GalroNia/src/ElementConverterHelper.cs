@@ -59,7 +59,8 @@ namespace GalroNia
                     string Comma = ",";
                     string Period = ".";
                     string adjVoltage = Expression.ToString().Replace(Comma, Period).Replace(SingleQuote, Period);
-                    double Voltage = double.Parse(adjVoltage, System.Globalization.CultureInfo.InvariantCulture);
+                    double Voltage;
+                    double.TryParse(adjVoltage, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out Voltage);
 
                     // A parsed 0 is left as a failed result here.
                     if (Voltage != 0)
