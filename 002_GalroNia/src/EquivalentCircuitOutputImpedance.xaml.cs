@@ -322,8 +322,10 @@ namespace GalroNia
                     System.String newStr = Convert.ToString(Expression).Replace(striptkettoComma, striptkettoDot).Replace(striptketto, striptkettoDot);
 
                     // Input that still fails after the replacement, such as "1.234,5" becoming
-                    // "1.234.5", throws FormatException.
-                    double tempValue = double.Parse(newStr, CultureInfo.InvariantCulture);
+                    // "1.234.5", leaves check false.
+                    double tempValue;
+                    if (!double.TryParse(newStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempValue))
+                        tempValue = 0;
                     // A zero result leaves check false.
                     if (!(tempValue == 0))
                     {
@@ -361,9 +363,7 @@ namespace GalroNia
             }
 
 
-            // The return value is ignored. If parsing fails, dblValue becomes 0 and "0" is
-            // written.
-            Double.TryParse(valueString, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out dblValue);
+            Double.TryParse(valueString, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out dblValue);
 
             string finalConvertedString;
             if (!isNegative)
