@@ -125,7 +125,8 @@ namespace GalroNia
                            comma = ",",
                            dot = ".",
                            rep2Both3Quotes = Convert.ToString(Expression).Replace(comma, dot).Replace(usingRe3Quote, dot);
-                    double retValR = Double.Parse(rep2Both3Quotes, System.Globalization.CultureInfo.InvariantCulture);
+                    double retValR;
+                    Double.TryParse(rep2Both3Quotes, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out retValR);
                     // A retried value of zero is still reported as not a number, though the
                     // returned value is 0 either way.
                     if (retValR != 0)
