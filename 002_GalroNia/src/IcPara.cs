@@ -1270,9 +1270,9 @@ namespace GalroNia
             this.VoutToVrefScaleFactor = Convert.ToDouble(icPara.VoutToVrefScaleFactor);
             this.FreqSetExponent = Convert.ToDouble(icPara.FreqSetExponent);
             this.HasInterFreqSetR = Convert.ToBoolean(icPara.HasInterFreqSetR);
-            this.VionConstant = Convert.ToInt16(icPara.VionConstant);
-            this.VvonClampLow = Convert.ToInt16(icPara.VvonClampLow);
-            this.VvonClampHigh = Convert.ToInt16(icPara.VvonClampHigh);
+            this.VionConstant = Convert.ToDouble(icPara.VionConstant);
+            this.VvonClampLow = Convert.ToDouble(icPara.VvonClampLow);
+            this.VvonClampHigh = Convert.ToDouble(icPara.VvonClampHigh);
             this.HasInterVvonFixed = Convert.ToBoolean(icPara.HasInterVvonFixed);
             this.VoutProgType = Convert.ToInt16(icPara.VoutProgType);
             this.IsetForVoutProg = Convert.ToDouble(icPara.IsetForVoutProg);
@@ -1405,7 +1405,7 @@ namespace GalroNia
             this.ki2 = Convert.ToDouble(icPara.ki2);
             this.VbiasMin = Convert.ToDouble(icPara.VbiasMin);
             this.VbiasMax = Convert.ToDouble(icPara.VbiasMax);
-            this.VsenseMaxVsDutyConstants = icPara.IlimSelections;
+            this.VsenseMaxVsDutyConstants = icPara.VsenseMaxVsDutyConstants;
             this.VsenseMaxVsDutySlopeCondition = Convert.ToDouble(icPara.VsenseMaxVsDutySlopeCondition);
             this.DriverLossBeta = Convert.ToDouble(icPara.DriverLossBeta);
             this.DriverLossOffset = Convert.ToDouble(icPara.DriverLossOffset);
@@ -1538,8 +1538,9 @@ namespace GalroNia
                     var wrongSeparator = ",";
                     var properSeparator = ".";
                     string newStr = Convert.ToString(Expression).Replace(wrongSeparator, properSeparator).Replace(NoGroupSeparator, properSeparator);
-                    var longerVal = double.Parse(newStr,
-                        System.Globalization.CultureInfo.InvariantCulture);
+                    double longerVal;
+                    double.TryParse(newStr, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
+                        System.Globalization.CultureInfo.InvariantCulture, out longerVal);
                     // A conversion that gives exactly 0 leaves the result false, with value 0 from
                     // the failed TryParse.
                     if (longerVal != 0)
