@@ -253,6 +253,7 @@ namespace GalroNia
 
 
             System.Windows.Controls.PrintDialog printDlg = new System.Windows.Controls.PrintDialog();
+            bool? printConfirmed = printDlg.ShowDialog();
 
             // an image to print  
             Double pageWidth = printDlg.PrintableAreaWidth;
@@ -270,7 +271,7 @@ namespace GalroNia
             var newWidth = imageWidth * ratio;
             var newHeight = imageHeight * ratio;
 
-            if (printDlg.ShowDialog() == true)
+            if (printConfirmed == true)
             {
                  string ImageFileName = GetImageName();
 
