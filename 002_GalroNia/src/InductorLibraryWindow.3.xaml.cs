@@ -70,7 +70,7 @@ namespace GalroNia
                         // recomputed for every part.
                         iL = outputRailData.circuitPara.CalcILAvgBoost(outputRailData.VinD, outputRailData.OutputVol, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.NPh, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward, inductanceValue, outputRailData.NPh);
                         IsatRmsDesired = iL * tempRiseFactor;
-                        double iLPkBoost = outputRailData.circuitPara.CalcInductorPeakAtDesiredCurrentLimit(outputRailData.OutputCur, outputRailData.MarginIoLimit, outputRailData.NPh, outputRailData.VinD, outputRailData.OutputVol, inductanceValue, outputRailData.SwitchingFreq);
+                        double iLPkBoost = outputRailData.circuitPara.CalcInductorPeakAtDesiredCurrentLimitBoost(outputRailData.OutputCur, outputRailData.MarginIoLimit, outputRailData.NPh, outputRailData.VinD, outputRailData.OutputVol, inductanceValue, outputRailData.SwitchingFreq, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward);
                         double iLPkBoostRms = iLPkBoost * rmsRatioRiseToAvg;
 
                         if (incomingList[i].IsatCurrent > iLPkBoostRms)
@@ -112,7 +112,7 @@ namespace GalroNia
                             inductorLength = CheckIfNumAndReturnManyConsiderCulture(incomingList[i].Length, cultureOfHeadquarters).Item2;
                             iL = outputRailData.circuitPara.CalcILAvgBoost(outputRailData.VinD, outputRailData.OutputVol, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.NPh, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward, inductanceValue, outputRailData.NPh);
                             IsatRmsDesired = iL * tempRiseFactor;
-                            // Unlike the plain Boost case, this uses the Boost-specific peak
+                            // Like the plain Boost case, this uses the Boost-specific peak
                             // calculation, which also takes the loss and configuration parameters.
                             double iLPkBoost2 = outputRailData.circuitPara.CalcInductorPeakAtDesiredCurrentLimitBoost(outputRailData.OutputCur, outputRailData.MarginIoLimit, outputRailData.NPh, outputRailData.VinD, outputRailData.OutputVol, inductanceValue, outputRailData.SwitchingFreq, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward);
                             double iLPkBoostRms2 = iLPkBoost2 * rmsRatioRiseToAvg;
