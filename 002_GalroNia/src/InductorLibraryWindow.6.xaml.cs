@@ -73,7 +73,7 @@ namespace GalroNia
                     // uses VinD and LoStep1 instead of a simple division by phase count.
                     IavgPerPhase = outputRailData.circuitPara.CalcILAvgBoost(outputRailData.VinD, outputRailData.OutputVol, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.NPh, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward, LoStep1, outputRailData.NPh);
                     IsatPulse = IavgPerPhase * irms_coef;
-                    Isatpulse_tdk = outputRailData.circuitPara.CalcInductorPeakAtDesiredCurrentLimit(outputRailData.OutputCur, outputRailData.MarginIoLimit, outputRailData.NPh, outputRailData.VinD, outputRailData.OutputVol, outputRailData.circuitPara.LoSuggest, outputRailData.SwitchingFreq);
+                    Isatpulse_tdk = outputRailData.circuitPara.CalcInductorPeakAtDesiredCurrentLimitBoost(outputRailData.OutputCur, outputRailData.MarginIoLimit, outputRailData.NPh, outputRailData.VinD, outputRailData.OutputVol, outputRailData.circuitPara.LoSuggest, outputRailData.SwitchingFreq, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward);
                     Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + Locken_L.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + Hicken_L.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:" + Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
                 "Converter/on/input/" + outputRailData.MinVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.NomVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.MaxVin.ToString(cultureInfoOfHeadQuarters) + "V/output/" + outputRailData.OutputVol.ToString(cultureInfoOfHeadQuarters) + "V+" + (outputRailData.OutputCur / outputRailData.NPh).ToString(cultureInfoOfHeadQuarters) + "A/chip/" + System.Math.Round(outputRailData.SwitchingFreq / 1000, 3).ToString(cultureInfoOfHeadQuarters) + "kHz/inductor/" + System.Math.Round(outputRailData.InductorRipplePercentDesired, 2).ToString(cultureInfoOfHeadQuarters) + "/diode/0V";
                     try
@@ -314,7 +314,7 @@ namespace GalroNia
             double InductorDCRLoss = 0;
             LossFunc llossFunc = new LossFunc();
             // select by architecture
-            switch (outputRailData.Mode)
+            switch (Topology)
             {
                 case "Buck":
                     // Buck loss is evaluated at the nominal input voltage, with thermal derating
@@ -337,8 +337,8 @@ namespace GalroNia
                     break;
 
                 case "Buck-Boost":
-                    // Inside this case Mode is "Buck-Boost", so neither inner condition holds and
-                    // InductorDCRLoss keeps its initial value of 0.
+                    // Buck-Boost uses the buck loss formula only when Mode is "Buck" and VinD
+                    // exceeds the output voltage. Otherwise it uses the boost loss formula.
                     if (outputRailData.Mode == "Buck" && outputRailData.VinD > outputRailData.OutputVol)
                     {
                         // calculation done in Buck mode
@@ -346,7 +346,7 @@ namespace GalroNia
                             outputRailData.OutputCur, thisLo, outputRailData.SwitchingFreq, thisDCR, outputRailData.NPh,
                             outputRailData.InductorThetaWA, outputRailData.Ta, outputRailData.DcrDeratingEnabled);
                     }
-                    else if (outputRailData.Mode == "Buck" || outputRailData.Mode == "Boost") {
+                    else {
                         // calculation done in Boost mode
                         InductorDCRLoss = llossFunc.CalcDCRLossBoost(outputRailData.VinD, outputRailData.OutputVol,
                             outputRailData.OutputCur, thisLo, outputRailData.SwitchingFreq, thisDCR, outputRailData.NPh,
