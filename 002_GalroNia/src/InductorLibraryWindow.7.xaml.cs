@@ -514,8 +514,8 @@ namespace GalroNia
 
                 using (DataAccess da = new DataAccess("System.Data.OleDb", connstring))
                 {
-                    // This replaces the whole list with the parts read from this file.
-                    inductorLibrary = da.GetInductorPartsLibrary();
+                    // This adds the parts read from this file to the list.
+                    inductorLibrary.AddRange(da.GetInductorPartsLibrary());
                 }
             }
             catch (System.ArgumentException ex)
@@ -541,8 +541,9 @@ namespace GalroNia
             {
                 e.Column.SortDirection = ListSortDirection.Ascending;
 
-                // No Clear happens here, so any sort description already in the view stays in
-                // front of this one.
+                // Any sort description already in the view is cleared, so this one is the only
+                // sort.
+                dataView.SortDescriptions.Clear();
                 dataView.SortDescriptions.Add(new SortDescription(e.Column.SortMemberPath, ListSortDirection.Ascending));
             }
             else
