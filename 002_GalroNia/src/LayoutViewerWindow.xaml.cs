@@ -182,10 +182,11 @@ namespace GalroNia
             var ImageCanvas = new DrawingVisual();
             var ImageDrawingContext = ImageCanvas.RenderOpen();
 
-            // The ratio is taken from the printable area before ShowDialog, so it follows the
-            // default printer and page, not whatever the user then picks. For example, a 2000 by
+            // The ratio is taken from the printable area after ShowDialog, so it follows the
+            // printer and page the user picks. For example, a 2000 by
             // 1000 image on a 768 by 1056 area gives a ratio of min(0.384, 1.056) = 0.384, which
             // prints at 768 by 384.
+            bool? dialogResult = printDialog.ShowDialog();
             double pageWidth = printDialog.PrintableAreaWidth;
             double pageHeight = printDialog.PrintableAreaHeight;
             double imageWidth = renderBitMap.Width;
@@ -198,7 +199,7 @@ namespace GalroNia
             double width = imageWidth * ratio;
             double height = imageHeight * ratio;
 
-            if (printDialog.ShowDialog() == true)
+            if (dialogResult == true)
             {
                 // This PrintDocument does nothing more after this, and PrintVisual does not use
                 // it.
