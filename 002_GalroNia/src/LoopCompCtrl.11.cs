@@ -413,7 +413,7 @@ namespace GalroNia
 
             double zero = 0;
 
-            int indexOfItem = values.IndexOf(values.OrderBy(value => Math.Abs((long)value - zero)).ElementAt(0));
+            int indexOfItem = values.IndexOf(values.OrderBy(value => Math.Abs(value - zero)).ElementAt(0));
 
             return indexOfItem;
         }
@@ -495,7 +495,7 @@ namespace GalroNia
             }
 
             double myValue;
-            double.TryParse(valueString, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out myValue);
+            double.TryParse(valueString, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out myValue);
             var outputString = sign + myValue.ToString(CultureInfo.GetCultureInfo("en-US"));
             return outputString;
         }
@@ -602,8 +602,8 @@ namespace GalroNia
                     string periodReplacementChar = ".";
 
                     string s2 = Convert.ToString(Expression).Replace(commaReplacementChar, periodReplacementChar).Replace(s, periodReplacementChar);// double number comes in 1.25E-03 format and we need to replace , with . (dot)
-                    double value3 = Double.Parse(s2, CultureInfo.InvariantCulture);
-                    if (value3 != 0)
+                    double value3;
+                    if (Double.TryParse(s2, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value3) && value3 != 0)
                     {
                         value = value3;
                         result = true;
