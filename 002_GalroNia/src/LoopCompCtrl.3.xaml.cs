@@ -631,9 +631,9 @@ namespace GalroNia
                     dLCur[i + 1 + iPAXILEN] = dTime[i] + maxValOfTime + temp1;
                     // The first half negates the model result, so the step-up plots as a dip.
                     dCur[i + 1] = iZ11[i] * -1.0;
-                    // The second half adds the settled value of the first half, so the step-down
+                    // The second half subtracts the settled value of the first half, so the step-down
                     // curve starts from where the step-up ended.
-                    dCur[i + 1 + iPAXILEN] = iZ11[i] + maxValOfImpedance;
+                    dCur[i + 1 + iPAXILEN] = iZ11[i] - maxValOfImpedance;
                 }
 
                 // Both halves are forced to begin at zero deviation. This overwrites the computed
