@@ -1212,8 +1212,9 @@ namespace GalroNia
 
 
                 case ("Buck-Boost"):
-                    // Boost only when VinToCalc is below OutputVol. Equal voltages count as Buck.
-                    string newMode = (outputRailData.VinToCalc < outputRailData.OutputVol) ? "Boost" : "Buck";
+                    // Boost when VinToCalc is at or below OutputVol. Equal voltages count as Boost,
+                    // like the "_Boost" parameter rows read at equality.
+                    string newMode = (outputRailData.VinToCalc <= outputRailData.OutputVol) ? "Boost" : "Buck";
 
                     // On the first evaluation there is no previous mode, so it is not treated as a
                     // change.
@@ -1274,6 +1275,7 @@ namespace GalroNia
         {
             outputRailData.VinToCalc = VinToCalcSlider.Value;
             if (outputRailData.PartTopology == "Buck-Boost") outputRailData.NomVin = outputRailData.VinToCalc;
+            UpdateValuesAndPlots();
         }
         private void IoToCalcSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
