@@ -398,7 +398,7 @@ namespace GalroNia
                 StreamReader readerLoopGainData = new StreamReader(Path.FileName, System.Text.Encoding.Default);
 
                 // ReadLine returns only the first line, without its line break.
-                string inStringLoopGainData = readerLoopGainData.ReadLine();
+                string inStringLoopGainData = readerLoopGainData.ReadLine() ?? "";
 
                 readerLoopGainData.Close();
                 readerLoopGainData.Dispose();
@@ -410,6 +410,8 @@ namespace GalroNia
                 // If the header is exactly the English column header, it is removed whole, no
                 // tokens remain and the file is parsed with the invariant culture. Otherwise the
                 // first token of the header is taken as a culture name, e.g. "de-DE".
+                try
+                {
                 bool englishVersion = false;
                 string culture_Version = "";
                 if (columnHeadings.Count() > 0)
@@ -497,6 +499,11 @@ namespace GalroNia
 
                 //Plot above loaded values
                 plotImportedLoopGainData(data_Frequency, data_Mag, data_Phase);
+                }
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentException || ex is OverflowException)
+                {
+                    MessageBox.Show("The selected file could not be read as loop gain data.\n" + ex.Message, "Import Loop Gain Data");
+                }
             }
 
         }
@@ -539,7 +546,7 @@ namespace GalroNia
                 StreamReader readerLoopGainData = new StreamReader(Path.FileName, System.Text.Encoding.Default);
 
                 // Only the first line decides the culture.
-                string inStringLoopGainData = readerLoopGainData.ReadLine();
+                string inStringLoopGainData = readerLoopGainData.ReadLine() ?? "";
 
                 readerLoopGainData.Close();
                 readerLoopGainData.Dispose();
@@ -548,6 +555,8 @@ namespace GalroNia
 
                 string[] columnHeadings = inStringLoopGainData.Split(new string[] { "\t", "\r", "\n", "Frequency" + "\t" + "Mag [B/A]" + "\t" + "Phase [B-A]" }, StringSplitOptions.RemoveEmptyEntries);
 
+                try
+                {
                 bool englishVersion = false;
                 string culture_Version = "";
                 // The first header token becomes the culture name and is also removed from the
@@ -632,6 +641,11 @@ namespace GalroNia
 
                 //Plot above loaded values
                 plotImportedFeedbackData(data_Frequency, data_Mag, data_Phase);
+                }
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentException || ex is OverflowException)
+                {
+                    MessageBox.Show("The selected file could not be read as feedback data.\n" + ex.Message, "Import Vout Feedback Data");
+                }
             }
         }
         #endregion
