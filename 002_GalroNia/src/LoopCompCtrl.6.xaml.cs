@@ -242,9 +242,9 @@ namespace GalroNia
                 if (step % stepsPerPeriod == 0)
                 {
                     periodStart = true;
-                    // step % stepsPerPeriod is always smaller than stepsPerPeriod, so this integer
-                    // division yields 0 and the ramp is read from slopeComp[0].
-                    slopeRamp.Add(-slopeComp[Convert.ToInt16(step % stepsPerPeriod / stepsPerPeriod) * 100]);
+                    // The ramp index is the position within the period in percent, which is 0 at
+                    // the period boundary.
+                    slopeRamp.Add(-slopeComp[Convert.ToInt16((double)(step % stepsPerPeriod) / stepsPerPeriod * 100.0)]);
 
                     if (step > settleWindow && !settled)
                     {
@@ -317,9 +317,8 @@ namespace GalroNia
                 else
                 {
                     periodStart = false;
-                    // The same integer division as at the period boundary applies here, so the
-                    // index is 0 on every step.
-                    slopeRamp.Add(-slopeComp[Convert.ToInt16(step % stepsPerPeriod / stepsPerPeriod) * 100]);
+                    // The ramp index is the position within the period, in percent.
+                    slopeRamp.Add(-slopeComp[Convert.ToInt16((double)(step % stepsPerPeriod) / stepsPerPeriod * 100.0)]);
                 }
 
                 // The bank-1 current is capped at 10000 because, with the 1000 ESR of a merged
@@ -502,7 +501,7 @@ namespace GalroNia
             {
                 WF.MessageBox.Show("Error. Details: " + e.Error.ToString());
             }
-            if (e.Cancelled == true)
+            else if (e.Cancelled == true)
             {
                 WF.MessageBox.Show("Simulation Cancelled.");
             }
