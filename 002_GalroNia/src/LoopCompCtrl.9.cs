@@ -611,9 +611,10 @@ namespace GalroNia
 
                     if (dialogresult2 == System.Windows.Forms.DialogResult.OK)
                     {
-                        // RunWorkerAsync throws if the worker is still busy from an earlier
+                        // The worker is only started when it is not still busy from an earlier
                         // export.
-                        backgroundWorker1.RunWorkerAsync();
+                        if (!backgroundWorker1.IsBusy)
+                            backgroundWorker1.RunWorkerAsync();
                     }
                 }
             }
