@@ -50,12 +50,14 @@ namespace GalroNia
                 sr1.Close(); sr1.Dispose();
 
                 StreamReader sr2 = new StreamReader(dlg.FileName, System.Text.Encoding.Default);              
-                string firstLine = sr2.ReadLine();
+                string firstLine = sr2.ReadLine() ?? "";
                 sr2.Close(); sr2.Dispose();
                 // The first line is split on tabs, line breaks and the full tab-separated header.
                 // A first line such as "de-DE" then gives that culture name as parts[0]. A first
                 // line that is only the header gives no parts, and the code falls back to the
                 // current culture.
+                try
+                {
                 var parts = firstLine.Split(new string[] { "\t", "\r", "\n", "Frequency\tMag [B/A]\tPhase [B-A]" }, StringSplitOptions.RemoveEmptyEntries);
 
                 bool needToTry = false;
@@ -133,6 +135,11 @@ namespace GalroNia
                  // The three arrays always have the same length and are index-aligned, so Freq[i],
                  // Mag[i] and PhaseLGreject[i] describe the same point.
                  plotImportedOutputImpedanceData(Freq, Mag, PhaseLGreject);
+                }
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentException || ex is OverflowException)
+                {
+                    MessageBox.Show("The selected file could not be read as output impedance data.\n" + ex.Message, "Import Output Impedance Data");
+                }
 
 
             }
@@ -158,8 +165,10 @@ namespace GalroNia
                 sr1.Close(); sr1.Dispose();
 
                 StreamReader sr2 = new StreamReader(dlg.FileName, System.Text.Encoding.Default);              
-                string firstLine = sr2.ReadLine();
+                string firstLine = sr2.ReadLine() ?? "";
                 sr2.Close(); sr2.Dispose();
+                try
+                {
                 var parts = firstLine.Split(new string[] { "\t", "\r", "\n", "Frequency\tMag [B/A]\tPhase [B-A]" }, StringSplitOptions.RemoveEmptyEntries);
 
                 bool needToTry = false;
@@ -226,6 +235,11 @@ namespace GalroNia
                  // Parsed control-to-Vout data is handed on in frequency, magnitude, phase order,
                  // matching the plot method's parameters.
                  plotImportedIthToVoutData(Freq, Mag, PhaseLGreject);
+                }
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentException || ex is OverflowException)
+                {
+                    MessageBox.Show("The selected file could not be read as control to Vout data.\n" + ex.Message, "Import Control to Vout Data");
+                }
 
 
             }
@@ -252,8 +266,10 @@ namespace GalroNia
                 sr1.Close(); sr1.Dispose();
 
                 StreamReader sr2 = new StreamReader(dlg.FileName, System.Text.Encoding.Default);              
-                string firstLine = sr2.ReadLine();
+                string firstLine = sr2.ReadLine() ?? "";
                 sr2.Close(); sr2.Dispose();
+                try
+                {
                 var parts = firstLine.Split(new string[] { "\t", "\r", "\n", "Frequency\tMag [B/A]\tPhase [B-A]" }, StringSplitOptions.RemoveEmptyEntries);
 
                 bool needToTry = false;
@@ -322,6 +338,11 @@ namespace GalroNia
                  // Compensator data is plotted with the same alignment rule: one frequency,
                  // magnitude and phase per index.
                  plotImportedCompensatorData(Freq, Mag, PhaseLGreject);
+                }
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentException || ex is OverflowException)
+                {
+                    MessageBox.Show("The selected file could not be read as compensator data.\n" + ex.Message, "Import Compensator Data");
+                }
             }
         }
 
