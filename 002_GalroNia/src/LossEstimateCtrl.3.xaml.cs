@@ -351,7 +351,8 @@ namespace GalroNia
                     double CoutLoss1 = Math.Round(TotalCoutLoss, 2);//15
                     double NetLoss1n = ControlFetConductionLoss + ControlFetTurnOnLoss + ControlFetTurnOffLoss + ControlFetDrivingLoss +
                         ControlFetBodyDiodeCond + SyncFetConductionLoss + SyncFetDrivingLoss + SyncFetBodyDiodeCond + TotalLdoLossFromFets
-                        + InductorDcrLoss1 + InductorCoreLoss1 + RsenseLoss1 + CinLoss1 + RinSensePLoss + RoutSensePLoss + CoutLoss1;
+                        + InductorDcrLoss1 + InductorCoreLoss1 + RsenseLoss1 + CinLoss1 + RinSensePLoss + RoutSensePLoss + CoutLoss1
+                        + (partTopology == "Buck-Boost" ? SyncFetConductionLoss2 : 0);
                     double ControlFetConductionLoss_P = Math.Round(100.0 * ControlFetConductionLoss / NetLoss1n, 2);//1
                     double ControlFetTurnOnLoss_P = Math.Round(100.0 * ControlFetTurnOnLoss / NetLoss1n, 2);//2
                     double ControlFetTurnOffLoss_P = Math.Round(100.0 * ControlFetTurnOffLoss / NetLoss1n, 2);//3
