@@ -191,7 +191,7 @@ namespace GalroNia
                             WidthSyncStage1 = syncMOSparaStage1.Width;
                             HeightSyncStage1 = syncMOSparaStage1.Height;
                             SyncMosfetPackageStage1 = syncMOSparaStage1.Package;
-                            SyncMosfetPackageStage1 = syncMOSparaStage1.UserNote;
+                            SyncMosfetUserNoteStage1 = syncMOSparaStage1.UserNote;
                             SyncFetThermalImpedanceStage1 = syncMOSparaStage1.ThetaJX;
                             // Assigned after all fields are set, as for the control stage.
                             SyncMOSparaStage1 = syncMOSparaStage1;
@@ -243,7 +243,7 @@ namespace GalroNia
                             WidthSyncStage2 = syncMOSparaStage2.Width;
                             HeightSyncStage2 = syncMOSparaStage2.Height;
                             SyncMosfetPackageStage2 = syncMOSparaStage2.Package;
-                            SyncMosfetPackageStage2 = syncMOSparaStage2.UserNote;
+                            SyncMosfetUserNoteStage2 = syncMOSparaStage2.UserNote;
                             SyncFetThermalImpedanceStage2 = syncMOSparaStage2.ThetaJX;
                             SyncMOSparaStage2 = syncMOSparaStage2;
                         }
