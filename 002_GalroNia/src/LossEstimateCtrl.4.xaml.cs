@@ -289,8 +289,7 @@ namespace GalroNia
                 {
                     double ControlFetCondLoss = Math.Round(TotalControlCondLoss * outputRailData.NPh, 3);
                     // The second control FET loss gets a slice only in the buck-boost labels. It
-                    // is not included in totalByModel, so buck-boost percentages can add up to
-                    // more than 100.
+                    // is included in totalByModel only for buck-boost, where it is charted.
                     double ControlFetCondLoss2 = Math.Round(TotalControlCondLoss2 * outputRailData.NPh, 3);
                     double ControlFetTurnOnLoss = Math.Round(TotalControlTurnOnLoss * outputRailData.NPh, 3);
                     double ControlFetTurnOffLoss = Math.Round(TotalControlTurnOffLoss * outputRailData.NPh, 3);
@@ -309,7 +308,8 @@ namespace GalroNia
                     double CoutLoss = Math.Round(TotalCoutLoss, 2);
 
                     double totalByModel = ControlFetCondLoss + ControlFetTurnOnLoss + ControlFetTurnOffLoss + ControlFetDrivingLoss + LDOLossControlFetAndSyncFet + SyncFetCondLoss +
-                       SyncFetDrivingLoss + BodyDiodeLoss + InductorDCRLoss + InductorCoreLoss_ + RsenseLoss + CoutLoss + RinSenseLoss + RoutSenseLoss;
+                       SyncFetDrivingLoss + BodyDiodeLoss + InductorDCRLoss + InductorCoreLoss_ + RsenseLoss + CoutLoss + RinSenseLoss + RoutSenseLoss +
+                       (partTopology == "Buck-Boost" ? ControlFetCondLoss2 : 0);
                     double ControlFetCondLossPer = Math.Round(ControlFetCondLoss / totalByModel * 100, 2);
                     double ControlFetCondLoss2Per = Math.Round(ControlFetCondLoss2 / totalByModel * 100, 2);
                     double ControlFetTurnOnLossPer = Math.Round(ControlFetTurnOnLoss / totalByModel * 100, 2);
@@ -436,12 +436,12 @@ namespace GalroNia
 
                 case "Buck-Boost":
                     // In buck-boost, stage 1 shows only the second conduction loss, while stage 2
-                    // carries the switching and primary conduction losses. Both stages are divided
-                    // by the stage-1 control FET count.
+                    // carries the switching and primary conduction losses. Each stage is divided
+                    // by its own control FET count.
                     TotalControlFetLoss = TotalControlCondLoss + TotalControlTurnOnLoss + TotalControlTurnOffLoss + TotalControlCondLoss2;
 
                     TotalControlFetLossStage1Display = Math.Round(TotalControlCondLoss2 / (NumOfControlFets), 3);
-                    TotalControlFetLossStage2Display = Math.Round((TotalControlCondLoss + TotalControlTurnOnLoss + TotalControlTurnOffLoss) / (NumOfControlFets), 3);
+                    TotalControlFetLossStage2Display = Math.Round((TotalControlCondLoss + TotalControlTurnOnLoss + TotalControlTurnOffLoss) / (controlMOSparaStage2.NumOfControlFets), 3);
 
                     TotalSyncFetLoss = TotalSyncCondLoss + TotalBodyDiodeLoss ;
                     TotalSyncFetLossStage1Display = 0;
