@@ -164,9 +164,9 @@ namespace GalroNia
 
                     bool isInvalidMosfetChosen = false;
 
-                    // Both Miller voltages must be below the driver voltage Vdr, or the losses are
+                    // The control Miller voltage must be below the driver voltage Vdr, or the losses are
                     // not computed.
-                    if (VmillerControlStage1 < outputRailData.icPara.Vdr && VmillerSyncStage1 < outputRailData.icPara.Vdr)
+                    if (VmillerControlStage1 < outputRailData.icPara.Vdr)
                     {
                         // The warning state is set before the estimates run, so a previous warning
                         // does not stay on the chart after a valid choice.
@@ -297,7 +297,7 @@ namespace GalroNia
                             SyncMosfetPartNameStage2 = syncMOSparaStage2.PartName;
                             NumOfSyncMosfetsStage2 = syncMOSparaStage2.NumOfSyncFets;
                             RdsSyncStage2 = syncMOSparaStage2.Rdson;
-                            Rds2SyncStage2 = syncMOSparaStage2.Rdson1;
+                            Rds1SyncStage2 = syncMOSparaStage2.Rdson1;
                             Vgs1SyncStage2 = syncMOSparaStage2.Vgs1;
                             Vgs2SyncStage2 = syncMOSparaStage2.Vgs2;
                             QgSyncStage2 = syncMOSparaStage2.Qg;
@@ -361,6 +361,14 @@ namespace GalroNia
                         dropDownMenuParametersCheck = false;
                     }
 
+                }
+                else
+                {
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
+                    {
+                        MessageBox.Show("Please Specify MOSFET(s)" + "\n(Rail# " + System.Convert.ToString(outputRailData.RailNumber) + ")", "Missing MOSFET Parameters", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }));
+                    dropDownMenuParametersCheck = false;
                 }
             }
 
