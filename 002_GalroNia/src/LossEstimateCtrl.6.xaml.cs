@@ -86,7 +86,7 @@ namespace GalroNia
                     {
                         //NON-SYNCHRONOUS. NO CCM-DCM ISSUES. FIXED BLANKING TIME. IT IS SIMILAR TO A SYNCHRONOUS BUCK, BUT JUST LET THE MODEL RUN INTO NEGATIVE CURRENT. COULD BE MODELED AS SYNCH BUCK WITH DIODE OPERATION
                         curveXYpoints_Cur.Add(current);
-                        curveXYpoints_Loss.Add(calc.CalcTotalLoss(controlMOSparaStage1, syncMOSparaStage1, inputVoltageForCalc, outputRailData.OutputVol, current, outputRailData.Lo, outputRailData.SwitchingFreq, _Vdr, localVbiasExtvcc,
+                        curveXYpoints_Loss.Add(calc.CalcTotalLoss(controlMOSparaStage1, syncMOSparaStage1, inputVoltageForCalc, outputRailData.OutputVol, current, outputRailData.Lo, outputRailData.SwitchingFreq, localVinCalc, localVbiasExtvcc,
                         outputRailData.DCR, outputRailData.icPara.DeadTimeOn, outputRailData.icPara.DeadTimeOff, outputRailData.NPh, outputRailData.icPara.RdriverPullUp, outputRailData.icPara.RdriverPullDown, InductorCoreLoss,
                         outputRailData.Rsense, outputRailData.intComponents.IntCurrentSenseR, outputRailData.CurrentSensingConfigurationType, outputRailData.Vforward, outputRailData.SynchronousOrNonSynchronousConfigurationType,
                         outputRailData.icPara.SensingElement, outputRailData.RinSense, outputRailData.icPara.LossModelType, outputRailData.icPara.IbiasVsVin_Slope, outputRailData.icPara.IbiasVsVin_Offset,
