@@ -116,7 +116,7 @@ namespace GalroNia
             somethingOldVgs1F = Rds1SyncStage1;  // For datasheet.
             somethingOldVgs2F = Vgs1SyncStage1;
             somethingOldVgs3F = Rds2SyncStage1;  // For datasheet or gate chart.            
-            somethingOldVgs4F = Vgs2SyncStage2;
+            somethingOldVgs4F = Vgs2SyncStage1;
             // Same rule as for the stage 1 control MOSFET: the datasheet path runs only when all
             // four values are nonzero.
             if (somethingOldVgs1F != 0 && somethingOldVgs2F != 0 && somethingOldVgs3F != 0 && somethingOldVgs4F != 0)
@@ -719,9 +719,10 @@ namespace GalroNia
                     string CommaSeparator = ",";
                     string DotSeparator = ".";
                     string somethingSeparatorChanged = Convert.ToString(Expression).Replace(CommaSeparator, DotSeparator).Replace(ApostropheESeparator, DotSeparator);
-                    // Double.Parse throws a FormatException when the text is still not a number
-                    // after the separators are replaced. That exception is not caught here.
-                    double somethingMilesSeparatorRemovedNumber = Double.Parse(somethingSeparatorChanged, System.Globalization.CultureInfo.InvariantCulture);
+                    // When the text is still not a number after the separators are replaced, the
+                    // parsed value is zero.
+                    double somethingMilesSeparatorRemovedNumber;
+                    Double.TryParse(somethingSeparatorChanged, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out somethingMilesSeparatorRemovedNumber);
                     // A parsed zero is not reported as a number, and the flag stays false.
                     if (somethingMilesSeparatorRemovedNumber != 0)
                     {
