@@ -351,9 +351,9 @@ namespace GalroNia
                 double b = Vin + VdodeSync - RdsonControl * (Io / NPh);
                 double c = a * kv1 * b * (Io / NPh) * Fs / 2;
 
-                // This uses the total Io, not the per-phase current, unlike the c term above. The
-                // result is still multiplied by NPh by the callers.
-                double d = (Io) * ki1 * (Io) * (Vin + VdodeSync) * Fs / 2;
+                // This uses the per-phase current, like the c term above. The result is
+                // multiplied by NPh by the callers.
+                double d = (Io / NPh) * ki1 * (Io / NPh) * (Vin + VdodeSync) * Fs / 2;
 
                 TotalControlTurnOnLoss = c + d;
             }
@@ -424,7 +424,7 @@ namespace GalroNia
                 // Same fitted form as turn-on, with the turn-off coefficients.
                 double c = a * kv2 * b * (Io / NPh) * Fs / 2;
 
-                double d = (Io) * ki2 * (Io) * (Vin + VdodeSync) * Fs / 2;
+                double d = (Io / NPh) * ki2 * (Io / NPh) * (Vin + VdodeSync) * Fs / 2;
 
                 TotalControlTurnOffLoss = c + d;
             }
@@ -889,13 +889,13 @@ namespace GalroNia
             double ControlTurnOnLoss = CalcControlTurnOnLoss(controlMOSStage1, Vin, Vo, Io, Lo, Fs, Vdr, RdriverPullUp, RdriverPullDown, NPh, LossModelType, IbiasVsVin_Slope, IbiasVsVin_Offset, IbiasVsVin_FsBias, kv1, kv2, ki1, ki2, syncMOSparaStage1) * NPh;
             double ControlTurnOffLoss = CalcControlTurnOffLoss(controlMOSStage1, Vin, Vo, Io, Lo, Fs, Vdr, RdriverPullUp, RdriverPullDown, NPh, LossModelType, IbiasVsVin_Slope, IbiasVsVin_Offset, IbiasVsVin_FsBias, kv1, kv2, ki1, ki2, syncMOSparaStage1) * NPh;
             double lossBodyDiodeControl = CalcBodyDiodeLossControl(controlMOSStage1, Vin, Vo, Io, Lo, Fs, deadTimeOn, deadTimeOff, NPh, SynchronousOrNonSynchronousConfigurationType, LossModelType) * NPh;
-            // Switching losses are passed already multiplied by NPh, although conduction is per
-            // phase. This only affects the temperature estimate.
-            double ControlCondLoss = CalcControlCondLoss(controlMOSStage1, Vin, Vo, Io, Lo, Fs, NPh, ControlTurnOnLoss, ControlTurnOffLoss, Ta, ControlFetThermalImpedanceStage1, lossBodyDiodeControl, RdsOnDeratingEnabled) * NPh;
+            // Switching and body-diode losses are divided by NPh so that the temperature estimate
+            // uses per-phase heat, like the per-phase conduction loss.
+            double ControlCondLoss = CalcControlCondLoss(controlMOSStage1, Vin, Vo, Io, Lo, Fs, NPh, ControlTurnOnLoss / NPh, ControlTurnOffLoss / NPh, Ta, ControlFetThermalImpedanceStage1, lossBodyDiodeControl / NPh, RdsOnDeratingEnabled) * NPh;
             double ControlFetDrivingLoss = CalcControlDrivingLoss(controlMOSStage1, Vdr, Fs, LossModelType, Vin, Vo, Io, Vbias, DriverLossBeta, DriverLossOffset) * NPh;
             double LDOLossFromControl = CalcLDOLossFromControlFet(controlMOSStage1, Vin, Fs, VccForLDOCalc, LossModelType, IbiasVsVin_Slope, IbiasVsVin_Offset, IbiasVsVin_FsBias, Vbias, HasExtvccLDO, UserEnteredExtvcc, Intvcc) * NPh;
             double SyncBodyDiodeLoss = CalcBodyDiodeLoss(syncMOSStage1, Vin, Vo, Io, Lo, Fs, deadTimeOn, deadTimeOff, NPh, SynchronousOrNonSynchronousConfigurationType, LossModelType) * NPh;
-            double SyncCondLoss = CalcSyncCondLoss(syncMOSStage1, Vin, Vo, Io, Lo, Fs, NPh, SynchronousOrNonSynchronousConfigurationType, Ta, SyncFetThermalImpedanceStage1, SyncBodyDiodeLoss, RdsOnDeratingEnabled) * NPh;
+            double SyncCondLoss = CalcSyncCondLoss(syncMOSStage1, Vin, Vo, Io, Lo, Fs, NPh, SynchronousOrNonSynchronousConfigurationType, Ta, SyncFetThermalImpedanceStage1, SyncBodyDiodeLoss / NPh, RdsOnDeratingEnabled) * NPh;
             double SyncCondLossBoost;
             if (partTopology == "Buck-Boost")
                 SyncCondLossBoost = CalcSyncCondLoss2(syncMOSStage2, Vin, Vo, Io, Lo, Fs, NPh, SynchronousOrNonSynchronousConfigurationType, Ta, SyncFetThermalImpedanceStage2, RdsOnDeratingEnabled) * NPh;
@@ -973,12 +973,12 @@ namespace GalroNia
             double ControlTurnOffLoss = CalcControlTurnOffLoss(controlMOSStage1, Vin, Vo, Io, Lo, Fs, Vdr, RdriverPullUp, RdriverPullDown, NPh, LossModelType, IbiasVsVin_Slope, IbiasVsVin_Offset, IbiasVsVin_FsBias, kv1, kv2, ki1, ki2, syncMOSparaStage1) * NPh;
 
             double lossBodyDiodeControl = CalcBodyDiodeLossControl(controlMOSStage1, Vin, Vo, Io, Lo, Fs, deadTimeOn, deadTimeOff, NPh, SynchronousOrNonSynchronousConfigurationType, LossModelType) * NPh;
-            double ControlCondLoss = CalcControlCondLoss(controlMOSStage1, Vin, Vo, Io, Lo, Fs, NPh, ControlTurnOnLoss, ControlTurnOffLoss, Ta, ControlFetThermalImpedanceStage1, lossBodyDiodeControl, RdsOnDeratingEnabled) * NPh;
+            double ControlCondLoss = CalcControlCondLoss(controlMOSStage1, Vin, Vo, Io, Lo, Fs, NPh, ControlTurnOnLoss / NPh, ControlTurnOffLoss / NPh, Ta, ControlFetThermalImpedanceStage1, lossBodyDiodeControl / NPh, RdsOnDeratingEnabled) * NPh;
 
             double LDOLossFromControl = CalcLDOLossFromControlFet(controlMOSStage1, Vin, Fs, VccForLDOCalc, LossModelType, IbiasVsVin_Slope, IbiasVsVin_Offset, IbiasVsVin_FsBias, Vbias, HasExtvccLDO, UserEnteredExtvcc, Intvcc) * NPh;
 
             double SyncBodyDiodeLoss = CalcBodyDiodeLoss(syncMOSStage1, Vin, Vo, Io, Lo, Fs, deadTimeOn, deadTimeOff, NPh, SynchronousOrNonSynchronousConfigurationType, LossModelType) * NPh;
-            double SyncCondLoss = CalcSyncCondLoss(syncMOSStage1, Vin, Vo, Io, Lo, Fs, NPh, SynchronousOrNonSynchronousConfigurationType, Ta, SyncFetThermalImpedanceStage1, SyncBodyDiodeLoss, RdsOnDeratingEnabled) * NPh;
+            double SyncCondLoss = CalcSyncCondLoss(syncMOSStage1, Vin, Vo, Io, Lo, Fs, NPh, SynchronousOrNonSynchronousConfigurationType, Ta, SyncFetThermalImpedanceStage1, SyncBodyDiodeLoss / NPh, RdsOnDeratingEnabled) * NPh;
             double SyncCondLossBoost;
             if (partTopology == "Buck-Boost")
                 SyncCondLossBoost = CalcSyncCondLoss2(syncMOSStage2, Vin, Vo, Io, Lo, Fs, NPh, SynchronousOrNonSynchronousConfigurationType, Ta, SyncFetThermalImpedanceStage2, RdsOnDeratingEnabled) * NPh;
@@ -1033,7 +1033,7 @@ namespace GalroNia
                 case "Controller":
                     // A controller dissipates no FET loss itself except the gate-drive regulator
                     // losses, which are added back because they are part of the FET sums.
-                    totalIcLoss = totalLosses - Lossinductor - RSENSELoss - ControlMOSFETLosses - SyncMOSFETLosses
+                    totalIcLoss = totalLosses - Lossinductor - RSENSELoss - ControlMOSFETLosses - SyncMOSFETLosses - SyncCondLossBoost
                         + LDOLossFromControl + LDOLossFromSync;
                     break;
             }
@@ -1538,7 +1538,7 @@ namespace GalroNia
 
             double Iout_EachPh = Io / NPh;
 
-            double NonSyncDiodeLossBoost = Vforward * Iout_EachPh * (1 - D);
+            double NonSyncDiodeLossBoost = Vforward * Iout_EachPh;
 
             if (SynchronousOrNonSynchronousConfigurationType == 0)
                 NonSyncDiodeLossBoost = 0;
@@ -1697,9 +1697,8 @@ namespace GalroNia
                 }
                 else
                 {
-                    // The divisor is the sync FET's NumOfControlFets, not NumOfSyncFets. A zero
-                    // there makes the loss infinite or NaN.
-                    NBOT = syncMOS.NumOfControlFets;
+                    // The divisor is the sync FET's NumOfSyncFets, which is non-zero here.
+                    NBOT = syncMOS.NumOfSyncFets;
                     VdiodeSync = syncMOS.Vdiode;
                 }
 
@@ -1770,7 +1769,7 @@ namespace GalroNia
             NPh, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, controlMOS, LossModelType, IbiasVsVin_Slope, IbiasVsVin_Offset, IbiasVsVin_FsBias, kv1, kv2, ki1, ki2) * NPh;
 
             double ControlCondLoss = CalcControlFetCondLossBoost(controlMOS, Vin, Vo, Io, Lo, Fs, NPh, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType,
-            Vforward, syncMOS, ControlTurnOnLoss, ControlTurnOffLoss, Ta, ControlFetThermalImpedanceStage1, RdsOnDeratingEnabled) * NPh;
+            Vforward, syncMOS, ControlTurnOnLoss / NPh, ControlTurnOffLoss / NPh, Ta, ControlFetThermalImpedanceStage1, RdsOnDeratingEnabled) * NPh;
 
             double ControlCondLossForStage1 = 0;
 
@@ -1785,7 +1784,7 @@ namespace GalroNia
             double SyncBodyDiodeLoss = CalcSyncFetBodyDiodeLossBoost(controlMOS, Vin, Vo, Io, Lo, Fs, deadTimeOn, deadTimeOff, NPh, SynchronousOrNonSynchronousConfigurationType, RdsControl, RdsSync, Vforward, syncMOS) * NPh;
 
             double SyncCondLoss = CalcSyncCondLossBoost(syncMOS, Vin, Vo, Io, Lo, Fs, NPh, SynchronousOrNonSynchronousConfigurationType, RdsControl, RdsSync,
-            Vforward, controlMOS, Ta, SyncBodyDiodeLoss, SyncFetThetaJA, RdsOnDeratingEnabled) * NPh;
+            Vforward, controlMOS, Ta, SyncBodyDiodeLoss / NPh, SyncFetThetaJA, RdsOnDeratingEnabled) * NPh;
 
             double SyncFetDrivingLoss = CalcSyncDrivingLossBoost(syncMOS, Vdr, Fs, SynchronousOrNonSynchronousConfigurationType) * NPh;
 
@@ -1881,8 +1880,8 @@ namespace GalroNia
                 IbiasVsVin_Slope, IbiasVsVin_Offset, IbiasVsVin_FsBias, kv1, kv2, ki1, ki2) * NPh;
 
             double ControlCondLoss = CalcControlFetCondLossBoost(controlMOS, Vin, Vo, Io, Lo, Fs, NPh, RdsControl, 
-                RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, syncMOS, ControlTurnOnLoss, 
-                ControlTurnOffLoss, Ta, ControlFetThermalImpedanceStage1, RdsOnDeratingEnabled) * NPh;
+                RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, syncMOS, ControlTurnOnLoss / NPh, 
+                ControlTurnOffLoss / NPh, Ta, ControlFetThermalImpedanceStage1, RdsOnDeratingEnabled) * NPh;
 
             double ControlCondLossForStage1 = 0;
 
@@ -1901,7 +1900,7 @@ namespace GalroNia
 
             double SyncCondLoss = CalcSyncCondLossBoost(syncMOS, Vin, 
                 Vo, Io, Lo, Fs, NPh, SynchronousOrNonSynchronousConfigurationType, RdsControl, RdsSync, 
-                Vforward, controlMOS, Ta, SyncBodyDiodeLoss, SyncFetThetaJA, RdsOnDeratingEnabled) * NPh;
+                Vforward, controlMOS, Ta, SyncBodyDiodeLoss / NPh, SyncFetThetaJA, RdsOnDeratingEnabled) * NPh;
 
             double SyncFetDrivingLoss = CalcSyncDrivingLossBoost(syncMOS, Vdr, Fs, SynchronousOrNonSynchronousConfigurationType) * NPh;
             double LDOLossFromSync = CalcLDOLossFromSyncFetBoost(syncMOS, Vin, Fs, VccForLDOCalc, SynchronousOrNonSynchronousConfigurationType, 
@@ -1951,7 +1950,7 @@ namespace GalroNia
                     totalIcLoss = totalLosses - Lossinductor - LossRsense;
                     break;
                 case "Controller":
-                    totalIcLoss = totalLosses - Lossinductor - LossRsense - ControlMOSFETLosses - SyncMOSFETLosses
+                    totalIcLoss = totalLosses - Lossinductor - LossRsense - ControlMOSFETLosses - SyncMOSFETLosses - ControlCondLossForStage1
                         + LDOLossFromControl + LDOLossFromSync;
                     break;
             }
