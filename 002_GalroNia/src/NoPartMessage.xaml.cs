@@ -6,6 +6,7 @@ using System.Windows.Resources;
 using System.Net;
 using System.Media;
 using System.Windows.Markup;
+using System.Globalization;
 
 namespace GalroNia
 {
@@ -66,12 +67,12 @@ namespace GalroNia
 
         private void WebSearch()
         {
-            // Convert.ToString uses the current culture, so a value like 4.5 can become "4,5" in
-            // the URL on systems with a comma as the decimal separator.
-            string txMinVin = Convert.ToString(converterSpec.MinVin);
-            string txMaxVin = Convert.ToString(converterSpec.MaxVin);
-            string txVout = Convert.ToString(converterSpec.OutputVol1);
-            string txIot = Convert.ToString(converterSpec.OutputCur1);
+            // Convert.ToString uses the invariant culture, so a value like 4.5 stays "4.5" in
+            // the URL regardless of the system's decimal separator.
+            string txMinVin = Convert.ToString(converterSpec.MinVin, CultureInfo.InvariantCulture);
+            string txMaxVin = Convert.ToString(converterSpec.MaxVin, CultureInfo.InvariantCulture);
+            string txVout = Convert.ToString(converterSpec.OutputVol1, CultureInfo.InvariantCulture);
+            string txIot = Convert.ToString(converterSpec.OutputCur1, CultureInfo.InvariantCulture);
             string searchString = "http://parametric.vendor.example/switching_regulator#!vinmin_" + txMinVin + "!vinmax_" + txMaxVin + "!vout_" + txVout + "!iout_" + txIot + "!doqs_1";
 
             try
