@@ -35,7 +35,7 @@ namespace GalroNia
            
             
                 //--Check First if it can really be changed to Double nature as it is
-               parseSuccess = double.TryParse(Convert.ToString(Expression), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.GetCultureInfo(cultureInfo), out value);
+               parseSuccess = double.TryParse(Convert.ToString(Expression), System.Globalization.NumberStyles.Any & ~System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.GetCultureInfo(cultureInfo), out value);
 
 
             //--If all goes well, then that is the return value sent back in the return tuple pair
