@@ -674,7 +674,7 @@ namespace GalroNia
                     string expConvert = Convert.ToString(Expression);
                     expConvert = expConvert.Replace(comma, dot).Replace(g1, dot);
 
-                    double convNum = double.Parse(expConvert, CultureInfo.InvariantCulture);
+                    double.TryParse(expConvert, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double convNum);
                     if (convNum != 0)
                     {
                         num = convNum;
@@ -705,7 +705,7 @@ namespace GalroNia
             }
 
             // The TryParse result is ignored, so text that fails here yields 0.
-            Double.TryParse(valueString, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out double result);
+            Double.TryParse(valueString, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out double result);
             string returnVal;
 
             if (!needsSigned)
