@@ -80,14 +80,14 @@ namespace GalroNia
                     {
                         CinAtHalfRated = 0.5 * CinAtNoVoltage;
                         CinAtFullRated = 0.25 * CinAtNoVoltage;
-                        // This fallback derates at OutputVol, while the branch with full data
-                        // derates the input capacitor at NomVin.
+                        // This fallback derates the input capacitor at NomVin, like the branch
+                        // with full data.
                         CinDerated = circuitPara.FindDeratedCapacitance(Cin,
                                                                 CinAtNoVoltage,
                                                                 CinAtHalfRated,
                                                                 CinAtFullRated,
                                                                 CinVoltageRating,
-                                                                OutputVol,
+                                                                NomVin,
                                                                 "Cin Bulk",
                                                                 CinDerated);
                         Cin = Math.Round(CinDerated, 12);
@@ -137,7 +137,7 @@ namespace GalroNia
                                                                                CinCeramicAtHalfRated,
                                                                                CinCeramicAtFullRated,
                                                                                CinCeramicVoltageRating,
-                                                                               OutputVol,
+                                                                               NomVin,
                                                                                "Cin Ceramic",
                                                                                CinCeramicDerated);
                         CinCeramic = Math.Round(CinCeramicDerated, 12);
