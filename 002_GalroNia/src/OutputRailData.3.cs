@@ -145,6 +145,20 @@ namespace GalroNia
                     intRth = intComponents.IntRth;
                     intCth = intComponents.IntCth;
                     intCthp = intComponents.IntCthp + Ccomp;
+                    if (icPara.HasDifferentGmForIntComp)
+                    {
+                        Gm = GmForIntComp;
+                        icPara.Gm = GmForIntComp;
+                    }
+                    else
+                    {
+                        Gm = GmOriginal;
+                        icPara.Gm = Gm;
+                    }
+                    if (icPara.HasDifferentRothForIntComp)
+                        icPara.Roth = RothForIntComp;
+                    else
+                        icPara.Roth = RothOriginal;
 
 
                 }
@@ -471,14 +485,14 @@ namespace GalroNia
                             for (int i = 0; i < SublevelsLow.Length; i++)
                             {
 
-                                d_str = double.Parse(SublevelsLowToDisplay[i], System.Globalization.CultureInfo.GetCultureInfo(selectedCultureInfo)).ToString();
+                                d_str = double.Parse(SublevelsLowToDisplay[i], System.Globalization.CultureInfo.GetCultureInfo(selectedCultureInfo)).ToString(ci);
                                 IlimSelectionsAsDoubleListLowRangeStrings.Add(d_str);
 
                             }
                             for (int i = 0; i < SublevelsHigh.Length; i++)
                             {
 
-                                d_str = double.Parse(SublevelsHighToDisplay[i], System.Globalization.CultureInfo.GetCultureInfo(selectedCultureInfo)).ToString();
+                                d_str = double.Parse(SublevelsHighToDisplay[i], System.Globalization.CultureInfo.GetCultureInfo(selectedCultureInfo)).ToString(ci);
                                 IlimSelectionsAsDoubleListHighRangeStrings.Add(d_str);
 
                             }
