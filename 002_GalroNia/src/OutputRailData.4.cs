@@ -146,15 +146,17 @@ namespace GalroNia
                     ExistingSingleQuotes = "'";
                     ExistingComma = ",";
                     NewDecimal = ".";
-                    // Every comma and every single quote becomes a dot before parsing with the
-                    // invariant culture. Example: "3,3" becomes "3.3" and gives 3.3.
-                    string xMayContainLocalCultureDelimeters = Convert.ToString(Expression).Replace(ExistingComma, NewDecimal).Replace(ExistingSingleQuotes, NewDecimal);
-                    // double.Parse throws FormatException when the rewritten text is still not a
-                    // number, so this branch can throw instead of returning false.
-                    double xUnknocerHowToConvert = double.Parse(xMayContainLocalCultureDelimeters, CultureInfo.InvariantCulture);
+                    // Single quotes are dropped as group separators. Commas are dropped when a dot is
+                    // present, otherwise each comma becomes a dot, before parsing with the invariant
+                    // culture. Example: "3,3" becomes "3.3" and gives 3.3.
+                    string xWithoutQuotes = Convert.ToString(Expression).Replace(ExistingSingleQuotes, "");
+                    string xMayContainLocalCultureDelimeters = xWithoutQuotes.Contains(NewDecimal) ? xWithoutQuotes.Replace(ExistingComma, "") : xWithoutQuotes.Replace(ExistingComma, NewDecimal);
+                    // When the rewritten text is still not a number, this branch returns false.
+                    double xUnknocerHowToConvert;
+                    bool xRewrittenParsed = double.TryParse(xMayContainLocalCultureDelimeters, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out xUnknocerHowToConvert);
                     // A rewritten value of exactly 0 is not accepted, so "0,0" returns (false, 0)
                     // here, while an empty string returns (true, 0) above.
-                    if (xUnknocerHowToConvert != 0)
+                    if (xRewrittenParsed && xUnknocerHowToConvert != 0)
                     {
                         Calculated = xUnknocerHowToConvert;
                         result = true;
