@@ -291,9 +291,9 @@ namespace GalroNia
                     break;
                 case "Buck-Boost":
                     string actualOperationMode;
-                    // A rail whose input equals its output is treated as Buck here, as is any rail
-                    // with NomVin above OutputVol.
-                    if (outputRailData.NomVin < outputRailData.OutputVol)
+                    // A rail whose input equals its output is treated as Boost here, like the
+                    // "_Boost" parameter rows read at equality.
+                    if (outputRailData.NomVin <= outputRailData.OutputVol)
                         actualOperationMode = "Boost";
                     else
                         actualOperationMode = "Buck";
