@@ -165,11 +165,13 @@ namespace GalroNia
                 // folder does not exist.
                 tempFile.Directory.Create(); // If the directory already exists, this method does nothing.
 
+                bool isCopied = false;
                 try
                 {
                     // Overwrite is on, so every Excel tool shares the one TempXLS.xls and each
                     // launch replaces the previous copy.
                     System.IO.File.Copy(stringToCheck, tempStringToCheck, true);
+                    isCopied = true;
                 }
                 catch (Exception excepError)
                 {
@@ -180,8 +182,10 @@ namespace GalroNia
                 {
 
                     // The temp copy is opened through the shell's file association, so Excel is
-                    // launched by whatever handles .xls.
-                    System.Diagnostics.Process.Start(tempStringToCheck);
+                    // launched by whatever handles .xls. A failed copy leaves an earlier tool's
+                    // workbook there, so nothing is opened then.
+                    if (isCopied)
+                        System.Diagnostics.Process.Start(tempStringToCheck);
 
                
                 }
@@ -225,12 +229,13 @@ namespace GalroNia
                     // Process save file dialog box results 
                     if (result == true)
                     {
-                        // The bundled schematic itself is opened, not a file at the path chosen in
-                        // the dialog.
-                        string stringToOpen = AppDomain.CurrentDomain.BaseDirectory + "Program Resources\\Toolbox\\" + File + "\\" + FileName;
+                        // The bundled schematic is copied to the path chosen in the dialog, and
+                        // that copy is opened.
+                        string stringToOpen = saveFileDialog.FileName;
                         try
                         {
 
+                            System.IO.File.Copy(AppDomain.CurrentDomain.BaseDirectory + "Program Resources\\Toolbox\\" + File + "\\" + FileName, stringToOpen, true);
                             System.Diagnostics.Process.Start(stringToOpen);
 
 
