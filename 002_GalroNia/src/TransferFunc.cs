@@ -86,7 +86,7 @@ namespace GalroNia
             Complex Zocfx = Zocf(freq, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf);
             // Resistive load Vo/Io. A zero current makes it infinite.
             double RL = Vo / Io;
-            Complex result = (Zocfx * RL) / (Zocfx + RL);
+            Complex result = (Io == 0) ? Zocfx : (Zocfx * RL) / (Zocfx + RL);
             return result;
         }
         /////////////////////////////////////
@@ -1174,7 +1174,7 @@ namespace GalroNia
             Complex Gid_result = 0;
 
             double La = Lo / NPh;
-            Complex An = (1 / YoBoost(Vo, Io));
+            Complex An = (Io == 0) ? 10000000 : (1 / YoBoost(Vo, Io));
             // Bn is the usual discontinuous-mode parameter 2L/(R·T), with La = Lo/NPh as the
             // combined inductance of the phases. The boost runs discontinuous when this parameter
             // is below D·(1 − D)², where D is the loss-adjusted duty X.
@@ -1843,7 +1843,7 @@ namespace GalroNia
         {
             // Calculating Zout
             double La = Lo / NPh;
-            Complex An = (1 / YoBoost(Vo, Io));
+            Complex An = (Io == 0) ? 10000000 : (1 / YoBoost(Vo, Io));
             Complex Bn = 2 * La * Fs / An;
             Complex Bon = Vo / Vin;
             Complex Toff = Complex.Sqrt(Bn * (Complex.Pow(2 * Bon - 1, 2) - 1)) / 2;
