@@ -249,7 +249,7 @@ DependencyProperty.Register("buttonOkPressed", typeof(bool), typeof(EditAxesPref
             double calcResult;
 
             calculable = double.TryParse(Convert.ToString(Expression),
-                        System.Globalization.NumberStyles.Any,
+                        System.Globalization.NumberStyles.Any & ~System.Globalization.NumberStyles.AllowThousands,
                         CultureInfo.GetCultureInfo(cultureInfo), out calcResult);
             if (calculable == false)
             {
