@@ -286,7 +286,10 @@ namespace PellaRen
                     // appended.
                     if (wire.StartWires[0].Polyline.Points[wire.StartWires[0].Polyline.Points.Count - 2].X == wire.StartWires[1].Polyline.Points[1].X ||
                     wire.StartWires[0].Polyline.Points[wire.StartWires[0].Polyline.Points.Count - 2].Y == wire.StartWires[1].Polyline.Points[1].Y)
+                    {
                         wire.StartWires[0].Polyline.Points.RemoveAt(wire.StartWires[0].Polyline.Points.Count - 1);
+                        wire.StartWires[0].points.RemoveAt(wire.StartWires[0].points.Count - 1);
+                    }
 
                     // Starts at 1 because point 0 of the second wire is the junction, which is
                     // already in the first wire.
@@ -338,7 +341,10 @@ namespace PellaRen
 
                     if (wire.EndWires[0].Polyline.Points[wire.EndWires[0].Polyline.Points.Count - 2].X == wire.EndWires[1].Polyline.Points[1].X ||
                     wire.EndWires[0].Polyline.Points[wire.EndWires[0].Polyline.Points.Count - 2].Y == wire.EndWires[1].Polyline.Points[1].Y)
+                    {
                         wire.EndWires[0].Polyline.Points.RemoveAt(wire.EndWires[0].Polyline.Points.Count - 1);
+                        wire.EndWires[0].points.RemoveAt(wire.EndWires[0].points.Count - 1);
+                    }
 
                     for (i = 1; i < wire.EndWires[1].Polyline.Points.Count; i++)
                     {
