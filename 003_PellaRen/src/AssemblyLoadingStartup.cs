@@ -35,7 +35,7 @@ namespace PellaRen
             // "Xceed.Wpf.Toolkit.dll"; a non-invariant culture adds a folder prefix such as
             // "de\Xceed.Wpf.Toolkit.dll".
             string path = assemblyName.Name + ".dll";
-            if (assemblyName.CultureInfo.Equals(System.Globalization.CultureInfo.InvariantCulture) == false)
+            if (assemblyName.CultureInfo != null && assemblyName.CultureInfo.Equals(System.Globalization.CultureInfo.InvariantCulture) == false)
             {
                 path = String.Format(@"{0}\{1}", assemblyName.CultureInfo, path);
             }
