@@ -130,9 +130,8 @@ namespace PellaRen
                 bool resetWire = true;
                 while(resetWire)
                 {
-                    // When the survivor is no longer on the canvas, i is advanced and the next
-                    // pair is tried with the same w1. This runs past the end of wireMerge1 if the
-                    // last survivor is missing.
+                    // When the survivor is no longer on the canvas, it was already joined into an
+                    // earlier survivor together with its partner, so this pair is skipped.
                     if (tab.systemCanvas.Children.Contains(wireMerge1[i]))
                     {
                         MainWindow.debugWrite("\t\t" + w1.SubType + " " + w1.ID + "\r\n");
@@ -252,7 +251,7 @@ namespace PellaRen
                         }
                     }
                     else
-                        i++;
+                        resetWire = false;
                 }
             }
 
@@ -423,30 +422,32 @@ namespace PellaRen
             }
 
             // Splits each merged survivor back apart. If w1 was itself a survivor whose partner is
-            // off canvas, the walk moves to the last wire in that chain still off the canvas
-            // before trimming.
+            // off canvas, the walk moves to the last wire in that chain not yet split off, so the
+            // chain is trimmed from its far end back to wireMerge2[i].
             for (int i = 0; i < wireMerge1.Count; i++)
             {
                 Wire w1 = wireMerge2[i];
+                List<Wire> unmerged = new List<Wire>();
 
                 MainWindow.debugWrite("\tUnmerge Wires\r\n\t\t" + wireMerge1[i].SubType + " " + wireMerge1[i].ID + "\r\n");
 
                 bool resetWire = true;
                 while(resetWire)
                 {
+                    w1 = wireMerge2[i];
                     if (wireMerge1.Contains(w1) && !tab.systemCanvas.Children.Contains(w1))
                     {
                         while (wireMerge1.Contains(w1))
                         {
-                            if (!tab.systemCanvas.Children.Contains(wireMerge1[wireMerge1.IndexOf(w1)]))
+                            if (!tab.systemCanvas.Children.Contains(wireMerge2[wireMerge1.IndexOf(w1)]) && !unmerged.Contains(wireMerge2[wireMerge1.IndexOf(w1)]))
                             {
-                                w1 = wireMerge1[wireMerge1.IndexOf(w1)];
+                                w1 = wireMerge2[wireMerge1.IndexOf(w1)];
                             }
                             else
                                 break;
                         }
                     }
-                    else
+                    if (w1 == wireMerge2[i])
                         resetWire = false;
 
                     if (tab.systemCanvas.Children.Contains(wireMerge1[i]))
@@ -552,6 +553,7 @@ namespace PellaRen
                             wireMerge1[i].points.Add(p);
                         }
                     }
+                    unmerged.Add(w1);
                 }
             }
 
@@ -600,8 +602,7 @@ namespace PellaRen
         }
 
         /// <summary>
-        /// Repeats Execute, reusing the same newNet ID rather than allocating another. Unlike
-        /// Execute, absorbed merge wires are not skipped when clearing terminals.
+        /// Repeats Execute, reusing the same newNet ID rather than allocating another.
         /// </summary>
         public void Redo()
         {
@@ -628,7 +629,7 @@ namespace PellaRen
                         {
                             Wire w1 = (ee as Wire);
 
-                            if (!deleteWires.Contains(w1))
+                            if (!deleteWires.Contains(w1) && !wireMerge2.Contains(w1))
                             {
                                 if (w1.StartTerminal != null)
                                 {
@@ -683,8 +684,8 @@ namespace PellaRen
                 bool resetWire = true;
                 while (resetWire)
                 {
-                    // Unlike Execute, there is no branch that advances i here, so a survivor
-                    // missing from the canvas loops forever.
+                    // A survivor missing from the canvas was already joined into an earlier
+                    // survivor together with its partner, so the pair is skipped.
                     if (tab.systemCanvas.Children.Contains(wireMerge1[i]))
                     {
                         MainWindow.debugWrite("\t\t" + w1.SubType + " " + w1.ID + "\r\n");
@@ -786,6 +787,8 @@ namespace PellaRen
                             resetWire = false;
                         }
                     }
+                    else
+                        resetWire = false;
                 }
             }
 
