@@ -388,10 +388,12 @@ namespace PellaRen
                 // ActualHeight are valid before they are used for placement.
                 systemTab.systemCanvas.Measure(new Size(Double.PositiveInfinity, double.PositiveInfinity));
                 systemTab.systemCanvas.Arrange(new Rect(new Point(0, 0), new Size(systemTab.systemCanvas.DesiredSize.Width, systemTab.systemCanvas.DesiredSize.Height)));
-                Canvas.SetLeft(systemTab.addSymbol, minLeft * scale + (systemTab.systemCanvasScrollViewer.Width / scale - systemTab.addSymbol.ActualWidth) / 2);
-                // The footer is placed so that its bottom edge sits 850/scale below the current
-                // vertical offset.
-                Canvas.SetTop(systemTab.addSymbol, systemTab.systemCanvasScrollViewer.VerticalOffset + 850 / scale - systemTab.addSymbol.ActualHeight);
+                // The scroll offsets set above are in scaled units and take effect only at the next
+                // layout pass, so the view's canvas origin is worked out from them here.
+                Canvas.SetLeft(systemTab.addSymbol, Math.Max(0, Math.Min(horizontalCenter, minLeft * scale)) / scale + (systemTab.systemCanvasScrollViewer.Width / scale - systemTab.addSymbol.ActualWidth) / 2);
+                // The footer is placed so that its bottom edge sits 850/scale below the top of the
+                // view.
+                Canvas.SetTop(systemTab.addSymbol, Math.Max(0, Math.Min(verticalCenter, minTop * scale)) / scale + 850 / scale - systemTab.addSymbol.ActualHeight);
                 // The original background is kept so it can be restored once printing finishes.
                 System.Windows.Media.Brush normalBackground = print.Background;
                 print.Background = System.Windows.Media.Brushes.White;
