@@ -36,16 +36,12 @@ namespace PellaRen
                 // separator character, so index 7 skips both.
                 if (CheckVersion(LinesInFile[0].Substring(7, LinesInFile[0].Length - 7)))
                 {
-                    // Header lines are dropped while their first seven characters match a known
-                    // tag; each tag is six characters, so the seventh character is part of the
-                    // match.
-                    while (HeaderTags.Contains(LinesInFile[0].Substring(0, 7)))
+                    // Header lines are dropped while their first six characters match a known
+                    // tag; each tag is six characters.
+                    while (LinesInFile[0].Length >= 6 && HeaderTags.Contains(LinesInFile[0].Substring(0, 6)))
                     {
                         LinesInFile.RemoveAt(0);
                     }
-                    // One further line after the last recognised header tag is discarded before
-                    // part data begins.
-                    LinesInFile.RemoveAt(0);
                     // Existing tabs are cleared only once the version check passes, so an
                     // unsupported file leaves the current design on screen.
                     SystemTabs.Items.Clear();
@@ -171,9 +167,9 @@ namespace PellaRen
 
                         //Get file name without extension
                         string fileNameWithoutExtension = filePath.Remove(0, filePath.LastIndexOf("\\") + 1);
-                        // IndexOf returns -1 if ".ltp2" is absent, which makes Remove throw, so
-                        // this relies on the dialog filter.
-                        fileNameWithoutExtension = fileNameWithoutExtension.Remove(fileNameWithoutExtension.IndexOf(".ltp2"), 5);
+                        // The dialog filter also accepts an upper-case extension.
+                        int extensionIndex = fileNameWithoutExtension.LastIndexOf(".ltp2", StringComparison.OrdinalIgnoreCase);
+                        if (extensionIndex >= 0) fileNameWithoutExtension = fileNameWithoutExtension.Remove(extensionIndex, 5);
                         Title = windowTitle + " - [" + fileNameWithoutExtension + ".ltp2]";
 
                         Stream Loadfile;
@@ -202,6 +198,7 @@ namespace PellaRen
                             {
                                 SystemTabs.Items.Clear();
                                 LoadLTP2Parts(null, contentStrings);
+                                saveIsCurrent = true;
                             }
                         }
 
@@ -274,9 +271,6 @@ namespace PellaRen
                 // The first tab is selected only when more than one tab exists.
                 SystemTabs.SelectedIndex = 0;
             }
-
-            // The design is marked saved even if the user cancelled or the file was rejected.
-            saveIsCurrent = true;
         }
 
         /// <summary>
