@@ -385,10 +385,10 @@ namespace PellaRen
                     else PellaRen.Properties.Settings.Default.NetColor = adjustedColor;
                 }
 
-                // Save and Upgrade run once per tab, after that tab's nine colours have been
-                // handled.
+                // Save runs once per tab, after that tab's nine colours have been handled. Upgrade
+                // runs only while the Updated setting is set.
                 PellaRen.Properties.Settings.Default.Save();
-                PellaRen.Properties.Settings.Default.Upgrade();
+                if (PellaRen.Properties.Settings.Default.Updated) PellaRen.Properties.Settings.Default.Upgrade();
             }
         }
 
@@ -522,7 +522,8 @@ namespace PellaRen
                     if (filePath != "")
                     {
                         string fileName = filePath.Remove(0, filePath.LastIndexOf("\\") + 1);
-                        fileName = fileName.Remove(fileName.IndexOf(".ltp3"), 5);
+                        int extensionIndex = fileName.LastIndexOf(".ltp3", StringComparison.OrdinalIgnoreCase);
+                        if (extensionIndex >= 0) fileName = fileName.Remove(extensionIndex, 5);
                         this.Title = windowTitle + " - [" + fileName + ".ltp3]";
                     }
 
