@@ -73,9 +73,9 @@ namespace PellaRen {
                     // at both ends keeps its old route and stays on the canvas.
                     if (wires[i].StartTerminal == null || wires[i].EndTerminal == null) {
 
-                        // If neither end has a terminal this stays a fresh Terminal, which is then
+                        // If neither end has a terminal this stays null, and no terminal is
                         // copied onto the neighbours' empty terminal slots.
-                        Terminal connectingTerminal = new Terminal();
+                        Terminal connectingTerminal = null;
                         if (wires[i].StartTerminal != null) {
                             connectingTerminal = wires[i].StartTerminal;
                         } else if (wires[i].EndTerminal != null) {
@@ -281,7 +281,7 @@ namespace PellaRen {
                     // wire removed from the canvas and can rebuild its links.
                     if (wires[i].StartTerminal == null || wires[i].EndTerminal == null) {
 
-                        Terminal connectingTerminal = new Terminal();
+                        Terminal connectingTerminal = null;
                         if (wires[i].StartTerminal != null) {
                             connectingTerminal = wires[i].StartTerminal;
                         } else if (wires[i].EndTerminal != null) {
