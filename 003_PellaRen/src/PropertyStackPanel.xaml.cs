@@ -247,7 +247,7 @@ namespace PellaRen
                             Terminal t = part.OutputTerminals.Children[0] as Terminal;
                             if ((tb.Text.Length != 0 && tb.Text != t.vDropout.ToString()) && okay)
                             {
-                                ChangeProperty cp = new ChangeProperty(tab, part, null, sender);
+                                ChangeProperty cp = new ChangeProperty(tab, null, t, sender);
                                 tab.undoRedoStack.Execute(cp);
                                 tab.UpdateUndoRedoButtons();
                             }
