@@ -243,6 +243,8 @@ namespace PellaRen {
                     newBuie.Line.Y2 = p2new.Y;
                     newBuie.p1 = p1new;
                     newBuie.p2 = p2new;
+                    newBuie.left = leftnew;
+                    newBuie.top = topnew;
                     newBuie.AdjustCaps(newBuie.startCap, newBuie.endCap, newBuie.thickness);
                 } else if (newBuie.SubType == SubType.Label) {
                     Canvas.SetLeft(newBuie, leftnew);
@@ -258,6 +260,8 @@ namespace PellaRen {
                     Canvas.SetTop(newBuie, topnew);
                     newBuie.Rectangle.Width = p1new.X;
                     newBuie.Rectangle.Height = p1new.Y;
+                    newBuie.left = leftnew;
+                    newBuie.top = topnew;
                 }
             }               
         } //End Redo
