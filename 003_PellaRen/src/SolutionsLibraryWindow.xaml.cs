@@ -383,12 +383,12 @@ namespace PellaRen
                     }
                     else if (e.Column.Header.ToString() == "Solution Name")
                     {
-                        // A rename is applied only when the name actually changes and no template
-                        // with the new name exists. Otherwise the cell is set back to the old name
-                        // and neither the file nor the database is touched.
+                        // A rename is applied only when the name actually changes, is a valid name
+                        // and no template with the new name exists. Otherwise the cell is set back
+                        // to the old name and neither the file nor the database is touched.
                         if (currentUserSolution != textEdited)
                         {
-                            if (!File.Exists(selectedSolutionPath + textEdited + ".ltp3t"))
+                            if (CheckStringEntry(textEdited, "Solution Name").Item1 && !File.Exists(selectedSolutionPath + textEdited + ".ltp3t"))
                             {
                                 solutionFileString = solutionFileString.Remove(solutionFileString.IndexOf("<SolN> ") + 7, solutionFileString.IndexOf("\r\n", solutionFileString.IndexOf("<SolN> ") + 7) - solutionFileString.IndexOf("<SolN> ") - 7);
                                 solutionFileString = solutionFileString.Insert(solutionFileString.IndexOf("<SolN> ") + 7, textEdited);
@@ -489,6 +489,7 @@ namespace PellaRen
                     {
                         String changedSolutionPath = selectedSolutionPath + textEdited + ".ltp3t";
                         File.Move(solutionFilePath, changedSolutionPath);
+                        currentUserSolution = textEdited;
 
 
 
@@ -659,7 +660,9 @@ namespace PellaRen
 
                 // The template file name is the solution name plus ".ltp3t". This is how the open,
                 // edit, delete and share paths find it again.
-                mainWindow.Save((savingSolutionPath + solutionName + ".ltp3t"), metaData);
+                if (Complete) {
+                    mainWindow.Save((savingSolutionPath + solutionName + ".ltp3t"), metaData);
+                }
             }
             return Complete;
         }
@@ -732,10 +735,12 @@ namespace PellaRen
                         DateTime Date = DateTime.Now.Date;
 
 
-                        // Only the first 12 lines are examined. Each must be at least 6 characters
-                        // long, and a file with fewer than 12 lines makes the index go out of
-                        // range. Tags can be in any order within those lines.
-                        for (int i = 0; i < 12; i++) {
+                        // Only the first 12 lines are examined, and lines too short to hold a tag
+                        // and value are skipped. Tags can be in any order within those lines.
+                        for (int i = 0; i < 12 && i < metaData.Count; i++) {
+                            if (metaData[i].Length < 7) {
+                                continue;
+                            }
                             if (metaData[i].Substring(0, 6) == "<Grop>") {
                                 GroupParam = metaData[i].Substring(7, metaData[i].Length - 7);
                             }
@@ -822,8 +827,9 @@ namespace PellaRen
                 if (validInput) {
                     // The delete runs with overwrite set to true so it does not refresh. A refresh
                     // would clear the inputs the save is about to read.
-                    deleteUserSolution(selectedSolution, true);
-                    this.saveToUserSolutionsButton_Click(sender, e);
+                    if (deleteUserSolution(selectedSolution, true)) {
+                        this.saveToUserSolutionsButton_Click(sender, e);
+                    }
                 }
 
             }
