@@ -104,11 +104,18 @@ namespace PellaRen
                 p1.X = TextBlock.Width;
                 p1.Y = TextBlock.Height;
 
-                thickness = TextBlock.FontSize;
+                thickness = s.TextBlock.FontSize;
+                TextBox.FontSize = thickness;
+                TextBlock.FontSize = thickness;
             }
             else if (s.SubType == SubType.Line)
             {
                 SubType = SubType.Line;
+
+                color = s.color;
+                thickness = s.thickness;
+                startCap = s.startCap;
+                endCap = s.endCap;
 
                 Line.Visibility = Visibility.Visible;
                 Line.Stroke = s.Line.Stroke;
@@ -126,6 +133,9 @@ namespace PellaRen
             else if (s.SubType == SubType.Rectangle)
             {
                 this.SubType = SubType.Rectangle;
+
+                color = s.color;
+                thickness = s.thickness;
 
                 Rectangle.Visibility = Visibility.Visible;
                 Rectangle.Stroke = s.Rectangle.Stroke;
