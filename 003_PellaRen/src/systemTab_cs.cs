@@ -893,6 +893,8 @@ namespace PellaRen
               foreach (BasePart modifiedPart in removedThisPass)
               {
                 modifiedPart.TextBlockPowerLoss.Text = "";
+                if (modifiedPart.SubType == SubType.LDO)
+                  modifiedPart.TextBlockEfficiency.Text = "";
                 foreach (Terminal term in modifiedPart.OutputTerminals.Children)
                 {
                   if (modifiedPart.TextBlockPowerLoss.Text != "")
@@ -901,7 +903,8 @@ namespace PellaRen
                   }
                   if (modifiedPart.SubType == SubType.Converter)
                   {
-                    modifiedPart.TextBlockPowerLoss.Text += "Loss" + term.terminalNumber.ToString() + "=" + Math.Abs(Math.Round(term.voltage * term.current * (100 - term.effNom) / (term.effNom), 2)).ToString() + "W";
+                    var eff = term.effType ? term.effPeak : term.effNom;
+                    modifiedPart.TextBlockPowerLoss.Text += "Loss" + term.terminalNumber.ToString() + "=" + Math.Abs(Math.Round(term.voltage * term.current * (100 - eff) / (eff), 2)).ToString() + "W";
                   }
                   else if (modifiedPart.SubType == SubType.LDO)
                   {
@@ -910,7 +913,8 @@ namespace PellaRen
                       modifiedPart.TextBlockEfficiency.Text += "\r\n";
                     }
                     double myVin = (modifiedPart.InputTerminals.Children[0] as Terminal).voltage;
-                    totalPowerLoss += Math.Abs((myVin - term.voltage) * term.current);
+                    if (!double.IsNaN(myVin))
+                      totalPowerLoss += Math.Abs((myVin - term.voltage) * term.current);
                     modifiedPart.TextBlockPowerLoss.Text += "Loss" + term.terminalNumber.ToString() + "=" + Math.Abs(Math.Round((myVin - term.voltage) * term.current, 2)).ToString() + "W";
                     modifiedPart.TextBlockEfficiency.Text += "Eff" + term.terminalNumber.ToString() + "=" + Math.Round(term.voltage * 100 / myVin, 2) + "%";
                   }
