@@ -455,6 +455,7 @@ namespace PellaRen {
 							if (lo.ID == this.ID2) {
 								ld = ui as Load;
 								ld.NetID = null;
+								ld.ChildrenID.RemoveAll(id => net.WireSeriesID.Contains(id));
 								break;
 							}
 						}
@@ -464,6 +465,7 @@ namespace PellaRen {
 							if (po.ID == this.ID2) {
 								pw = ui as Power;
 								pw.NetID = null;
+								pw.ChildrenID.RemoveAll(id => net.WireSeriesID.Contains(id));
 								break;
 							}
 						}
@@ -573,9 +575,9 @@ namespace PellaRen {
 					// entries of WireSeries. Example: 7 wires in the net and a 4-point path give
 					// index 7 - 3 = 4, so wires 4, 5 and 6 are the ones this command drew.
 					int index = net.WireSeries.Count - (Ptlist.Count - 1);
-					// The scan begins at index + 1, so the first new wire is not checked here.
+					// The scan begins at index, so every new wire is checked here.
 					// Only the ChildrenID of the part already in the net is pruned.
-					for(int i = index + 1; i < this.net.WireSeries.Count; i ++) {
+					for(int i = index; i < this.net.WireSeries.Count; i ++) {
 
 						foreach(FrameworkElement ui in designCanvas.Children) {
 							if (ID1.Contains("Load")) {
@@ -768,7 +770,7 @@ namespace PellaRen {
 						}
 					}
 					int index = net.WireSeries.Count - (Ptlist.Count - 1);
-					for(int i = index + 1; i < this.net.WireSeries.Count; i ++) {
+					for(int i = index; i < this.net.WireSeries.Count; i ++) {
 						foreach(FrameworkElement ui in designCanvas.Children) {
 							if (ID2.Contains("Load")) {
 								if (ui.Name.Contains("LoadControl")) {
