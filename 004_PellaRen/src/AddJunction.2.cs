@@ -811,6 +811,10 @@ namespace PellaRen
 
 
                                 designCanvas.Children.Add(new_wire2);
+                                if (!new_Net.WireSeries.Contains(new_wire2))
+                                    new_Net.WireSeries.Add(new_wire2);
+                                if (!new_Net.WireSeriesID.Contains(new_wire2.ID))
+                                    new_Net.WireSeriesID.Add(new_wire2.ID);
                                 if(!ID1.Contains("Wire")&&!net.PartIDList.Contains(ID1))
                                     net.PartIDList.Add(ID1);
 
@@ -956,6 +960,8 @@ namespace PellaRen
                                 wire1.DrawWire();
                                 temp_wire.DrawWire();
 
+                                if (Or_net != new_Net && designCanvas.Children.Contains(Or_net))
+                                    designCanvas.Children.Remove(Or_net);
                             }
                             else if(Ptlist.Count>2)
                             {
@@ -1428,7 +1434,7 @@ namespace PellaRen
 
                                 // The old net is taken off the canvas once all of its wires and
                                 // parts point to new_Net.
-                                if (designCanvas.Children.Contains(Or_net))
+                                if (Or_net != new_Net && designCanvas.Children.Contains(Or_net))
                                     designCanvas.Children.Remove(Or_net);
                             }
                         }
@@ -1702,7 +1708,8 @@ namespace PellaRen
 
                             // The old net is removed last, after its contents have moved into
                             // new_Net.
-                            designCanvas.Children.Remove(Or_net);
+                            if (Or_net != new_Net)
+                                designCanvas.Children.Remove(Or_net);
                         }
                         if(Ptlist.Count>2)
                         {
@@ -2048,7 +2055,8 @@ namespace PellaRen
                                 net.PartIDList.Add(ID1);
 
                             // The old net is removed once everything it held has moved to new_Net.
-                            designCanvas.Children.Remove(Or_net);
+                            if (Or_net != new_Net)
+                                designCanvas.Children.Remove(Or_net);
                         }
                     }
                 }
