@@ -169,7 +169,7 @@ namespace PellaRen
                                                 }
                                             si.OutputNetID = null;
                                         }
-                                        si.ChildrenID.Remove(si.ChildrenID[0]);
+                                        si.ChildrenID.Remove(wc3.ID);
                                         break;
                                     }
                                 }
@@ -210,7 +210,7 @@ namespace PellaRen
                                                 }
                                             ldo.OutputNetID = null;
                                         }
-                                        ldo.ChildrenID.Remove(ldo.ChildrenID[0]);
+                                        ldo.ChildrenID.Remove(wc3.ID);
                                         break;
                                     }
                                 }
@@ -251,7 +251,7 @@ namespace PellaRen
                                                 }
                                             rst.OutputNetID = null;
                                         }
-                                        rst.ChildrenID.Remove(rst.ChildrenID[0]);
+                                        rst.ChildrenID.Remove(wc3.ID);
                                         break;
                                     }
                                 }
@@ -323,7 +323,7 @@ namespace PellaRen
                                                 }
                                             dl.OutputNetID2 = null;
                                         }
-                                        dl.ChildrenID.Remove(dl.ChildrenID[0]);
+                                        dl.ChildrenID.Remove(wc3.ID);
                                         break;
                                     }
                                 }
@@ -364,7 +364,7 @@ namespace PellaRen
                                                 }
                                             cap.OutputNetID = null;
                                         }
-                                        cap.ChildrenID.Remove(cap.ChildrenID[0]);
+                                        cap.ChildrenID.Remove(wc3.ID);
                                         break;
                                     }
                                 }
@@ -415,6 +415,11 @@ namespace PellaRen
                                     {
                                         designCanvas.findDualByID(wc2.ChildrenID[i]).ChildrenID.Remove(wc2.ID);
                                         designCanvas.findDualByID(wc2.ChildrenID[i]).ChildrenID.Add(wc1.ID);
+                                    }
+                                    if (wc2.ChildrenID[i].Contains("Capacitor") && designCanvas.findCapacitorByID(wc2.ChildrenID[i]).ChildrenID.Contains(wc2.ID))
+                                    {
+                                        designCanvas.findCapacitorByID(wc2.ChildrenID[i]).ChildrenID.Remove(wc2.ID);
+                                        designCanvas.findCapacitorByID(wc2.ChildrenID[i]).ChildrenID.Add(wc1.ID);
                                     }
                                 }
                             }
@@ -813,6 +818,11 @@ namespace PellaRen
                                             break;
                                         }
                                     }
+                                for (int j = 0; j < wc3.ChildrenID.Count; j++)
+                                    if (wc3.ChildrenID[j].Contains("Wire") && designCanvas.findWireControlByID(wc3.ChildrenID[j]).NetId == dl.OutputNetID1 && !wc3.ChildrenID[j].Contains(wc1.ID))
+                                    {
+                                        wc2 = designCanvas.findWireControlByID(wc3.ChildrenID[j]);
+                                    }
                                 dl.OutputNetID1 = null;
                             }
                             if (ID1Terminal == "Out2")
@@ -827,6 +837,11 @@ namespace PellaRen
                                             wc3 = temp;
                                             break;
                                         }
+                                    }
+                                for (int j = 0; j < wc3.ChildrenID.Count; j++)
+                                    if (wc3.ChildrenID[j].Contains("Wire") && designCanvas.findWireControlByID(wc3.ChildrenID[j]).NetId == dl.OutputNetID2 && !wc3.ChildrenID[j].Contains(wc1.ID))
+                                    {
+                                        wc2 = designCanvas.findWireControlByID(wc3.ChildrenID[j]);
                                     }
                                 dl.OutputNetID2 = null;
                             }
@@ -903,9 +918,6 @@ namespace PellaRen
                     {
                         if (!directCon)
                         {
-                            // nc is the net the part belonged to before the join. It is looked up
-                            // through wc2.NetId.
-                            NetConnection nc = designCanvas.findNetConnectionByID(wc2.NetId);
 
                             //Find IsoPart node
                             foreach (FrameworkElement fe in designCanvas.Children)
@@ -1055,6 +1067,10 @@ namespace PellaRen
                                     }
                                 }
                             }
+
+                            // nc is the net the part belonged to before the join. It is looked up
+                            // through wc2.NetId, once wc2 has been found above.
+                            NetConnection nc = designCanvas.findNetConnectionByID(wc2.NetId);
 
                             //swap wc3 and wc1
                             //wc3 to wc1
@@ -1375,6 +1391,7 @@ namespace PellaRen
                             // For example, 5 points give 4 segments.
                             while(wl.Count < Ptlist.Count-1)
                             {
+                                int startCount = wl.Count;
                                 if(wl.Count == 2)
                                 {
                                     for (int i = 0; i < wl[0].ChildrenID.Count; i++)
@@ -1425,6 +1442,8 @@ namespace PellaRen
                                         }
                                     }
                                 }
+                                if (wl.Count == startCount)
+                                    break;
                             }
                         }
 
@@ -1617,6 +1636,7 @@ namespace PellaRen
                         // points.
                         while (wl.Count < Ptlist.Count - 1)
                         {
+                            int startCount = wl.Count;
                             if (wl.Count == 2)
                             {
                                 for (int i = 0; i < wl[0].ChildrenID.Count; i++)
@@ -1651,6 +1671,8 @@ namespace PellaRen
                                     }
                                 }
                             }
+                            if (wl.Count == startCount)
+                                break;
                         }
                     }
                     
