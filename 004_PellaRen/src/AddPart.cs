@@ -18,6 +18,7 @@ namespace PellaRen
     {
         private DesignCanvas _designCanvas;
         private UIElement _uiElement;
+        private List<UIElement> _removedHandles = new List<UIElement>();
 
         public DesignCanvas designCanvas
         {
@@ -62,6 +63,7 @@ namespace PellaRen
             // too.
             if (uiElement != null && designCanvas.Children.Contains(uiElement))
             {
+                _removedHandles.Clear();
                 designCanvas.Children.Remove(uiElement);
                 if (uiElement is LineArrow)
                 {
@@ -79,24 +81,24 @@ namespace PellaRen
                         // The cast assumes every child of the canvas is a FrameworkElement; any
                         // other child throws InvalidCastException here.
                         FrameworkElement findele = (FrameworkElement)findThumb;
-                        if(findele.Name.Contains(capa.Name) && findele.Name.Contains("_Start"))
+                        if(findele.Name.Contains(capa.Name + "_Start"))
                         {
                             begin = findele as Thumb;
                         }
-                        if (findele.Name.Contains(capa.Name) && findele.Name.Contains("_Mid"))
+                        if (findele.Name.Contains(capa.Name + "_Mid"))
                         {
                             mid = findele as Thumb;
                         }
-                        if (findele.Name.Contains(capa.Name) && findele.Name.Contains("_End"))
+                        if (findele.Name.Contains(capa.Name + "_End"))
                         {
                             end = findele as Thumb;
                         }
                     }
                     // Removal happens after the loop because changing Children while enumerating
                     // it would throw.
-                    designCanvas.Children.Remove(begin);
-                    designCanvas.Children.Remove(mid);
-                    designCanvas.Children.Remove(end);
+                    RemoveHandle(begin);
+                    RemoveHandle(mid);
+                    RemoveHandle(end);
                 }
 
                 // Rectangles use the same name-matching scheme, with "_RectDrag" for the move
@@ -110,17 +112,26 @@ namespace PellaRen
                     foreach (object findThumb in designCanvas.Children)
                     {
                         FrameworkElement findele = (FrameworkElement)findThumb;
-                        if (findele.Name.Contains(rect.Name) && findele.Name.Contains("_RectDrag"))
+                        if (findele.Name.Contains(rect.Name + "_RectDrag"))
                             dragThumb = findele as Thumb;
-                        else if (findele.Name.Contains(rect.Name) && findele.Name.Contains("_RectRsz"))
+                        else if (findele.Name.Contains(rect.Name + "_RectRsz"))
                             rszThumb = findele as Thumb;
                     }
-                    designCanvas.Children.Remove(dragThumb);
-                    designCanvas.Children.Remove(rszThumb);
+                    RemoveHandle(dragThumb);
+                    RemoveHandle(rszThumb);
 
                 }
             
             
+            }
+        }
+
+        private void RemoveHandle(Thumb handle)
+        {
+            if (handle != null && designCanvas.Children.Contains(handle))
+            {
+                designCanvas.Children.Remove(handle);
+                _removedHandles.Add(handle);
             }
         }
 
@@ -130,6 +141,12 @@ namespace PellaRen
             if (uiElement != null && !designCanvas.Children.Contains(uiElement))
             {
                 designCanvas.Children.Add(uiElement);
+                foreach (UIElement handle in _removedHandles)
+                {
+                    if (!designCanvas.Children.Contains(handle))
+                        designCanvas.Children.Add(handle);
+                }
+                _removedHandles.Clear();
             }
         }
 
