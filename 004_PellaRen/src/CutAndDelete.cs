@@ -53,6 +53,7 @@ namespace PellaRen
             set { gm = value; }
         }
         private int gn;
+        private NetConnection createdNet;
         public int deleteGrouping
         {//this is the grouping number, this is index that indicates which command go together
             get { return gn; }
@@ -256,10 +257,16 @@ namespace PellaRen
                 }
                 else if (part.ToString().Contains("Wire"))
                 {
-                    // Wires are only recorded for the child cleanup. Their net's wire lists are
-                    // not touched here.
+                    // Wires are recorded for the child cleanup and taken off their net's wire
+                    // lists.
                     WireControl item = part as WireControl;
                     listForReference.Add(item.ID.ToString());
+                    if (item.NetId != null)
+                    {
+                        foundNetConnection = designCanvas.findNetConnectionByID(item.NetId);
+                        foundNetConnection.WireSeries.Remove(item);
+                        foundNetConnection.WireSeriesID.Remove(item.ID);
+                    }
                 }
             }
             #endregion
@@ -485,6 +492,7 @@ namespace PellaRen
             #endregion
             #region not very necessary
             // where we change id here.
+            createdNet = null;
             if (netToUpdateList != null)
             {
                 // The new ID comes from the application-wide netIndex on the main window, which
@@ -493,7 +501,7 @@ namespace PellaRen
                 if (netToUpdateList.Count > 0)
                 {
                     NetConnection foundNet = new NetConnection();
-                    MainWindow win = new MainWindow();
+                    MainWindow win = null;
                     win = (MainWindow)System.Windows.Application.Current.MainWindow;
 
                     win.netIndex++;
@@ -665,8 +673,9 @@ namespace PellaRen
                             }
                         }
                         // The new net is put on the canvas only after every member is reassigned.
-                        // Undo later finds it through a wire's NetId and removes it.
+                        // Undo later finds it through the recorded reference and removes it.
                         designCanvas.Children.Add(newNet);
+                        createdNet = newNet;
                     }
                 }
             }
@@ -819,7 +828,7 @@ namespace PellaRen
             }
             #endregion
             #region 2.add the child revert
-            if (childrenToUpdateList != null)
+            if (childrenToUpdateList != null && deleteConnectedList != null)
             {
                 foreach (System.Windows.UIElement part in childrenToUpdateList)
                 {
@@ -1184,11 +1193,13 @@ namespace PellaRen
             #region 3.revert net id stuff
             if (netToUpdateList != null)
             {
-                // These default instances are replaced by the lookups below.
+                // The original net is replaced by the lookup below. The fresh net is the one
+                // Delete added to the canvas.
                 NetConnection foundNet = new NetConnection();
-                NetConnection newNet = new NetConnection();
-                // With an empty list, no net work is done, which mirrors Delete.
-                if (netToUpdateList.Count > 0)
+                NetConnection newNet = createdNet;
+                // With an empty list, or when Delete added no new net, no net work is done, which
+                // mirrors Delete.
+                if (netToUpdateList.Count > 0 && createdNet != null)
                 {
                     // Same rule as Delete: the first NetConnection in the list is taken as the
                     // original net to restore.
@@ -1197,21 +1208,6 @@ namespace PellaRen
                         if (part.ToString().Contains("NetConnection"))
                         {
                             foundNet = part as NetConnection;
-                            break;
-                        }
-                    }
-                    // Only the first wire is used to locate the fresh net. A
-                    // NullReferenceException follows if no wire's NetId resolves to a net.
-                    foreach (System.Windows.UIElement part in netToUpdateList)
-                    {
-                        System.Windows.UIElement updateItem = part;
-                        if (updateItem.ToString().Contains("Wire"))
-                        {
-                            WireControl item = updateItem as WireControl;
-                            // The fresh net is found through the NetId of the first wire in the
-                            // list, so the revert depends on that wire still carrying the ID that
-                            // Delete gave it.
-                            newNet = designCanvas.findNetConnectionByID(item.NetId);
                             break;
                         }
                     }
