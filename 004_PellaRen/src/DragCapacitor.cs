@@ -341,10 +341,10 @@ namespace PellaRen
                     if (Sert || nextwirechange)
                     {
                         // && binds tighter than ||. A vertical-cursor wire takes this path when
-                        // yoffset is 0. A horizontal-cursor wire takes it when either x offset is
-                        // 0. In both cases the endpoint touching a terminal is shifted and no new
-                        // wire is created.
-                        if (wire1.cursortype == Cursors.SizeNS && yoffset == 0 || wire1.cursortype == Cursors.SizeWE && (xoffset_input == 0 || xoffset_output == 0))//NS Offset = 0
+                        // yoffset is 0. A horizontal-cursor wire takes it when the x offset of the
+                        // terminal it touches is 0. In both cases the endpoint touching a terminal
+                        // is shifted and no new wire is created.
+                        if (wire1.cursortype == Cursors.SizeNS && yoffset == 0 || wire1.cursortype == Cursors.SizeWE && (wire1.FPoint == capacitor.OutputTerminalCoord || wire1.SPoint == capacitor.OutputTerminalCoord ? xoffset_output : xoffset_input) == 0)//NS Offset = 0
                         {
                             // Only the first endpoint that exactly equals an old terminal
                             // coordinate is moved. Output is tested before input.
@@ -379,7 +379,7 @@ namespace PellaRen
                             // incremented and wire2 takes "Wire" + the old counter value + 1.
                             // Example: with a counter of 7, the counter becomes 8 and the ID is
                             // "Wire8".
-                            MainWindow mw = new MainWindow();
+                            MainWindow mw;
                             mw = Application.Current.MainWindow as MainWindow;
                             i_temp = mw.wireIndex;
                             mw.wireIndex = mw.wireIndex + 1;
