@@ -389,8 +389,8 @@ namespace PellaRen
                     {
                         // A wire follows the block only when the drag does not bend it: a vertical
                         // wire (SizeNS) needs no vertical shift, and a horizontal wire (SizeWE)
-                        // needs at least one X offset of zero. Any other case splits the wire.
-                        if ((wire1_temp.cursortype == System.Windows.Input.Cursors.SizeNS && yoffset == 0) || (wire1_temp.cursortype == System.Windows.Input.Cursors.SizeWE && (xoffset_input == 0 || xoffset_output == 0)))
+                        // needs no X offset at the terminal it joins. Any other case splits the wire.
+                        if ((wire1_temp.cursortype == System.Windows.Input.Cursors.SizeNS && yoffset == 0) || (wire1_temp.cursortype == System.Windows.Input.Cursors.SizeWE && ((wire1_temp.FPoint == converter.OutputTerminalCoord || wire1_temp.SPoint == converter.OutputTerminalCoord) ? xoffset_output : xoffset_input) == 0))
                         {
                             //跟随移动
                             if (wire1_temp.FPoint == converter.OutputTerminalCoord)
@@ -431,7 +431,7 @@ namespace PellaRen
                             int t1 = 0;
                             // The ID counter lives on the application's main window. Example:
                             // wireIndex 7 gives the ID "Wire8" and leaves wireIndex at 8.
-                            MainWindow main_temp = new MainWindow();
+                            MainWindow main_temp;
                             main_temp = (MainWindow)(System.Windows.Application.Current.MainWindow as MainWindow);
                             t1 = main_temp.wireIndex;
                             main_temp.wireIndex = main_temp.wireIndex + 1;
