@@ -209,9 +209,9 @@ namespace PellaRen
                     {
                         // A wire is stretched in place only when the move runs along its own
                         // direction. A vertical (SizeNS) wire needs no vertical shift, and a
-                        // horizontal (SizeWE) wire needs no horizontal shift at one end. Any other
+                        // horizontal (SizeWE) wire needs no horizontal shift at the terminal it joins. Any other
                         // move would bend it, so the else branch splits it instead.
-                        if ((Wire.cursortype == System.Windows.Input.Cursors.SizeNS && yoffset == 0) || ((Wire.cursortype == System.Windows.Input.Cursors.SizeWE) && (xoffset_input == 0 || xoffset_output == 0)))
+                        if ((Wire.cursortype == System.Windows.Input.Cursors.SizeNS && yoffset == 0) || ((Wire.cursortype == System.Windows.Input.Cursors.SizeWE) && ((Wire.FPoint == DualControl.InputTerminalCoord || Wire.SPoint == DualControl.InputTerminalCoord) ? xoffset_input == 0 : xoffset_output == 0)))
                         {
 
                             // Only the first wire end that exactly equals a terminal's old
@@ -219,21 +219,21 @@ namespace PellaRen
                             // which end wins when several match.
                             if (Wire.FPoint == DualControl.OutputTerminalCoord1)
                             {
-                                Wire.FPoint = new Point(Wire.FPoint.X +xoffset_output, Wire.FPoint.Y + yoffset);
+                                Wire.FPoint = new Point(Wire.FPoint.X +xoffset_output, outputy1);
 
                             }
                             else if (Wire.SPoint == DualControl.OutputTerminalCoord1)
                             {
-                                Wire.SPoint = new Point(Wire.SPoint.X  + xoffset_output, Wire.SPoint.Y + yoffset);
+                                Wire.SPoint = new Point(Wire.SPoint.X  + xoffset_output, outputy1);
                             }
                             else if (Wire.FPoint == DualControl.OutputTerminalCoord2)
                             {
-                                Wire.FPoint = new Point(Wire.FPoint.X + xoffset_output, Wire.FPoint.Y  + yoffset);
+                                Wire.FPoint = new Point(Wire.FPoint.X + xoffset_output, outputy2);
 
                             }
                             else if (Wire.SPoint == DualControl.OutputTerminalCoord2)
                             {
-                                Wire.SPoint = new Point(Wire.SPoint.X + xoffset_output, Wire.SPoint.Y  + yoffset);
+                                Wire.SPoint = new Point(Wire.SPoint.X + xoffset_output, outputy2);
 
                             }
                             else if (Wire.FPoint == DualControl.InputTerminalCoord)
@@ -264,7 +264,7 @@ namespace PellaRen
                              // bumped here, so IDs stay unique across commands. The new ID is the
                              // old counter + 1; for example, a counter of 7 gives "Wire8" and
                              // leaves the counter at 8.
-                             MainWindow win = new MainWindow();
+                             MainWindow win;
                              win = System.Windows.Application.Current.MainWindow as MainWindow;
                              wireID = win.wireIndex;
                              win.wireIndex = win.wireIndex + 1;
@@ -538,12 +538,12 @@ namespace PellaRen
                                         // Output 2 follows the bottom edge, so on a resize it
                                         // moves twice as far as the input, which sits at half the
                                         // height. For example, growing the height by 40 moves the
-                                        // input by 20 and output 2 by 40. Doubling yoffset covers
-                                        // that. The doubled value then stays in place for the rest
-                                        // of the loop.
+                                        // input by 20 and output 2 by 40. Setting yoffset to output
+                                        // 2's own move covers that. That value then stays in place
+                                        // for the rest of the loop.
                                         if(DualControl.HeightBeforeResize != DualControl.HeightAfterResize)
                                         {
-                                            yoffset = yoffset * 2;
+                                            yoffset = Math.Round(Canvas.GetTop(DualControl) + (DualControl.Height - 50 - 30 - 5) - DualControl.OutputTerminalCoord2.Y, 3);
                                         }
 
                                         Wire.FPoint = new Point(Wire.FPoint.X + xoffset_output, Wire.FPoint.Y + yoffset);
@@ -564,7 +564,7 @@ namespace PellaRen
                                     {
                                         if(DualControl.HeightBeforeResize != DualControl.HeightAfterResize)
                                         {
-                                            yoffset = yoffset * 2;
+                                            yoffset = Math.Round(Canvas.GetTop(DualControl) + (DualControl.Height - 50 - 30 - 5) - DualControl.OutputTerminalCoord2.Y, 3);
                                         }
 
                                         Wire.SPoint = new Point(Wire.SPoint.X + xoffset_output, Wire.SPoint.Y + yoffset);
@@ -662,7 +662,7 @@ namespace PellaRen
                                     {
                                         if (DualControl.HeightBeforeResize != DualControl.HeightAfterResize)
                                         {
-                                            yoffset = yoffset * 2;
+                                            yoffset = Math.Round(Canvas.GetTop(DualControl) + (DualControl.Height - 50 - 30 - 5) - DualControl.OutputTerminalCoord2.Y, 3);
                                         }
 
                                         Wire.FPoint = new Point(Wire.FPoint.X + xoffset_output, Wire.FPoint.Y + yoffset);
@@ -683,7 +683,7 @@ namespace PellaRen
                                     {
                                         if (DualControl.HeightBeforeResize != DualControl.HeightAfterResize)
                                         {
-                                            yoffset = yoffset * 2;
+                                            yoffset = Math.Round(Canvas.GetTop(DualControl) + (DualControl.Height - 50 - 30 - 5) - DualControl.OutputTerminalCoord2.Y, 3);
                                         }
                                         Wire.SPoint = new Point(Wire.SPoint.X + xoffset_output, Wire.SPoint.Y + yoffset);
                                         if (Wire.FPoint == middleWire.FPoint)
