@@ -280,7 +280,7 @@ namespace PellaRen
                     {
                         //the if loop that handles wires without any other wires attached
                         // y is unchanged - moving on x
-                        if ((w.cursortype == Cursors.SizeNS && yoffset == 0) || (w.cursortype == Cursors.SizeWE && (xoffset_input == 0 || xoffset_output == 0)))
+                        if ((w.cursortype == Cursors.SizeNS && yoffset == 0) || (w.cursortype == Cursors.SizeWE && ((xoffset_input == 0 && (w.FPoint == ldo.InputTerminalCoord || w.SPoint == ldo.InputTerminalCoord)) || (xoffset_output == 0 && (w.FPoint == ldo.OutputTerminalCoord || w.SPoint == ldo.OutputTerminalCoord)))))
                         {
 
                             // change node coordinates, don't create a new wire, can just change points of current wire
@@ -314,7 +314,7 @@ namespace PellaRen
                             // The counter is advanced before the ID is built, so the ID is the old
                             // counter value plus one. For example, wireIndex 7 gives "Wire8" and
                             // leaves the counter at 8.
-                            MainWindow mainWindow = new MainWindow();
+                            MainWindow mainWindow;
                             mainWindow = Application.Current.MainWindow as MainWindow;
                             x = mainWindow.wireIndex;
                             mainWindow.wireIndex = mainWindow.wireIndex + 1;
