@@ -193,6 +193,7 @@ namespace PellaRen
             {
                 WireControl Wire = new WireControl();
                 WireControl Wire2 = new WireControl();
+                List<WireControl> newWires = new List<WireControl>();
                 foreach (FrameworkElement elements in designCanvas.Children)
                 {
                     if (elements.Name.Contains("Wire"))
@@ -249,12 +250,14 @@ namespace PellaRen
                                     // new terminal.
                                     NetConnection net = designCanvas.findNetConnectionByID(Wire.NetId);
 
+                                    Wire2 = new WireControl();
+                                    newWires.Add(Wire2);
                                     Wire2.ChildrenID = new List<string>();
                                     int ind = 0;
                                     // The new wire number comes from the main window's shared
                                     // counter, which is advanced here so later wires get different
                                     // IDs; the ID is the old counter plus one.
-                                    MainWindow mw = new MainWindow();
+                                    MainWindow mw;
                                     mw = System.Windows.Application.Current.MainWindow as MainWindow;
                                     ind = mw.wireIndex;
                                     mw.wireIndex = mw.wireIndex + 1;
@@ -336,9 +339,9 @@ namespace PellaRen
                     }
                 }
                 // The new segment is added to the canvas after the loop, because adding to
-                // Children while the foreach is still walking it would throw. A single Wire2
-                // object is reused for every wire in this pass.
-                if (Wire2.ID != null) designCanvas.Children.Add(Wire2);
+                // Children while the foreach is still walking it would throw. Each split wire
+                // gets its own new segment in this pass.
+                foreach (WireControl newWire in newWires) designCanvas.Children.Add(newWire);
             }
             // This runs whether or not any wire was touched, so the next drag, undo or redo
             // measures its offsets from this point.
