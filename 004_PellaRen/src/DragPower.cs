@@ -139,11 +139,11 @@ namespace PellaRen
             yoffset = Math.Round(yoffset, 3);
             if (power.ChildrenID.Count != 0)
             {
-                // A single wire_new is shared across the loop; if several attached wires take the
-                // new-segment branch, each overwrites the same object and only one segment is
-                // added to the canvas.
+                // Each attached wire that takes the new-segment branch gets its own wire_new;
+                // all inserted segments are collected and added to the canvas after the loop.
                 WireControl wire_old = new WireControl();
                 WireControl wire_new = new WireControl();
+                List<WireControl> newWires = new List<WireControl>();
                 foreach (FrameworkElement child in designCanvas.Children)
                 {
                     if (child.Name.Contains("Wire"))
@@ -213,9 +213,10 @@ namespace PellaRen
                                     // The new ID comes from the main window's counter, which is
                                     // incremented here, so each inserted segment takes the next
                                     // free number.
+                                    wire_new = new WireControl();
                                     wire_new.ChildrenID = new List<string>();
                                     int wireIndex = 0;
-                                    MainWindow mw = new MainWindow();
+                                    MainWindow mw;
                                     mw = System.Windows.Application.Current.MainWindow as MainWindow;
                                     wireIndex = (mw).wireIndex;
                                     (mw).wireIndex++;
@@ -297,6 +298,7 @@ namespace PellaRen
                                         net.WireSeries.Add(wire_new);
                                     if (!net.WireSeriesID.Contains(wire_new.ID))
                                         net.WireSeriesID.Add(wire_new.ID);
+                                    newWires.Add(wire_new);
 
                                 }
 
@@ -305,10 +307,10 @@ namespace PellaRen
                         }
                     }
                 }
-                // wire_new.ID is set only when a segment was actually inserted, so a freshly
-                // constructed placeholder never reaches the canvas.
-                if(wire_new.ID!=null)
-                    designCanvas.Children.Add(wire_new);
+                // Only segments actually inserted are collected, so a freshly constructed
+                // placeholder never reaches the canvas.
+                foreach (WireControl added in newWires)
+                    designCanvas.Children.Add(added);
                
             }
             // Stored last, after all wires have been compared against the previous terminal point;
