@@ -403,9 +403,9 @@ namespace PellaRen
           {
             // A wire may simply slide its end only when the move keeps it straight: a
             // vertical-cursor wire needs no vertical change, a horizontal-cursor wire needs no
-            // change at one terminal. Otherwise a new segment is inserted to keep the path
+            // change at the terminal it joins. Otherwise a new segment is inserted to keep the path
             // orthogonal.
-            if ((Wire.cursortype == Cursors.SizeNS && yoffset == 0) || (Wire.cursortype == Cursors.SizeWE && (xoffset_input == 0 || xoffset_output == 0)))
+            if ((Wire.cursortype == Cursors.SizeNS && yoffset == 0) || (Wire.cursortype == Cursors.SizeWE && ((Wire.FPoint == resistor.OutputTerminalCoord || Wire.SPoint == resistor.OutputTerminalCoord) ? xoffset_output : xoffset_input) == 0))
             {
               // The output terminal is tested first and the branches are exclusive, so a wire end
               // that matches a terminal moves by exactly one terminal's offset.
@@ -444,7 +444,7 @@ namespace PellaRen
               // The wire counter lives on the application's main window, so every new wire ID
               // comes from that shared counter and the counter is advanced before the ID is built.
               // Example: wireIndex 7 yields "Wire8" and leaves the counter at 8.
-              MainWindow _p = new MainWindow();
+              MainWindow _p;
               _p = System.Windows.Application.Current.MainWindow as MainWindow;
               MaxwireIndex = _p.wireIndex;
               _p.wireIndex = _p.wireIndex + 1;
