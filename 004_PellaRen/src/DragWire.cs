@@ -125,7 +125,7 @@ namespace PellaRen
         // Undo shifts by the negated drag distance measured from the position before the drag.
         // Example: FPointB4Drag.Y 100 and mouse Y 140 give temp -40, moving everything back up by
         // 40.
-        temp = (mouselocation.Y - tempwire.FPointB4Drag.Y) * -1;
+        temp = (mouselocation.Y - fpoint1.Y) * -1;
         // Gathers the dragged wire and every wire reachable through children with the same cursor
         // type; these move as one straight run.
         IDlist = SimilarWireList(tempwire, IDlist, designCanvas);
@@ -200,7 +200,7 @@ namespace PellaRen
       if (tempwire.cursortype == Cursors.SizeWE)
       {
         double temp;
-        temp = (mouselocation.X - tempwire.FPointB4Drag.X) * -1;
+        temp = (mouselocation.X - fpoint1.X) * -1;
         NodeList = SimilarWireList(tempwire, NodeList, designCanvas);
         foreach (string wireid in NodeList)
         {
