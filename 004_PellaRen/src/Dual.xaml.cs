@@ -22,7 +22,7 @@ namespace PellaRen
         /// Used only for its lengthMetric in DualControlPartBinding; cursor, snapping and tabs go
         /// through MW.
         /// </summary>
-        MainWindow mainWindow = new MainWindow();
+        MainWindow mainWindow = Application.Current.MainWindow as MainWindow ?? new MainWindow();
         /// <summary>
         /// Creates the block with both outputs enabled and nominal efficiency selected for both.
         /// Labels start from the dependency-property defaults: "0V, 0A" for the input, and "2.5V,
@@ -183,7 +183,7 @@ namespace PellaRen
                 _textbinding.Path = new PropertyPath("Text");
 
                 LText.SetBinding(TextBox.TextProperty, _textbinding); //Binding textbox value to "LText"
-                ConverterName = LText.ToString(); //Assign value to partname
+                ConverterName = LText.Text; //Assign value to partname
                 DualControlComment = CCPW.CommentBox.Text;
 
                 try
@@ -434,6 +434,8 @@ namespace PellaRen
                     // handled by the culture alone.
                     temp = CCPW.Solution_x.Text.ToString();
                     SolutionX = Convert.ToDouble(temp);
+                    if (mainWindow.lengthMetric == "mm")
+                        SolutionX = SolutionX / 25.4;
                 }
                 catch
                 {
@@ -445,6 +447,8 @@ namespace PellaRen
                 {
                     temp = CCPW.Solution_y.Text.ToString();
                     SolutionY = Convert.ToDouble(temp);
+                    if (mainWindow.lengthMetric == "mm")
+                        SolutionY = SolutionY / 25.4;
                 }
                 catch
                 {
