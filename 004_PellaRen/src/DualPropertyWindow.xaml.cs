@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -16,7 +17,7 @@ namespace PellaRen
         /// from Cancel or the window's close box.
         /// </summary>
         public bool OK_btn_click = false;
-        MainWindow mainWindow = new MainWindow();
+        MainWindow mainWindow;
         /// <summary>
         /// Last size the user typed, kept in the units named by solutionLengthMetric. -1 means
         /// nothing has been entered yet.
@@ -48,7 +49,7 @@ namespace PellaRen
             this.SolutionArea.MaxLength = 4; ;
             this.CommandBindings.Add(new CommandBinding(ApplicationCommands.Close, new ExecutedRoutedEventHandler(this.CloseHotkey)));
 
-            // Replaces the MainWindow built in the field initializer. Everything below assumes the
+            // Uses the app's main window. Everything below assumes the
             // app's main window is a MainWindow; otherwise this cast gives null and the next line
             // throws.
             mainWindow = System.Windows.Application.Current.MainWindow as MainWindow;
@@ -227,12 +228,12 @@ namespace PellaRen
                 {
                     // Example: 1.5 in * 25.4 = 38.1, which is cut to "38.1". 2 in becomes 50.8,
                     // shown as "50.8".
-                    roundStr = RoundDoubleFourDigits(solution_x_Holder * double.Parse("25.4"));
+                    roundStr = RoundDoubleFourDigits(solution_x_Holder * 25.4);
                     // Set before each write, because every write fires TextChanged, and that
                     // handler uses up the flag.
                     autoSolutionFlag = -1;
                     this.Solution_x.Text = roundStr;
-                    roundStr = RoundDoubleFourDigits(solution_y_Holder * double.Parse("25.4"));
+                    roundStr = RoundDoubleFourDigits(solution_y_Holder * 25.4);
                     autoSolutionFlag = -1;
                     this.Solution_y.Text = roundStr;
                 }
@@ -254,10 +255,10 @@ namespace PellaRen
                 if (solutionLengthMetric == "mm")
                 {
                     // Example: 38.1 mm / 25.4 = 1.5, shown as "1.5".
-                    roundStr = RoundDoubleFourDigits(solution_x_Holder / double.Parse("25.4"));
+                    roundStr = RoundDoubleFourDigits(solution_x_Holder / 25.4);
                     autoSolutionFlag = -1;
                     this.Solution_x.Text = roundStr;
-                    roundStr = RoundDoubleFourDigits(solution_y_Holder / double.Parse("25.4"));
+                    roundStr = RoundDoubleFourDigits(solution_y_Holder / 25.4);
                     autoSolutionFlag = -1;
                     this.Solution_y.Text = roundStr;
                 }
@@ -315,14 +316,15 @@ namespace PellaRen
                 {
                     if (this.Solution_x.Text.Contains(","))
                     {
-                        inputx = (Convert.ToDouble(this.Solution_x.Text.Replace(",", ".").Trim()));
+                        inputx = (Convert.ToDouble(this.Solution_x.Text.Replace(",", ".").Trim(), CultureInfo.InvariantCulture));
                     }
-                    else inputx = (Convert.ToDouble(this.Solution_x.Text));
+                    else inputx = (Convert.ToDouble(this.Solution_x.Text, CultureInfo.InvariantCulture));
                 }
                 catch 
                 {
                     System.Windows.MessageBox.Show("Illegal characters are used for Solution_x. Temporarily reset it to 1");
                     this.Solution_x.Text = "1";
+                    return;
                 }
          
                 // Parses Solution_y with the current culture; text that does not parse throws out
@@ -381,6 +383,7 @@ namespace PellaRen
                 {
                     System.Windows.MessageBox.Show("Illegal characters are used for Solution_y. Temporarily reset it to 1");
                     this.Solution_y.Text = "1";
+                    return;
                 }
 
                 SolutionArea.Text = (Convert.ToDouble(this.Solution_x.Text) * inputy).ToString();
