@@ -123,7 +123,7 @@ namespace PellaRen
                         FirstPartID = "Null";
                         FirstPartNetID = "Null";
                         this.Cursor = Cursors.Cross;
-
+                        return;
                     }
                 }
                 #endregion
@@ -167,7 +167,7 @@ namespace PellaRen
                     }
                     else if (FirstPartNetID != null && FirstPartNetID != "Null" && resistor.InputNetID == null)
                     {
-                        resistor.OutputTerminalCoord = new Point(x, y);
+                        resistor.InputTerminalCoord = new Point(x, y);
                         if (Target.Children.Contains(sketchline))
                         {
                             Target.Children.Remove(sketchline);
@@ -175,7 +175,7 @@ namespace PellaRen
                         }
                         string datapath1 = pathfigure.ToString();
                         List<Point> P1 = new List<Point>();
-                        P1 = DataPathToPoint(pathsegmentCollection.Count, datapath1, resistor.OutputTerminalCoord);
+                        P1 = DataPathToPoint(pathsegmentCollection.Count, datapath1, resistor.InputTerminalCoord);
                         RoundingPointsFromPointlist(P1);
 
                         NetConnection netconnection = new NetConnection();
@@ -204,7 +204,7 @@ namespace PellaRen
                         FirstPartNetID = "Null";
                     }
 
-                    else if (resistor.InputNetID != null && resistor.InputNetID != "Null" && FirstPartNetID == null)
+                    else if (resistor.InputNetID != null && resistor.InputNetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                     {
                         resistor.InputTerminalCoord = new Point(x, y);
                         if (Target.Children.Contains(sketchline))
@@ -384,7 +384,7 @@ namespace PellaRen
                         {
                             tpoint = new Point(Math.Round(pathfigure.StartPoint.X, 3), Math.Round(wire.FPoint.Y, 3));
                         }
-                        PList = DataPathToPoint(pathsegmentCollection.Count, datapath1, resistor.InputTerminalCoord);
+                        PList = DataPathToPoint(pathsegmentCollection.Count, datapath1, new Point(Math.Round(Canvas.GetLeft(resistor) + resistor.Width - 1 - 100, 3), Math.Round(Canvas.GetTop(resistor) + (resistor.Height - 15) / 2, 3)));
                         RoundingPointsFromPointlist(PList);
                         PList[0] = tpoint;
                         NetConnection connection = Target.findNetConnectionByID(wire.NetId);
@@ -403,7 +403,7 @@ namespace PellaRen
                         FirstPartID = "Null";
                         FirstPartNetID = "Null";
                         this.Cursor = Cursors.Cross;
-
+                        return;
                     }
                 }
                 #endregion
@@ -473,7 +473,7 @@ namespace PellaRen
                         FirstPartNetID = "Null";
                     }
 
-                    else if (resistor.OutputNetID != null && resistor.OutputNetID != "Null" && FirstPartNetID == null)
+                    else if (resistor.OutputNetID != null && resistor.OutputNetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                     {
                         resistor.OutputTerminalCoord = new Point(x, y);
                         if (Target.Children.Contains(sketchline))
