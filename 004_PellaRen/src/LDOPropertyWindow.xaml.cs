@@ -8,7 +8,7 @@ namespace PellaRen {
 		/// true by OK_Click.
 		/// </summary>
 		public bool OK_btn_click = false;
-        private MainWindow mainWindow = new MainWindow();
+        private MainWindow mainWindow;
         /// <summary>
         /// -1 marks that no size has been entered yet; a later unit switch would convert that -1 as
         /// a real value.
@@ -55,9 +55,8 @@ namespace PellaRen {
                 SolutionArea.MaxLength = 4;
             }
             CommandBindings.Add(new System.Windows.Input.CommandBinding(System.Windows.Input.ApplicationCommands.Close, CloseHotkey));
-            // Replaces the instance created at field initialisation with the running main window,
-            // whose canvas colour and length unit are read below; if the cast yields null, the
-            // following lines throw.
+            // Takes the running main window, whose canvas colour and length unit are read below;
+            // if the cast yields null, the following lines throw.
             mainWindow = System.Windows.Application.Current.MainWindow as PellaRen.MainWindow;//Closebuttonを迂回するためにmainwindowを取得
 
             LayoutRoot.Background = mainWindow.CanvasColorButton.Background;
@@ -155,13 +154,13 @@ namespace PellaRen {
                     // each switch converts from that stored value rather than from the displayed
                     // text; toggling back and forth never compounds rounding. Example: holder 1.5
                     // in becomes 38.1 mm.
-                    displayTemp = RoundDoubleFourDigits(solution_x_Holder * double.Parse("25.4"));
+                    displayTemp = RoundDoubleFourDigits(solution_x_Holder * double.Parse("25.4", System.Globalization.CultureInfo.InvariantCulture));
                     // Setting the text raises Solution_x_TextChanged, which sees -1, skips
                     // updating the holders and resets the flag to 1; the flag must be set again
                     // before each assignment because each raised event consumes it.
                     autoSolutionFlag = -1;
                     Solution_x.Text = displayTemp;
-                    displayTemp = RoundDoubleFourDigits(solution_y_Holder * double.Parse("25.4"));
+                    displayTemp = RoundDoubleFourDigits(solution_y_Holder * double.Parse("25.4", System.Globalization.CultureInfo.InvariantCulture));
                     autoSolutionFlag = -1;
                     Solution_y.Text = displayTemp;
                 }
@@ -183,10 +182,10 @@ namespace PellaRen {
                 {
                     // Example: holder 50 mm divided by 25.4 gives 1.968503..., which
                     // RoundDoubleFourDigits shortens to "1.96".
-                    displayTemp = RoundDoubleFourDigits(solution_x_Holder / double.Parse("25.4"));
+                    displayTemp = RoundDoubleFourDigits(solution_x_Holder / double.Parse("25.4", System.Globalization.CultureInfo.InvariantCulture));
                     autoSolutionFlag = -1;
                     Solution_x.Text = displayTemp;
-                    displayTemp = RoundDoubleFourDigits(solution_y_Holder / double.Parse("25.4"));
+                    displayTemp = RoundDoubleFourDigits(solution_y_Holder / double.Parse("25.4", System.Globalization.CultureInfo.InvariantCulture));
                     autoSolutionFlag = -1;
                     Solution_y.Text = displayTemp;
                 }
@@ -255,10 +254,11 @@ namespace PellaRen {
                 }
                 catch
                 {
-                    // num_x stays 0 in this case, so the area and the holders are computed from 0
-                    // during this call while the box shows 1.
+                    // num_x is set to 1 in this case, so the area and the holders are computed from
+                    // the same value the box shows.
                     System.Windows.MessageBox.Show("Illegal characters are used for Solution_x. Temporarily reset it to 1");
                     Solution_x.Text = "1";
+                    num_x = 1;
                 }
 
                 // Setting the area raises SolutionArea_TextChanged, which greys both size boxes;
@@ -318,6 +318,7 @@ namespace PellaRen {
                 {
                     System.Windows.MessageBox.Show("Illegal characters are used for Solution_y. Temporarily reset it to 1");
                     Solution_y.Text = "1";
+                    num_y = 1;
                 }
                 SolutionArea.Text = (System.Convert.ToDouble(Solution_x.Text) * num_y).ToString();
                 if (System.Convert.ToDouble(SolutionArea.Text) != 0)
