@@ -18,7 +18,7 @@ namespace PellaRen
         /// </summary>
         public bool OK_btn_click = false;
 
-        private MainWindow mainWindow = new MainWindow();
+        private MainWindow mainWindow;
 
         public LoadPropertyWindow()
         {
