@@ -251,7 +251,7 @@ namespace PellaRen
 
                         //--------------------------------------
 
-                        else if ((dual.OutputNetID2 != null && dual.OutputNetID2 != "Null") && (FirstPartNetID == null))
+                        else if ((dual.OutputNetID2 != null && dual.OutputNetID2 != "Null") && (FirstPartNetID == null || FirstPartNetID == "Null"))
                         {
                             dual.OutputTerminalCoord2 = new Point(x, y);
                             if (myDesignCanvas.Children.Contains(sketchline))
@@ -756,7 +756,7 @@ namespace PellaRen
 
 
                 //For Operations included Connect, Merge and Branch;
-                if (!redundancy) // Connections between two different parts or branch
+                else if (!redundancy) // Connections between two different parts or branch
                 {
                     double x = (Canvas.GetLeft(capacitor) + 1) + 100;
                     double y = (Canvas.GetTop(capacitor) + (capacitor.Height / 2));
@@ -837,7 +837,7 @@ namespace PellaRen
                     }
 
                     //if second is already in a net
-                    else if ((capacitor.InputNetID != null && capacitor.InputNetID != "Null") && (FirstPartNetID == null))
+                    else if ((capacitor.InputNetID != null && capacitor.InputNetID != "Null") && (FirstPartNetID == null || FirstPartNetID == "Null"))
                     {
                         capacitor.InputTerminalCoord = new Point(x, y);
                         if (myDesignCanvas.Children.Contains(sketchline))
