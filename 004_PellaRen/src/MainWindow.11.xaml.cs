@@ -38,13 +38,13 @@ namespace PellaRen
             var resizeThumb = new Thumb();
             var thumbs = new List<Thumb>();
             // Handles are matched to their line by name: "_Start", "_End" or "_Mid" added to the
-            // line's name. Because Contains is used, a line whose name is contained in another
-            // line's name can pick up that other line's handles.
+            // line's name. The whole handle name is compared, so a line whose name is contained in
+            // another line's name does not pick up that other line's handles.
             foreach (FrameworkElement ln in currentDesigncanvas.Children)
             {
                 if (ln.Name.Contains("_Start"))
                 {
-                    if (ln.Name.Contains(line.Name))
+                    if (ln.Name == line.Name + "_Start")
                     {
                         startthumb = ln as Thumb;
                     }
@@ -59,7 +59,7 @@ namespace PellaRen
                 }
                 else if (ln.Name.Contains("_End"))
                 {
-                    if (ln.Name.Contains(line.Name))
+                    if (ln.Name == line.Name + "_End")
                     {
                         endthumb = ln as Thumb;
                     }
@@ -71,7 +71,7 @@ namespace PellaRen
                 }
                 else if (ln.Name.Contains("_Mid"))
                 {
-                    if (ln.Name.Contains(line.Name))
+                    if (ln.Name == line.Name + "_Mid")
                     {
                         midthumb = ln as Thumb;
                     }
@@ -306,9 +306,9 @@ namespace PellaRen
                             else if (line.Width - (h) < 0)
                             {
                                 line.Width = Math.Round(Math.Abs(line.Width - (h)), pixel);
-                                line.StartCorner = CornerType.TopRight;
+                                line.StartCorner = line.StartCorner == CornerType.BottomLeft ? CornerType.BottomRight : CornerType.TopRight;
                                 Canvas.SetLeft(line, Canvas.GetLeft(startThumb) - line.Width + startThumb.Width / 2);
-                                Canvas.SetTop(line, Canvas.GetTop(startThumb) + startThumb.Height / 2);
+                                Canvas.SetTop(line, Canvas.GetTop(startThumb) + startThumb.Height / 2 - (line.StartCorner == CornerType.BottomRight ? line.Height : 0));
                             }
                             else if (line.Width - h == 0)
                                 line.Width = line.StrokeThickness;
@@ -347,11 +347,11 @@ namespace PellaRen
                             else if (line.Width + (h) < 0)
                             {
                                 line.Width = Math.Round(Math.Abs(line.Width + (h)), pixel);
-                                line.StartCorner = CornerType.TopLeft;
+                                line.StartCorner = line.StartCorner == CornerType.BottomRight ? CornerType.BottomLeft : CornerType.TopLeft;
 
                                 Canvas.SetLeft(line, Canvas.GetLeft(startThumb) + startThumb.Width / 2);
 
-                                Canvas.SetTop(line, Canvas.GetTop(startThumb) + startThumb.Width / 2);
+                                Canvas.SetTop(line, Canvas.GetTop(startThumb) + startThumb.Width / 2 - (line.StartCorner == CornerType.BottomLeft ? line.Height : 0));
                             }
                             else if (line.Width + h == 0)
                             {
@@ -390,9 +390,9 @@ namespace PellaRen
                             {
                                 line.Width = Math.Round(Math.Abs(line.Width - (h)), pixel);
 
-                                line.StartCorner = CornerType.BottomRight;
+                                line.StartCorner = line.StartCorner == CornerType.TopLeft ? CornerType.TopRight : CornerType.BottomRight;
                                 Canvas.SetLeft(line, Canvas.GetLeft(startThumb) - line.Width + startThumb.Width / 2);
-                                Canvas.SetTop(line, Canvas.GetTop(startThumb) - line.Height + startThumb.Height / 2);
+                                Canvas.SetTop(line, Canvas.GetTop(startThumb) + startThumb.Height / 2 - (line.StartCorner == CornerType.BottomRight ? line.Height : 0));
                             }
                             else if (line.Width - h == 0)
                                 line.Width = line.StrokeThickness;
@@ -427,10 +427,10 @@ namespace PellaRen
                             {
                                 line.Width = Math.Round(Math.Abs(line.Width + h), pixel);
 
-                                line.StartCorner = CornerType.BottomLeft;
+                                line.StartCorner = line.StartCorner == CornerType.TopRight ? CornerType.TopLeft : CornerType.BottomLeft;
 
                                 Canvas.SetLeft(line, Canvas.GetLeft(startThumb) + startThumb.Width / 2);
-                                Canvas.SetTop(line, Canvas.GetTop(startThumb) - line.Height + startThumb.Height / 2);
+                                Canvas.SetTop(line, Canvas.GetTop(startThumb) + startThumb.Height / 2 - (line.StartCorner == CornerType.BottomLeft ? line.Height : 0));
 
                             }
                             else if (line.Width + e.HorizontalChange == 0)
