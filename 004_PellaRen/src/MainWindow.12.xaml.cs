@@ -42,9 +42,9 @@ namespace PellaRen
                 }
                 else if (child.Name.Contains("_RectDrag"))
                 {
-                    // Name matching is by Contains, so a rectangle whose name is a prefix of
-                    // another's also claims that one's handles.
-                    if (child.Name.Contains(rect_child.Name))
+                    // The whole handle name is compared, so a rectangle whose name is a prefix
+                    // of another's does not claim that one's handles.
+                    if (child.Name == rect_child.Name + "_RectDrag")
                     {
                         thumb_rectDrag = child as Thumb;
                     }
@@ -55,7 +55,7 @@ namespace PellaRen
                 }
                 else if (child.Name.Contains("_RectRsz"))
                 {
-                    if (child.Name.Contains(rect_child.Name))
+                    if (child.Name == rect_child.Name + "_RectRsz")
                     {
                         thumb_rectRsz = child as Thumb;
                     }
@@ -161,8 +161,8 @@ namespace PellaRen
         }
 
         /// <summary>
-        /// Returns the comment rectangle whose name is contained in the handle's name, or null when
-        /// none matches. Handles themselves are skipped by excluding their suffixes.
+        /// Returns the comment rectangle whose name is the handle's name without its suffix, or null
+        /// when none matches. Handles themselves are skipped by excluding their suffixes.
         /// </summary>
         private Rectangle findRectangle(Thumb thumb, DesignCanvas designCanvas)
         {
@@ -177,7 +177,7 @@ namespace PellaRen
                     rect_find = child as Rectangle;
                     // A non-matching candidate is reset to an unnamed Rectangle so that the
                     // empty-name check below can report "not found".
-                    if (!thumb.Name.Contains(rect_find.Name)) rect_find = new Rectangle();
+                    if (name != rect_find.Name) rect_find = new Rectangle();
                     else
                     {
                         break;
@@ -200,7 +200,7 @@ namespace PellaRen
             Thumb thumb_find = new Thumb();
             foreach (FrameworkElement child in designCanvas.Children)
             {
-                if (child.Name.Contains(thumbtype) && child.Name.Contains(rect.Name))
+                if (child.Name == rect.Name + thumbtype)
                 {
                     thumb_find = child as Thumb;
                     break;
@@ -336,9 +336,9 @@ namespace PellaRen
 
             if (this.Cursor == Cursors.SizeNWSE)
             {                
-                // This compares the new position with line_LeftB4Drag and line_TopB4Drag, not the
-                // rect_ values captured in RectRszThumb_DragStarted.
-                if (designCanvas != null && (left != line_LeftB4Drag || top != line_TopB4Drag))
+                // This compares the new geometry with the rect_ values captured in
+                // RectRszThumb_DragStarted.
+                if (designCanvas != null && (left != rect_LeftB4Drag || top != rect_TopB4Drag || height != rect_HeightB4Drag || width != rect_WidthB4Drag))
                 {
                     DragRectangleComment dragUndoRedo = new DragRectangleComment(designCanvas, rect_child, rect_TopB4Drag, rect_LeftB4Drag, rect_HeightB4Drag, rect_WidthB4Drag, top, left, height, width);
                     CloseableTabItem selectedTab = designTabs.SelectedItem as CloseableTabItem;
@@ -437,7 +437,7 @@ namespace PellaRen
                 AppFileSave.FileName = saveFile;
                 // This relies on the path containing ".ltp2"; with no match the index is -1,
                 // Substring then throws, and the catch below reports the failure as a save error.
-                int saveFileSymbol = saveFile.IndexOf(".ltp2");
+                int saveFileSymbol = saveFile.IndexOf(".ltp2", StringComparison.OrdinalIgnoreCase);
                 int j = saveFileSymbol;
                 int x = 0;
                 for (j = saveFileSymbol; j > 0; j--)
