@@ -257,7 +257,7 @@ namespace PellaRen
                 saveFileDialog1.FileName = fullfilename;
 
                 string filename = fullfilename;
-                int startIndex = filename.IndexOf(".ltp2");
+                int startIndex = filename.IndexOf(".ltp2", StringComparison.OrdinalIgnoreCase);
                 int nl = 0;
                 int index = startIndex;
                 // This walks back from ".ltp2" while the preceding character is not a backslash,
@@ -300,10 +300,15 @@ namespace PellaRen
                 // Checks for Version Number
                 if (lines[n].Contains("<Version"))
                 {
-                    // The version is the text after the first 8 characters ("<Version") and up to
-                    // the first ';', trimmed. A version line without ';' makes IndexOf return -1,
-                    // and Substring then throws.
-                    string fileVersionStr = lines[n].Substring(8, lines[n].IndexOf(";") - 8).Trim();
+                    // The version is the text after "<Version" and up to the next ';', trimmed. A
+                    // version line without ';' takes the rest of the line.
+                    int versionStart = lines[n].IndexOf("<Version") + 8;
+                    int versionEnd = lines[n].IndexOf(";", versionStart);
+                    if (versionEnd < 0)
+                    {
+                        versionEnd = lines[n].Length;
+                    }
+                    string fileVersionStr = lines[n].Substring(versionStart, versionEnd - versionStart).Trim();
 
                     if (incompatibilityList != null)
                     {
