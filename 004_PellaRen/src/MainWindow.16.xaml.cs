@@ -130,8 +130,9 @@ namespace PellaRen
                 // Continues until the stack is empty 
                 while (stack1.Count > 0 && !loopDetected)
                 {
-                    foreach (string netIDInputs in stack1)
+                    for (int i = 0; i < stack1.Count; i++)
                     {
+                        string netIDInputs = stack1[i];
                         // The index is read from stack1 before anything is removed, and stack2 is
                         // trimmed first, so both lists lose the entry at the same position.
                         // Breaking out right away is needed because the list being walked has just
@@ -141,7 +142,7 @@ namespace PellaRen
                         {
                             // The last entry has been reached and none was removable, so the
                             // remaining edges form a loop.
-                            if (stack1.IndexOf(netIDInputs) == stack1.Count - 1) { loopDetected = true; break; }
+                            if (i == stack1.Count - 1) { loopDetected = true; break; }
                         }
                     }
                 }
@@ -279,9 +280,8 @@ namespace PellaRen
                                         {
                                             dual_.LText.Background = Brushes.White;
                                             dual_.Label_in.Content = dual_.Vin + "V, " + dual_.Iin + "A"; dual_.Label_out1.Content = dual_.Vo1 + "V, " + dual_.Io1 + "A"; dual_.Label_out2.Content = dual_.Vo2 + "V, " + dual_.Io2 + "A";
-                                            // Outputs are only queued when both Dual outputs are
-                                            // wired.
-                                            if (dual_.InputNetID != null && dual_.OutputNetID1 != null && dual_.OutputNetID2 != null)
+                                            // Each wired Dual output is queued.
+                                            if (dual_.InputNetID != null && (dual_.OutputNetID1 != null || dual_.OutputNetID2 != null))
                                             { if (dual_.OutputNetID1 != null && !stack.Contains(dCanvas.findNetConnectionByID(dual_.OutputNetID1))) { stack.Add(dCanvas.findNetConnectionByID(dual_.OutputNetID1)); } if (dual_.OutputNetID2 != null && !stack.Contains(dCanvas.findNetConnectionByID(dual_.OutputNetID2))) { stack.Add(dCanvas.findNetConnectionByID(dual_.OutputNetID2)); } }
                                         }
                                             
@@ -617,7 +617,7 @@ namespace PellaRen
                         else if (retrieveTheNetConnection.PartIDList[indexForLoad].Contains("Power"))
                         {
                             power_ = dCanvas.findPowerByID(retrieveTheNetConnection.PartIDList[indexForLoad]);
-                            power_.Iout = ConvertBoolToInt(tempContr_.EnableStatus) * ConvertBoolToInt(load_.EnableStatus) * (ConvertBoolToInt(load_.NomSel) * load_.Inom + ConvertBoolToInt(load_.PkSel) * load_.Ipeak);
+                            power_.Iout = ConvertBoolToInt(power_.EnableStatus) * ConvertBoolToInt(load_.EnableStatus) * (ConvertBoolToInt(load_.NomSel) * load_.Inom + ConvertBoolToInt(load_.PkSel) * load_.Ipeak);
                             if (power_.Iout > power_.Iout_max) { power_.PText.Background = Brushes.Red; }
                             else { power_.PText.Background = Brushes.White; }
                             power_.Label_out.Content = ConvertBoolToInt(power_.EnableStatus) * power_.Vout + "V, " + Math.Round(power_.Iout, 2) + "A";
@@ -683,7 +683,7 @@ namespace PellaRen
                                     {
                                         load__ = dCanvas.findLoadByID(temp.PartIDList[1]);
                                     }
-                                    double ql2 = ConvertBoolToInt(load__.NomSel) * load__.Inom + ConvertBoolToInt(load__.PkSel) * load__.Ipeak;
+                                    double ql2 = ConvertBoolToInt(load__.EnableStatus) * (ConvertBoolToInt(load__.NomSel) * load__.Inom + ConvertBoolToInt(load__.PkSel) * load__.Ipeak);
                                     dual_.Io2 = ConvertBoolToInt(dual_.EnableStatus2) * ql2;
                                 }
                                 else if (load_.NetID == dual_.OutputNetID2)
@@ -700,7 +700,7 @@ namespace PellaRen
                                     {
                                         load__ = dCanvas.findLoadByID(temp.PartIDList[1]);
                                     }
-                                    double ql2 = ConvertBoolToInt(load__.NomSel) * load__.Inom + ConvertBoolToInt(load__.PkSel) * load__.Ipeak;
+                                    double ql2 = ConvertBoolToInt(load__.EnableStatus) * (ConvertBoolToInt(load__.NomSel) * load__.Inom + ConvertBoolToInt(load__.PkSel) * load__.Ipeak);
                                     dual_.Io1 = ConvertBoolToInt(dual_.EnableStatus1) * ql2;
                                 }
                                 
@@ -714,13 +714,13 @@ namespace PellaRen
                             else if (dual_.OutputNetID1 == load_.NetID && !load_stack.Contains(outputNetID2))
                             {
                                 double ql = ConvertBoolToInt(load_.EnableStatus) * (ConvertBoolToInt(load_.NomSel) * load_.Inom + ConvertBoolToInt(load_.PkSel) * load_.Ipeak);
-                                dual_.Io1 = ConvertBoolToInt(load_.EnableStatus) * ql;
+                                dual_.Io1 = ConvertBoolToInt(dual_.EnableStatus1) * ql;
                                 if (!elementController.Contains(load_.ID)) elementController.Add(load_.ID);
                             }
                             else if (dual_.OutputNetID2 == load_.NetID && !load_stack.Contains(outputNetID1))
                             {
                                 double ql = ConvertBoolToInt(load_.NomSel) * load_.Inom + ConvertBoolToInt(load_.PkSel) * load_.Ipeak;
-                                dual_.Io2 = ConvertBoolToInt(load_.EnableStatus) * ql;
+                                dual_.Io2 = ConvertBoolToInt(dual_.EnableStatus2) * ConvertBoolToInt(load_.EnableStatus) * ql;
                                 if (!elementController.Contains(load_.ID)) elementController.Add(load_.ID);
                             }
                             
