@@ -199,10 +199,10 @@ namespace PellaRen
                         }
                     }               
                 }
-                // List2[0] must exist: a net with no driving part throws here. Only a net whose
+                // A net with no driving part skips this branch. Only a net whose
                 // first driver is a Resistor takes this branch. The resistor current must be
                 // solved before the even split below can run.
-                if (List2[0].Contains("Resistor"))
+                if (List2.Count > 0 && List2[0].Contains("Resistor"))
                 {
                     double ohms = 0;
                     double Vin = 0;
