@@ -160,14 +160,14 @@ namespace PellaRen
                             if (outputNet.PartIDList[j].Contains("Single"))
                             {
                                 Single1 = designCanvas.findSingleByID(outputNet.PartIDList[j]);
-                                Res.OutputCurrent = ConvertBoolToInt(Cap.EnableStatus) * designCanvas.findSingleByID(outputNet.PartIDList[j]).Iin;
+                                Res.OutputCurrent = ConvertBoolToInt(Cap1.EnableStatus) * designCanvas.findSingleByID(outputNet.PartIDList[j]).Iin;
                                 Res.Vo = ConvertBoolToInt(Res.EnableStatus) * (Res.Vin - Res.OutputCurrent * Res.Resistance);
 
                                 // Eff is the nominal or the peak efficiency, whichever the
                                 // converter is set to use. It is in percent, which is why the
                                 // input power below multiplies by 100.
                                 Single1.Eff = ConvertBoolToInt(Single1.UseNomEff) * Single1.EffNom + ConvertBoolToInt(!Single1.UseNomEff) * Single1.Effpk;
-                                if (CheckForRealSolution(Res.Resistance, -1 * Res.Vin, Single1.Vo * Single1.Io / (ConvertBoolToInt(Single1.UseNomEff) * Single1.EffNom + ConvertBoolToInt(!Single1.UseNomEff) * Single1.Effpk)))
+                                if (CheckForRealSolution(Res.Resistance, -1 * Res.Vin, Single1.Vo * Single1.Io * 100 / (ConvertBoolToInt(Single1.UseNomEff) * Single1.EffNom + ConvertBoolToInt(!Single1.UseNomEff) * Single1.Effpk)))
                                 {
                                     double temp1 = Sol1_QuadraticEquation(Res.Resistance, -1 * Res.Vin, Single1.Vo * Single1.Io * 100 / Single1.Eff);
                                     double temp2 = Sol2_QuadraticEquation(Res.Resistance, -1 * Res.Vin, Single1.Vo * Single1.Io * 100 / Single1.Eff);
@@ -218,7 +218,7 @@ namespace PellaRen
                             else if (outputNet.PartIDList[j].Contains("LDO"))
                             {
                                 LDO1 = designCanvas.findLDOByID(outputNet.PartIDList[j]);
-                                Res.OutputCurrent = ConvertBoolToInt(Cap.EnableStatus) * designCanvas.findLDOByID(outputNet.PartIDList[j]).Iout;
+                                Res.OutputCurrent = ConvertBoolToInt(Cap1.EnableStatus) * designCanvas.findLDOByID(outputNet.PartIDList[j]).Iout;
                                 Res.Vo = ConvertBoolToInt(Res.EnableStatus) * (Res.Vin - Res.OutputCurrent * Res.Resistance);
                                 // An LDO's input current equals its output current, so the
                                 // resistor drop follows directly and no quadratic is needed.
@@ -236,7 +236,7 @@ namespace PellaRen
                             else if (outputNet.PartIDList[j].Contains("Dual"))
                             {
                                 Dual1 = designCanvas.findDualByID(outputNet.PartIDList[j]);
-                                Res.OutputCurrent = ConvertBoolToInt(Cap.EnableStatus) * designCanvas.findDualByID(outputNet.PartIDList[j]).Iin;
+                                Res.OutputCurrent = ConvertBoolToInt(Cap1.EnableStatus) * designCanvas.findDualByID(outputNet.PartIDList[j]).Iin;
                                 Res.Vo = ConvertBoolToInt(Res.EnableStatus) * (Res.Vin - Res.OutputCurrent * Res.Resistance);
 
                                 // For a dual-output part, the input power is the sum over both
