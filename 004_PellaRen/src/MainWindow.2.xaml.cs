@@ -808,10 +808,9 @@ namespace PellaRen
 
                         if (ElementSelList.Count > 0)
                         {
-                            // This branch runs on every mouse move while the button is up, and
-                            // ElementSelList is not cleared here. The check that its first element
-                            // is still on the canvas is the only thing here that keeps the same
-                            // deletion from being issued again on the next move.
+                            // This branch runs on every mouse move while the button is up.
+                            // ElementSelList is cleared once the deletion is issued, so the same
+                            // deletion is not issued again on a later move, even after an undo.
                             if ((DC.Children.Contains(ElementSelList[0])) && (Mode == "Delete"))
                             {
                                 // Each selected element gets its own CutAndDelete command on the
@@ -834,6 +833,7 @@ namespace PellaRen
                                 // The undo and redo state is refreshed once, after all the
                                 // commands for the selection.
                                 updateCanUndoRedostatus();
+                                ElementSelList.Clear();
                             }
                         }
                     }
