@@ -230,9 +230,7 @@ namespace PellaRen
             double availablewidth = 1;
             double availableheight = 1;
 
-            MainWindow win = new MainWindow();
-
-            win = System.Windows.Application.Current.MainWindow as MainWindow;
+            MainWindow win = System.Windows.Application.Current.MainWindow as MainWindow;
 
 
             // This is the space left in canvas units at the current zoom. For example, a window
@@ -295,14 +293,15 @@ namespace PellaRen
                 else
                 {
 
-                    // Finds the smallest i where 1.1^-i falls below the ratio. For a ratio of 0.5:
-                    // 1.1^-7 = 0.513 and 1.1^-8 = 0.467, so i = 8.
+                    // Finds the smallest i where 1.1^-i falls below the ratio and takes one step
+                    // fewer. For a ratio of 0.5: 1.1^-7 = 0.513 and 1.1^-8 = 0.467, so i = 8 and
+                    // 7 steps are taken.
                     for (int i = 0; i < Zstep * 2; i++)
                     {
                         double tempzoom = Math.Pow(1.1, i * -1);
                         if (tempzoom < overallresultingZoom)
                         {
-                            numberofzoomsteps = i;
+                            numberofzoomsteps = i - 1;
                             break;
                         }
 
