@@ -11,6 +11,7 @@ using System.Windows.Shapes;
 using System.Windows.Input;
 using System.Windows.Resources;
 using System.Windows.Threading;
+using System.Runtime.InteropServices;
 
 
 
@@ -18,6 +19,9 @@ namespace PellaRen
 {
     public partial class MainWindow : Window
     {
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteGdiObject(IntPtr hObject);
+
         //Round the point values.
         private List<Point> RoundingPointsFromPointlist(List<Point> list)
         {
@@ -195,12 +199,22 @@ namespace PellaRen
                 // in capture mode puts nothing on the clipboard.
                 if (Clipboard_Rect.Width > 1 && Clipboard_Rect.Height > 1)
                 {
-                    System.Drawing.Bitmap img = GetScreenRegion(Clipboard_Rect);
-                    // The HBITMAP from GetHbitmap is a GDI handle that
-                    // CreateBitmapSourceFromHBitmap copies from; nothing here releases it, so each
-                    // capture leaves one GDI object allocated.
-                    BitmapSource temp = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(img.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                    Clipboard.SetImage(temp);
+                    using (System.Drawing.Bitmap img = GetScreenRegion(Clipboard_Rect))
+                    {
+                        // The HBITMAP from GetHbitmap is a GDI handle that
+                        // CreateBitmapSourceFromHBitmap copies from; it is deleted once the copy
+                        // has been made.
+                        IntPtr hBitmap = img.GetHbitmap();
+                        try
+                        {
+                            BitmapSource temp = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                            Clipboard.SetImage(temp);
+                        }
+                        finally
+                        {
+                            DeleteGdiObject(hBitmap);
+                        }
+                    }
                 }
             }
 
