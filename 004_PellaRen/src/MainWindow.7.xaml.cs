@@ -251,7 +251,7 @@ namespace PellaRen
                             FirstPartNetID = "Null";
                         }
                         // if second part has net but first part doesn't
-                        else if (FirstSourcePart.InputNetID != null && FirstSourcePart.InputNetID != "Null" && FirstPartNetID == null)
+                        else if (FirstSourcePart.InputNetID != null && FirstSourcePart.InputNetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                         {
                             FirstSourcePart.InputTerminalCoord = new Point(left, top);
                             // remove the sketch line
@@ -586,7 +586,7 @@ namespace PellaRen
                             FirstPartNetID = "Null";
                         }
                         // if second part has net but first part doesn't
-                        else if (FirstSourcePart.OutputNetID != null && FirstSourcePart.OutputNetID != "Null" && FirstPartNetID == null)
+                        else if (FirstSourcePart.OutputNetID != null && FirstSourcePart.OutputNetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                         {
                             FirstSourcePart.OutputTerminalCoord = new Point(left, top);
                             // remove the sketch line
