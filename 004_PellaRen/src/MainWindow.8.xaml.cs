@@ -137,6 +137,7 @@ namespace PellaRen
                         FirstPartID = "Null";
                         FirstPartNetID = "Null";
                         Cursor = Cursors.Cross;
+                        return;
                     }
                 }
                 #endregion
@@ -221,7 +222,7 @@ namespace PellaRen
                         FirstPartNetID = "Null";
 
                     }
-                    else if (chain.InputNetID != null && chain.InputNetID != "Null" && FirstPartNetID == null)
+                    else if (chain.InputNetID != null && chain.InputNetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                     {
                         chain.InputTerminalCoord = new Point(M, D);
                         //画线
@@ -407,7 +408,7 @@ namespace PellaRen
                         {
                             wireStart = new Point(Math.Round(pathfigure.StartPoint.X, 3), Math.Round(fwire.FPoint.Y, 3));
                         }
-                        PointsWire = this.DataPathToPoint(pathsegmentCollection.Count, Slocation, chain.InputTerminalCoord);
+                        PointsWire = this.DataPathToPoint(pathsegmentCollection.Count, Slocation, chain.OutputTerminalCoord);
                         RoundingPointsFromPointlist(PointsWire);
                         PointsWire[0] = wireStart;
                         NetConnection net = FocusCanvas.findNetConnectionByID(fwire.NetId);
@@ -429,6 +430,7 @@ namespace PellaRen
                         FirstPartID = "Null";
                         FirstPartNetID = "Null";
                         Cursor = Cursors.Cross;
+                        return;
                     }
                 }
                 #endregion
@@ -505,7 +507,7 @@ namespace PellaRen
                         FirstPartNetID = "Null";
 
                     }
-                    else if (chain.OutputNetID != null && chain.OutputNetID != "Null" && FirstPartNetID == null)
+                    else if (chain.OutputNetID != null && chain.OutputNetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                     {
                         chain.OutputTerminalCoord = new Point(M, D);
                         //画线
