@@ -101,7 +101,7 @@ namespace PellaRen
                         // DataPathToPoint reads the corner points out of the string form of the
                         // sketch path, one per path segment. The last point is this terminal's
                         // coordinate.
-                        pointList = DataPathToPoint(pathsegmentCollection.Count, ModelXml, myTerminal.InputTerminalCoord);
+                        pointList = DataPathToPoint(pathsegmentCollection.Count, ModelXml, myTerminal.OutputTerminalCoord);
                         RoundingPointsFromPointlist(pointList);
                         // The snapped junction point replaces the first point in place of the raw
                         // start of the sketch.
@@ -134,7 +134,7 @@ namespace PellaRen
 
                 // The four branches below are picked by whether each end already has a net:
                 // neither, only the first, only the second, or two different nets.
-                if (!redundancy) //didn't click on the same object
+                if (!redundancy && FirstPartID != "Null") //didn't click on the same object
                 {
                     double left = Canvas.GetLeft(myTerminal) + myTerminal.Width - 1 - 100;
                     double top = Canvas.GetTop(myTerminal) + myTerminal.Height / 2;
@@ -210,7 +210,7 @@ namespace PellaRen
                     #endregion
 
                     #region two is connected to a NetConnection
-                    else if (myTerminal.OutputNetID != null && myTerminal.OutputNetID != "Null" && FirstPartNetID == null)
+                    else if (myTerminal.OutputNetID != null && myTerminal.OutputNetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                     {
                         myTerminal.OutputTerminalCoord = new Point(left, top);
                         if (activeCanvas.Children.Contains(sketchline))
