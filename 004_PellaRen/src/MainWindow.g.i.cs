@@ -204,7 +204,7 @@ namespace PellaRen {
                                 
                                 
                                 #line 397 "..\..\..\MainWindow.xaml.cs"
-                                line.StartCorner = Microsoft.Expression.Media.CornerType.TopRight;
+                                line.StartCorner = line.StartCorner == Microsoft.Expression.Media.CornerType.BottomLeft ? Microsoft.Expression.Media.CornerType.BottomRight : Microsoft.Expression.Media.CornerType.TopRight;
                                 
                                 #line default
                                 #line hidden
@@ -218,7 +218,7 @@ namespace PellaRen {
                                 
                                 
                                 #line 399 "..\..\..\MainWindow.xaml.cs"
-                                Canvas.SetTop(line, (Canvas.GetTop(thumb) - line.Height + thumb.Height / 2));
+                                Canvas.SetTop(line, (Canvas.GetTop(thumb) + thumb.Height / 2 - (line.StartCorner == Microsoft.Expression.Media.CornerType.TopRight ? line.Height : 0)));
                                 
                                 #line default
                                 #line hidden
@@ -367,7 +367,7 @@ namespace PellaRen {
                                 
                                 
                                 #line 435 "..\..\..\MainWindow.xaml.cs"
-                                line.StartCorner = Microsoft.Expression.Media.CornerType.TopLeft;
+                                line.StartCorner = line.StartCorner == Microsoft.Expression.Media.CornerType.BottomRight ? Microsoft.Expression.Media.CornerType.BottomLeft : Microsoft.Expression.Media.CornerType.TopLeft;
                                 
                                 #line default
                                 #line hidden
@@ -381,7 +381,7 @@ namespace PellaRen {
                                 
                                 
                                 #line 437 "..\..\..\MainWindow.xaml.cs"
-                                Canvas.SetTop(line, (Canvas.GetTop(thumb) - line.Height + thumb.Height / 2));
+                                Canvas.SetTop(line, (Canvas.GetTop(thumb) + thumb.Height / 2 - (line.StartCorner == Microsoft.Expression.Media.CornerType.TopLeft ? line.Height : 0)));
                                 
                                 #line default
                                 #line hidden
@@ -526,7 +526,7 @@ namespace PellaRen {
                                 
                                 
                                 #line 473 "..\..\..\MainWindow.xaml.cs"
-                                line.StartCorner = Microsoft.Expression.Media.CornerType.BottomRight;
+                                line.StartCorner = line.StartCorner == Microsoft.Expression.Media.CornerType.TopLeft ? Microsoft.Expression.Media.CornerType.TopRight : Microsoft.Expression.Media.CornerType.BottomRight;
                                 
                                 #line default
                                 #line hidden
@@ -540,7 +540,7 @@ namespace PellaRen {
                                 
                                 
                                 #line 475 "..\..\..\MainWindow.xaml.cs"
-                                Canvas.SetTop(line, (Canvas.GetTop(thumb) + thumb.Width / 2));
+                                Canvas.SetTop(line, (Canvas.GetTop(thumb) + thumb.Width / 2 - (line.StartCorner == Microsoft.Expression.Media.CornerType.TopRight ? line.Height : 0)));
                                 
                                 #line default
                                 #line hidden
@@ -697,7 +697,7 @@ namespace PellaRen {
                                 
                                 
                                 #line 510 "..\..\..\MainWindow.xaml.cs"
-                                line.StartCorner = Microsoft.Expression.Media.CornerType.BottomLeft;
+                                line.StartCorner = line.StartCorner == Microsoft.Expression.Media.CornerType.TopRight ? Microsoft.Expression.Media.CornerType.TopLeft : Microsoft.Expression.Media.CornerType.BottomLeft;
                                 
                                 #line default
                                 #line hidden
@@ -711,7 +711,7 @@ namespace PellaRen {
                                 
                                 
                                 #line 512 "..\..\..\MainWindow.xaml.cs"
-                                Canvas.SetTop(line, (Canvas.GetTop(thumb) + thumb.Height / 2));
+                                Canvas.SetTop(line, (Canvas.GetTop(thumb) + thumb.Height / 2 - (line.StartCorner == Microsoft.Expression.Media.CornerType.TopLeft ? line.Height : 0)));
                             }
                             else if ((line.Width - x_change) == 0)
                                 
@@ -1161,7 +1161,7 @@ namespace PellaRen {
                     
                     
                     #line 665 "..\..\..\MainWindow.xaml.cs"
-                    if (!thumb.Name.Contains(lineComment.Name))
+                    if (thumbName != lineComment.Name)
                         
                         #line default
                         #line hidden
@@ -1197,7 +1197,7 @@ namespace PellaRen {
                     
                     
                     #line 675 "..\..\..\MainWindow.xaml.cs"
-                    if (!thumb.Name.Contains(arrowComment.Name))
+                    if (thumbName != arrowComment.Name)
                         
                         #line default
                         #line hidden
@@ -1267,7 +1267,7 @@ namespace PellaRen {
                 #line hidden
                 
                 #line 697 "..\..\..\MainWindow.xaml.cs"
-                if (f.Name.Contains(thumbtype) && f.Name.Contains(line.Name)){
+                if (f.Name == line.Name + thumbtype){
                     
                     #line default
                     #line hidden
