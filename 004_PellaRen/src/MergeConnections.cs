@@ -252,7 +252,8 @@ namespace PellaRen
                 // multi-segment path.
                 Net2.PartIDList.Add(ID1);
 
-                // In this path ID1 is handled only for Load, Power and SingleControl.
+                // Load, Power and SingleControl are handled here; the other part types go through
+                // ConnectTerminal below.
                 if (ID1.Contains("Load"))
                 {
                     Load findID = designCanvas.findLoadByID(ID1);
@@ -281,6 +282,8 @@ namespace PellaRen
                     findS.OutputNetID = Net2.ID;
                 }
 
+                ConnectTerminal(ID1, ID1Terminal, newWire.ID, Net2.ID);
+
                 if (ID2.Contains("Load"))
                 {
                     Load findID = designCanvas.findLoadByID(ID2);
@@ -298,15 +301,17 @@ namespace PellaRen
                 {
                     Single findS = designCanvas.findSingleByID(ID2);
                     findS.ChildrenID.Add(newWire.ID);
-                    findS.InputNetID = Net1.ID;
+                    findS.InputNetID = Net2.ID;
                 }
 
                 if (ID2.Contains("SingleControl") && ID2Terminal == "Out")
                 {
                     Single findS = designCanvas.findSingleByID(ID2);
                     findS.ChildrenID.Add(newWire.ID);
-                    findS.OutputNetID = Net1.ID;
+                    findS.OutputNetID = Net2.ID;
                 }
+
+                ConnectTerminal(ID2, ID2Terminal, newWire.ID, Net2.ID);
 
 
                 // WireSeries の内部要素
@@ -382,9 +387,9 @@ namespace PellaRen
 
                 }
 
-                // This branch removes the Net2 element from the canvas, while the multi-segment
-                // branch removes Net1.
-                designCanvas.Children.Remove(Net2);
+                // This branch removes the Net1 element from the canvas, as the multi-segment
+                // branch does.
+                designCanvas.Children.Remove(Net1);
 
             }
 
@@ -541,6 +546,9 @@ namespace PellaRen
                         findS.OutputNetID = Net2.ID;
                     }
 
+                    if (ID1.Contains("Resistor"))
+                        ConnectTerminal(ID1, ID1Terminal, newWire.ID, Net2.ID);
+
                     if (ID2.Contains("Load"))
                     {
                         Load findID = designCanvas.findLoadByID(ID2);
@@ -559,34 +567,33 @@ namespace PellaRen
                         }
                     }
 
-                    // Single, LDO and Capacitor at the ID2 end get Net1's ID, but Dual at the ID2
-                    // end gets Net2's ID.
+                    // Every part type at the ID2 end gets Net2's ID.
                     if (ID2.Contains("SingleControl") && ID2Terminal == "In")
                     {
                         Single findS = designCanvas.findSingleByID(ID2);
                         findS.ChildrenID.Add(newWire.ID);
-                        findS.InputNetID = Net1.ID;
+                        findS.InputNetID = Net2.ID;
                     }
 
                     if (ID2.Contains("SingleControl") && ID2Terminal == "Out")
                     {
                         Single findS = designCanvas.findSingleByID(ID2);
                         findS.ChildrenID.Add(newWire.ID);
-                        findS.OutputNetID = Net1.ID;
+                        findS.OutputNetID = Net2.ID;
                     }
 
                     if (ID2.Contains("LDO") && ID2Terminal == "In")
                     {
                         LDO findS = designCanvas.findLDOByID(ID2);
                         findS.ChildrenID.Add(newWire.ID);
-                        findS.InputNetID = Net1.ID;
+                        findS.InputNetID = Net2.ID;
                     }
 
                     if (ID2.Contains("LDO") && ID2Terminal == "Out")
                     {
                         LDO findS = designCanvas.findLDOByID(ID2);
                         findS.ChildrenID.Add(newWire.ID);
-                        findS.OutputNetID = Net1.ID;
+                        findS.OutputNetID = Net2.ID;
                     }
 
                     //DualControl
@@ -615,15 +622,18 @@ namespace PellaRen
                     {
                         Capacitor findS = designCanvas.findCapacitorByID(ID2);
                         findS.ChildrenID.Add(newWire.ID);
-                        findS.InputNetID = Net1.ID;
+                        findS.InputNetID = Net2.ID;
                     }
 
                     else if (ID2.Contains("Capacitor") && ID2Terminal == "Out")
                     {
                         Capacitor findS = designCanvas.findCapacitorByID(ID2);
                         findS.ChildrenID.Add(newWire.ID);
-                        findS.OutputNetID = Net1.ID;
+                        findS.OutputNetID = Net2.ID;
                     }
+
+                    if (ID2.Contains("Resistor"))
+                        ConnectTerminal(ID2, ID2Terminal, newWire.ID, Net2.ID);
                 }
 
 
@@ -784,13 +794,13 @@ namespace PellaRen
             //Mergedして追加されたWireControlを探索して削除
             int start = Net2.WireSeries.Count - Net1.WireSeries.Count - (Ptlist.Count - 1);
             //取り除き
-            for (int k = start + 1; k < Net2.WireSeries.Count; k++)
+            for (int k = start; k < Net2.WireSeries.Count; k++)
             {
                 //ChildrenIDの書き換え(削除)
                 foreach (System.Windows.FrameworkElement child in designCanvas.Children)
                 {
-                    // Only ID2's children lists are cleaned here. Wires added to ID1's children
-                    // are not removed.
+                    // ID2's children lists are cleaned here. ID1's children are cleaned after
+                    // this scan.
                     if (ID2.Contains("Load"))
                     {
                         if (child.Name.Contains("LoadControl"))
@@ -870,10 +880,11 @@ namespace PellaRen
                     }
 
                 }
-                // This truncates Net2's wire lists back to start on the first pass of the loop.
-                // After that, Count is no greater than start, so the loop ends. Because of this,
-                // only the wire at start+1 has its ID cleaned from ID2's children.
-                while (Net2.WireSeries.Count > start)
+                RemoveChildWire(ID1, Net2.WireSeries[k].ID);
+
+                // This truncates Net2's wire lists back to start on the pass for the last new
+                // wire. After that, Count is no greater than start, so the loop ends.
+                while (k == start + Ptlist.Count - 2 && Net2.WireSeries.Count > start)
                 {
                     // Removing from the canvas also drops Net1's wires from view, and they are
                     // added back further below.
@@ -1008,8 +1019,7 @@ namespace PellaRen
 
             }
 
-            // This restores Net1 after the multi-segment merge. The Net2 element removed by the
-            // two-point path is not re-added.
+            // This restores Net1, which both merge paths remove from the canvas.
             designCanvas.Children.Add(Net1);
 
             //Net1のWireSeriesの追加
@@ -1030,6 +1040,66 @@ namespace PellaRen
             // Redo repeats the whole merge with the rolled-back counter, so it depends on Undo
             // having restored the lists exactly.
             Execute();
+        }
+
+        private void ConnectTerminal(string partID, string terminal, string wireID, string netID)
+        {
+            if (partID.Contains("Resistor") && (terminal == "In" || terminal == "Out"))
+            {
+                Resistor findS = designCanvas.findResistorByID(partID);
+                findS.ChildrenID.Add(wireID);
+                if (terminal == "In")
+                    findS.InputNetID = netID;
+                else
+                    findS.OutputNetID = netID;
+            }
+            if (partID.Contains("LDO") && (terminal == "In" || terminal == "Out"))
+            {
+                LDO findS = designCanvas.findLDOByID(partID);
+                findS.ChildrenID.Add(wireID);
+                if (terminal == "In")
+                    findS.InputNetID = netID;
+                else
+                    findS.OutputNetID = netID;
+            }
+            if (partID.Contains("Capacitor") && (terminal == "In" || terminal == "Out"))
+            {
+                Capacitor findS = designCanvas.findCapacitorByID(partID);
+                findS.ChildrenID.Add(wireID);
+                if (terminal == "In")
+                    findS.InputNetID = netID;
+                else
+                    findS.OutputNetID = netID;
+            }
+            if (partID.Contains("DualControl") && (terminal == "In" || terminal == "Out1" || terminal == "Out2"))
+            {
+                Dual findS = designCanvas.findDualByID(partID);
+                findS.ChildrenID.Add(wireID);
+                if (terminal == "In")
+                    findS.InputNetID = netID;
+                else if (terminal == "Out1")
+                    findS.OutputNetID1 = netID;
+                else
+                    findS.OutputNetID2 = netID;
+            }
+        }
+
+        private void RemoveChildWire(string partID, string wireID)
+        {
+            if (partID.Contains("Load"))
+                designCanvas.findLoadByID(partID).ChildrenID.Remove(wireID);
+            else if (partID.Contains("Power"))
+                designCanvas.findPowerByID(partID).ChildrenID.Remove(wireID);
+            else if (partID.Contains("SingleControl"))
+                designCanvas.findSingleByID(partID).ChildrenID.Remove(wireID);
+            else if (partID.Contains("Resistor"))
+                designCanvas.findResistorByID(partID).ChildrenID.Remove(wireID);
+            else if (partID.Contains("LDO"))
+                designCanvas.findLDOByID(partID).ChildrenID.Remove(wireID);
+            else if (partID.Contains("Capacitor"))
+                designCanvas.findCapacitorByID(partID).ChildrenID.Remove(wireID);
+            else if (partID.Contains("DualControl"))
+                designCanvas.findDualByID(partID).ChildrenID.Remove(wireID);
         }
 
         /// <summary>
