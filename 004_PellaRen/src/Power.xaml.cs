@@ -173,7 +173,7 @@ namespace PellaRen
                     // Vout is a plain field, not a dependency property, so the label has to be
                     // rewritten wherever Vout changes. Here Iout is rounded to 3 decimals for
                     // display.
-                    Vout = Vout_typ;
+                    Vout = ConvertBoolToInt(EnableStatus) * Vout_typ;
                     Label_out.Content = Vout.ToString() + "V, " + Math.Round(Iout,3) + "A";
                 }
                 catch
@@ -181,7 +181,7 @@ namespace PellaRen
                     MessageBox.Show("Illegal characters are used for Vouttyp. Temporarily reset it to 0.");
                     temp = "0";
                     this.Vout_typ = Convert.ToDouble(temp);
-                    Vout = Vout_typ;
+                    Vout = ConvertBoolToInt(EnableStatus) * Vout_typ;
                     Label_out.Content = Vout.ToString() + "V, " + Math.Round(Iout, 3) + "A";
                 }
 
