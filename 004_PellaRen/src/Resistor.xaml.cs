@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 using System.Windows;
 using System.Windows.Controls;
@@ -498,7 +499,7 @@ namespace PellaRen
                 {
                     temp = window.Vinmin_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    this.Vinmin = Convert.ToDouble(temp);
+                    this.Vinmin = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
 
                 }
                 catch
@@ -512,7 +513,7 @@ namespace PellaRen
                 {
                     temp = window.Vinmax_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    this.Vinmax = Convert.ToDouble(temp);
+                    this.Vinmax = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
 
                 }
                 catch
@@ -528,7 +529,7 @@ namespace PellaRen
                 {
                     temp = window.Vomin_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    this.Vomin = Convert.ToDouble(temp);
+                    this.Vomin = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
 
                 }
                 catch
@@ -542,7 +543,7 @@ namespace PellaRen
                 {
                     temp = window.Vomax_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    this.Vomax = Convert.ToDouble(temp);
+                    this.Vomax = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
 
                 }
                 catch
@@ -557,7 +558,7 @@ namespace PellaRen
                 {
                     temp = window.Ploss.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    this.PLossMax = Convert.ToDouble(temp);
+                    this.PLossMax = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
 
                 }
                 catch
@@ -570,7 +571,7 @@ namespace PellaRen
                 {
                     temp = window.Resistance.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    this.Resistance = Convert.ToDouble(temp);
+                    this.Resistance = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
