@@ -29,7 +29,7 @@ namespace PellaRen
 
 
         // declare mainWindow
-        MainWindow mainWindow = new MainWindow();
+        MainWindow mainWindow;
 
         private void CloseHotkey(object sender, ExecutedRoutedEventArgs e)
         {
@@ -54,7 +54,7 @@ namespace PellaRen
             // The flag must be set before Close, because the caller may read it as soon as the
             // window closes.
             OK_btn_click = true;
-            Window.Close();
+            this.Close();
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace PellaRen
         /// <param name="e">Arguments for the event handler.</param>
         void Cancel_Click(object sender, RoutedEventArgs e)
         {
-            Window.Close();
+            this.Close();
         }
 
         /// <summary>
