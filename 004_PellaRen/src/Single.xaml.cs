@@ -28,7 +28,7 @@ namespace PellaRen
         List<string> _children_id;
         Point _inTermCoord;
         Point _outTermCoord;
-        MainWindow mainWindow = new MainWindow();
+        MainWindow mainWindow;
         /// <summary>
         /// Snap tolerance in canvas units, passed to the main window's snap search for each edge.
         /// </summary>
@@ -112,6 +112,7 @@ namespace PellaRen
             TopAfterDrag = TopBeforeDrag = Canvas.GetTop(this);
 
             lMainWindow = System.Windows.Application.Current.MainWindow as MainWindow;
+            mainWindow = lMainWindow;
         }
 
         #endregion
@@ -181,9 +182,9 @@ namespace PellaRen
             // (25.4 squared). An area of 2 is shown as 1290.32.
             if (mainWindow.lengthMetric == "mm")
             {
-                SingleControlSettingWindow.SolutionArea.Text = (SolutionArea * (double.Parse("645.16"))).ToString();
-                SingleControlSettingWindow.Solution_x.Text = (SolutionX * (double.Parse("25.4"))).ToString();
-                SingleControlSettingWindow.Solution_y.Text = (SolutionY * (double.Parse("25.4"))).ToString();
+                SingleControlSettingWindow.SolutionArea.Text = (SolutionArea * (double.Parse("645.16", System.Globalization.CultureInfo.InvariantCulture))).ToString();
+                SingleControlSettingWindow.Solution_x.Text = (SolutionX * (double.Parse("25.4", System.Globalization.CultureInfo.InvariantCulture))).ToString();
+                SingleControlSettingWindow.Solution_y.Text = (SolutionY * (double.Parse("25.4", System.Globalization.CultureInfo.InvariantCulture))).ToString();
             }
             else
             {
@@ -500,10 +501,12 @@ namespace PellaRen
                 //Set Solution X
                 try 
                 {
-                    // Footprint fields skip the comma replacement used for the electrical fields.
-                    // They are stored as typed, after the four-character cut.
+                    // Footprint fields are read as the dialog reads them, with a comma or a point
+                    // as the decimal mark. They are converted back to inches in mm mode, after the
+                    // four-character cut.
                     string tempstr = SingleControlSettingWindow.Solution_x.Text.ToString();
-                    SolutionX = Convert.ToDouble(tempstr);
+                    SolutionX = Convert.ToDouble(tempstr.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                    if (mainWindow.lengthMetric == "mm") SolutionX = SolutionX / 25.4;
                 }
                 catch 
                 {
@@ -516,7 +519,8 @@ namespace PellaRen
                 try 
                 {
                     string tempstr = SingleControlSettingWindow.Solution_y.Text.ToString();
-                    SolutionY = Convert.ToDouble(tempstr);
+                    SolutionY = Convert.ToDouble(tempstr.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                    if (mainWindow.lengthMetric == "mm") SolutionY = SolutionY / 25.4;
                 }
                 catch 
                 {
@@ -528,7 +532,8 @@ namespace PellaRen
                 try 
                 {
                     string tempstr = SingleControlSettingWindow.SolutionArea.Text.ToString();
-                    SolutionArea = Convert.ToDouble(tempstr);
+                    SolutionArea = Convert.ToDouble(tempstr.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                    if (mainWindow.lengthMetric == "mm") SolutionArea = SolutionArea / 645.16;
                 }
                 catch 
                 {
@@ -591,7 +596,7 @@ namespace PellaRen
         
         private string ParseStr_CommaForDouble(string temp) 
         {
-            if (temp.Contains(",")) temp = temp.Replace(",", ".");
+            if (temp.Contains(",")) temp = temp.Replace(",", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             return temp;
         }
 
