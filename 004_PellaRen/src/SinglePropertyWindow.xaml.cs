@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
@@ -22,7 +23,7 @@ namespace PellaRen
         /// Replaced in the constructor by the application's main window, so every later use goes to
         /// that instance.
         /// </summary>
-        MainWindow mainWindow = new MainWindow();
+        MainWindow mainWindow;
         /// <summary>
         /// Last width and height the user typed, in solutionLengthMetric units. Unit switches
         /// convert from these rather than from the box text, so repeated toggling does not pile up
@@ -229,12 +230,12 @@ namespace PellaRen
                 DimensionUnit.Content = "In";
                 if (solutionLengthMetric == "In")
                 {
-                    solutionInput = RoundDoubleFourDigits(solution_x_Holder * Double.Parse("25.4"));
+                    solutionInput = RoundDoubleFourDigits(solution_x_Holder * Double.Parse("25.4", CultureInfo.InvariantCulture));
                     // Set again before each write, because each write runs a change handler that
                     // sets the flag back to 1.
                     autoSolutionFlag = -1;
                     Solution_x.Text = solutionInput;
-                    solutionInput = RoundDoubleFourDigits(solution_y_Holder * Double.Parse("25.4"));
+                    solutionInput = RoundDoubleFourDigits(solution_y_Holder * Double.Parse("25.4", CultureInfo.InvariantCulture));
                     autoSolutionFlag = -1;
                     Solution_y.Text = solutionInput;
                 }
@@ -256,10 +257,10 @@ namespace PellaRen
                 DimensionUnit.Content = "mm";
                 if (solutionLengthMetric == "mm")
                 {
-                    solutionInput = RoundDoubleFourDigits(solution_x_Holder / Double.Parse("25.4"));
+                    solutionInput = RoundDoubleFourDigits(solution_x_Holder / Double.Parse("25.4", CultureInfo.InvariantCulture));
                     autoSolutionFlag = -1;
                     Solution_x.Text = solutionInput;
-                    solutionInput = RoundDoubleFourDigits(solution_y_Holder / Double.Parse("25.4"));
+                    solutionInput = RoundDoubleFourDigits(solution_y_Holder / Double.Parse("25.4", CultureInfo.InvariantCulture));
                     autoSolutionFlag = -1;
                     Solution_y.Text = solutionInput;
                 }
@@ -401,9 +402,9 @@ namespace PellaRen
                 try
                 {
                     if (Solution_x.Text.Contains(","))
-                        xValue = Convert.ToDouble(Solution_x.Text.Replace(",", ".").Trim());
+                        xValue = Convert.ToDouble(Solution_x.Text.Replace(",", ".").Trim(), CultureInfo.InvariantCulture);
                     else
-                        xValue = Convert.ToDouble(Solution_x.Text);
+                        xValue = Convert.ToDouble(Solution_x.Text, CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
@@ -412,7 +413,7 @@ namespace PellaRen
                     // with xValue = 0, so the area is 0 and the holders may take 0.
                     Solution_x.Text = "1";
                 }
-                SolutionArea.Text = (xValue * Convert.ToDouble(Solution_y.Text)).ToString();
+                SolutionArea.Text = (xValue * Convert.ToDouble(Solution_y.Text.Replace(",", "."), CultureInfo.InvariantCulture)).ToString();
                 if (Convert.ToDouble(SolutionArea.Text) != 0)
                 {
                     Solution_x.Background = System.Windows.Media.Brushes.White;
@@ -423,7 +424,7 @@ namespace PellaRen
                 if (autoSolutionFlag != -1)
                 {
                     solution_x_Holder = xValue;
-                    solution_y_Holder = Convert.ToDouble(Solution_y.Text);
+                    solution_y_Holder = Convert.ToDouble(Solution_y.Text.Replace(",", "."), CultureInfo.InvariantCulture);
                     solutionLengthMetric = Size1Metric.Content.ToString();
                 }
                 else
@@ -461,11 +462,11 @@ namespace PellaRen
                 {
                     if (Solution_y.Text.Contains(","))
                     {
-                        yValue = Convert.ToDouble(Solution_y.Text.Replace(",", ".").Trim());
+                        yValue = Convert.ToDouble(Solution_y.Text.Replace(",", ".").Trim(), CultureInfo.InvariantCulture);
                     }
 
                     else
-                        yValue = Convert.ToDouble(Solution_y.Text.Trim());
+                        yValue = Convert.ToDouble(Solution_y.Text.Trim(), CultureInfo.InvariantCulture);
 
                 }
                 catch (Exception)
@@ -473,7 +474,7 @@ namespace PellaRen
                     System.Windows.MessageBox.Show("Illegal characters are used for Solution_y. Temporarily reset it to 1");
                     Solution_y.Text = "1";
                 }
-                SolutionArea.Text = (Convert.ToDouble(Solution_x.Text) * yValue).ToString();
+                SolutionArea.Text = (Convert.ToDouble(Solution_x.Text.Replace(",", "."), CultureInfo.InvariantCulture) * yValue).ToString();
                 if (Convert.ToDouble(SolutionArea.Text) != 0)
                 {
                     Solution_x.Background = System.Windows.Media.Brushes.White;
@@ -482,7 +483,7 @@ namespace PellaRen
                 if (autoSolutionFlag != -1)
                 {
                     solution_y_Holder = yValue;
-                    solution_x_Holder = Convert.ToDouble(Solution_x.Text);
+                    solution_x_Holder = Convert.ToDouble(Solution_x.Text.Replace(",", "."), CultureInfo.InvariantCulture);
                     solutionLengthMetric = Size2Metric.Content.ToString();
                 }
                 else
