@@ -83,7 +83,7 @@ namespace PellaRen
             else { }
 
             // Only the application's main window is used.
-            MainWindow mainWindow = new MainWindow(); mainWindow = Application.Current.MainWindow as MainWindow;
+            MainWindow mainWindow = Application.Current.MainWindow as MainWindow;
 
             // This flag latches: once debug mode has been seen, later calls keep the label even if
             // the main window leaves debug mode.
@@ -265,7 +265,7 @@ namespace PellaRen
         public DesignCanvas FindCanvasFromWire(WireControl wire)
         {
             DesignCanvas designCanvas = new DesignCanvas();
-            MainWindow mainWindow = new MainWindow(); mainWindow = Application.Current.MainWindow as MainWindow;
+            MainWindow mainWindow = Application.Current.MainWindow as MainWindow;
             //find designCanvas source
             CloseableTabItem selectedTab = mainWindow.designTabs.SelectedItem as CloseableTabItem;
             DesignTabContainer tabContainer = new DesignTabContainer();
@@ -359,6 +359,8 @@ namespace PellaRen
         /// </summary>
         private void Wirepath_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
+            MouseLeftButtonDown -= new MouseButtonEventHandler(StartWireDragging);
+            MouseLeftButtonDown -= new MouseButtonEventHandler(WiringSpecialCase);
             if (this.Cursor == Cursors.SizeNS || this.Cursor == Cursors.SizeWE)
             {
                 //Check if the wire is anchored, allow manipulation only when it is not anchored
