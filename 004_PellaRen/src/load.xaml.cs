@@ -144,7 +144,7 @@ namespace PellaRen
             // These start values match the XAML colours: Peak green, Nominal red.
             PkSel = true;
             NomSel = false;
-            Label_in.Content = Math.Round(this.Vin, 3) + "V, " + Inom + "A";
+            Label_in.Content = Math.Round(this.Vin, 3) + "V, " + Ipeak + "A";
             // The cursor, snap and scroll handlers all go through this window.
             mainWindow = Application.Current.MainWindow as MainWindow;
         }
@@ -392,11 +392,10 @@ namespace PellaRen
                 try
                 {
                     temp = LPW.Inom_input.Text.ToString();
-                    // Commas become dots, so "1,5" is read as 1.5 where the current culture uses a
-                    // dot. Text that still fails to convert, including an empty box, resets the
-                    // value to 1.
+                    // Commas become dots, so "1,5" is read as 1.5 under any culture. Text that
+                    // still fails to convert, including an empty box, resets the value to 1.
                     temp = ParseStr_CommaForDouble(temp);
-                    Inom = Convert.ToDouble(temp);
+                    Inom = Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -410,7 +409,7 @@ namespace PellaRen
                 {
                     temp = LPW.Ipk_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Ipeak = Convert.ToDouble(temp);
+                    Ipeak = Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch
                 {
