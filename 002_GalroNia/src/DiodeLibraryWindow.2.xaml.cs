@@ -41,7 +41,15 @@ namespace GalroNia
             string connectString = @"datasource=" + databasePath;
             SqlCeConnection conn = new SqlCeConnection(connectString);
 
-            if (conn.State == ConnectionState.Closed) conn.Open();
+            try
+            {
+                if (conn.State == ConnectionState.Closed) conn.Open();
+            }
+            catch (Exception t)
+            {
+                MessageBox.Show(t.Message, "Error Exception - New Part Not Added", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
 
             string sqlCommandString = "insert into CustDiodes (Vendor, PartName, VF, VRRM, ID, Package, Type, Length, Width, Height, Type2, CjAtHalfVRRM, IReverseAt25C, IReverseAt125C, TrrAt25C, AECQ200Qualified)"
                                     + "values (@vendor, @partName, @vF, @vRRM, @iD, @package, @type, @length, @width, @height, @type2, @cjAtHalfVRRM, @iReverseAt25C, @iReverseAt125C, @trrAt25C, @aECQ200Qualified)";
@@ -81,8 +89,8 @@ namespace GalroNia
             }
             finally
             {
-                // The connection is closed on every path. It was opened before the try block, so a
-                // failure while opening is not caught here and escapes to the caller.
+                // The connection is closed on every path. A failure while opening was already
+                // reported above and the add abandoned.
                 conn.Close();
             }
 
