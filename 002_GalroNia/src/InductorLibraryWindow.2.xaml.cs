@@ -423,9 +423,17 @@ namespace GalroNia
             string connectionString = fileInfo.DirectoryName + "\\" + @"UserLibraries\LTCustDataBase.sdf";
             SqlCeConnection con = new SqlCeConnection("datasource=" + connectionString);
 
-            if (con.State == System.Data.ConnectionState.Closed)
+            try
             {
-                con.Open();
+                if (con.State == System.Data.ConnectionState.Closed)
+                {
+                    con.Open();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error Exception - New Part Not Added", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
             }
             // All values go in as parameters, so quotes or separators in vendor or part names
             // cannot change the statement.
