@@ -363,9 +363,17 @@ namespace GalroNia
             // directory, so the file is found however the program was started.
             string pathToLTCustDataBaseFile = new FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).DirectoryName + @"\UserLibraries\LTCustDataBase.sdf";
             SqlCeConnection con = new SqlCeConnection("datasource=" + pathToLTCustDataBaseFile);
-            if (con.State == System.Data.ConnectionState.Closed)
+            try
             {
-                con.Open();
+                if (con.State == System.Data.ConnectionState.Closed)
+                {
+                    con.Open();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error Exception - New Part Not Added", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
             }
             SqlCeCommand insertCommand;
             String insertQuery = @"insert into CustSenseResistors (Vendor, PartName, Resistance, Tolerance, PowerRating, Type, Package, Length, Width, Height, AECQ200Qualified)" +
