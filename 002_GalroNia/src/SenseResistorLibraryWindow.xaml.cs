@@ -1042,9 +1042,9 @@ namespace GalroNia
                         var hasApostrophe = noApostrophe;
                         var replaceApostrophe = @".";
                         var replacedHasComma = Convert.ToString(Expression).Replace(hasComma, replaceComma).Replace(hasApostrophe, replaceApostrophe);
-                        // Double.Parse throws on text it still cannot read, so such input raises
-                        // an exception here instead of returning false.
-                        double doubletemp = Double.Parse(replacedHasComma, System.Globalization.CultureInfo.InvariantCulture);
+                        // Text it still cannot read gives 0, so the result stays invalid.
+                        double doubletemp;
+                        Double.TryParse(replacedHasComma, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out doubletemp);
                         // A retry that reads as 0 leaves the result marked invalid.
                         if (doubletemp != 0)
                         {
