@@ -944,13 +944,14 @@ namespace GalroNia
                 {
                     // For cultures other than en-US, commas and apostrophes are turned into points
                     // and the text is parsed as invariant. For example, "1,5" becomes 1.5.
-                    // double.Parse throws on text it still cannot read.
+                    // Text it still cannot read gives 0.
                     String Qtemp = "'";
                     String Stemp = ",";
                     String Ttemp = ".";
 
                     String sExpression = Convert.ToString(Expression).Replace(Stemp, Ttemp).Replace(Qtemp, Ttemp);
-                    double tempD = double.Parse(sExpression, System.Globalization.CultureInfo.InvariantCulture);
+                    double tempD;
+                    double.TryParse(sExpression, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out tempD);
                     // A result of 0 leaves isNum false and retNum at whatever TryParse set.
                     if (tempD != 0)
                     {
