@@ -347,10 +347,6 @@ namespace GalroNia
         public bool DownFile(string strUrl, string strCompletePath)
         {
             FileInfo TheFile = new FileInfo(strCompletePath);
-            if (TheFile.Exists)
-            {
-                TheFile.Delete();
-            }
             if (!TheFile.Directory.Exists)
             {
                 TheFile.Directory.Create();
@@ -361,7 +357,7 @@ namespace GalroNia
             Stream sourceStream;
             try
             {
-                targetStream = new FileStream(strCompletePath, FileMode.Create);
+                targetStream = new FileStream(strCompletePath + ".tmp", FileMode.Create);
                 httpWebRequest = (HttpWebRequest)HttpWebRequest.Create(strUrl);
 
                 fileSize = httpWebRequest.GetResponse().ContentLength;
@@ -401,6 +397,12 @@ namespace GalroNia
 
                 targetStream.Close();
                 sourceStream.Close();
+                TheFile.Refresh();
+                if (TheFile.Exists)
+                {
+                    TheFile.Delete();
+                }
+                File.Move(strCompletePath + ".tmp", strCompletePath);
                 listBox1.Items.Remove("Updating " + strCompletePath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries)[arrayLength - 1] + " ...");
                 listBox1.Items.Add("Updating " + strCompletePath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries)[arrayLength - 1] + " ... " + "Success");
 
