@@ -234,6 +234,9 @@ namespace GalroNia
                 catch (Exception e)
                 {
                     MessageBox.Show(e.ToString());
+                    if (newDataBase != null)
+                        newDataBase.Close();
+                    File.Delete(UserLibraryUpdateFullPathName);
                 }
                 finally
                 {
