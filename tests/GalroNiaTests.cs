@@ -245,6 +245,14 @@ public class GalroNiaTests
     }
 
     [Fact]
+    public void SinglePhaseBoostOutputCapacitorRmsIsIoTimesRootOfDOverOneMinusD()
+    {
+        // 5 V -> 8 V, 2 A, one 10 uH phase at 1 MHz: D = 3/8, below one half; the ripple adds under 0.1 %.
+        double d = 3.0 / 8, rms = 2 * Math.Sqrt(d / (1 - d));
+        Assert.InRange(curves.CalcIoutRMSBoost(5, 8, 10e-6, 1e6, 1, 2, 0, 0), rms, rms * 1.001);
+    }
+
+    [Fact]
     public void SenseResistorLimitTakesHalfRippleOffInPeakModeAddsItInValleyModeAndProgrammedLimitIsCappedByInductor()
     {
         // 75 mV over 3 mOhm is 25 A at the sensed peak or valley.
