@@ -271,4 +271,15 @@ public class GalroNiaTests
         Assert.Equal(2 * (25 - 3.19 / 2), Limit(7.5e3, 0, 1), 6);
         Assert.Equal(50 - 3.19 / 2, Limit(7.5e3, 2, 2), 6);
     }
+
+    [Fact]
+    public void IcParaNumberCheckUnderACommaCultureReportsTextThatIsNoNumberAsFailedInsteadOfThrowing()
+    {
+        // Built without a constructor: the other IcPara constructor names a WPF-based type, which
+        // Mono cannot load when it resolves the constructor call.
+        var icPara = (IcPara)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(IcPara));
+        Assert.Equal(Tuple.Create(false, 0.0), icPara.CheckIfNumAndReturnManyConsiderCulture("n/a", "de-DE"));
+        // An apostrophe decimal mark is still read through the invariant retry.
+        Assert.Equal(Tuple.Create(true, 1.5), icPara.CheckIfNumAndReturnManyConsiderCulture("1'5", "de-DE"));
+    }
 }
