@@ -524,8 +524,6 @@ namespace PellaRen
                     Open(filePath, false);
                 }
             }
-            // This runs after the dialog closes, whether or not a file was opened.
-            saveIsCurrent = true;
         }
 
         /// <summary>
@@ -573,6 +571,8 @@ namespace PellaRen
                 saveIsCurrent = false;
                 filePath = "";
             }
+            else
+                saveIsCurrent = true;
         }
     }
 }
