@@ -536,11 +536,11 @@ namespace PellaRen
             string nameWithoutPath;
             if (!template)
             {
-                // This cuts the folder off the path and then the ".ltp3" extension off the name.
-                // For example, "C:\p\demo.ltp3" gives "demo". A name without ".ltp3" makes IndexOf
-                // return -1, and Remove then throws.
+                // This cuts the folder off the path and then the ".ltp3" extension, in any case, off
+                // the name. For example, "C:\p\demo.ltp3" gives "demo".
                 nameWithoutPath = openFilePath.Remove(0, openFilePath.LastIndexOf("\\") + 1);
-                nameWithoutPath = nameWithoutPath.Remove(nameWithoutPath.IndexOf(".ltp3"), 5);
+                int extensionIndex = nameWithoutPath.LastIndexOf(".ltp3", StringComparison.OrdinalIgnoreCase);
+                if (extensionIndex >= 0) nameWithoutPath = nameWithoutPath.Remove(extensionIndex, 5);
                 Title = windowTitle + " - [" + nameWithoutPath + ".ltp3]";
             }
 
