@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using PellaRen;
 using Xunit;
 
@@ -78,5 +80,13 @@ public class PellaRenTests
         Assert.Equal(0, undoRedo.UndoCommands.Peek().Grouping);
         undoRedo.Undo();
         Assert.Equal(0, undoRedo.RedoCommands.Peek().Grouping);
+    }
+
+    [Fact]
+    public void StartUpResolverPassesOnAnAssemblyNamedWithoutCulture()
+    {
+        var resolve = typeof(AssemblyLoadingStartup).GetMethod("OnResolveAssembly", BindingFlags.NonPublic | BindingFlags.Static);
+
+        Assert.Null(resolve.Invoke(null, new object[] { null, new ResolveEventArgs("NotEmbedded") }));
     }
 }
