@@ -85,7 +85,7 @@ namespace PellaRen
 
         private Point CursorLocation { get; set; }
         private MainWindow AppMainWindow { get; set; }
-        private MainWindow mainWindow = new MainWindow();
+        private MainWindow mainWindow = Application.Current.MainWindow as MainWindow ?? new MainWindow();
 
         public string ConverterName
         {
@@ -710,6 +710,8 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Solution_x.Text.ToString();
                     SolutionX = Convert.ToDouble(temp);
+                    if (mainWindow.lengthMetric == "mm")
+                        SolutionX = SolutionX / 25.4;
                 }
                 catch
                 {
@@ -722,6 +724,8 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Solution_y.Text.ToString();
                     SolutionY = Convert.ToDouble(temp);
+                    if (mainWindow.lengthMetric == "mm")
+                        SolutionY = SolutionY / 25.4;
                 }
                 catch
                 {
