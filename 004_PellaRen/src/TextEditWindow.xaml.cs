@@ -10,7 +10,7 @@ namespace PellaRen
         /// </summary>
         public bool OK_btn_click = false; // Flag for if the user clicked OK, defaults to false
 
-        private MainWindow mainWindow = new MainWindow();
+        private MainWindow mainWindow;
 
         // Constructor for the class
         public TextEditWindow()
@@ -19,7 +19,7 @@ namespace PellaRen
 
             this.CommandBindings.Add(new System.Windows.Input.CommandBinding(System.Windows.Input.ApplicationCommands.Close, CloseHotkey));
 
-            // This replaces the field initializer's instance with the application's main window.
+            // This takes the application's main window.
             // The cast gives null if the main window is not a MainWindow, and the next line then
             // throws.
             mainWindow = System.Windows.Application.Current.MainWindow as MainWindow;
