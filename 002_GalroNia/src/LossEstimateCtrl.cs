@@ -246,9 +246,9 @@ namespace GalroNia
                   break;
               case "Buck-Boost":
                   string newMode;
-                  // Vin exactly equal to Vout selects "Buck" here, while GetOperatingModeAppend
-                  // picks "_Boost" when Vout equals NomVin, so the two disagree at the boundary.
-                  if (outputRailData.VinToCalc < outputRailData.OutputVol)
+                  // Vin exactly equal to Vout selects "Boost" here, like GetOperatingModeAppend,
+                  // which picks "_Boost" when Vout equals NomVin.
+                  if (outputRailData.VinToCalc <= outputRailData.OutputVol)
                       newMode = "Boost";
                   else
                       newMode = "Buck";
