@@ -124,9 +124,10 @@ namespace GalroNia           // Power supply name space group
                                            MessageBoxIcon.Information);
                     if (window == System.Windows.Forms.DialogResult.OK)
                     {
-                        // RunWorkerAsync throws InvalidOperationException if backgroundWorker1B is
-                        // still busy from an earlier load.
-                        backgroundWorker1B.RunWorkerAsync();  //run my Excel output background worker
+                        // The worker is only started when backgroundWorker1B is not still busy from an
+                        // earlier load.
+                        if (!backgroundWorker1B.IsBusy)
+                            backgroundWorker1B.RunWorkerAsync();  //run my Excel output background worker
 
                     }
 
@@ -224,8 +225,9 @@ namespace GalroNia           // Power supply name space group
                                            MessageBoxIcon.Information);
                     if (window == System.Windows.Forms.DialogResult.OK)
                     {
-                        // This throws if backgroundWorker1C is already running.
-                        backgroundWorker1C.RunWorkerAsync();  //run my Excel output background worker
+                        // This is skipped if backgroundWorker1C is already running.
+                        if (!backgroundWorker1C.IsBusy)
+                            backgroundWorker1C.RunWorkerAsync();  //run my Excel output background worker
 
                     }
 
@@ -319,8 +321,9 @@ namespace GalroNia           // Power supply name space group
                                            MessageBoxIcon.Information);
                     if (window == System.Windows.Forms.DialogResult.OK)
                     {
-                        // This throws if backgroundWorker1D is already running.
-                        backgroundWorker1D.RunWorkerAsync();  //run my Excel output background worker
+                        // This is skipped if backgroundWorker1D is already running.
+                        if (!backgroundWorker1D.IsBusy)
+                            backgroundWorker1D.RunWorkerAsync();  //run my Excel output background worker
 
                     }
 
@@ -416,8 +419,9 @@ namespace GalroNia           // Power supply name space group
                                            MessageBoxIcon.Information);
                     if (window == System.Windows.Forms.DialogResult.OK)
                     {
-                        // This throws if backgroundWorker1E is already running.
-                        backgroundWorker1E.RunWorkerAsync();  //run my Excel output background worker
+                        // This is skipped if backgroundWorker1E is already running.
+                        if (!backgroundWorker1E.IsBusy)
+                            backgroundWorker1E.RunWorkerAsync();  //run my Excel output background worker
 
                     }
 
