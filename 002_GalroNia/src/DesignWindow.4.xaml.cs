@@ -364,8 +364,7 @@ namespace GalroNia
                 valueString = System.Convert.ToString(Math.Abs(inputDoubleValue));
                 isNegativeInput = true;
             }
-            // If this parse fails, doubleValue is 0 and "0" is returned without any error.
-            double.TryParse(valueString, NumberStyles.AllowDecimalPoint, NumberFormatInfo.CurrentInfo, out doubleValue);
+            double.TryParse(valueString, NumberStyles.Float | NumberStyles.AllowThousands, NumberFormatInfo.CurrentInfo, out doubleValue);
 
             // convert a double back into its domestic string representation
             string result;
