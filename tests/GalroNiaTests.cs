@@ -152,6 +152,24 @@ public class GalroNiaTests
         Assert.True(Complex.Abs(gvi(1e6, true)) < Complex.Abs(gvi(1e6, false)) / 10);
     }
 
+    // At zero load the load resistance Vo/Io is infinite: the results must be the limit of a
+    // vanishing load, not NaN. The boost is a 5 V -> 12 V, 2.2 uH, 1 MHz non-synchronous one
+    // with a 0.4 V diode, which runs discontinuous at light load.
+    [Fact]
+    public void ZeroLoadCurrentGivesTheLightLoadLimitOfTheFilteredBuckAndTheBoostCurrentGain()
+    {
+        var d = new Buck();
+        var tf = new TransferFunc();
+        Func<double, Complex> gvi = io => tf.Gvi(10e3, d.Cob, d.ESRb, d.ESLb, d.Numb, d.Coc, d.ESRc, d.ESLc, d.Numc, d.Vo, io,
+            0, 0, 0, 0, 22e-6, 2e-3, 0.5e-9, 2, 100e-9, 1e-3, true, false, true);
+        Func<double, Complex> gid = io => tf.GidBoost(10e3, d.Cob, d.ESRb, d.ESLb, d.Numb, d.Coc, d.ESRc, d.ESLc, d.Numc,
+            5, 12, io, 2.2e-6, 5e-3, 1, false, 50e-9, 5e-3, 0.4, 1e6, 0);
+
+        Assert.Equal(Complex.Abs(gvi(1e-9)), Complex.Abs(gvi(0)), 9);
+        // 12 V over 1.2 uA is the 10 MOhm the boost takes for an open load.
+        Assert.InRange(Complex.Abs(gid(0)) / Complex.Abs(gid(1.2e-6)), 0.999, 1.001);
+    }
+
     [Fact]
     public void UpgradeSyncListingHoldsRelativeNamesSizesAndCrcAndSkipsTempXls()
     {
