@@ -603,10 +603,8 @@ namespace PellaRen
                         this.Cursor = System.Windows.Input.Cursors.Cross;
                     }
                 }
-                // Unlike the load handler, this check is not in an else, so it also runs after the
-                // junction branch. By then FirstPartID and FirstPartNetID are "Null" and the
-                // cursor is Cross.
-                if (!redundancy)
+                // As in the load handler, this check is skipped after the junction branch.
+                else if (!redundancy)
                 {
                     double left = System.Windows.Controls.Canvas.GetLeft(SelectedPowerControl) + SelectedPowerControl.Width - 1 - 100;
                     double top = System.Windows.Controls.Canvas.GetTop(SelectedPowerControl) + SelectedPowerControl.Height / 2;
