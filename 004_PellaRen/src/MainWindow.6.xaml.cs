@@ -232,7 +232,7 @@ namespace PellaRen
                              FirstPartID = "Null";
                              FirstPartNetID = "Null";
                         }
-                        else if (SelectedLoadControl.NetID != null && SelectedLoadControl.NetID != "Null" && FirstPartNetID == null)
+                        else if (SelectedLoadControl.NetID != null && SelectedLoadControl.NetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                         {
                             SelectedLoadControl.InputTerminalCoord = new Point(left, top);
                             if (newDesignCanvas.Children.Contains(sketchline))
@@ -671,7 +671,7 @@ namespace PellaRen
                         FirstPartID = "Null";
                         FirstPartNetID = "Null";
                     }
-                    else if (SelectedPowerControl.NetID != null && SelectedPowerControl.NetID != "Null" && FirstPartNetID == null)
+                    else if (SelectedPowerControl.NetID != null && SelectedPowerControl.NetID != "Null" && (FirstPartNetID == null || FirstPartNetID == "Null"))
                     {
                         SelectedPowerControl.OutputTerminalCoord = new Point(left, top);
                         if (newDesignCanvas.Children.Contains(sketchline))
