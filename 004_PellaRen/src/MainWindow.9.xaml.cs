@@ -252,7 +252,7 @@ namespace PellaRen
                             FirstPartID = "Null";
                             FirstPartNetID = "Null";
                         }
-                        else if ((converter.InputNetID != null) && (converter.InputNetID != "Null") && (FirstPartNetID == null))
+                        else if ((converter.InputNetID != null) && (converter.InputNetID != "Null") && (FirstPartNetID == null || FirstPartNetID == "Null"))
                         {
                             converter.InputTerminalCoord = new Point(newPointX, newPointY);
                             if (designCanvas.Children.Contains(sketchline))
@@ -568,7 +568,7 @@ namespace PellaRen
                             FirstPartID = "Null";
                             FirstPartNetID = "Null";
                         }
-                        else if ((converter.OutputNetID1 != null) && (converter.OutputNetID1 != "Null") && (FirstPartNetID == null))
+                        else if ((converter.OutputNetID1 != null) && (converter.OutputNetID1 != "Null") && (FirstPartNetID == null || FirstPartNetID == "Null"))
                         {
                             converter.OutputTerminalCoord1 = new Point(newPointX, newPointY);
                             if (designCanvas.Children.Contains(sketchline))
