@@ -377,9 +377,9 @@ namespace PellaRen
             else if (newZoom < 1)
             {
                 // When the content is smaller than the view, the search finds the smallest i where
-                // 1.1^-i drops below newZoom. For example, newZoom 0.5 gives i = 8, because 1.1^-8
-                // is about 0.467, and the zoom is multiplied by about 2.14. A value from 0.9 up to
-                // 1 leaves the zoom unchanged.
+                // 1.1^-i drops below newZoom and takes one step fewer. For example, newZoom 0.5
+                // gives i = 8, because 1.1^-8 is about 0.467, and the zoom is multiplied by 1.1^7,
+                // about 1.95. A value from 0.9 up to 1 leaves the zoom unchanged.
                 if (newZoom >= 0.9)
                     exponent = 0;
                 else
@@ -388,7 +388,7 @@ namespace PellaRen
                         double compare = Math.Pow(1.1, (double)i * -1);
                         if (compare < newZoom)
                         {
-                            exponent = i;
+                            exponent = i - 1;
                             break;
                         }
                     }
@@ -785,7 +785,7 @@ namespace PellaRen
                             double compare = Math.Pow(1.1, (double)i * -1);
                             if (compare < newZoom)
                             {
-                                exponent = i;
+                                exponent = i - 1;
                                 break;
                             }
                         }
