@@ -144,19 +144,18 @@ namespace PellaRen
                 List<Thumb> lstelements = new List<Thumb>();
                 foreach (FrameworkElement d in designCanvas.Children)
                 {
-                    // Matching is by substring of the arrow's name, so another element whose name
-                    // contains this one can also lose its handles.
+                    // Handles are matched by the arrow's name plus the handle suffix.
                     if (d.Name.Contains(linecomment.Name) )
                     {
-                        if (d.Name.Contains("_Start"))
+                        if (d.Name.Contains(linecomment.Name + "_Start"))
                         {
                             lstelements.Add(d as Thumb);
                         }
-                        else if (d.Name.Contains("_Mid"))
+                        else if (d.Name.Contains(linecomment.Name + "_Mid"))
                         {
                             lstelements.Add(d as Thumb);
                         }
-                        else if (d.Name.Contains("_End"))
+                        else if (d.Name.Contains(linecomment.Name + "_End"))
                         {
                             lstelements.Add(d as Thumb);
                         }
