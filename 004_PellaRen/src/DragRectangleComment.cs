@@ -149,9 +149,8 @@ namespace PellaRen
                 // of that type.
                 foreach (FrameworkElement d in designCanvas.Children)
                 {
-                    // Handles are matched by substring, so any child whose name contains the
-                    // rectangle's name plus "_RectDrag" or "_RectRsz" is removed.
-                    if (d.Name.Contains(rect.Name) && (d.Name.Contains("_RectDrag") || d.Name.Contains("_RectRsz")))
+                    // Handles are matched by the rectangle's name plus "_RectDrag" or "_RectRsz".
+                    if (d.Name.Contains(rect.Name + "_RectDrag") || d.Name.Contains(rect.Name + "_RectRsz"))
                     {
                         // A matching child that is not a Thumb is added as null; Remove then finds
                         // nothing to remove.
