@@ -758,7 +758,7 @@ namespace GalroNia
     
 
         #region Boost forms of the phase current, ripple, limit and sense calculations
-        // Each follows its buck twin in CircuitPara.3 and CircuitPara.2. In a boost the output
+        // Each follows its buck twin in CircuitPara.BuckCurrents and CircuitPara.BasedOnMode. In a boost the output
         // current flows only during 1 - D, so the per-phase inductor current is Io / NPh / (1 - D),
         // and the on-time ripple is driven by Vin less the drop at that current, as in
         // CalcVsenseRipplePkPkDCRBoost.
