@@ -590,13 +590,13 @@ namespace GalroNia
         public double CalcCfbBotSuggestBoost(double Vref, double OutputVol, double PhaseBoostDesired, double RfbTopActual, double FcDesired, double CfbTopActual)
         {
             double signalModeVout = OutputVol;
-            double voutOe = Vref / signalModeVout;
-            double phasee1 = PhaseBoostDesired / 2.0 * (pi / 180.0) + pi / 4.0;
-            double valuTane = Math.Tan(phasee1);
+            double vrefRatio = Vref / signalModeVout;
+            double phase1 = PhaseBoostDesired / 2.0 * (pi / 180.0) + pi / 4.0;
+            double valueTan = Math.Tan(phase1);
             // Vref/Vo is the divider ratio. The bottom capacitor is what remains after subtracting
             // the chosen top capacitor, so a large CfbTopActual can make it negative before
             // snapping.
-            double divider = voutOe * 2 * pi * valuTane * FcDesired * RfbTopActual;
+            double divider = vrefRatio * 2 * pi * valueTan * FcDesired * RfbTopActual;
             double Cfbbot = (1 / divider) - CfbTopActual;
             Cfbbot = FindCapacitorValue(Cfbbot);
             return Cfbbot;
@@ -618,15 +618,15 @@ namespace GalroNia
         public double CalcMaxPhaseBoostBoost(double Vref, double OutputVol)
         {
             double signalModeVout = OutputVol;
-            double AoutSignal = Vref / signalModeVout;
+            double vrefRatio = Vref / signalModeVout;
             // The largest lead boost a divider with ratio Vref/Vo can give is 2·atan(√(Vo/Vref)) −
             // 90°. For example, 24 V over 0.6 V gives a ratio of 40, √40 = 6.32, atan ≈ 81°, so
             // the boost is about 72°.
-            double d = Math.Pow((1 / AoutSignal), 0.5);
+            double d = Math.Pow((1 / vrefRatio), 0.5);
             double phase1 = Math.Atan(d);
             double phase2 = 2 * phase1;
-            double ins = phase2 - 90 * (pi / 180);
-            double maxPhaseBoost = ins * (180.0 / pi);
+            double boostRad = phase2 - 90 * (pi / 180);
+            double maxPhaseBoost = boostRad * (180.0 / pi);
             return maxPhaseBoost;
         }
         public double CalcControlMOSRMSBoost(double Vin, double Vo, double Io, double Lo, double Fs, double NPh,
@@ -639,8 +639,8 @@ namespace GalroNia
             double mosIdelsqr = Math.Pow(deltaIl, 2);
             // For a triangular ripple ΔI on a DC current I, RMS² = I² + ΔI²/12. Only the
             // conduction fraction then scales it.
-            double kckmosIdelsqr = mosIdelsqr / 12;
-            double mosIrsqr = mosIdcsqr + kckmosIdelsqr;
+            double mosIdelsqrDiv12 = mosIdelsqr / 12;
+            double mosIrsqr = mosIdcsqr + mosIdelsqrDiv12;
             double mosIr = Math.Sqrt(mosIrsqr);
             // The control-switch RMS here is scaled by √D, and the sync-switch RMS below by
             // √(1 − D).
@@ -658,8 +658,8 @@ namespace GalroNia
             double Ir_phase = CalcPhaseCurBoost(Io, NPh, Vin, Vo, RdsControl, RdsSync, SynchronousOrNonSynchronousConfigurationType, Vforward, Lo, Fs);
             double mosIdcsqr = Math.Pow(Ir_phase, 2);
             double mosIdelsqr = Math.Pow(dil, 2);
-            double kckmosIdelsqr = mosIdelsqr / 12;
-            double mosIrsqr = mosIdcsqr + kckmosIdelsqr;
+            double mosIdelsqrDiv12 = mosIdelsqr / 12;
+            double mosIrsqr = mosIdcsqr + mosIdelsqrDiv12;
             double mosIr = Math.Sqrt(mosIrsqr);
             double mosIrms = Math.Sqrt(1 - Duty);
             double sriMosRms = mosIr * mosIrms;
@@ -695,12 +695,12 @@ namespace GalroNia
             // Same expression as the synchronous branch of CalcDutyBoost, applied regardless of
             // IsSynchronous.
             double duty = (signalModeVout - Vin + signalModeIout * signalModeVout / Vin * RdsControl) / (signalModeVout + (RdsControl - RdsSync) * signalModeIout * signalModeVout / Vin);
-            TransferFunc move = new TransferFunc();
-            System.Numerics.Complex Kv = move.KdivBoost(fc, RfbTopActual, RfbBotActual, CfbTopActual, CfbBotActual, VoutProgType, RemoteSenseAmpR);
+            TransferFunc transferFunc = new TransferFunc();
+            System.Numerics.Complex Kv = transferFunc.KdivBoost(fc, RfbTopActual, RfbBotActual, CfbTopActual, CfbBotActual, VoutProgType, RemoteSenseAmpR);
             double phiKvRad = Phase(Kv);
             double phiKvDeg = phiKvRad;
             double gainKvdB = Gain(Kv);
-            System.Numerics.Complex Gcv = move.GcvBoost(fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc,
+            System.Numerics.Complex Gcv = transferFunc.GcvBoost(fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc,
                                                         Vin, signalModeVout, signalModeIout, fsw, Lo, DCR, SenseC, SenseRs,
                                                         SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim,
                                                         Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc,
@@ -728,24 +728,24 @@ namespace GalroNia
             // −180°.
             double phiCab = -180 + PhaseMarginDesired - phiRaw - phiKvDeg;
             double gainCabAtFc = -GainGcvdB - gainKvdB - Gain(gm1);
-            double dd = (1 - duty) * (1 - duty);
-            double II = dd * (signalModeVout / signalModeIout) / (Lo / NPh);
+            double oneMinusDutySq = (1 - duty) * (1 - duty);
+            double poleOmega = oneMinusDutySq * (signalModeVout / signalModeIout) / (Lo / NPh);
             // The pole frequency uses the same (1 − D)²·R/(L/N) form as the right-half-plane zero
             // and is capped at half the switching frequency.
-            double fp = Math.Min(II / (2 * pi), (fsw / 2));
+            double fp = Math.Min(poleOmega / (2 * pi), (fsw / 2));
             // The zero and pole are evaluated at fsw/40 rather than at fc.
             double fmax = fsw / 40.0;
-            System.Numerics.Complex ss = 1 + s(fmax) / (2 * pi * fp);
-            double phmm = -Phase(ss);
-            double phhCab = phiCab + 90 - phmm;
-            double valueTan = Math.Tan((phhCab) * pi / 180);
+            System.Numerics.Complex poleTerm = 1 + s(fmax) / (2 * pi * fp);
+            double phiPole = -Phase(poleTerm);
+            double phiCabZero = phiCab + 90 - phiPole;
+            double valueTan = Math.Tan((phiCabZero) * pi / 180);
             // Places the zero so that its phase lead, plus 90° and minus the pole lag, gives the
             // needed compensator phase. A tangent near zero pushes fz toward infinity.
             double fz = fmax / valueTan;
 
             double underRootpart1 = 1 + Math.Pow(fmax / fz, 2);
-            double GmmCaboattt = Math.Pow(10, gainCabAtFc / 20);
-            double divider = GmmCaboattt * (2 * pi * fmax) * Math.Sqrt(1 + Math.Pow(fmax / fp, 2));
+            double gainCabLinear = Math.Pow(10, gainCabAtFc / 20);
+            double divider = gainCabLinear * (2 * pi * fmax) * Math.Sqrt(1 + Math.Pow(fmax / fp, 2));
             double Cth = (Math.Sqrt(underRootpart1)) / divider;
             // Cth·fz/fp is subtracted, so the result shrinks as the zero approaches the pole and
             // turns negative when fz exceeds fp.

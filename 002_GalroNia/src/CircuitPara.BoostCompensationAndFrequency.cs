@@ -130,11 +130,11 @@ namespace GalroNia
 
             double middleStep14 = Math.Sqrt(middleStep13);
 
-            double middelStep15 = middleStep11 * middleStep12 * middleStep14;
+            double middleStep15 = middleStep11 * middleStep12 * middleStep14;
 
             // The linear gain needed is spread over the magnitudes of both zeros at the evaluation
             // frequency.
-            double middleStep16 = middleStep9 / middelStep15;
+            double middleStep16 = middleStep9 / middleStep15;
 
             double middleStep17 = middleStep16 * middleStep7 / fzRth;
 
@@ -225,9 +225,9 @@ namespace GalroNia
 
             double middleStep14 = Math.Sqrt(middleStep13);
 
-            double middelStep15 = middleStep11 * middleStep12 * middleStep14;
+            double middleStep15 = middleStep11 * middleStep12 * middleStep14;
 
-            double middleStep16 = middleStep9 / middelStep15;
+            double middleStep16 = middleStep9 / middleStep15;
 
             // Capacitance taken from the intermediate resistor-side term (middleStep16), scaled by
             // middleStep7 and divided by fzRth.

@@ -20,22 +20,22 @@ namespace GalroNia
             // 1001 samples cover one switching period inclusive of both ends, so the step is
             // period/1000 and samples 0 and 1000 both sit on the period boundary.
             int numSamples = 1001;
-            double[] IinIadd = new double[numSamples];
+            double[] capCurTotal = new double[numSamples];
 
             // Every rail is sampled on the time base of the first rail's switching frequency, so
             // all rails are treated as switching at that frequency.
             if (outputRailDataList.Count() == 0)
                 return 0;
-            double swingFreq = outputRailDataList[0].SwitchingFreq;
-            double period = 1 / swingFreq;
-            double[] jj = new double[numSamples];
+            double switchingFreq = outputRailDataList[0].SwitchingFreq;
+            double period = 1 / switchingFreq;
+            double[] sampleIndex = new double[numSamples];
             double[] t = new double[numSamples];
             // from t = 0, increment with step size, up to t = (numSamples - 1) * incrementVal
             for (int i = 0; i < numSamples; i++)
             {
-                IinIadd[i] = 0;
-                jj[i] = i;
-                t[i] = period * jj[i] / (numSamples - 1);
+                capCurTotal[i] = 0;
+                sampleIndex[i] = i;
+                t[i] = period * sampleIndex[i] / (numSamples - 1);
             }
 
             if (outputRailDataList.Count() != 0)
@@ -45,52 +45,52 @@ namespace GalroNia
                 {
                     double phaseShift = h + 1;
 
-                    double _vinD_j = VinToCalc;
+                    double vin = VinToCalc;
                     double Vo = outputRailDataList[h].OutputVol;
                     double Io = outputRailDataList[h].OutputCur;
                     double Lo = outputRailDataList[h].Lo;
-                    double IinAdd = Vo * Io / _vinD_j;
+                    double IinAvg = Vo * Io / vin;
 
                     // Length of the on-time, D*T with D = Vo/Vin. Samples before it ramp the
                     // inductor current up; samples after it ramp it down.
-                    double critical = 1 / swingFreq * Vo / _vinD_j;
+                    double critical = 1 / switchingFreq * Vo / vin;
                     // Peak-to-peak inductor ripple. For example, Vin 12 V, Vo 1.2 V, Fs 500 kHz
                     // and Lo 0.72 uH give 10.8/0.36*0.1 = 3 A.
-                    double deltaI = (_vinD_j - Vo) / (swingFreq * Lo) * (Vo / _vinD_j); // deltaI
-                    // Despite its name, this is the low end of the ripple, Io - deltaI/2. The
-                    // waveform starts at the bottom of the ramp at t = 0.
-                    double ipk = Io - deltaI / 2;
-                    double vpk = Io + deltaI / 2;
+                    double deltaI = (vin - Vo) / (switchingFreq * Lo) * (Vo / vin); // deltaI
+                    // The low end of the ripple, Io - deltaI/2. The waveform starts at the bottom
+                    // of the ramp at t = 0.
+                    double valleyCur = Io - deltaI / 2;
+                    double peakCur = Io + deltaI / 2;
                     // Slope during the on-time is (Vin-Vo)/L and slope during the off-time is
                     // -Vo/L, so over one period the waveform returns to its starting value.
-                    double di = (_vinD_j - Vo) / Lo;
-                    double dv = (0 - Vo) / Lo;
-                    double[] volt = new double[numSamples];
+                    double riseSlope = (vin - Vo) / Lo;
+                    double fallSlope = (0 - Vo) / Lo;
+                    double[] inductorCur = new double[numSamples];
 
                     if (phaseShift > numberOfRails)
-                        volt[0] = 0;
+                        inductorCur[0] = 0;
                     else
-                        volt[0] = ipk;
+                        inductorCur[0] = valleyCur;
 
                     for (int j = 1; j < numSamples; j++)
                     {
                         if (phaseShift > numberOfRails)
-                            volt[j] = 0;
+                            inductorCur[j] = 0;
                         else
                         {
                             if (t[j] < critical)
-                                volt[j] = volt[j - 1] + di * (t[j] - t[j - 1]);
+                                inductorCur[j] = inductorCur[j - 1] + riseSlope * (t[j] - t[j - 1]);
                             else
-                                volt[j] = volt[j - 1] + dv * (t[j] - t[j - 1]);
+                                inductorCur[j] = inductorCur[j - 1] + fallSlope * (t[j] - t[j - 1]);
                         }
                     }
-                    double[] trr = new double[numSamples];
+                    double[] capCur = new double[numSamples];
                     for (int j = 0; j < numSamples; j++)
                     {
                         if (phaseShift > numberOfRails)
                         {
                             t[j] = 0;
-                            trr[j] = 0;
+                            capCur[j] = 0;
                         }
                         else
                         {
@@ -98,9 +98,9 @@ namespace GalroNia
                             // minus the inductor current. During the off-time it carries only the
                             // average input current.
                             if (t[j] < critical)
-                                trr[j] = IinAdd - volt[j];
+                                capCur[j] = IinAvg - inductorCur[j];
                             else
-                                trr[j] = IinAdd;
+                                capCur[j] = IinAvg;
                         }
                     }
 
@@ -111,44 +111,44 @@ namespace GalroNia
                         double shiftInTime = 360 / numberOfRails * (phaseShift - 1);
                         double timeShift = period * (shiftInTime / 360); //shift in value
 
-                        double negtiveClosest = FindClosest(t, timeShift);
+                        double closestTime = FindClosest(t, timeShift);
                         // Turns the position returned by Array.IndexOf into a sample index counted
                         // from the end. Index 0 would make closestIndex - 1 negative on the next
                         // lines.
-                        int closestIndex = t.Length - 1 - Array.IndexOf(t, negtiveClosest);
+                        int closestIndex = t.Length - 1 - Array.IndexOf(t, closestTime);
 
-                        double[] jjj = new double[numSamples];
+                        double[] shiftedSampleIndex = new double[numSamples];
                         double[] t_shift = new double[numSamples];
-                        double[] volt_shift = new double[numSamples];
-                        double[] trr_shift = new double[numSamples];
+                        double[] inductorCur_shift = new double[numSamples];
+                        double[] capCur_shift = new double[numSamples];
 
-                        jjj[0] = jj[closestIndex] - 1;
+                        shiftedSampleIndex[0] = sampleIndex[closestIndex] - 1;
                         t_shift[0] = t[closestIndex - 1];
-                        volt_shift[0] = volt[closestIndex - 1];
-                        trr_shift[0] = trr[closestIndex];
+                        inductorCur_shift[0] = inductorCur[closestIndex - 1];
+                        capCur_shift[0] = capCur[closestIndex];
 
                         for (int j = 1; j < numSamples; j++)
                         {
                             // Wraps modulo 1000, not 1001. Sample 1000 is the same instant as
                             // sample 0, so the rotated waveform still spans exactly one period.
-                            jjj[j] = (jjj[j - 1] + 1) % (numSamples - 1);
+                            shiftedSampleIndex[j] = (shiftedSampleIndex[j - 1] + 1) % (numSamples - 1);
                             // Convert.ToInt16 is enough here because indices never exceed 1000.
-                            int jjjIndex = System.Convert.ToInt16(jjj[j]);
+                            int shiftedIndex = System.Convert.ToInt16(shiftedSampleIndex[j]);
                             t_shift[j] = t_shift[j - 1] + period / (numSamples - 1);
-                            volt_shift[j] = volt[jjjIndex + 1];
-                            trr_shift[j] = trr[jjjIndex];
+                            inductorCur_shift[j] = inductorCur[shiftedIndex + 1];
+                            capCur_shift[j] = capCur[shiftedIndex];
                         }
 
                         // Only the shifted capacitor current is kept. The shifted time and
                         // inductor-current arrays do not affect the result.
-                        trr = trr_shift;
+                        capCur = capCur_shift;
                     }
 
                     for (int j = 0; j < numSamples; j++)
                     {
                         // Rail contributions add sample by sample, so interleaving lets ripple
                         // from different phases cancel before the RMS is taken.
-                        IinIadd[j] = IinIadd[j] + trr[j];
+                        capCurTotal[j] = capCurTotal[j] + capCur[j];
                     }
 
 
@@ -156,12 +156,12 @@ namespace GalroNia
             }
 
             #region Calc Loop Math
-            double[] absI = new double[numSamples];
+            double[] IinSquared = new double[numSamples];
             double Sum = 0;
             for (int j = 0; j < numSamples; j++)
             {
-                absI[j] = System.Math.Pow(IinIadd[j], 2);
-                Sum = Sum + absI[j];
+                IinSquared[j] = System.Math.Pow(capCurTotal[j], 2);
+                Sum = Sum + IinSquared[j];
             }
 
             double IinRMS = 0;
@@ -183,20 +183,20 @@ namespace GalroNia
             #region reference https://www.clear.rice.edu/elec201/Book/sampling/discrete.html 离散信号
             #region 前一半 > 0， 后一半 < 0
             int numSamples = 1001;
-            double[] IinIadd = new double[numSamples];
+            double[] capCurTotal = new double[numSamples];
 
             if (outputRailDataList.Count() == 0)
                 return 0;
-            double swingFreq = outputRailDataList[0].SwitchingFreq;
-            double period = 1 / swingFreq;
-            double[] jj = new double[numSamples];
+            double switchingFreq = outputRailDataList[0].SwitchingFreq;
+            double period = 1 / switchingFreq;
+            double[] sampleIndex = new double[numSamples];
             double[] t = new double[numSamples];
             // from t = 0, increment with step size, up to t = (numSamples - 1) * incrementVal
             for (int i = 0; i < numSamples; i++)
             {
-                IinIadd[i] = 0;
-                jj[i] = i;
-                t[i] = period * jj[i] / (numSamples - 1);
+                capCurTotal[i] = 0;
+                sampleIndex[i] = i;
+                t[i] = period * sampleIndex[i] / (numSamples - 1);
             }
 
             if (outputRailDataList.Count() != 0)
@@ -206,51 +206,51 @@ namespace GalroNia
                 {
                     double phaseShift = h + 1;
 
-                    double _vinD_j = outputRailDataList[h].VinD;
+                    double vin = outputRailDataList[h].VinD;
                     double Vo = outputRailDataList[h].OutputVol;
                     double Io = outputRailDataList[h].OutputCur;
                     double Lo = outputRailDataList[h].Lo;
-                    double IinAdd = Vo * Io / _vinD_j;
+                    double IinAvg = Vo * Io / vin;
 
-                    double critical = 1 / swingFreq * Vo / _vinD_j;
-                    double deltaI = (_vinD_j - Vo) / (swingFreq * Lo) * (Vo / _vinD_j); // deltaI
-                    double ipk = Io - deltaI / 2;
-                    double vpk = Io + deltaI / 2;
-                    double di = (_vinD_j - Vo) / Lo;
-                    double dv = (0 - Vo) / Lo;
-                    double[] volt = new double[numSamples];
+                    double critical = 1 / switchingFreq * Vo / vin;
+                    double deltaI = (vin - Vo) / (switchingFreq * Lo) * (Vo / vin); // deltaI
+                    double valleyCur = Io - deltaI / 2;
+                    double peakCur = Io + deltaI / 2;
+                    double riseSlope = (vin - Vo) / Lo;
+                    double fallSlope = (0 - Vo) / Lo;
+                    double[] inductorCur = new double[numSamples];
 
                     if (phaseShift > numberOfRails)
-                        volt[0] = 0;
+                        inductorCur[0] = 0;
                     else
-                        volt[0] = ipk;
+                        inductorCur[0] = valleyCur;
 
                     for (int j = 1; j < numSamples; j++)
                     {
                         if (phaseShift > numberOfRails)
-                            volt[j] = 0;
+                            inductorCur[j] = 0;
                         else
                         {
                             if (t[j] < critical)
-                                volt[j] = volt[j - 1] + di * (t[j] - t[j - 1]);
+                                inductorCur[j] = inductorCur[j - 1] + riseSlope * (t[j] - t[j - 1]);
                             else
-                                volt[j] = volt[j - 1] + dv * (t[j] - t[j - 1]);
+                                inductorCur[j] = inductorCur[j - 1] + fallSlope * (t[j] - t[j - 1]);
                         }
                     }
-                    double[] trr = new double[numSamples];
+                    double[] capCur = new double[numSamples];
                     for (int j = 0; j < numSamples; j++)
                     {
                         if (phaseShift > numberOfRails)
                         {
                             t[j] = 0;
-                            trr[j] = 0;
+                            capCur[j] = 0;
                         }
                         else
                         {
                             if (t[j] < critical)
-                                trr[j] = IinAdd - volt[j];
+                                capCur[j] = IinAvg - inductorCur[j];
                             else
-                                trr[j] = IinAdd;
+                                capCur[j] = IinAvg;
                         }
                     }
 
@@ -259,34 +259,34 @@ namespace GalroNia
                         double shiftInTime = 360 / numberOfRails * (phaseShift - 1);
                         double timeShift = period * (shiftInTime / 360); //shift in value
 
-                        double negtiveClosest = FindClosest(t, timeShift);
-                        int closestIndex = t.Length - 1 - Array.IndexOf(t, negtiveClosest);
+                        double closestTime = FindClosest(t, timeShift);
+                        int closestIndex = t.Length - 1 - Array.IndexOf(t, closestTime);
 
-                        double[] jjj = new double[numSamples];
+                        double[] shiftedSampleIndex = new double[numSamples];
                         double[] t_shift = new double[numSamples];
-                        double[] volt_shift = new double[numSamples];
-                        double[] trr_shift = new double[numSamples];
+                        double[] inductorCur_shift = new double[numSamples];
+                        double[] capCur_shift = new double[numSamples];
 
-                        jjj[0] = jj[closestIndex] - 1;
+                        shiftedSampleIndex[0] = sampleIndex[closestIndex] - 1;
                         t_shift[0] = t[closestIndex - 1];
-                        volt_shift[0] = volt[closestIndex - 1];
-                        trr_shift[0] = trr[closestIndex];
+                        inductorCur_shift[0] = inductorCur[closestIndex - 1];
+                        capCur_shift[0] = capCur[closestIndex];
 
                         for (int j = 1; j < numSamples; j++)
                         {
-                            jjj[j] = (jjj[j - 1] + 1) % (numSamples - 1);
-                            int jjjIndex = System.Convert.ToInt16(jjj[j]);
+                            shiftedSampleIndex[j] = (shiftedSampleIndex[j - 1] + 1) % (numSamples - 1);
+                            int shiftedIndex = System.Convert.ToInt16(shiftedSampleIndex[j]);
                             t_shift[j] = t_shift[j - 1] + period / (numSamples - 1);
-                            volt_shift[j] = volt[jjjIndex + 1];
-                            trr_shift[j] = trr[jjjIndex];
+                            inductorCur_shift[j] = inductorCur[shiftedIndex + 1];
+                            capCur_shift[j] = capCur[shiftedIndex];
                         }
 
-                        trr = trr_shift;
+                        capCur = capCur_shift;
                     }
 
                     for (int j = 0; j < numSamples; j++)
                     {
-                        IinIadd[j] = IinIadd[j] + trr[j];
+                        capCurTotal[j] = capCurTotal[j] + capCur[j];
                     }
 
 
@@ -294,12 +294,12 @@ namespace GalroNia
             }
 
             #region Calc Loop Math
-            double[] absI = new double[numSamples];
+            double[] IinSquared = new double[numSamples];
             double Sum = 0;
             for (int j = 0; j < numSamples; j++)
             {
-                absI[j] = System.Math.Pow(IinIadd[j], 2);
-                Sum = Sum + absI[j];
+                IinSquared[j] = System.Math.Pow(capCurTotal[j], 2);
+                Sum = Sum + IinSquared[j];
             }
 
             double IinRMS = 0;
@@ -677,7 +677,7 @@ namespace GalroNia
 
         public double CalcVRNGActual(double VRNG)
         {
-            string[] arr1 = new string[] { ";" };
+            string[] separators = new string[] { ";" };
             string defaultStr = "0; 0; 0; 0";
             // For non-VRNG programming types the clamp string is overwritten with zeros. This
             // change stays on the member after the call.
@@ -687,30 +687,30 @@ namespace GalroNia
             // The string must hold four semicolon-separated numbers in this order: min,
             // clamp-below, max, clamp-above. Fewer than four entries makes the indexing below
             // throw.
-            string[] arr1Output2 = VRNGBoundClampPairsString.Split(arr1, StringSplitOptions.RemoveEmptyEntries);
+            string[] clampPairTexts = VRNGBoundClampPairsString.Split(separators, StringSplitOptions.RemoveEmptyEntries);
 
-            List<Double> arrAns = new List<Double>();
+            List<Double> clampPairValues = new List<Double>();
             string cultureCode = "en-US";
             // Parsed with en-US culture so the decimal point does not depend on the user's locale.
-            for (int i = 0; i < arr1Output2.Length; i++)
+            for (int i = 0; i < clampPairTexts.Length; i++)
             {
-                double ansTmp = CheckIfNumAndReturnManyConsiderCulture(arr1Output2[i], cultureCode).Item2;
-                arrAns.Add(ansTmp);
+                double clampPairValue = CheckIfNumAndReturnManyConsiderCulture(clampPairTexts[i], cultureCode).Item2;
+                clampPairValues.Add(clampPairValue);
             }
 
             //original EngCalc formula
-            double Vrngmin = arrAns[0];
-            double minClapVol = arrAns[1];
-            double Vrngmax = arrAns[2];
-            double maxClapVol = arrAns[3];
+            double Vrngmin = clampPairValues[0];
+            double minClampVol = clampPairValues[1];
+            double Vrngmax = clampPairValues[2];
+            double maxClampVol = clampPairValues[3];
 
             double VRNGActual;
             // Below the range, VRNG is replaced by the low clamp value. Above it, VRNG is replaced
             // by the high clamp value. With all zeros, any positive VRNG becomes 0.
             if (VRNG < Vrngmin)
-                VRNGActual = minClapVol;
+                VRNGActual = minClampVol;
             else if (VRNG > Vrngmax)
-                VRNGActual = maxClapVol;
+                VRNGActual = maxClampVol;
             else
                 VRNGActual = VRNG;
 
@@ -1034,10 +1034,9 @@ namespace GalroNia
 
         public double CalcPLossMaxOnRsense(double Vin, double Vo, double Io, double Lo, double Fs, double NPh, double Rsense, string partTopology)
         {
-            // Despite its name, this holds the full per-phase RMS inductor current, DC plus
-            // ripple.
-            double Iripple = CalcEachPhaseInductorRMS(Vin, Vo, Io, Lo, Fs, NPh);
-            double PlossMaxOnRsense = Math.Pow(Iripple, 2) * Rsense;
+            // The full per-phase RMS inductor current, DC plus ripple.
+            double phaseInductorRMS = CalcEachPhaseInductorRMS(Vin, Vo, Io, Lo, Fs, NPh);
+            double PlossMaxOnRsense = Math.Pow(phaseInductorRMS, 2) * Rsense;
             if (partTopology == "Buck-Boost")
             {
                 double Duty = CalcDuty(Vin, Vo);

@@ -45,7 +45,7 @@ namespace GalroNia
             )
         {
 
-            double gsconst = PhaseMarginDesired * (pi / 180);
+            double pmRad = PhaseMarginDesired * (pi / 180);
             double tmpfc = FcDesired;
             double switchingFreq = SwitchingFreq;
             double vinForCalc = VinForCalc;
@@ -53,7 +53,7 @@ namespace GalroNia
             double ioForCalc = IoForCalc;
 
             var tf = new GalroNia.TransferFunc();
-            var centerfrequency = tf.Gcv(tmpfc,
+            var gcvAtFc = tf.Gcv(tmpfc,
                 Cob, ESRb, ESLb, Numb,
                 EquivCoc, EquivESRc, EquivESLc, EquivNumc,
                 vinForCalc, outputVol, ioForCalc, switchingFreq,
@@ -74,16 +74,16 @@ namespace GalroNia
                 Ls, DCRs,
                 OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote
                 );
-            var xcenter = centerfrequency.Magnitude;
-            var phasecenter = Phase(centerfrequency);
-            var phasecenter1 = phasecenter * (pi / 180);
+            var gcvMag = gcvAtFc.Magnitude;
+            var gcvPhase = Phase(gcvAtFc);
+            var gcvPhaseRad = gcvPhase * (pi / 180);
 
             // Phase the compensator must add at crossover so the loop keeps the desired margin:
             // the margin less the plant phase, minus 180° for the negative feedback inversion.
-            var polephase = -phasecenter1 - pi + gsconst;
+            var polephase = -gcvPhaseRad - pi + pmRad;
 
 
-            var centerfrequency1 = Convert.ToDouble(1) / xcenter;
+            var gainNeeded = Convert.ToDouble(1) / gcvMag;
             // The zero is placed at the bulk-capacitor ESR zero when the bulk bank is more than
             // twice the ceramic bank; otherwise it sits at half the switching frequency, in rad/s.
             var wup1 = Numb * Cob > 2 * EquivNumc * EquivCoc ? Convert.ToDouble(1) / (ESRb * Cob) : pi * switchingFreq;
@@ -109,8 +109,8 @@ namespace GalroNia
             var wdown21 = wdown3;
             // Mid-band gain needed for unity loop gain at crossover, scaled by how far the corner
             // sits below crossover, or below wup1 when wup1 is the lower of the two.
-            var p2 = centerfrequency1 * wdown3 / (2 * pi * tmpfc / wdown21);
-            var p3 = centerfrequency1 * wdown3 / (wup1 / wdown21);
+            var p2 = gainNeeded * wdown3 / (2 * pi * tmpfc / wdown21);
+            var p3 = gainNeeded * wdown3 / (wup1 / wdown21);
             var p4 = wup1 > 2 * pi * tmpfc ? p2 : p3;
 
             var p1 = wup01 / (2 * pi);
@@ -155,7 +155,7 @@ namespace GalroNia
 
             )
         {
-            double gsconst = PhaseMarginDesired * (pi / 180);
+            double pmRad = PhaseMarginDesired * (pi / 180);
             double tmpfc = FcDesired;
             double switchingFreq = SwitchingFreq;
             double vinForCalc = VinForCalc;
@@ -163,7 +163,7 @@ namespace GalroNia
             double ioForCalc = IoForCalc;
 
             var tf = new GalroNia.TransferFunc();
-            var centerfrequency = tf.Gcv(tmpfc,
+            var gcvAtFc = tf.Gcv(tmpfc,
                 Cob, ESRb, ESLb, Numb,
                 EquivCoc, EquivESRc, EquivESLc, EquivNumc,
                 vinForCalc, outputVol, ioForCalc, switchingFreq,
@@ -185,14 +185,14 @@ namespace GalroNia
                   Ls, DCRs,
                 OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote
                 );
-            var xcenter = centerfrequency.Magnitude;
-            var phasecenter = Phase(centerfrequency);
-            var phasecenter1 = phasecenter * (pi / 180);
+            var gcvMag = gcvAtFc.Magnitude;
+            var gcvPhase = Phase(gcvAtFc);
+            var gcvPhaseRad = gcvPhase * (pi / 180);
 
-            var polephase = -phasecenter1 - pi + gsconst;
+            var polephase = -gcvPhaseRad - pi + pmRad;
 
 
-            var centerfrequency1 = Convert.ToDouble(1) / xcenter;
+            var gainNeeded = Convert.ToDouble(1) / gcvMag;
             var wup1 = Numb * Cob > 2 * EquivNumc * EquivCoc ? Convert.ToDouble(1) / (ESRb * Cob) : pi * switchingFreq;
             var wup01 = 2 * pi * tmpfc * 10;
             var f2 = 2 * pi * tmpfc;
@@ -209,8 +209,8 @@ namespace GalroNia
             var wdown2 = 1 / Math.Pow(fLC, 0.5);
             var wdown3 = wdown1 > wdown2 ? wdown2 : wdown1;
             var wdown21 = wdown3;
-            var p2 = centerfrequency1 * wdown3 / (2 * pi * tmpfc / wdown21);
-            var p3 = centerfrequency1 * wdown3 / (wup1 / wdown21);
+            var p2 = gainNeeded * wdown3 / (2 * pi * tmpfc / wdown21);
+            var p3 = gainNeeded * wdown3 / (wup1 / wdown21);
             var p4 = wup1 > 2 * pi * tmpfc ? p2 : p3;
             var p5 = p4;
             // The compensator gain at crossover, returned in dB.

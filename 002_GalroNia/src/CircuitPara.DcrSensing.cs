@@ -674,14 +674,14 @@ namespace GalroNia
             MOS2 = outputRailData.lossEstimateCtrl.syncMOSparaStage2;
             string PartTopol = outputRailData.PartTopology;
 
-            double PWR_OUT = Math.Round(lossFuncObj.CalcInputPower(MOS, MOS1, Vin, Vo, Io, Lo, Fs, valLossEstVdrv_V5, valLossEstVinavg, outputRailData.DCR, outputRailData.icPara.DeadTimeOn, outputRailData.icPara.DeadTimeOff, outputRailData.NPh, outputRailData.icPara.RdriverPullUp, outputRailData.icPara.RdriverPullDown,
+            double PWR_IN = Math.Round(lossFuncObj.CalcInputPower(MOS, MOS1, Vin, Vo, Io, Lo, Fs, valLossEstVdrv_V5, valLossEstVinavg, outputRailData.DCR, outputRailData.icPara.DeadTimeOn, outputRailData.icPara.DeadTimeOff, outputRailData.NPh, outputRailData.icPara.RdriverPullUp, outputRailData.icPara.RdriverPullDown,
                                                                     outputRailData.lossEstimateCtrl.InductorCoreLoss, outputRailData.Rsense, outputRailData.intComponents.IntCurrentSenseR, outputRailData.CurrentSensingConfigurationType, outputRailData.Vforward, outputRailData.SynchronousOrNonSynchronousConfigurationType,
                                                                     outputRailData.icPara.SensingElement, 0.0, outputRailData.icPara.LossModelType, outputRailData.icPara.IbiasVsVin_Slope, outputRailData.icPara.IbiasVsVin_Offset,
                                                                     outputRailData.icPara.IbiasVsVin_FsBias, outputRailData.icPara.kv1, outputRailData.icPara.kv2, outputRailData.icPara.ki1, outputRailData.icPara.ki2, MOS1, outputRailData.Vbias, CinTotalLoss,
                                                                     Iq, outputRailData.NIc, outputRailData.icPara.DriverLossBeta, outputRailData.icPara.DriverLossOffset, hasExternalVinLdo, extVccVoltage, extVccMaxVoltage, MOS2, PartTopol, outputRailData.RoutSense, outputRailData.InductorThetaWA, outputRailData.Ta, outputRailData.lossEstimateCtrl.ControlFetThermalImpedanceStage1, outputRailData.lossEstimateCtrl.SyncFetThermalImpedanceStage1, outputRailData.lossEstimateCtrl.SyncFetThermalImpedanceStage2,
                                                                     outputRailData.RdsOnDeratingEnabled, outputRailData.DcrDeratingEnabled, outputRailData.Cob, outputRailData.ESRb, outputRailData.Numb, outputRailData.Coc, outputRailData.ESRc, outputRailData.Numc), 3);
 
-            double slLoss_Iin_DC = PWR_OUT / Vin;
+            double slLoss_Iin_DC = PWR_IN / Vin;
 
             return slLoss_Iin_DC;
         }

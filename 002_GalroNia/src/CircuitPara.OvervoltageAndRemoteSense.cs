@@ -33,20 +33,20 @@ namespace GalroNia
             // RTOV is left effectively open (1G).
             if (inputTRefV > RefVideal)
             {
-                // Exactly 1 would divide by zero in ballast1; 0 marks this case and makes
-                // CalcCOV_OVP_Sug return 0.
+                // Exactly 1 would divide by zero in requiredTopConductance; 0 marks this case
+                // and makes CalcCOV_OVP_Sug return 0.
                 if (inputTRefV == 1)
                 {
                     tempRTOV = 0.0;
                 }
                 else
                 {
-                    double ballast1 = inputTRefV / ((1 - inputTRefV) * 1000000.0);
+                    double requiredTopConductance = inputTRefV / ((1 - inputTRefV) * 1000000.0);
                     double Resistor = 499000.0;//chip resistor 0402 499K 1%
-                    double ballast2 = 1 / Resistor;
+                    double fixedTopConductance = 1 / Resistor;
                     // RTOV in parallel with 499K must equal the required top resistance
                     // inputTRefV/(1-inputTRefV) MΩ, so its conductance is the difference.
-                    tempRTOV = 1 / (ballast1 - ballast2);
+                    tempRTOV = 1 / (requiredTopConductance - fixedTopConductance);
                 }
             }
             else
@@ -75,10 +75,10 @@ namespace GalroNia
 
                 // Required bottom conductance for a 499K top at this ratio; subtracting the 1M
                 // conductance leaves RBOV.
-                double ballast1 = (1 - inputTRefV) / (inputTRefV * 499.0 * 1000.0);
+                double requiredBottomConductance = (1 - inputTRefV) / (inputTRefV * 499.0 * 1000.0);
                 double Resistor = 1000000.0;//chip resistor 0402 1M 1%
-                double ballast2 = 1 / Resistor;
-                tempRBOV = 1 / (ballast1 - ballast2);
+                double fixedBottomConductance = 1 / Resistor;
+                tempRBOV = 1 / (requiredBottomConductance - fixedBottomConductance);
 
             }
             else
@@ -104,9 +104,9 @@ namespace GalroNia
             {
                 double Capacitor = 15.6E-6;//COV=15.6uF
                 double Resistor = 499000.0;//chip resistor 0402 499K 1%
-                double ballast1 = 1 / Resistor;
+                double fixedTopConductance = 1 / Resistor;
                 Resistor = 1000000.0;//chip resistor 0402 1M 1%
-                double ballast2 = 1 / Resistor;
+                double fixedBottomConductance = 1 / Resistor;
                 double tempRTOV_Report = this.CalcRTOV_OVP_Sug(OutputVol, Vref, VOVP_Desired);
 
                 if (tempRTOV_Report == 0.0)
@@ -115,12 +115,12 @@ namespace GalroNia
                 }
                 else
                 {
-                    double ballast3 = 1 / tempRTOV_Report;
-                    double Rdual = 1 / (ballast1 + ballast2 + ballast3);
-                    double num1 = 4.7000008929521476E-11;
+                    double rtovConductance = 1 / tempRTOV_Report;
+                    double Rdual = 1 / (fixedTopConductance + fixedBottomConductance + rtovConductance);
+                    double capacitanceOffset = 4.7000008929521476E-11;
                     // The capacitor scales with the parallel top resistance Rdual to keep the RC
                     // constant of 15.6µF against 1 ohm fixed.
-                    tempCOV = Capacitor / Rdual - num1;
+                    tempCOV = Capacitor / Rdual - capacitanceOffset;
                 }
             }
             else
@@ -139,16 +139,16 @@ namespace GalroNia
         {
             double ratio = 0.0;
             double Resistor = 1000000.0;//chip resistor 0402 1M 1%
-            double ballast1 = 1 / Resistor;
-            double ballast2 = 1 / RBOV_OVP;
-            double Rbottom = 1 / (ballast1 + ballast2);
+            double fixedBottomConductance = 1 / Resistor;
+            double rbovConductance = 1 / RBOV_OVP;
+            double Rbottom = 1 / (fixedBottomConductance + rbovConductance);
             double Resistor2 = 499000.0;//chip resistor 0402 499K 1%
-            double ballast3 = 1 / Resistor2;
-            double ballast4 = 1 / RTOV_OVP;
-            double Rtop = 1 / (ballast3 + ballast4);
-            double ballast5 = 1 / Resistor;
-            double ballast6 = 1 / RBOV_OVP;
-            double Rbottom2 = 1 / (ballast5 + ballast6);
+            double fixedTopConductance = 1 / Resistor2;
+            double rtovConductance = 1 / RTOV_OVP;
+            double Rtop = 1 / (fixedTopConductance + rtovConductance);
+            double fixedBottomConductance2 = 1 / Resistor;
+            double rbovConductance2 = 1 / RBOV_OVP;
+            double Rbottom2 = 1 / (fixedBottomConductance2 + rbovConductance2);
             // Divider ratio bottom/(top+bottom), each leg being the fixed chip resistor paralleled
             // with the suggested one.
             ratio = Rbottom / (Rtop + Rbottom2);
@@ -166,19 +166,19 @@ namespace GalroNia
           double IoMax,
           double DCRs)
         {
-            double num;
+            double VoRemote;
             if (OutputLCFilterEnabled)
             {
                 // With local sensing the regulation point is before the filter, so the remote load
                 // sees Vo less the DC drop IoMax*DCRs. Remote sensing regulates out that drop.
                 if (OutputLCFilterSensingIsLocal)
-                    num = Vo - (IoMax * DCRs);
+                    VoRemote = Vo - (IoMax * DCRs);
                 else
-                    num = Vo;
+                    VoRemote = Vo;
             }
             else
-                num = Vo;
-            return num;
+                VoRemote = Vo;
+            return VoRemote;
         }
 
         public double CalcVoutRemoteRipplePkPk(
@@ -209,40 +209,40 @@ namespace GalroNia
             double Ls,
             double DCRs)
         {
-            double num = CalcVoutRipplePkPk(Vin, Vo, Lo, Fs, NPh, EquivNumc, EquivCoc, EquivESLc, EquivESRc, Numb, Cob, ESLb, ESRb);
-            // Ripple is evaluated at the effective switching frequency NPh*Fs; left1 is s = jω
-            // there and complex1 is s².
-            Complex left1 = new Complex(0.0, NPh * Fs * (2.0 * CircuitPara.pi));
-            Complex complex1 = left1 * left1;
+            double rippleAtOutput = CalcVoutRipplePkPk(Vin, Vo, Lo, Fs, NPh, EquivNumc, EquivCoc, EquivESLc, EquivESRc, Numb, Cob, ESLb, ESRb);
+            // Ripple is evaluated at the effective switching frequency NPh*Fs; jw is s = jω
+            // there and jwSquared is s².
+            Complex jw = new Complex(0.0, NPh * Fs * (2.0 * CircuitPara.pi));
+            Complex jwSquared = jw * jw;
 
-            Complex left2 = Numcf * Cocf * left1;
-            Complex left3 = ESLcf * Cocf * complex1;
-            Complex right3 = ESRcf * Cocf * left1 + Complex.One;
+            Complex left2 = Numcf * Cocf * jw;
+            Complex left3 = ESLcf * Cocf * jwSquared;
+            Complex right3 = ESRcf * Cocf * jw + Complex.One;
             Complex complex2 = left2 / (left3 + right3);
 
-            Complex left4 = Numbf * Cobf * left1;
-            Complex left5 = ESLbf * Cobf * complex1;
-            Complex right5 = ESRbf * Cobf * left1 + Complex.One;
+            Complex left4 = Numbf * Cobf * jw;
+            Complex left5 = ESLbf * Cobf * jwSquared;
+            Complex right5 = ESRbf * Cobf * jw + Complex.One;
             Complex complex3 = left4 / (left5 + right5);
 
             // Each bank's admittance is Num*C*s/(ESL*C*s² + ESR*C*s + 1), i.e. Num parallel
-            // series-RLC branches; num2 is the impedance of both banks in parallel.
-            Complex num2 = Complex.One / (complex2 + complex3);
+            // series-RLC branches; capBankImpedance is the impedance of both banks in parallel.
+            Complex capBankImpedance = Complex.One / (complex2 + complex3);
 
-            double magnitude_num2 = Complex.Abs(num2);
+            double magnitude_capBank = Complex.Abs(capBankImpedance);
 
             // The filter acts as a divider: series Ls and DCRs ahead of the capacitor banks, so
             // the remote ripple scales by |Zc| / |Zc + sLs + DCRs|.
-            Complex denom = num2 + (left1 * Ls + DCRs);
+            Complex denom = capBankImpedance + (jw * Ls + DCRs);
             double magnitude_denom = Complex.Abs(denom);
 
             // The filtered value is computed unconditionally; only the enabled flag decides which
             // one is returned.
-            double num3 = num * (magnitude_num2 / magnitude_denom);
+            double rippleAtRemote = rippleAtOutput * (magnitude_capBank / magnitude_denom);
             if (OutputLCFilterEnabled)
-                return num3;
+                return rippleAtRemote;
             else
-                return num;
+                return rippleAtOutput;
         }
 
         public double CalcVoutRemoteRipplePercent(double VoRipple, double Vo)

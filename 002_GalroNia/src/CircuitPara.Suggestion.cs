@@ -14,7 +14,7 @@ namespace GalroNia
             double Fc = FcDesired;
             double fs = SwitchingFreq;
             double Vin = VinForCalc;
-            double Vou = OutputVol;
+            double Vo = OutputVol;
             double Io = IoForCalc;
 
             double Cth;
@@ -32,7 +32,7 @@ namespace GalroNia
             double H0_phase_rad = H0_phase * (pi / 180);
 
             System.Numerics.Complex GcvElement_nochipfilter;
-            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vou, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
+            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vo, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
 
             double Gcv_mag_nochipfilter = System.Numerics.Complex.Abs(GcvElement_nochipfilter);
             // This is half the switching frequency in rad/s: 2*pi*(fs/2) = pi*fs. For fs = 500
@@ -77,12 +77,12 @@ namespace GalroNia
             // This solves for the integrator corner from the ratio of Rth2 to the required
             // impedance, corrected by the zero and pole terms. The square-root argument must be
             // positive; otherwise the result is NaN.
-            double Omee = (2 * pi * Fc) / Math.Pow(Math.Pow(Rth2, 2) / Math.Pow(GcvMagNoFilter, 2) * ((1 + Math.Pow((2 * pi * Fc / OmegaZ), 2)) / (1 + Math.Pow(2 * pi * Fc / fcross, 2))) - 1, 1.0 / 2.0);
+            double OmegaI = (2 * pi * Fc) / Math.Pow(Math.Pow(Rth2, 2) / Math.Pow(GcvMagNoFilter, 2) * ((1 + Math.Pow((2 * pi * Fc / OmegaZ), 2)) / (1 + Math.Pow(2 * pi * Fc / fcross, 2))) - 1, 1.0 / 2.0);
 
 
             // The factor fcross/(OmegaZ+fcross) corrects Cth for the pole at fcross. With OmegaZ
             // much smaller than fcross, the factor is close to 1.
-            Cth = (1 / (Rth2 * Omee)) * (fcross / (OmegaZ + fcross));
+            Cth = (1 / (Rth2 * OmegaI)) * (fcross / (OmegaZ + fcross));
             // With internal compensation, an external part is suggested only when that
             // compensation can be disabled and CompConfigurationType is 0. Every other internal
             // case gives 0.
@@ -117,7 +117,7 @@ namespace GalroNia
             double Fc = FcDesired;
             double fs = SwitchingFreq;
             double Vin = VinForCalc;
-            double Vou = OutputVol;
+            double Vo = OutputVol;
             double Io = IoForCalc;
 
             double Rth;
@@ -134,7 +134,7 @@ namespace GalroNia
             double fcross = pi * SwitchingFreq;
 
             System.Numerics.Complex GcvElement_nochipfilter;
-            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vou, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
+            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vo, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
 
             double Gcv_phase_nochipfilter = Phase(GcvElement_nochipfilter);
             double Gcv_phase_rad_nochipfilter = Gcv_phase_nochipfilter * (pi / 180);
@@ -231,12 +231,12 @@ namespace GalroNia
             double Fc = FcDesired;
             double fs = SwitchingFreq;
             double Vin = VinForCalc;
-            double Vou = OutputVol;
+            double Vo = OutputVol;
             double Io = IoForCalc;
 
             TransferFunc Hn = new TransferFunc();
             System.Numerics.Complex GcvElement_nochipfilter;
-            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vou, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
+            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vo, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
             double Gcv_mag_nochipfilter = System.Numerics.Complex.Abs(GcvElement_nochipfilter);
             double Gcv_phase_nochipfilter = Phase(GcvElement_nochipfilter);
             double Gcv_phase_rad_nochipfilter = Gcv_phase_nochipfilter * (pi / 180);
@@ -320,13 +320,13 @@ namespace GalroNia
             double Fc = FcDesired;
             double fs = SwitchingFreq;
             double Vin = VinForCalc;
-            double Vou = OutputVol;
+            double Vo = OutputVol;
             double Io = IoForCalc;
 
             //C3,C1
             TransferFunc Hn = new TransferFunc();
             System.Numerics.Complex GcvElement_nochipfilter;
-            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vou, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
+            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vo, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
             double Gcv_mag_nochipfilter = System.Numerics.Complex.Abs(GcvElement_nochipfilter);
             double Gcv_phase_nochipfilter = Phase(GcvElement_nochipfilter);
             double Gcv_phase_rad_nochipfilter = Gcv_phase_nochipfilter * (pi / 180);
@@ -394,13 +394,13 @@ namespace GalroNia
             double Fc = FcDesired;
             double fs = SwitchingFreq;
             double Vin = VinForCalc;
-            double Vou = OutputVol;
+            double Vo = OutputVol;
             double Io = IoForCalc;
 
             //C3,C1
             TransferFunc Hn = new TransferFunc();
             System.Numerics.Complex GcvElement_nochipfilter;
-            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vou, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
+            GcvElement_nochipfilter = Hn.Gcv(Fc, Cob, ESRb, ESLb, Numb, EquivCoc, EquivESRc, EquivESLc, EquivNumc, Vin, Vo, Io, fs, Lo, DCR, SenseC, SenseRs, SenseRp, SlopCompSlop, Rsense, CurrentSensingConfigurationType, Ilim, Vith, IlimOfSlopeCompSlope, NPh, ControlType, CurrentSenseDCPathGainKc, SenseRsDC, SenseCDC, UltraLowDCRSensingInternalRx, UltraLowDCRSensingInternalCx, IsSynchronous, TonMin, RdsControl, Vdiode, PartTopology, OutputCur, RdsControl, RdsSync, IoutProgType, IlimRangeSelectedMaxValue, SenseCdcr2, dcrSensingNetworkHasCdcr2, Amod, Mode, HasNoKcGainForStdDCRSensing, HasAthFixed, FixedAth, CurrentSensingAmpRx, CurrentSensingAmpGm, CurrentSensingAmpRcs1, CurrentSensingAmpRcs2, CurrentSensingAmpCcs1, CurrentSensingAmpCcs2, CurrentSensingAmpRcs3, CurrentSensingAmpCcs3, CurrentSensingAmpRceaFilter, CurrentSensingAmpCceaFilter, CanDoUltraLowDCRSensing, CanDoUltraLowRsenseSensing, SenseRpDC, Cobf, ESRbf, ESLbf, Numbf, Cocf, ESRcf, ESLcf, Numcf, Ls, DCRs, OutputLCFilterEnabled, OutputLCFilterSensingIsLocal, OutputLCFilterSensingIsRemote);
             double Gcv_mag_nochipfilter = System.Numerics.Complex.Abs(GcvElement_nochipfilter);
             double Gcv_phase_nochipfilter = Phase(GcvElement_nochipfilter);
             double Gcv_phase_rad_nochipfilter = Gcv_phase_nochipfilter * (pi / 180);
