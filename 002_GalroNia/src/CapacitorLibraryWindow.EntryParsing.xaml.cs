@@ -124,21 +124,21 @@ namespace GalroNia
         public Tuple<bool, double> CheckIfNumAndReturnManyConsiderCulture(object Expression, string cultureInfo)
         {
             bool b;
-            double scrub;
+            double parsedValue;
             // Convert.ToString turns a null object into an empty string, which then takes the
             // empty branch below.
-            b = double.TryParse(Convert.ToString(Expression), NumberStyles.Any, CultureInfo.GetCultureInfo(cultureInfo), out scrub);
+            b = double.TryParse(Convert.ToString(Expression), NumberStyles.Any, CultureInfo.GetCultureInfo(cultureInfo), out parsedValue);
             if (!b)
             {
                 if (Convert.ToString(Expression) == "") //check if empty
                 {
-                    scrub = 0;
+                    parsedValue = 0;
                     b = true;
                 }
                 else if (Convert.ToString(Expression).IndexOf("OPEN", StringComparison.OrdinalIgnoreCase) >= 0) //check if it contains OPEN
                 {
                     double million = 1000000;
-                    scrub = 10 * million; //10 meg ohms of something
+                    parsedValue = 10 * million; //10 meg ohms of something
                     b = true;
                 }
                 else if (cultureInfo != "en-US")
@@ -154,39 +154,39 @@ namespace GalroNia
                     // zero still returns false here.
                     if (myTemp != 0)
                     {
-                        scrub = myTemp;
+                        parsedValue = myTemp;
                         b = true;
                     }
                 }
             }
             Tuple<bool, double> result;
-            result = new Tuple<bool, double>(b, scrub);
+            result = new Tuple<bool, double>(b, parsedValue);
             return result;
         }
 
         public Tuple<bool, double> CheckIfNumAndReturnMany(string Expression, string variableName, string cultureInfo)
         {
-            string cu = "en-US";
+            string usCulture = "en-US";
             // Commas become periods before a US parse, so "1,5" reads as 1.5 but a thousands
             // separator like "1,000" reads as 1.
             string NewExpression = Expression.Replace(",", ".");
 
             decimal number;
             bool b;
-            double scrub;
+            double parsedValue;
             // The cultureInfo argument is not used; parsing always uses en-US.
-            b = decimal.TryParse(NewExpression, NumberStyles.Any, CultureInfo.GetCultureInfo(cu), out number);
+            b = decimal.TryParse(NewExpression, NumberStyles.Any, CultureInfo.GetCultureInfo(usCulture), out number);
 
             // A failed TryParse leaves number at 0, so the returned value is 0 whenever the flag
             // is false.
-            scrub = Convert.ToDouble(number);
+            parsedValue = Convert.ToDouble(number);
 
             if (b == false)
             {
                 MessageBox.Show("Invalid Number for " + variableName + " Entry", "Invalid Entry Found", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
             Tuple<bool, double> result;
-            result = new Tuple<bool, double>(b, scrub);
+            result = new Tuple<bool, double>(b, parsedValue);
 
             return result;
         }
@@ -195,7 +195,7 @@ namespace GalroNia
         {
             
             bool trueOrFalse;
-            double scrub = 0;
+            double parsedValue = 0;
             bool fc;
             bool sc;
             double x;
@@ -203,15 +203,15 @@ namespace GalroNia
             // The given culture is tried first and its result wins; en-US is only used when that
             // parse fails.
             fc = double.TryParse(Convert.ToString(Expression), NumberStyles.Any, CultureInfo.GetCultureInfo(cultureInfo), out x);
-            string cu = "en-US";
+            string usCulture = "en-US";
             // checks against english default just incase cultureinfo fails
-            sc = double.TryParse(Convert.ToString(Expression), NumberStyles.Any, CultureInfo.GetCultureInfo(cu), out y);
+            sc = double.TryParse(Convert.ToString(Expression), NumberStyles.Any, CultureInfo.GetCultureInfo(usCulture), out y);
 
             trueOrFalse = (fc || sc);
             if (trueOrFalse)
             {
-                if (fc){scrub = x;}
-                else if (sc) { scrub = y;}
+                if (fc){parsedValue = x;}
+                else if (sc) { parsedValue = y;}
             }
             // Shows a warning box, so this overload has UI side effects and must run on the UI
             // thread.
@@ -220,26 +220,26 @@ namespace GalroNia
                 MessageBox.Show("Invalid Number for " + variableName + " Entry", "Invalid Entry Found", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
             Tuple<bool, double> result;
-            result = new Tuple<bool, double>(trueOrFalse, scrub); 
+            result = new Tuple<bool, double>(trueOrFalse, parsedValue); 
 
             return result;
         }
 
         public double ReturnDoubleFromString(string Expression)
         {
-            string cu = "en-US";
+            string usCulture = "en-US";
             // Same comma handling as the string overload of CheckIfNumAndReturnMany, but a failed
             // parse returns 0 silently.
             string NewExpression = Expression.Replace(",", ".");
 
             decimal number;
             bool b;
-            double scrub;
-            b = decimal.TryParse(NewExpression, NumberStyles.Any, CultureInfo.GetCultureInfo(cu), out number);
+            double parsedValue;
+            b = decimal.TryParse(NewExpression, NumberStyles.Any, CultureInfo.GetCultureInfo(usCulture), out number);
 
-            scrub = Convert.ToDouble(number);
-            if (b == false) { scrub = 0; }
-            return scrub;
+            parsedValue = Convert.ToDouble(number);
+            if (b == false) { parsedValue = 0; }
+            return parsedValue;
 
         }
 
@@ -480,11 +480,11 @@ namespace GalroNia
             // render, which would reset the others.
             if (e.HorizontalOffset != 0) //datagrids show and hide scrollbar during first render
             {
-                ScrollViewer scUser = FindDescendant(CapacitorLibraryDataGrid, typeof(ScrollViewer)) as ScrollViewer;
-                ScrollViewer sc = FindDescendant(UserCapacitorLibraryDataGrid, typeof(ScrollViewer)) as ScrollViewer;  
+                ScrollViewer scLibrary = FindDescendant(CapacitorLibraryDataGrid, typeof(ScrollViewer)) as ScrollViewer;
+                ScrollViewer scUserLibrary = FindDescendant(UserCapacitorLibraryDataGrid, typeof(ScrollViewer)) as ScrollViewer;  
                 // synchronize data grids
-                scUser.ScrollToHorizontalOffset(e.HorizontalOffset);
-                sc.ScrollToHorizontalOffset(e.HorizontalOffset);
+                scLibrary.ScrollToHorizontalOffset(e.HorizontalOffset);
+                scUserLibrary.ScrollToHorizontalOffset(e.HorizontalOffset);
             }
         }
 

@@ -135,7 +135,7 @@ namespace GalroNia
             if (!isNumber)
                 { if (Convert.ToString(Expression).IndexOf("OPEN", StringComparison.OrdinalIgnoreCase) >= 0) { double unitMultiplierConvert = 1000000; parsedValue = 10 * unitMultiplierConvert; isNumber = true; } }
             if (!isNumber){ if (cultureInfo != "en-US")
-                { string replacer = "'"; string replaceWith = ","; string replaceWithB = "."; string replace = Convert.ToString(Expression).Replace(replaceWith, replaceWithB).Replace(replacer, replaceWithB); var isParsed = double.TryParse(replace, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double finalValue); if (isParsed && finalValue != 0) { parsedValue = finalValue; isNumber = true; } } }
+                { string apostrophe = "'"; string comma = ","; string period = "."; string normalizedText = Convert.ToString(Expression).Replace(comma, period).Replace(apostrophe, period); var isParsed = double.TryParse(normalizedText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double finalValue); if (isParsed && finalValue != 0) { parsedValue = finalValue; isNumber = true; } } }
             return new Tuple<bool,double>(isNumber, parsedValue);
         }
         /// <summary>
@@ -173,8 +173,8 @@ namespace GalroNia
             bool contains = false;
             // IndexOf returns -1 when the text is not found. An empty search text is found at
             // index 0, so it always counts as contained.
-            int containsResultNeg1NoOtherwiseIndex = textToBeSearched.IndexOf(textToSearchFor, StringComparison.InvariantCultureIgnoreCase);
-            if (containsResultNeg1NoOtherwiseIndex != -1) contains = true;
+            int matchIndex = textToBeSearched.IndexOf(textToSearchFor, StringComparison.InvariantCultureIgnoreCase);
+            if (matchIndex != -1) contains = true;
             return contains;
         }
         public bool IsEmptyEntry(string entry)
@@ -271,8 +271,8 @@ namespace GalroNia
             PrideDor prideDor = new PrideDor();
             // First() throws if the current part name has no row. Only the topology is read, so
             // the context can be disposed straight after.
-            var CoilFromTable = GetPartList(prideDor, outputRailData.PartName).First();
-            string topology = CoilFromTable.Topology;
+            var partFromTable = GetPartList(prideDor, outputRailData.PartName).First();
+            string topology = partFromTable.Topology;
             prideDor.Dispose();
 
             // Each topology builds the vendor finder URL from the rail data. Topologies not listed

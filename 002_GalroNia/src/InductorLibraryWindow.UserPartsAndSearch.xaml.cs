@@ -420,8 +420,8 @@ namespace GalroNia
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
             // The path is built from the assembly location rather than the working directory, so
             // it does not change with how the program was started.
-            string connectionString = fileInfo.DirectoryName + "\\" + @"UserLibraries\LTCustDataBase.sdf";
-            SqlCeConnection con = new SqlCeConnection("datasource=" + connectionString);
+            string dataBasePath = fileInfo.DirectoryName + "\\" + @"UserLibraries\LTCustDataBase.sdf";
+            SqlCeConnection con = new SqlCeConnection("datasource=" + dataBasePath);
 
             try
             {
@@ -530,8 +530,8 @@ namespace GalroNia
             bool failed = false;
 
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            string connectionString = fileInfo.DirectoryName + "\\" + @"UserLibraries\LTCustDataBase.sdf";
-            SqlCeConnection con = new SqlCeConnection("datasource=" + connectionString);
+            string dataBasePath = fileInfo.DirectoryName + "\\" + @"UserLibraries\LTCustDataBase.sdf";
+            SqlCeConnection con = new SqlCeConnection("datasource=" + dataBasePath);
 
             if (con.State == System.Data.ConnectionState.Closed)
             {

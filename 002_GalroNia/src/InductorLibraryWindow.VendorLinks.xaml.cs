@@ -22,12 +22,12 @@ namespace GalroNia
             // The search brackets the recommended inductance by the tolerance. For example, 10 uH
             // with Ltol 0.2 gives a range of 8 uH to 12 uH, written as the gte and lte limits in
             // the query.
-            double Locken_L = inductanceRecommended * (1 - Ltol);
-            double Hicken_L = inductanceRecommended * (1 + Ltol);
+            double lowInductance = inductanceRecommended * (1 - Ltol);
+            double highInductance = inductanceRecommended * (1 + Ltol);
 
             // This scaled lower bound is passed only to the boost average-current calculation. The
             // buck and default branches do not use it.
-            double LoStep1 = Locken_L * u;
+            double LoStep1 = lowInductance * u;
             double IavgPerPhase;
             double irms_mosfetPerPhase;
             double Isatpulse_tdk;
@@ -53,7 +53,7 @@ namespace GalroNia
                     // stays the same whatever the user's locale is. The frequency is sent in kHz
                     // rounded to 3 places, so 500000 Hz becomes 500. The output current is sent
                     // per phase.
-                    Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + Locken_L.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + Hicken_L.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:"+ Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
+                    Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + lowInductance.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + highInductance.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:"+ Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
                 "Converter/on/input/" + outputRailData.MinVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.NomVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.MaxVin.ToString(cultureInfoOfHeadQuarters) + "V/output/" + outputRailData.OutputVol.ToString(cultureInfoOfHeadQuarters) + "V+" + (outputRailData.OutputCur / outputRailData.NPh).ToString(cultureInfoOfHeadQuarters) + "A/chip/" + System.Math.Round(outputRailData.SwitchingFreq / 1000, 3).ToString(cultureInfoOfHeadQuarters) + "kHz/inductor/" + System.Math.Round(outputRailData.InductorRipplePercentDesired, 2).ToString(cultureInfoOfHeadQuarters) + "/diode/0V";
                     // Process.Start with a URL hands it to the shell's default browser. A
                     // Win32Exception, for example when no handler is registered, is shown to the
@@ -74,7 +74,7 @@ namespace GalroNia
                     IavgPerPhase = outputRailData.circuitPara.CalcILAvgBoost(outputRailData.VinD, outputRailData.OutputVol, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.NPh, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward, LoStep1, outputRailData.NPh);
                     IsatPulse = IavgPerPhase * irms_coef;
                     Isatpulse_tdk = outputRailData.circuitPara.CalcInductorPeakAtDesiredCurrentLimitBoost(outputRailData.OutputCur, outputRailData.MarginIoLimit, outputRailData.NPh, outputRailData.VinD, outputRailData.OutputVol, outputRailData.circuitPara.LoSuggest, outputRailData.SwitchingFreq, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward);
-                    Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + Locken_L.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + Hicken_L.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:" + Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
+                    Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + lowInductance.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + highInductance.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:" + Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
                 "Converter/on/input/" + outputRailData.MinVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.NomVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.MaxVin.ToString(cultureInfoOfHeadQuarters) + "V/output/" + outputRailData.OutputVol.ToString(cultureInfoOfHeadQuarters) + "V+" + (outputRailData.OutputCur / outputRailData.NPh).ToString(cultureInfoOfHeadQuarters) + "A/chip/" + System.Math.Round(outputRailData.SwitchingFreq / 1000, 3).ToString(cultureInfoOfHeadQuarters) + "kHz/inductor/" + System.Math.Round(outputRailData.InductorRipplePercentDesired, 2).ToString(cultureInfoOfHeadQuarters) + "/diode/0V";
                     try
                     {
@@ -90,7 +90,7 @@ namespace GalroNia
                     IavgPerPhase = outputRailData.circuitPara.CalcILAvgBoost(outputRailData.VinD, outputRailData.OutputVol, outputRailData.OutputCur, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1, outputRailData.NPh, outputRailData.SynchronousOrNonSynchronousConfigurationType, outputRailData.Vforward, LoStep1, outputRailData.NPh);
                     IsatPulse = IavgPerPhase * irms_coef;
                     Isatpulse_tdk = outputRailData.circuitPara.CalcInductorPeakAtDesiredCurrentLimit(outputRailData.OutputCur, outputRailData.MarginIoLimit, outputRailData.NPh, outputRailData.VinD, outputRailData.OutputVol, outputRailData.circuitPara.LoSuggest, outputRailData.SwitchingFreq);
-                    Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + Locken_L.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + Hicken_L.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:"+ Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
+                    Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + lowInductance.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + highInductance.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:"+ Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
                 "Converter/on/input/" + outputRailData.MinVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.NomVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.MaxVin.ToString(cultureInfoOfHeadQuarters) + "V/output/" + outputRailData.OutputVol.ToString(cultureInfoOfHeadQuarters) + "V+" + (outputRailData.OutputCur / outputRailData.NPh).ToString(cultureInfoOfHeadQuarters) + "A/chip/" + System.Math.Round(outputRailData.SwitchingFreq / 1000, 3).ToString(cultureInfoOfHeadQuarters) + "kHz/inductor/" + System.Math.Round(outputRailData.InductorRipplePercentDesired, 2).ToString(cultureInfoOfHeadQuarters) + "/diode/0V";
                     try
                     {
@@ -107,7 +107,7 @@ namespace GalroNia
                     IavgPerPhase = outputRailData.circuitPara.CalcPhaseCur(outputRailData.OutputCur, outputRailData.NPh);
                     IsatPulse = IavgPerPhase * irms_coef;
                     Isatpulse_tdk = outputRailData.circuitPara.CalcInductorPeakAtDesiredCurrentLimit(outputRailData.OutputCur, outputRailData.MarginIoLimit, outputRailData.NPh, outputRailData.MaxVin, outputRailData.OutputVol, outputRailData.circuitPara.LoSuggest, outputRailData.SwitchingFreq);
-                    Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + Locken_L.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + Hicken_L.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:" + Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
+                    Url = @"http://www.we-online.com/redexpert/#/module/4/productdata/L/gte:" + lowInductance.ToString(cultureInfoOfHeadQuarters) + "uH+lte:" + highInductance.ToString(cultureInfoOfHeadQuarters) + "uH/Ir/gte:" + IsatPulse.ToString(cultureInfoOfHeadQuarters) + "A/Isat/gte:" + Isatpulse_tdk.ToString(cultureInfoOfHeadQuarters) + "A/type/Single/applicationbar/" + outputRailData.Mode +
                 "Converter/on/input/" + outputRailData.MinVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.NomVin.ToString(cultureInfoOfHeadQuarters) + "V+" + outputRailData.MaxVin.ToString(cultureInfoOfHeadQuarters) + "V/output/" + outputRailData.OutputVol.ToString(cultureInfoOfHeadQuarters) + "V+" + (outputRailData.OutputCur / outputRailData.NPh).ToString(cultureInfoOfHeadQuarters) + "A/chip/" + System.Math.Round(outputRailData.SwitchingFreq / 1000, 3).ToString(cultureInfoOfHeadQuarters) + "kHz/inductor/" + System.Math.Round(outputRailData.InductorRipplePercentDesired, 2).ToString(cultureInfoOfHeadQuarters) + "/diode/0V";
                     try
                     {
