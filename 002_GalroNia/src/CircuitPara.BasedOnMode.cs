@@ -101,7 +101,7 @@ namespace GalroNia
         /// </summary>
         private double FindClosest(double[] numbers, double x)
         {
-            var above = numbers
+            return numbers
             .Select(n => new { Number = n, AbsDelta = Math.Abs(n - x) })
             .OrderBy(s => s.AbsDelta)
             .ThenBy(s => ((s.Number > x)
@@ -110,7 +110,6 @@ namespace GalroNia
             .ThenByDescending(s => s.Number)
             .Select(s => s.Number)
             .FirstOrDefault();
-            return above;
         }
 
         /// <summary>

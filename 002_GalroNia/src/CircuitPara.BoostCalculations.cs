@@ -646,8 +646,7 @@ namespace GalroNia
             // √(1 − D).
             double coeffMos = Duty;
             double mosIrms = Math.Sqrt(coeffMos);
-            double criMosRms = mosIr * mosIrms;
-            double controlMosRms = criMosRms;
+            double controlMosRms = mosIr * mosIrms;
             return controlMosRms;
         }
         public double CalcSyncMOSRMSBoost(double Vin, double Vo, double Io, double Lo, double Fs, double NPh,
@@ -662,8 +661,7 @@ namespace GalroNia
             double mosIrsqr = mosIdcsqr + mosIdelsqrDiv12;
             double mosIr = Math.Sqrt(mosIrsqr);
             double mosIrms = Math.Sqrt(1 - Duty);
-            double sriMosRms = mosIr * mosIrms;
-            double syncMosRms = sriMosRms;
+            double syncMosRms = mosIr * mosIrms;
             return syncMosRms;
         }
 

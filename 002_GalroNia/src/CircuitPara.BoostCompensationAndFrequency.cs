@@ -614,7 +614,7 @@ namespace GalroNia
                 }
                 else if (Convert.ToString(Expression).IndexOf("OPEN", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    double ValueEquivalentOfOpen = (1e6);
+                    double ValueEquivalentOfOpen = Meg;
                     ExpressionValue = 10.0 * ValueEquivalentOfOpen;
                     IsNum = true;
                 }

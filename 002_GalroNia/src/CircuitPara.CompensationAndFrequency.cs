@@ -726,7 +726,7 @@ namespace GalroNia
         {
             // Fixed 1 MΩ starting value for the hysteresis resistor. The UV sizing methods divide
             // by it, so it must stay non-zero.
-            double retVal = 1000000;
+            double retVal = Meg;
             return retVal;
         }
         public double CalcRTUV_Sug(double VstartUp_Desired, double Vsd_desired, double INTVCC, string Vrun, double RHYST)

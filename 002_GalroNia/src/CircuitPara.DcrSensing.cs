@@ -29,7 +29,7 @@ namespace GalroNia
             // Only this peak value is rounded and used as valIL in the ratio branches.
             // valInductorCompareIL below is computed separately and left unrounded.
             valIL = CalcInductorPeakAtDesiredCurrentLimit(OutputCur, MarginIoLimit, NPh, Vin, Vo, Lo, Fs);
-            valIL = Math.Round(valIL, 2); //MV-6968 rounded it to make sure it sits at borders
+            valIL = Math.Round(valIL, 2); //rounded to make sure it sits at borders
 
             // The outer flag already requires CanDoUltraLowRsenseSensing, so the inner test is
             // always true and Ilim is left unscaled on this path.
