@@ -37,8 +37,7 @@ namespace GalroNia
                     InductorDataBaseList[i].VDCRpp = Math.Round((CalcInductorVsensepp(Convert.ToDouble(InductorDataBaseList[i].DCR), Convert.ToDouble(InductorDataBaseList[i].Inductance))) / m, 1);
             }
             // Querying the result runs LINQ in memory over this list, not against the database.
-            IQueryable<Inductor> expr_15B = InductorDataBaseList.AsQueryable<Inductor>();
-            return expr_15B;
+            return InductorDataBaseList.AsQueryable<Inductor>();
         }
 
     }
