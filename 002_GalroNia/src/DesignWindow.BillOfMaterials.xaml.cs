@@ -30,16 +30,16 @@ namespace GalroNia
             // Builds one designator per IC, each followed by a space. For example, NIc = 3 gives
             // "U1 U2 U3 ". NIc is a double, so 2.5 gives "U1 U2 ", and 0 gives an empty
             // designator.
-            string deignators = "";
+            string designators = "";
             while (icCount <= NumberOfICs)
             {
-                deignators = deignators + "U" + icCount.ToString() + " ";
+                designators = designators + "U" + icCount.ToString() + " ";
                 icCount++;
             }
 
             // The IC is always the first row. Its count is NIc as written, not the number of
             // designators produced.
-            BOMDesignator.Add(deignators); BOMValue.Add(""); BOMCount.Add(NumberOfICs.ToString()); BOMType.Add("IC"); BOMMfr.Add("EXAMPLE SEMI"); BOMMfrPartNum.Add(outputRailDataList[0].PartName);
+            BOMDesignator.Add(designators); BOMValue.Add(""); BOMCount.Add(NumberOfICs.ToString()); BOMType.Add("IC"); BOMMfr.Add("EXAMPLE SEMI"); BOMMfrPartNum.Add(outputRailDataList[0].PartName);
             double Length = outputRailDataList[0].PartLength; double Width = outputRailDataList[0].PartWidth; double Height = outputRailDataList[0].PartHeight;
             // Any zero dimension zeroes all three. A zero length or width then also drops the
             // footprint clearance on that axis in UpdateFootprintCalcs.
@@ -149,7 +149,7 @@ namespace GalroNia
                                 else if (theParsedPropertyValue < 10) { theParsedPropertyValue = Math.Round(theParsedPropertyValue, 1); }
                                 else theParsedPropertyValue = Math.Round(theParsedPropertyValue, 0);
                             }
-                            var appendMatrix = CheckForComponents(thePropertyStringName).Item3; string thePropertyValueWithMatrix = Convert.ToString(theParsedPropertyValue) + appendMatrix;
+                            var units = CheckForComponents(thePropertyStringName).Item3; string thePropertyValueWithUnits = Convert.ToString(theParsedPropertyValue) + units;
                             // The count comes back as a string and is parsed to double. It drives
                             // both the designator loop and the BOM count column.
                             var numberOfComponents = Convert.ToDouble(CheckForComponentCount(thePropertyStringName, testOutputRail));
@@ -170,7 +170,7 @@ namespace GalroNia
                             // Must run after the names are built. Raising the index first would
                             // skip numbers.
                             UpdateHighestComponentIndex(thePropertyStringName, numberOfComponents);
-                            BOMValue.Add(thePropertyValueWithMatrix);
+                            BOMValue.Add(thePropertyValueWithUnits);
                             BOMCount.Add(numberOfComponents.ToString());
                             BOMType.Add(GetComponentType(thePropertyStringName));
                             BOMMfr.Add(GetComponentMfr(thePropertyStringName, testOutputRail, 1));

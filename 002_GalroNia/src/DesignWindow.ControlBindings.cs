@@ -20,7 +20,7 @@ namespace GalroNia
         /// </summary>
         private void UpdateCurrentSensingConfigButtonText(double currentSensingConfigurationType)
             {
-                bool bothThresholdBreached = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
+                bool canDoBothUltraLowSensing = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
 
             string currentSensingConfigurationTypeValue = currentSensingConfigurationType.ToString();
 
@@ -42,7 +42,7 @@ namespace GalroNia
                                     break;
 
                                 case "1":
-                                    if (bothThresholdBreached)
+                                    if (canDoBothUltraLowSensing)
                                     {
                                         ((ButtonCtrl)item).Text = ((ButtonCtrl)item).TextDefaultSetup;
                                         ((ButtonCtrl)item).Content = ((ButtonCtrl)item).TextDefaultSetup;
@@ -59,7 +59,7 @@ namespace GalroNia
                                 // ultra-low options are possible. Otherwise the default caption is
                                 // shown.
                                 case "2":
-                                    if (bothThresholdBreached)
+                                    if (canDoBothUltraLowSensing)
                                     {
                                         ((ButtonCtrl)item).Text = ((ButtonCtrl)item).TextOptSetup;
                                         ((ButtonCtrl)item).Content = ((ButtonCtrl)item).TextOptSetup;
@@ -89,13 +89,13 @@ namespace GalroNia
 
         /// <summary>
         /// Returns the next sensing configuration (0, 1 or 2) when the user toggles. Only the
-        /// canDoUltraLowDCRSensing parameter picks the branch, while bothThresholdBreached reads
+        /// canDoUltraLowDCRSensing parameter picks the branch, while canDoBothUltraLowSensing reads
         /// the class properties. A caller passing values that differ from those properties can get
         /// mixed results.
         /// </summary>
         private double GetToggledCurrentSensingConfigurationTypeValue(double currentSensingConfigurationType, bool canDoUltraLowDCRSensing, bool canDoUltraLowRsenseSensing)
         {
-            bool bothThresholdBreached = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
+            bool canDoBothUltraLowSensing = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
 
             double toggleCurrentSensingConfigType = currentSensingConfigurationType;
             var currentSensingConfigurationTypeString = currentSensingConfigurationType.ToString();
@@ -119,7 +119,7 @@ namespace GalroNia
                 case "1":
                     if (canDoUltraLowDCRSensing)
                     {
-                        if (bothThresholdBreached)
+                        if (canDoBothUltraLowSensing)
                         {
                             toggleCurrentSensingConfigType = 2;
                         }
@@ -142,7 +142,7 @@ namespace GalroNia
                     {
                         // With DCR sensing, 2 goes to 1 only when both ultra-low options are
                         // possible, and to 0 otherwise. So the cycle is 0, 2, 1 or 0, 2, 0.
-                        if (bothThresholdBreached)
+                        if (canDoBothUltraLowSensing)
                         {
                             toggleCurrentSensingConfigType = 1;
                         }
@@ -259,7 +259,7 @@ namespace GalroNia
                     {
                         if (BindingList.Entries[i].TextboxValueType == textboxValueType)
                         {
-                            string tmp = ((TextboxCtrl)item).Text;
+                            string textBeforeBinding = ((TextboxCtrl)item).Text;
                             // The text from before binding is kept so it can be put back if the
                             // bound value comes out empty.
                             Binding myBind;
@@ -299,7 +299,7 @@ namespace GalroNia
                             if (openedFromUserSavedFile == false)
                             {
                                 if (((TextboxCtrl)item).Text == "")
-                                    ((TextboxCtrl)item).Text = tmp;
+                                    ((TextboxCtrl)item).Text = textBeforeBinding;
                             }
                         }
                     }
@@ -328,7 +328,7 @@ namespace GalroNia
                     {
                         if (BindingList.Entries[i].TextboxValueType == textboxValueType)
                         {
-                            string tmp = ((TextboxCtrl)item).Text;
+                            string textBeforeBinding = ((TextboxCtrl)item).Text;
                             Binding myBind;
                             myBind = new Binding(BindingList.Entries[i].BindingToPropertyName);
 
@@ -365,7 +365,7 @@ namespace GalroNia
                             ((TextboxCtrl)item).SetBinding(TextBox.TextProperty, myBind);
 
                             if (((TextboxCtrl)item).Text == "")
-                                ((TextboxCtrl)item).Text = tmp;
+                                ((TextboxCtrl)item).Text = textBeforeBinding;
                         }
                     }
                     // Now tie the visibility to the appropriate property
@@ -382,7 +382,7 @@ namespace GalroNia
         /// </summary>
         private void BindSetupOptionsTextboxesVisibility(UIElement uiElement)
         {
-            bool bothThresholdBreached = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
+            bool canDoBothUltraLowSensing = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
 
             BindingList bindingList = new BindingList();
             // The cast comes before the type check below, so a non-TextboxCtrl element throws here
@@ -432,7 +432,7 @@ namespace GalroNia
                 {
                     // When both ultra-low options are possible, the DCR-sub group is shown with
                     // the DCR schematic. Otherwise it is shown with the optional schematic.
-                    if (bothThresholdBreached)
+                    if (canDoBothUltraLowSensing)
                     {
                         //Sensing Option 1
                         Binding bindingDefault = new Binding("DCRSchVisibility");
@@ -493,7 +493,7 @@ namespace GalroNia
         /// </summary>
         private void BindingImageCtrl()
         {
-            bool bothThresholdBreached = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
+            bool canDoBothUltraLowSensing = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
 
             foreach (var item in designCanvas.Children)
             {
@@ -502,7 +502,7 @@ namespace GalroNia
                     // When both are not possible, the Rsense and DCR-sub images share the optional
                     // visibility and the DCR image uses the DCR visibility. Images with other
                     // names are left unbound.
-                    if (bothThresholdBreached == false)
+                    if (canDoBothUltraLowSensing == false)
                     {
                         //Sensing Option 0, 1 
                         if (((ImageCtrl)item).Name == "RsenseSchematic" || ((ImageCtrl)item).Name == "DCRSubSchematic")
@@ -559,7 +559,7 @@ namespace GalroNia
         /// </summary>
         private void BindingLabelCtrl()
         {
-            bool bothThresholdBreached = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
+            bool canDoBothUltraLowSensing = this.CanDoUltraLowDCRSensing & this.CanDoUltraLowRsenseSensing;
 
             foreach (var item in designCanvas.Children)
             {
@@ -598,7 +598,7 @@ namespace GalroNia
 
                     else if (((LabelCtrl)item).GroupType.ToString() == "DCRSubCurrentSensing")
                     {
-                        if (bothThresholdBreached)
+                        if (canDoBothUltraLowSensing)
                         {
                             //Sensing Option 1
                             Binding bindingDefault = new Binding("DCRSchVisibility");

@@ -186,7 +186,7 @@ namespace GalroNia
             // NullReferenceException.
             System.String lastLoadedFilesCultureInfo = this.converterSpec.LastLoadedFilesCultureInfo;
             System.String defaultCultureInfo = "en-US";
-            System.String actualCultureInfo = textboxCtrlXML.Element("Text").Value;
+            System.String savedText = textboxCtrlXML.Element("Text").Value;
 
             // The number is read in the culture the file was saved with, or "en-US" when none was
             // recorded, and then written back with ToString() in the current culture. For example,
@@ -198,7 +198,7 @@ namespace GalroNia
             double tempTextNum = CheckIfNumAndReturnManyConsiderCulture(textboxCtrlXML.Element("Text").Value, lastLoadedFilesCultureInfo == null ? defaultCultureInfo : lastLoadedFilesCultureInfo).Item2;
             // Text that does not parse as a number is kept exactly as it appears in the file.
             if (tempIsNumOutput == false)
-                deserializedTextbox.Text = actualCultureInfo;
+                deserializedTextbox.Text = savedText;
             else
                 deserializedTextbox.Text = tempTextNum.ToString();
 

@@ -155,12 +155,12 @@ namespace GalroNia
             {
                 #region append parameters onto symbol line of escenet
                 StreamReader sr = new StreamReader(escSourceFile);
-                string tempRead = sr.ReadLine();
+                string firstLine = sr.ReadLine();
 
                 // The first line of the source schematic must have at least three space-separated
                 // words. The second and third must be the x and y of the anchor, or the indexing
                 // or the Int16 conversion throws.
-                string[] tempWords = tempRead.Split(' ');
+                string[] tempWords = firstLine.Split(' ');
                 string xSymbolLineDimension = tempWords[1];
                 string ySymbolLineDimension = tempWords[2];
                 int gridOffset = 50;
@@ -273,7 +273,7 @@ namespace GalroNia
 
                 // The first line was already consumed above, so this reads the second line of the
                 // source file. That line gets the model symbol name put in front of it.
-                string tempRead3 = sr.ReadLine();
+                string secondLine = sr.ReadLine();
                 sr.Close();
                 sr.Dispose();
 
@@ -285,11 +285,11 @@ namespace GalroNia
                 sr2.Close();
                 sr2.Dispose();
 
-                string symbolLineX = "SYMBOL" + " " + toolName + "_Model" + " " + tempRead3;
+                string symbolLineX = "SYMBOL" + " " + toolName + "_Model" + " " + secondLine;
                 // String.Replace changes every occurrence of the second line's text in the file,
                 // not only the first. If that text repeats elsewhere, those copies are prefixed
                 // too.
-                string ascTextSymbolLineUpdated = ascText.Replace(tempRead3, symbolLineX);
+                string ascTextSymbolLineUpdated = ascText.Replace(secondLine, symbolLineX);
                 // The parameter directive is appended after a CRLF at the very end of the file,
                 // after all source content.
                 string ascTextUpdated = ascTextSymbolLineUpdated + parameterTextCRLF + parameterText;
@@ -336,13 +336,13 @@ namespace GalroNia
                 {
                     // An exception carrying exactly this message text is swallowed without any
                     // message. Any other start failure shows its full text.
-                    string dirrtyExceptionStringType = dirrtyExceptionStringType = excep.Message.ToString();
+                    string exceptionMessage = exceptionMessage = excep.Message.ToString();
                     string desiredErrorResult = "An error occurred in sending the command to the application";
-                    if (dirrtyExceptionStringType == desiredErrorResult)
+                    if (exceptionMessage == desiredErrorResult)
                     {
                     }
                     else
-                        MessageBox.Show(excep.ToString(), dirrtyExceptionStringType);
+                        MessageBox.Show(excep.ToString(), exceptionMessage);
                 }
             }
             #endregion
@@ -621,13 +621,13 @@ namespace GalroNia
 
         private void butDesignSteps_Click(object sender, RoutedEventArgs e)
         {
-            string recommendedsSimulationMessageBmuon= " ( 1 )  Check Cin RMS Current\r\n\r\n ( 2 )  Select Cout, Check Vout Ripple" +
+            string designStepsMessageUModule= " ( 1 )  Check Cin RMS Current\r\n\r\n ( 2 )  Select Cout, Check Vout Ripple" +
                 "\r\n\r\n ( 3 )  Check η % [Tab #2]\r\n\r\n ( 4 )  Loop Compensation & Load Transient [Tab #3]";
 
-            string recommendedsSimulationMessageBmoup = " ( 1 )  Select Inductor L\r\n\r\n ( 2 )  Check Cin RMS Current\r\n\r\n ( 3 )  " +
+            string designStepsMessageMonolithic = " ( 1 )  Select Inductor L\r\n\r\n ( 2 )  Check Cin RMS Current\r\n\r\n ( 3 )  " +
                 "Select Cout, Check Vout Ripple\r\n\r\n ( 4 )  Check η % [Tab #2]\r\n\r\n ( 5 )  Loop Compensation & Load Transient [Tab #3]";
 
-            string recommendedsSimulationMessageBmcup = " ( 1 )  Select Inductor L\r\n\r\n ( 2 )  Design Current Limit\r\n\r\n ( 3 )  Check Cin RMS Current" +
+            string designStepsMessageController = " ( 1 )  Select Inductor L\r\n\r\n ( 2 )  Design Current Limit\r\n\r\n ( 3 )  Check Cin RMS Current" +
                 "\r\n\r\n ( 4 )  Select Cout, Check Vout Ripple\r\n\r\n ( 5 )  Select Mosfets & Check η % [Tab #2]" +
                 "\r\n\r\n ( 6 )  Loop Compensation & Load Transient [Tab #3]";
 
@@ -639,13 +639,13 @@ namespace GalroNia
                     switch (partType)
                     {
                         case "uModule":
-                            MessageBox.Show(recommendedsSimulationMessageBmuon, "Recommended Design Steps", MessageBoxButton.OK);
+                            MessageBox.Show(designStepsMessageUModule, "Recommended Design Steps", MessageBoxButton.OK);
                             break;
                         case "Monolithic":
-                            MessageBox.Show(recommendedsSimulationMessageBmoup, "Recommended Design Steps", MessageBoxButton.OK);
+                            MessageBox.Show(designStepsMessageMonolithic, "Recommended Design Steps", MessageBoxButton.OK);
                             break;
                         case "Controller":
-                            MessageBox.Show(recommendedsSimulationMessageBmcup, "Recommended Design Steps", MessageBoxButton.OK);
+                            MessageBox.Show(designStepsMessageController, "Recommended Design Steps", MessageBoxButton.OK);
                             break;
                     }
                     break;
@@ -657,13 +657,13 @@ namespace GalroNia
                         switch (partType)
                         {
                             case "uModule":
-                                MessageBox.Show(recommendedsSimulationMessageBmuon, "Recommended Design Steps", MessageBoxButton.OK);
+                                MessageBox.Show(designStepsMessageUModule, "Recommended Design Steps", MessageBoxButton.OK);
                                 break;
                             case "Monolithic":
-                                MessageBox.Show(recommendedsSimulationMessageBmoup, "Recommended Design Steps", MessageBoxButton.OK);
+                                MessageBox.Show(designStepsMessageMonolithic, "Recommended Design Steps", MessageBoxButton.OK);
                                 break;
                             case "Controller":
-                                MessageBox.Show(recommendedsSimulationMessageBmcup, "Recommended Design Steps", MessageBoxButton.OK);
+                                MessageBox.Show(designStepsMessageController, "Recommended Design Steps", MessageBoxButton.OK);
                                 break;
                         }
                     }

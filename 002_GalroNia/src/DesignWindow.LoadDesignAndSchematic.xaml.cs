@@ -498,19 +498,19 @@ namespace GalroNia
                 }
             }
 
-            double tempTotalpha = 0;
+            double assignedPhasesTotal = 0;
             for (int i = 0; i < TotalNumberOfOutputRails; i++)
             {
-                tempTotalpha += LoadPhasesList[i];
+                assignedPhasesTotal += LoadPhasesList[i];
             }
 
             // The phases left over are the part's phase count (VoutNum) minus the phases the
             // currents strictly need. For example, currents of 25 A and 8 A need 3 + 1 = 4 phases,
             // so a six-phase part has 2 spare.
-            double extraphases = VoutNum - tempTotalpha;
+            double extraphases = VoutNum - assignedPhasesTotal;
 
             // if the total number of phases calculated is less than the number of phases the part has then add an extra phase to a rail and keep iterating.
-            if (tempTotalpha < VoutNum)
+            if (assignedPhasesTotal < VoutNum)
             {
                 // Spare phases are handed out one per rail, starting at index 0, which after
                 // sorting is the rail with the largest current. In the 25 A / 8 A example with 2

@@ -72,7 +72,7 @@ namespace GalroNia
             List<Tuple<List<String>, List<String>, List<String>, List<String>, List<String>, List<String>, List<String>>> listPerformanceSpecs2 =
 			new List<Tuple<List<String>, List<String>, List<String>, List<String>, List<String>, List<String>, List<String>>>();
             List<String> ampsOutput = new List<String>();
-            List<string> milliAmpIlRipple = new List<String>();
+            List<string> ampsIlRipple = new List<String>();
             List<string> percIlRipple = new List<string>();
             List<string> mvVsenseRipple = new List<string>();
             List<string> ampsIoutDCLimit = new List<string>();
@@ -149,7 +149,7 @@ namespace GalroNia
                 outputRailDataList[k].VoutRipplePercent = Math.Round(outputRailDataList[k].circuitPara.VoutRipplePercent / 100.0, 10);
 
                 ampsOutput.Add(Convert.ToString(outputRailDataList[k].OutputCur) + " A");
-                milliAmpIlRipple.Add(Convert.ToString(Math.Round(outputRailDataList[k].circuitPara.CurRipple, 2) + " A"));
+                ampsIlRipple.Add(Convert.ToString(Math.Round(outputRailDataList[k].circuitPara.CurRipple, 2) + " A"));
                 percIlRipple.Add(Convert.ToString(Math.Round(outputRailDataList[k].circuitPara.CurRipplePercent, 1)) + " %");
                 ampsIlPk.Add(Convert.ToString(Math.Round(outputRailDataList[k].circuitPara.PeakCur, 2)) + " A");
                 // Only sensing types 0 to 3 add an entry to these three lists.
@@ -177,36 +177,36 @@ namespace GalroNia
                 // The add and remove branches must build the identical text. Removal matches the
                 // message by exact string, so editing only one copy would leave a stale warning in
                 // place. The rail number in the text keeps each rail's warning separate.
-                string tempPFMessage;
+                string phaseMarginMessage;
                 if (outputRailDataList[k].PM < 30)
                 { 
-                    tempPFMessage = "Rail #" + Convert.ToString(k + 1) +  " : Phase margin is less than 30deg. A phase margin > 45deg is recommended.";
+                    phaseMarginMessage = "Rail #" + Convert.ToString(k + 1) +  " : Phase margin is less than 30deg. A phase margin > 45deg is recommended.";
                     // warnings persists across calls. Add only when the message is absent so
                     // repeated refreshes do not duplicate it.
-                    if (!warnings.Contains(tempPFMessage))
-                        warnings.Add(tempPFMessage);
+                    if (!warnings.Contains(phaseMarginMessage))
+                        warnings.Add(phaseMarginMessage);
                 }
                 else
                 {
-                    tempPFMessage = "Rail #" + Convert.ToString(k + 1) + " : Phase margin is less than 30deg. A phase margin > 45deg is recommended.";
-                    if (warnings.Contains(tempPFMessage))
-                        warnings.Remove(tempPFMessage);
+                    phaseMarginMessage = "Rail #" + Convert.ToString(k + 1) + " : Phase margin is less than 30deg. A phase margin > 45deg is recommended.";
+                    if (warnings.Contains(phaseMarginMessage))
+                        warnings.Remove(phaseMarginMessage);
                 }
 
                 // The same exact-text rule applies here. The add and remove branches must build
                 // the same message or removal will never match.
-                string tempHalfFswGainMessage;
+                string halfFswGainMessage;
                 if (outputRailDataList[k].loopCompCtrl.GainAtHalfFswSpecHasError)
                 {
-                    tempHalfFswGainMessage = "Rail #" + Convert.ToString(k + 1) + " : Gain at half switching frequency higher than recommended, a gain less than -6dB is recommended.";
-                    if (!warnings.Contains(tempHalfFswGainMessage))
-                        warnings.Add(tempHalfFswGainMessage);
+                    halfFswGainMessage = "Rail #" + Convert.ToString(k + 1) + " : Gain at half switching frequency higher than recommended, a gain less than -6dB is recommended.";
+                    if (!warnings.Contains(halfFswGainMessage))
+                        warnings.Add(halfFswGainMessage);
                 }
                 else
                 {
-                    tempHalfFswGainMessage = "Rail #" + Convert.ToString(k + 1) + " : Gain at half switching frequency higher than recommended, a gain less than -6dB is recommended.";
-                    if (warnings.Contains(tempHalfFswGainMessage))
-                        warnings.Remove(tempHalfFswGainMessage);
+                    halfFswGainMessage = "Rail #" + Convert.ToString(k + 1) + " : Gain at half switching frequency higher than recommended, a gain less than -6dB is recommended.";
+                    if (warnings.Contains(halfFswGainMessage))
+                        warnings.Remove(halfFswGainMessage);
                 }
 
                 amperesLoadStepLow.Add(Convert.ToString(outputRailDataList[k].LoadStepLow) + " A");
@@ -241,7 +241,7 @@ namespace GalroNia
             // Tuple order is the contract with LoadPerformanceSpecsData, which maps Item1..ItemN
             // to fixed properties. Reordering here mislabels the columns.
             listPerformanceSpecs1.Add(Tuple.Create(railNumber, vOutActual, milliVoutRipple, percVoutRipple, vinMin, vinNom, vinMax));
-            listPerformanceSpecs2.Add(Tuple.Create(ampsOutput, milliAmpIlRipple, percIlRipple, mvVsenseRipple, ampsIoutDCLimit, ampsIlPkAtIoutDCLimit, ampsIlPk));
+            listPerformanceSpecs2.Add(Tuple.Create(ampsOutput, ampsIlRipple, percIlRipple, mvVsenseRipple, ampsIoutDCLimit, ampsIlPkAtIoutDCLimit, ampsIlPk));
             listPerformanceSpecs3.Add(Tuple.Create(efficiency, powerLoss));
             listPerformanceSpecs4.Add(Tuple.Create(BWkHz, PMdegs));
             listPerformanceSpecs5.Add(Tuple.Create(amperesLoadStepLow, amperesLoadStepHigh, ampereSlewRates, milliVoLoadStep, percVoLoadStep));

@@ -43,11 +43,11 @@ namespace GalroNia
             XElement rootElement = LoadSerializedDataFromFile(fileName);
             if (rootElement != null)
             {
-                IEnumerable<XElement> serializedOutputRailDatas =
+                IEnumerable<XElement> serializedProgramUserInfos =
                     from serializedProgramUserInfo in rootElement.Elements("ProgramUserInfos").Elements("ProgramUserInfo")
                     select serializedProgramUserInfo;
 
-                foreach (XElement serializedPUI in serializedOutputRailDatas)
+                foreach (XElement serializedPUI in serializedProgramUserInfos)
                 {
                     // Each matching element replaces PUI, so with several ProgramUserInfo elements
                     // only the last one is returned.
@@ -72,8 +72,8 @@ namespace GalroNia
             if (rootElement != null)
             {
                 IEnumerable<XElement> serializedOutputRailDatas =
-                    from serializedProgramUserInfo in rootElement.Elements("OutputRailDatas").Elements("OutputRailData")
-                    select serializedProgramUserInfo;
+                    from serializedOutputRailData in rootElement.Elements("OutputRailDatas").Elements("OutputRailData")
+                    select serializedOutputRailData;
 
                 foreach (XElement serializedOD in serializedOutputRailDatas)
                 {

@@ -81,7 +81,7 @@ namespace GalroNia
 				Cursor = Cursors.Arrow;
 			}
 
-			bool success = false;
+			bool saveAborted = false;
 			//in the new framework, these items are not saved outside this window
 			//so we need to update them before we call the save file functions below
 			//this way we know we are saving the same data as what the user sees
@@ -167,9 +167,9 @@ namespace GalroNia
 			XElement xNotationLabelCtrl = SerializeNotationLabelCtrl(notationLabelCtrlList);
 			xElement.Add(xNotationLabelCtrl);
 
-			success = mtdSaveFileAs(xElement);
+			saveAborted = mtdSaveFileAs(xElement);
 
-			return success;
+			return saveAborted;
 		}
 
         private void PrepareStragglersForSaving()
@@ -296,7 +296,7 @@ namespace GalroNia
 
 		private bool mtdSaveFileAs(XElement xElement)
 		{
-			bool success = false;
+			bool saveAborted = false;
 			// here we do the rest of the SAVE AS stuff
 
 			Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
@@ -325,14 +325,14 @@ namespace GalroNia
 					}
 					File.Move(tempFileName, dlg.FileName);
 					UpdateSaveOptions(false, true, false, false, dlg.FileName);
-					success = false;
+					saveAborted = false;
 				}
 
 				catch (Exception ex2)
 				{
 					System.Windows.MessageBox.Show(ex2.StackTrace, ex2.Message,
 						 MessageBoxButton.OK, MessageBoxImage.Error);
-					success = true;
+					saveAborted = true;
 
 				}
                 // The title is refreshed whenever a name was chosen, even if writing the file
@@ -340,9 +340,9 @@ namespace GalroNia
                 updateWindowTitle(dlg.FileName);
 			}
 			else
-				success = true;
+				saveAborted = true;
 
-			return success;
+			return saveAborted;
 		}
 
 		private void menuSaveProject_Click(object sender, RoutedEventArgs e)
@@ -492,7 +492,7 @@ namespace GalroNia
         {
             // Save Project to specified file
 
-            bool success = false;
+            bool saveFailed = false;
 
             //in the new framework, these items are not saved outside this window
             //so we need to update them before we call the save file functions below
@@ -549,14 +549,14 @@ namespace GalroNia
             XElement xNotationLabelCtrl = SerializeNotationLabelCtrl(notationLabelCtrlList);
             xElement.Add(xNotationLabelCtrl);
 
-            success = mtdSaveFileToUserSolutionsFolder(xElement, filePath);
+            saveFailed = mtdSaveFileToUserSolutionsFolder(xElement, filePath);
 
-            return success;
+            return saveFailed;
         }
 
         private bool mtdSaveFileToUserSolutionsFolder(XElement xElement, string filePath)
         {
-            bool success = false;
+            bool saveFailed = false;
 
             // Save document  
             string tempFilePath = filePath + ".tmp";
@@ -579,16 +579,16 @@ namespace GalroNia
                 }
                 File.Move(tempFilePath, filePath);
                 UpdateSaveOptions(false, true, false, false, filePath);
-                success = false;
+                saveFailed = false;
             }
 
             catch (Exception ex2)
             {
                 System.Windows.MessageBox.Show(ex2.StackTrace, ex2.Message,
                      MessageBoxButton.OK, MessageBoxImage.Error);
-                success = true;
+                saveFailed = true;
             }
-            return success;
+            return saveFailed;
         }
 
 		#endregion

@@ -377,22 +377,22 @@ namespace GalroNia
 
         private System.Collections.Generic.List<string> GetIlimRangeSelectionsAsList(string partName)
         {
-            string[] WarningMessageArrayOfSelections;
+            string[] IlimSelectionsArray;
 
             string[] separator = { ";" };
             // One label is produced per non-empty entry between semicolons, in order. The header
             // array supplies only two labels.
-            WarningMessageArrayOfSelections = IlimSelectionsString.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+            IlimSelectionsArray = IlimSelectionsString.Split(separator, StringSplitOptions.RemoveEmptyEntries);
 
-            List<string> ListOfWarningMessageSelections = new List<string>(); // create variable
+            List<string> ListOfIlimRangeSelections = new List<string>(); // create variable
 
             string[] header = { "LOW_RANGE", "HIGH_RANGE" };
-            for (int i = 0; i < WarningMessageArrayOfSelections.Length; i++)
+            for (int i = 0; i < IlimSelectionsArray.Length; i++)
             {
-                ListOfWarningMessageSelections.Add(header[i]);
+                ListOfIlimRangeSelections.Add(header[i]);
             }
 
-            return ListOfWarningMessageSelections;
+            return ListOfIlimRangeSelections;
         }
 
         private IQueryable<Warning> GetWarning(PrideDor partDataBaseEntities, 
@@ -415,8 +415,8 @@ namespace GalroNia
         /// </summary>
         private void OnMouseMove(object sender, MouseEventArgs e)
         {
-            String toople = Mouse.DirectlyOver.GetType().Name;
-            if ((toople != "TextBoxView") && (toople != "TextBlock"))
+            String directlyOverTypeName = Mouse.DirectlyOver.GetType().Name;
+            if ((directlyOverTypeName != "TextBoxView") && (directlyOverTypeName != "TextBlock"))
             {
                 if (lastDragPoint.HasValue)
                 {
@@ -450,9 +450,9 @@ namespace GalroNia
         /// </summary>
         private void OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            String toople = Mouse.DirectlyOver.GetType().Name;
-            if ((toople != "TextBoxView") && (toople != "TextBlock") && (toople != "Border") 
-                && (toople != "Rectangle") && (toople != "ScrollChrome"))
+            String directlyOverTypeName = Mouse.DirectlyOver.GetType().Name;
+            if ((directlyOverTypeName != "TextBoxView") && (directlyOverTypeName != "TextBlock") && (directlyOverTypeName != "Border") 
+                && (directlyOverTypeName != "Rectangle") && (directlyOverTypeName != "ScrollChrome"))
             {
                 Point wantedPoint = e.GetPosition(designScrollViewer);
                 // Points past the viewport belong to the scrollbars. Skipping them keeps the
@@ -538,8 +538,8 @@ namespace GalroNia
         {
             if (Mouse.DirectlyOver != null)
             {
-                String toople = Mouse.DirectlyOver.GetType().Name;
-                if ((toople != "TextBoxView") && (toople != "TextBlock"))
+                String directlyOverTypeName = Mouse.DirectlyOver.GetType().Name;
+                if ((directlyOverTypeName != "TextBoxView") && (directlyOverTypeName != "TextBlock"))
                 {
                     // Only changes in extent, meaning zoom, are corrected. Plain scrolling leaves
                     // the extent unchanged and skips this.
