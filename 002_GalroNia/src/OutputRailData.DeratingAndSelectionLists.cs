@@ -526,11 +526,11 @@ namespace GalroNia
         private void UpdateNIc()
         {
             int balancedPhaseNumber = Convert.ToInt32(PhasesNum);
-            int controlTimeNum;
+            int wholeIcCount;
             int remainder;
-            controlTimeNum = Math.DivRem(Convert.ToInt32(NPh), balancedPhaseNumber, out remainder);
-            if (remainder == 0) this.NIc = controlTimeNum;
-            else if (remainder > 0) this.NIc = controlTimeNum + 1;
+            wholeIcCount = Math.DivRem(Convert.ToInt32(NPh), balancedPhaseNumber, out remainder);
+            if (remainder == 0) this.NIc = wholeIcCount;
+            else if (remainder > 0) this.NIc = wholeIcCount + 1;
         }
 
         private static void OnIlimValueChanged(System.Windows.DependencyObject obj, System.Windows.DependencyPropertyChangedEventArgs args)
@@ -747,7 +747,7 @@ namespace GalroNia
             string previousCultureInfo = ConvSpc.LastSavedFilesCultureInfo;
             string currentSystemCulture = CultureInfo.CurrentCulture.Name;
             string targetCulture = "en-US";
-            System.Globalization.CultureInfo currentSystemCultureInfo = new System.Globalization.CultureInfo(targetCulture);
+            System.Globalization.CultureInfo targetCultureInfo = new System.Globalization.CultureInfo(targetCulture);
             List<double> IlimToBeCalculated = new List<double>();
             string[] parenthesisSeperators = new string[] { ";" };
             string[] columnSeperators = new string[] { "," };
@@ -788,7 +788,7 @@ namespace GalroNia
                                         // in the current culture and are not read afterwards.
                                         tempParsedDouble *= LowToStdDCRIlimFactor;//Ilim
                                         lowRange0[i] = Convert.ToString(Math.Round(tempParsedDouble, 4, MidpointRounding.AwayFromZero));
-                                        lowRange0double[i] = Convert.ToString(Math.Round(tempParsedDouble, 4, MidpointRounding.AwayFromZero),currentSystemCultureInfo);
+                                        lowRange0double[i] = Convert.ToString(Math.Round(tempParsedDouble, 4, MidpointRounding.AwayFromZero),targetCultureInfo);
 
                                     }
 
@@ -797,7 +797,7 @@ namespace GalroNia
                                         double tempParsedDouble = CheckIfNumAndReturnManyConsiderCulture(highRange0[i], targetCulture).Item2;
                                         tempParsedDouble *= LowToStdDCRIlimFactor;//Ilim
                                         highRange0[i] = Convert.ToString(Math.Round(tempParsedDouble, 4, MidpointRounding.AwayFromZero));
-                                        highRange0double[i] = Convert.ToString(Math.Round(tempParsedDouble, 4, MidpointRounding.AwayFromZero), currentSystemCultureInfo);
+                                        highRange0double[i] = Convert.ToString(Math.Round(tempParsedDouble, 4, MidpointRounding.AwayFromZero), targetCultureInfo);
 
                                     }
                                     break;
@@ -992,8 +992,8 @@ namespace GalroNia
                     List<string> GmValueList = new List<string>();
                     for (int i = 0; i < GmSelections.Length; i++)
                     {
-                        double GmUnroundedVallue = ((double.Parse(GmSelections[i], System.Globalization.CultureInfo.GetCultureInfo(targetCulture)))); ;
-                        double GmRoundedValue = Math.Round((GmUnroundedVallue / (Convert.ToDouble(m))), 3);
+                        double GmUnroundedValue = ((double.Parse(GmSelections[i], System.Globalization.CultureInfo.GetCultureInfo(targetCulture)))); ;
+                        double GmRoundedValue = Math.Round((GmUnroundedValue / (Convert.ToDouble(m))), 3);
                         string GmRoundedString = GmRoundedValue.ToString();
                         GmValueList.Add(GmRoundedString);
                     }
@@ -1015,8 +1015,8 @@ namespace GalroNia
             else
             {
                 List<string> GmValueList = new List<string>();
-                double GmUnroundedVallue =  icPara.Gm ;
-                double GmRoundedValue = Math.Round((GmUnroundedVallue / (Convert.ToDouble(m))), 3);
+                double GmUnroundedValue =  icPara.Gm ;
+                double GmRoundedValue = Math.Round((GmUnroundedValue / (Convert.ToDouble(m))), 3);
                 string GmRoundedString = GmRoundedValue.ToString();
                 GmValueList.Add(GmRoundedString);
                 GmSelectionList = GmValueList;
@@ -1046,8 +1046,8 @@ namespace GalroNia
                     List<string> RthValueList = new List<string>();
                     for (int i = 0; i < RthSelections.Length; i++)
                     {
-                        double RthUnroundedVallue = ((double.Parse(RthSelections[i], System.Globalization.CultureInfo.GetCultureInfo(targetCulture)))); ;
-                        double RthRoundedValue = Math.Round((RthUnroundedVallue / 1000), 3);
+                        double RthUnroundedValue = ((double.Parse(RthSelections[i], System.Globalization.CultureInfo.GetCultureInfo(targetCulture)))); ;
+                        double RthRoundedValue = Math.Round((RthUnroundedValue / 1000), 3);
                         string RthRoundedString = RthRoundedValue.ToString();
                         RthValueList.Add(RthRoundedString);
                     }
@@ -1059,8 +1059,8 @@ namespace GalroNia
             else
             {
                 List<string> RthValueList = new List<string>();
-                double RthUnroundedVallue = Rth;
-                double RthRoundedValue = Math.Round((RthUnroundedVallue / 1000), 3);
+                double RthUnroundedValue = Rth;
+                double RthRoundedValue = Math.Round((RthUnroundedValue / 1000), 3);
                 string RthRoundedString = RthRoundedValue.ToString();
                 RthValueList.Add(RthRoundedString);
                 RthSelectionList = RthValueList;

@@ -150,15 +150,15 @@ namespace GalroNia
                     // present, otherwise each comma becomes a dot, before parsing with the invariant
                     // culture. Example: "3,3" becomes "3.3" and gives 3.3.
                     string xWithoutQuotes = Convert.ToString(Expression).Replace(ExistingSingleQuotes, "");
-                    string xMayContainLocalCultureDelimeters = xWithoutQuotes.Contains(NewDecimal) ? xWithoutQuotes.Replace(ExistingComma, "") : xWithoutQuotes.Replace(ExistingComma, NewDecimal);
+                    string xRewritten = xWithoutQuotes.Contains(NewDecimal) ? xWithoutQuotes.Replace(ExistingComma, "") : xWithoutQuotes.Replace(ExistingComma, NewDecimal);
                     // When the rewritten text is still not a number, this branch returns false.
-                    double xUnknocerHowToConvert;
-                    bool xRewrittenParsed = double.TryParse(xMayContainLocalCultureDelimeters, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out xUnknocerHowToConvert);
+                    double xRewrittenValue;
+                    bool xRewrittenParsed = double.TryParse(xRewritten, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out xRewrittenValue);
                     // A rewritten value of exactly 0 is not accepted, so "0,0" returns (false, 0)
                     // here, while an empty string returns (true, 0) above.
-                    if (xRewrittenParsed && xUnknocerHowToConvert != 0)
+                    if (xRewrittenParsed && xRewrittenValue != 0)
                     {
-                        Calculated = xUnknocerHowToConvert;
+                        Calculated = xRewrittenValue;
                         result = true;
                     }
                 }

@@ -356,16 +356,16 @@ namespace GalroNia
                 case "Slope":
                     
                     double SlopeConditionForVsenseProgrammability = icPara.VsenseMaxVsDutySlopeCondition;
-                    double temp5 = SlopeConditionForVsenseProgrammability;
+                    double defaultSlope = SlopeConditionForVsenseProgrammability;
                     
                     // A zero or default slope is reset to the chip's slope condition and Ilim is
                     // recomputed. Any other user slope keeps the existing Ilim.
-                    if (Slope == 0 || Slope == temp5)
+                    if (Slope == 0 || Slope == defaultSlope)
                     {
-                        double temp5_1 = SlopeConditionForVsenseProgrammability;                                               
-                        Slope = temp5_1;                       
+                        double resetSlope = SlopeConditionForVsenseProgrammability;                                               
+                        Slope = resetSlope;                       
                         double IlimForLoadstep = intComponents.IntIlim;
-                        double IlimResultTemp = circuitPara.CalcVsenseProgBySlopePinBoost(SlopeConditionForVsenseProgrammability, temp5_1, NomVin, OutputVol, OutputCur, lossEstimateCtrl.RdsControlStage1, lossEstimateCtrl.RdsSyncStage1, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, SwitchingFreq);
+                        double IlimResultTemp = circuitPara.CalcVsenseProgBySlopePinBoost(SlopeConditionForVsenseProgrammability, resetSlope, NomVin, OutputVol, OutputCur, lossEstimateCtrl.RdsControlStage1, lossEstimateCtrl.RdsSyncStage1, SynchronousOrNonSynchronousConfigurationType, Vforward, NPh, Lo, SwitchingFreq);
                                               
                         Ilim = IlimResultTemp;
 
@@ -607,15 +607,15 @@ namespace GalroNia
         }
         private void tempInitializeIlimRangeSelection()
         {            
-            string cOutputMaxProgType = Convert.ToString(icPara.IoutProgType);
+            string cIoutProgType = Convert.ToString(icPara.IoutProgType);
 
-            switch (cOutputMaxProgType)
+            switch (cIoutProgType)
             {
                 case "2":                
-                    List<string> OutputMaximumSelections = GetIlimRangeDescriptionSelectionsAsList();
+                    List<string> IlimRangeSelections = GetIlimRangeDescriptionSelectionsAsList();
                     // The second entry is HIGH_RANGE, and it is forced whenever the current choice
                     // differs. A saved LOW_RANGE is therefore replaced.
-                    string D_option_str = OutputMaximumSelections[1];
+                    string D_option_str = IlimRangeSelections[1];
                     string currentOption = IlimSelection;
                     if (currentOption == null || D_option_str != currentOption)
                     {

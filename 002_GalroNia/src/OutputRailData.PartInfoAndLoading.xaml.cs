@@ -153,9 +153,9 @@ namespace GalroNia
                     for (int i = 1; i <= 4; i++)
                     {
                         string addOn = i.ToString();
-                        double _Width = Convert.ToDouble(typeof(ConverterSpec).GetProperty("OutputVol" + addOn).GetGetMethod().Invoke(convSpec, null));
-                        if (_Width > maxVout)
-                            maxVout = _Width;
+                        double outputVoltage = Convert.ToDouble(typeof(ConverterSpec).GetProperty("OutputVol" + addOn).GetGetMethod().Invoke(convSpec, null));
+                        if (outputVoltage > maxVout)
+                            maxVout = outputVoltage;
                     }
                    
 
@@ -334,7 +334,7 @@ namespace GalroNia
 	     // and counted cumulatively across rails in list order. Example: rails with NPh 2 and 3
 	     // and entry 4 give rail 2, because phases 3 to 5 belong to it.
 	     if (dsnWindow.HasAsymmetricalPhases) {
-                int any =GetAnyAsymmetricalPhases(dsnWindow.AsymmetricalPhasesString)[0];
+                int asymmetricalPhase =GetAnyAsymmetricalPhases(dsnWindow.AsymmetricalPhasesString)[0];
                 double OutRailNums = projectOutputRailDataList.Count();
                 double runTotalPhCount = 0;
                 int foundOutRailNum=0;
@@ -344,7 +344,7 @@ namespace GalroNia
                     double ph=projectOutputRailDataList[i-1].NPh;
                     for (int j = 1; j <= ph; j++) {
                         runTotalPhCount++;
-                        if (runTotalPhCount == any)
+                        if (runTotalPhCount == asymmetricalPhase)
                             foundOutRailNum=i;
                     }
                     
@@ -354,7 +354,7 @@ namespace GalroNia
                 // Only the rail that owns that phase gets the "_ASYM_PH_n" name, and only IcPara
                 // and IntComponents receive it. Everything else uses the plain part name.
                 if (OutputRailNum == foundOutRailNum)
-                    partNameVer2 = partName + "_ASYM_PH_" + any.ToString();
+                    partNameVer2 = partName + "_ASYM_PH_" + asymmetricalPhase.ToString();
             }
             
            
