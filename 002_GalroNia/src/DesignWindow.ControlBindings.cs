@@ -176,8 +176,7 @@ namespace GalroNia
             // For example, 47 with place 10 gives 4.7, then 4, then 40, and -47 gives -40. A place
             // of 0 makes the division infinite or NaN, and the int cast of that is not a usable
             // multiple.
-            int result = (int)(number / place) * place;
-            return result;
+            return (int)(number / place) * place;
         }
 
         /// <summary>

@@ -336,7 +336,7 @@ namespace GalroNia
                 {
                     // An exception carrying exactly this message text is swallowed without any
                     // message. Any other start failure shows its full text.
-                    string exceptionMessage = exceptionMessage = excep.Message.ToString();
+                    string exceptionMessage = excep.Message.ToString();
                     string desiredErrorResult = "An error occurred in sending the command to the application";
                     if (exceptionMessage == desiredErrorResult)
                     {
@@ -492,7 +492,7 @@ namespace GalroNia
             PrintDialog printDlg = new PrintDialog();
 
             // A cancelled or closed dialog gives null, and null counts as false.
-            if ((bool)printDlg.ShowDialog().GetValueOrDefault())
+            if (printDlg.ShowDialog().GetValueOrDefault())
             {
                 //// create a wrapper StackPanel that we can print
                 StackPanel wrapperStackPanel = new StackPanel();

@@ -351,8 +351,7 @@ namespace GalroNia
         /// </summary>
         private Visibility ToggleVisibility(Visibility visibility)
         {
-            Visibility visibility1 = (visibility == Visibility.Visible) ? Visibility.Hidden : Visibility.Visible;
-            return visibility1;
+            return (visibility == Visibility.Visible) ? Visibility.Hidden : Visibility.Visible;
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
