@@ -720,7 +720,7 @@ namespace GalroNia
         {
             if (icPara.FreqSetType == 7)
             {
-                if (this.SwitchingFreq == 0) SwitchingFreq = switchingFreqNom * 1000;
+                if (this.SwitchingFreq == 0) SwitchingFreq = switchingFreqNom * k;
             }
 
             if (icPara.FreqSetType == 4)
@@ -993,7 +993,7 @@ namespace GalroNia
                     for (int i = 0; i < GmSelections.Length; i++)
                     {
                         double GmUnroundedValue = ((double.Parse(GmSelections[i], System.Globalization.CultureInfo.GetCultureInfo(targetCulture)))); ;
-                        double GmRoundedValue = Math.Round((GmUnroundedValue / (Convert.ToDouble(m))), 3);
+                        double GmRoundedValue = Math.Round((GmUnroundedValue / m), 3);
                         string GmRoundedString = GmRoundedValue.ToString();
                         GmValueList.Add(GmRoundedString);
                     }
@@ -1001,7 +1001,7 @@ namespace GalroNia
 
                     if (Gm == 0)
                     {
-                        double GmInitialValue = Math.Round(Convert.ToDouble(GmSelectionList[0]) * (Convert.ToDouble(m)), 7);
+                        double GmInitialValue = Math.Round(Convert.ToDouble(GmSelectionList[0]) * m, 7);
                         Gm = GmInitialValue;
                         icPara.Gm = Gm;
                     }
@@ -1016,7 +1016,7 @@ namespace GalroNia
             {
                 List<string> GmValueList = new List<string>();
                 double GmUnroundedValue =  icPara.Gm ;
-                double GmRoundedValue = Math.Round((GmUnroundedValue / (Convert.ToDouble(m))), 3);
+                double GmRoundedValue = Math.Round((GmUnroundedValue / m), 3);
                 string GmRoundedString = GmRoundedValue.ToString();
                 GmValueList.Add(GmRoundedString);
                 GmSelectionList = GmValueList;
@@ -1047,7 +1047,7 @@ namespace GalroNia
                     for (int i = 0; i < RthSelections.Length; i++)
                     {
                         double RthUnroundedValue = ((double.Parse(RthSelections[i], System.Globalization.CultureInfo.GetCultureInfo(targetCulture)))); ;
-                        double RthRoundedValue = Math.Round((RthUnroundedValue / 1000), 3);
+                        double RthRoundedValue = Math.Round((RthUnroundedValue / k), 3);
                         string RthRoundedString = RthRoundedValue.ToString();
                         RthValueList.Add(RthRoundedString);
                     }
@@ -1060,7 +1060,7 @@ namespace GalroNia
             {
                 List<string> RthValueList = new List<string>();
                 double RthUnroundedValue = Rth;
-                double RthRoundedValue = Math.Round((RthUnroundedValue / 1000), 3);
+                double RthRoundedValue = Math.Round((RthUnroundedValue / k), 3);
                 string RthRoundedString = RthRoundedValue.ToString();
                 RthValueList.Add(RthRoundedString);
                 RthSelectionList = RthValueList;

@@ -196,8 +196,8 @@ namespace GalroNia
             PartList partSelected = GetPartList(entities, _selectedPart).First();
 
             #region Read from PartList table
-            partFreqmin = (double)partSelected.Freqmin.Value;
-            partFreqmax = (double)partSelected.Freqmax.Value;
+            partFreqmin = partSelected.Freqmin.Value;
+            partFreqmax = partSelected.Freqmax.Value;
             partType = partSelected.Type;
             partTopology = partSelected.Topology;
 
@@ -269,7 +269,7 @@ namespace GalroNia
                 // constructor creates it after this call, so Ilim is only taken from it on later
                 // refreshes.
                 if (intComponents != null)
-                    Ilim = (double)intComponents.IntIlim;
+                    Ilim = intComponents.IntIlim;
                 
             }
            
