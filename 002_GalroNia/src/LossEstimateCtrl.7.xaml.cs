@@ -29,83 +29,83 @@ namespace GalroNia
         /// </summary>
         public void UpdateAllRailsMosfetsRdsOnValues(double oldVdr, double newVdr)
         {
-            double somethingExtvccVoltage = outputRailData.lossEstimateCtrl.ExtvccVoltage;
-            double somethingIcIntvcc = outputRailData.icPara.Intvcc;
-            double somethingVdrValue = newVdr;
-            bool somethingHasExtvccLDO = outputRailData.icPara.HasExtvccLDO;
-            bool somethingIsVdrAdjustable = outputRailData.icPara.IsVdrAdjustable;
-            // The 0.3 temperature coefficient is passed unchanged to every GetRdsOnAtVgs call
+            double extvccVoltage = outputRailData.lossEstimateCtrl.ExtvccVoltage;
+            double icIntvcc = outputRailData.icPara.Intvcc;
+            double vdrive = newVdr;
+            bool hasExtvccLDO = outputRailData.icPara.HasExtvccLDO;
+            bool isVdrAdjustable = outputRailData.icPara.IsVdrAdjustable;
+            // The 0.3 is passed unchanged, as the LDO voltage drop, to every GetRdsOnAtVgs call
             // below.
-            double somethingRdsOnTmpCoeff = 0.3; // CONSTANT OF 30%
+            double ldoVoltageDrop = 0.3; // CONSTANT OF 30%
 
             //-------------------------------------------------------------------------------------            
             //---------------------Calculate RdsOn of Control Mosfet at Stage1---------------------
             //-------------------------------------------------------------------------------------
-            double somethingOldVgs1F = RdsOn1ControlStage1;  // For datasheet.
-            double somethingOldVgs2F = Vgs1ControlStage1;
-            double somethingOldVgs3F = RdsOn2ControlStage1;  // For datasheet or gate chart.            
-            double somethingOldVgs4F = Vgs2ControlStage1;
+            double rdsOn1 = RdsOn1ControlStage1;  // For datasheet.
+            double vgs1 = Vgs1ControlStage1;
+            double rdsOn2 = RdsOn2ControlStage1;  // For datasheet or gate chart.            
+            double vgs2 = Vgs2ControlStage1;
 
             // The datasheet path runs only when all four points are nonzero. A zero in any of them
             // sends this MOSFET to the slope fallback instead.
-            if (somethingOldVgs1F != 0 && somethingOldVgs2F != 0 && somethingOldVgs3F != 0 && somethingOldVgs4F != 0)
+            if (rdsOn1 != 0 && vgs1 != 0 && rdsOn2 != 0 && vgs2 != 0)
             {
-                double somethingRdsOnCalc = GetRdsOnAtVgs(somethingExtvccVoltage, somethingIcIntvcc, somethingVdrValue,
-                    somethingHasExtvccLDO, somethingIsVdrAdjustable, somethingRdsOnTmpCoeff,
-                    somethingOldVgs1F, somethingOldVgs2F, somethingOldVgs3F, somethingOldVgs4F);
+                double rdsOnCalc = GetRdsOnAtVgs(extvccVoltage, icIntvcc, vdrive,
+                    hasExtvccLDO, isVdrAdjustable, ldoVoltageDrop,
+                    rdsOn1, vgs1, rdsOn2, vgs2);
                 // Rounded to 5 decimal places before storing. For example, 0.0123456 becomes
                 // 0.01235.
-                double somethingRdsOnCalcRounded = Math.Round(somethingRdsOnCalc, 5);
-                controlMOSparaStage1.Rdson = somethingRdsOnCalcRounded;
-                RdsControlStage1 = somethingRdsOnCalcRounded;
+                double rdsOnRounded = Math.Round(rdsOnCalc, 5);
+                controlMOSparaStage1.Rdson = rdsOnRounded;
+                RdsControlStage1 = rdsOnRounded;
             }
             else
             {
-                double somethingRdsDefault = RdsControlStage1;
-                double somethingNewVdr = newVdr;
-                double somethingOldVdr = oldVdr;
-                double somethingRdsControlStage1Slope;
+                double storedRds = RdsControlStage1;
+                double newDriveVoltage = newVdr;
+                double oldDriveVoltage = oldVdr;
+                double rdsSlope;
                 // A slope of zero means none has been computed yet. Once a nonzero slope is
                 // stored, later calls reuse it instead of recomputing it from the current Rds. If
                 // the computed slope is itself zero, it is recomputed on every call.
                 if (RdsControlStage1Slope == 0)
                 {
-                    double rd1S1 = RdsOn2ControlStage1;
-                    double rd2S1 = 10;
+                    double referenceRds = RdsOn2ControlStage1;
+                    double referenceVgs = 10;
                     double oldVdr_ = oldVdr;
-                    double RdsS1 = RdsControlStage1;
+                    double rdsAtOldVdr = RdsControlStage1;
                     // Worked example: Rds 0.012, RdsOn2 0.010, oldVdr 5 gives (0.012 - 0.010) / (5
                     // - 10) = -0.0004 per volt. When oldVdr is 10, the denominator is zero, and
                     // this gives infinity, or NaN if the numerator is also zero.
-                    somethingRdsControlStage1Slope = (RdsS1 - rd1S1) / (oldVdr_ - rd2S1);
-                    RdsControlStage1Slope = somethingRdsControlStage1Slope;
+                    rdsSlope = (rdsAtOldVdr - referenceRds) / (oldVdr_ - referenceVgs);
+                    RdsControlStage1Slope = rdsSlope;
                 }
                 // Gives the relation b/w datasheet "4.2V" Rds data and calculated "4.5V" Rds Data
-                somethingRdsControlStage1Slope = RdsControlStage1Slope;
+                rdsSlope = RdsControlStage1Slope;
 
                 // When the voltage has not changed, the stored Rds is written back unchanged.
-                if (somethingNewVdr == somethingOldVdr)  // Basically first cycle
+                if (newDriveVoltage == oldDriveVoltage)  // Basically first cycle
                 {
-                    controlMOSparaStage1.Rdson = somethingRdsDefault;
-                    RdsControlStage1 = somethingRdsDefault;
+                    controlMOSparaStage1.Rdson = storedRds;
+                    RdsControlStage1 = storedRds;
                 }
                 else // Subsequent cycles
                 {
                     // Linear shift from the stored Rds. With a slope of -0.0004, oldVdr 5 and
                     // newVdr 7: 0.012 - (-0.0004 * (5 - 7)) = 0.0112, so the higher drive gives a
                     // lower resistance.
-                    double somethingC1 = somethingRdsDefault - somethingRdsControlStage1Slope * (somethingOldVdr - somethingNewVdr);
+                    double shiftedRds = storedRds - rdsSlope * (oldDriveVoltage - newDriveVoltage);
                     // A NaN slope, from 0/0 above, would make the result NaN. In that case the
                     // previous Rds is kept instead.
-                    if (double.IsNaN(somethingC1))
+                    if (double.IsNaN(shiftedRds))
                     {
-                        controlMOSparaStage1.Rdson = somethingRdsDefault;
-                        RdsControlStage1 = somethingRdsDefault;
+                        controlMOSparaStage1.Rdson = storedRds;
+                        RdsControlStage1 = storedRds;
                     }
                     else
                     {
-                        controlMOSparaStage1.Rdson = somethingC1;
-                        RdsControlStage1 = somethingC1;
+                        controlMOSparaStage1.Rdson = shiftedRds;
+                        RdsControlStage1 = shiftedRds;
                     }
                 }
             }
@@ -113,63 +113,63 @@ namespace GalroNia
             //-------------------------------------------------------------------------------------            
             //---------------------Calculate RdsOn of Sync Mosfet at Stage1---------------------
             //-------------------------------------------------------------------------------------
-            somethingOldVgs1F = Rds1SyncStage1;  // For datasheet.
-            somethingOldVgs2F = Vgs1SyncStage1;
-            somethingOldVgs3F = Rds2SyncStage1;  // For datasheet or gate chart.            
-            somethingOldVgs4F = Vgs2SyncStage1;
+            rdsOn1 = Rds1SyncStage1;  // For datasheet.
+            vgs1 = Vgs1SyncStage1;
+            rdsOn2 = Rds2SyncStage1;  // For datasheet or gate chart.            
+            vgs2 = Vgs2SyncStage1;
             // Same rule as for the stage 1 control MOSFET: the datasheet path runs only when all
             // four values are nonzero.
-            if (somethingOldVgs1F != 0 && somethingOldVgs2F != 0 && somethingOldVgs3F != 0 && somethingOldVgs4F != 0)
+            if (rdsOn1 != 0 && vgs1 != 0 && rdsOn2 != 0 && vgs2 != 0)
             {
-                double somethingRdsOnCalc = GetRdsOnAtVgs(somethingExtvccVoltage, somethingIcIntvcc, somethingVdrValue,
-                    somethingHasExtvccLDO, somethingIsVdrAdjustable, somethingRdsOnTmpCoeff,
-                    somethingOldVgs1F, somethingOldVgs2F, somethingOldVgs3F, somethingOldVgs4F);
+                double rdsOnCalc = GetRdsOnAtVgs(extvccVoltage, icIntvcc, vdrive,
+                    hasExtvccLDO, isVdrAdjustable, ldoVoltageDrop,
+                    rdsOn1, vgs1, rdsOn2, vgs2);
                 // Rounded to 5 decimal places, as for the control MOSFET.
-                double somethingRdsOnCalcRounded = Math.Round(somethingRdsOnCalc, 5);
-                syncMOSparaStage1.Rdson = somethingRdsOnCalcRounded;
-                RdsSyncStage1 = somethingRdsOnCalcRounded;
+                double rdsOnRounded = Math.Round(rdsOnCalc, 5);
+                syncMOSparaStage1.Rdson = rdsOnRounded;
+                RdsSyncStage1 = rdsOnRounded;
             }
             else
             {
-                double somethingRdsDefault = RdsSyncStage1;
-                double somethingNewVdr = newVdr;
-                double somethingOldVdr = oldVdr;
-                double somethingRdsSyncStage1Slope;
+                double storedRds = RdsSyncStage1;
+                double newDriveVoltage = newVdr;
+                double oldDriveVoltage = oldVdr;
+                double rdsSlope;
                 // The slope is computed only while the stored slope is zero. It is then cached on
                 // the property.
                 if (RdsSyncStage1Slope == 0)                 // Gives the relation b/w datasheet "4.2V" Rds data and calculated "4.5V" Rds Data
                 {
-                    double rd1S1 = 10;
-                    double rd2S1 = Rds2SyncStage1;
+                    double referenceVgs = 10;
+                    double referenceRds = Rds2SyncStage1;
                     double oldVdr_ = oldVdr;
-                    double RdsS1 = RdsSyncStage1;
+                    double rdsAtOldVdr = RdsSyncStage1;
                     // Same formula as for the control MOSFET: (Rds - Rds2) / (oldVdr - 10). It
                     // divides by zero when oldVdr is 10.
-                    somethingRdsSyncStage1Slope = (RdsS1 - rd2S1) / (oldVdr_ - rd1S1);
-                    RdsSyncStage1Slope = somethingRdsSyncStage1Slope;
+                    rdsSlope = (rdsAtOldVdr - referenceRds) / (oldVdr_ - referenceVgs);
+                    RdsSyncStage1Slope = rdsSlope;
                 }
-                somethingRdsSyncStage1Slope = RdsSyncStage1Slope;
+                rdsSlope = RdsSyncStage1Slope;
                 // An unchanged drive voltage keeps the stored value.
-                if (somethingNewVdr == somethingOldVdr)  // Basically first cycle
+                if (newDriveVoltage == oldDriveVoltage)  // Basically first cycle
                 {
-                    syncMOSparaStage1.Rdson = somethingRdsDefault;
-                    RdsSyncStage1 = somethingRdsDefault;
+                    syncMOSparaStage1.Rdson = storedRds;
+                    RdsSyncStage1 = storedRds;
                 }
                 else // Subsequent cycles
                 {
                     // Linear shift by slope times the voltage change. This is the same arithmetic
                     // as for the stage 1 control MOSFET.
-                    double somethingC1 = somethingRdsDefault - somethingRdsSyncStage1Slope * (somethingOldVdr - somethingNewVdr);
+                    double shiftedRds = storedRds - rdsSlope * (oldDriveVoltage - newDriveVoltage);
                     // A NaN result falls back to the previous Rds.
-                    if (double.IsNaN(somethingC1))
+                    if (double.IsNaN(shiftedRds))
                     {
-                        syncMOSparaStage1.Rdson = somethingRdsDefault;
-                        RdsSyncStage1 = somethingRdsDefault;
+                        syncMOSparaStage1.Rdson = storedRds;
+                        RdsSyncStage1 = storedRds;
                     }
                     else
                     {
-                        syncMOSparaStage1.Rdson = somethingC1;
-                        RdsSyncStage1 = somethingC1;
+                        syncMOSparaStage1.Rdson = shiftedRds;
+                        RdsSyncStage1 = shiftedRds;
                     }
                 }
             }
@@ -177,64 +177,64 @@ namespace GalroNia
             //-------------------------------------------------------------------------------------            
             //---------------------Calculate RdsOn of Control Mosfet at Stage2---------------------
             //-------------------------------------------------------------------------------------
-            somethingOldVgs1F = RdsOn1ControlStage2;  // For datasheet.
-            somethingOldVgs2F = Vgs1ControlStage2;
-            somethingOldVgs3F = RdsOn2ControlStage2;  // For datasheet or gate chart.            
-            somethingOldVgs4F = Vgs2ControlStage2;
+            rdsOn1 = RdsOn1ControlStage2;  // For datasheet.
+            vgs1 = Vgs1ControlStage2;
+            rdsOn2 = RdsOn2ControlStage2;  // For datasheet or gate chart.            
+            vgs2 = Vgs2ControlStage2;
 
             // The stage 2 control MOSFET follows the same rules as stage 1. It uses its own cached
             // slope and its own stored Rds.
-            if (somethingOldVgs1F != 0 && somethingOldVgs2F != 0 && somethingOldVgs3F != 0 && somethingOldVgs4F != 0)
+            if (rdsOn1 != 0 && vgs1 != 0 && rdsOn2 != 0 && vgs2 != 0)
             {
-                double somethingRdsOnCalc = GetRdsOnAtVgs(somethingExtvccVoltage, somethingIcIntvcc, somethingVdrValue,
-                    somethingHasExtvccLDO, somethingIsVdrAdjustable, somethingRdsOnTmpCoeff,
-                    somethingOldVgs1F, somethingOldVgs2F, somethingOldVgs3F, somethingOldVgs4F);
+                double rdsOnCalc = GetRdsOnAtVgs(extvccVoltage, icIntvcc, vdrive,
+                    hasExtvccLDO, isVdrAdjustable, ldoVoltageDrop,
+                    rdsOn1, vgs1, rdsOn2, vgs2);
                 // Rounded to 5 decimal places.
-                double somethingRdsOnCalcRounded = Math.Round(somethingRdsOnCalc, 5);
-                controlMOSparaStage2.Rdson = somethingRdsOnCalcRounded;
-                RdsControlStage2 = somethingRdsOnCalcRounded;
+                double rdsOnRounded = Math.Round(rdsOnCalc, 5);
+                controlMOSparaStage2.Rdson = rdsOnRounded;
+                RdsControlStage2 = rdsOnRounded;
             }
             else
             {
-                double somethingRdsDefault = RdsControlStage2;
-                double somethingNewVdr = newVdr;
-                double somethingOldVdr = oldVdr;
-                double somethingRdsControlStage2Slope;
+                double storedRds = RdsControlStage2;
+                double newDriveVoltage = newVdr;
+                double oldDriveVoltage = oldVdr;
+                double rdsSlope;
                 // The slope is cached once it is nonzero, and a zero slope means it is recomputed.
                 if (RdsControlStage2Slope == 0)
                 {
-                    double rd1S2 = RdsOn2ControlStage2;
-                    double rd2S2 = 10;
+                    double referenceRds = RdsOn2ControlStage2;
+                    double referenceVgs = 10;
                     double oldVdr_ = oldVdr;
-                    double RdsS2 = RdsControlStage2;
+                    double rdsAtOldVdr = RdsControlStage2;
                     // Divides by zero when oldVdr is 10.
-                    somethingRdsControlStage2Slope = (RdsS2 - rd1S2) / (oldVdr_ - rd2S2);
-                    RdsControlStage2Slope = somethingRdsControlStage2Slope;
+                    rdsSlope = (rdsAtOldVdr - referenceRds) / (oldVdr_ - referenceVgs);
+                    RdsControlStage2Slope = rdsSlope;
                 }
 
                 // Gives the relation b/w datasheet "4.2V" Rds data and calculated "4.5V" Rds Data
-                somethingRdsControlStage2Slope = RdsControlStage2Slope;
+                rdsSlope = RdsControlStage2Slope;
 
                 // An equal old and new voltage keeps the stored value.
-                if (somethingNewVdr == somethingOldVdr)  // Basically first cycle
+                if (newDriveVoltage == oldDriveVoltage)  // Basically first cycle
                 {
-                    controlMOSparaStage2.Rdson = somethingRdsDefault;
-                    RdsControlStage2 = somethingRdsDefault;
+                    controlMOSparaStage2.Rdson = storedRds;
+                    RdsControlStage2 = storedRds;
                 }
                 else // Subsequent cycles
                 {
                     // Linear shift from the stored Rds by slope times the voltage change.
-                    double somethingC1 = somethingRdsDefault - somethingRdsControlStage2Slope * (somethingOldVdr - somethingNewVdr);
+                    double shiftedRds = storedRds - rdsSlope * (oldDriveVoltage - newDriveVoltage);
                     // A NaN result keeps the previous Rds.
-                    if (double.IsNaN(somethingC1))
+                    if (double.IsNaN(shiftedRds))
                     {
-                        controlMOSparaStage2.Rdson = somethingRdsDefault;
-                        RdsControlStage2 = somethingRdsDefault;
+                        controlMOSparaStage2.Rdson = storedRds;
+                        RdsControlStage2 = storedRds;
                     }
                     else
                     {
-                        controlMOSparaStage2.Rdson = somethingC1;
-                        RdsControlStage2 = somethingC1;
+                        controlMOSparaStage2.Rdson = shiftedRds;
+                        RdsControlStage2 = shiftedRds;
                     }
                 }
             }
@@ -242,60 +242,60 @@ namespace GalroNia
             //-------------------------------------------------------------------------------------            
             //---------------------Calculate RdsOn of Sync Mosfet at Stage2---------------------
             //-------------------------------------------------------------------------------------
-            somethingOldVgs1F = Rds1SyncStage2;  // For datasheet.
-            somethingOldVgs2F = Vgs1SyncStage2;
-            somethingOldVgs3F = Rds2SyncStage2;  // For datasheet or gate chart.            
-            somethingOldVgs4F = Vgs2SyncStage2;
+            rdsOn1 = Rds1SyncStage2;  // For datasheet.
+            vgs1 = Vgs1SyncStage2;
+            rdsOn2 = Rds2SyncStage2;  // For datasheet or gate chart.            
+            vgs2 = Vgs2SyncStage2;
             // The stage 2 sync MOSFET uses the datasheet path only when all four values are
             // nonzero.
-            if (somethingOldVgs1F != 0 && somethingOldVgs2F != 0 && somethingOldVgs3F != 0 && somethingOldVgs4F != 0)
+            if (rdsOn1 != 0 && vgs1 != 0 && rdsOn2 != 0 && vgs2 != 0)
             {
-                double somethingRdsOnCalc = GetRdsOnAtVgs(somethingExtvccVoltage, somethingIcIntvcc, somethingVdrValue,
-                    somethingHasExtvccLDO, somethingIsVdrAdjustable, somethingRdsOnTmpCoeff,
-                    somethingOldVgs1F, somethingOldVgs2F, somethingOldVgs3F, somethingOldVgs4F);
+                double rdsOnCalc = GetRdsOnAtVgs(extvccVoltage, icIntvcc, vdrive,
+                    hasExtvccLDO, isVdrAdjustable, ldoVoltageDrop,
+                    rdsOn1, vgs1, rdsOn2, vgs2);
                 // Rounded to 5 decimal places.
-                double somethingRdsOnCalcRounded = Math.Round(somethingRdsOnCalc, 5);
-                syncMOSparaStage2.Rdson = somethingRdsOnCalcRounded;
-                RdsSyncStage2 = somethingRdsOnCalcRounded;
+                double rdsOnRounded = Math.Round(rdsOnCalc, 5);
+                syncMOSparaStage2.Rdson = rdsOnRounded;
+                RdsSyncStage2 = rdsOnRounded;
             }
             else
             {
-                double somethingRdsDefault = RdsSyncStage2;
-                double somethingNewVdr = newVdr;
-                double somethingOldVdr = oldVdr;
-                double somethingRdsSyncStage2Slope;
+                double storedRds = RdsSyncStage2;
+                double newDriveVoltage = newVdr;
+                double oldDriveVoltage = oldVdr;
+                double rdsSlope;
                 // The slope is cached once it is nonzero.
                 if (RdsSyncStage2Slope == 0)                 // Gives the relation b/w datasheet "4.2V" Rds data and calculated "4.5V" Rds Data
                 {
-                    double rd1S2 = 10;
-                    double rd2S2 = Rds2SyncStage2;
+                    double referenceVgs = 10;
+                    double referenceRds = Rds2SyncStage2;
                     double oldVdr_ = oldVdr;
-                    double RdsS2 = RdsSyncStage2;
+                    double rdsAtOldVdr = RdsSyncStage2;
                     // Divides by zero when oldVdr is 10.
-                    somethingRdsSyncStage2Slope = (RdsS2 - rd2S2) / (oldVdr_ - rd1S2);
-                    RdsSyncStage2Slope = somethingRdsSyncStage2Slope;
+                    rdsSlope = (rdsAtOldVdr - referenceRds) / (oldVdr_ - referenceVgs);
+                    RdsSyncStage2Slope = rdsSlope;
                 }
-                somethingRdsSyncStage2Slope = RdsSyncStage2Slope;
+                rdsSlope = RdsSyncStage2Slope;
                 // An unchanged voltage keeps the stored value.
-                if (somethingNewVdr == somethingOldVdr)  // Basically first cycle
+                if (newDriveVoltage == oldDriveVoltage)  // Basically first cycle
                 {
-                    syncMOSparaStage2.Rdson = somethingRdsDefault;
-                    RdsSyncStage2 = somethingRdsDefault;
+                    syncMOSparaStage2.Rdson = storedRds;
+                    RdsSyncStage2 = storedRds;
                 }
                 else // Subsequent cycles
                 {
                     // Linear shift by slope times the voltage change.
-                    double somethingC1 = somethingRdsDefault - somethingRdsSyncStage2Slope * (somethingOldVdr - somethingNewVdr);
+                    double shiftedRds = storedRds - rdsSlope * (oldDriveVoltage - newDriveVoltage);
                     // A NaN result keeps the previous Rds.
-                    if (double.IsNaN(somethingC1))
+                    if (double.IsNaN(shiftedRds))
                     {
-                        syncMOSparaStage2.Rdson = somethingRdsDefault;
-                        RdsSyncStage2 = somethingRdsDefault;
+                        syncMOSparaStage2.Rdson = storedRds;
+                        RdsSyncStage2 = storedRds;
                     }
                     else
                     {
-                        syncMOSparaStage2.Rdson = somethingC1;
-                        RdsSyncStage2 = somethingC1;
+                        syncMOSparaStage2.Rdson = shiftedRds;
+                        RdsSyncStage2 = shiftedRds;
                     }
                 }
             }
@@ -304,16 +304,16 @@ namespace GalroNia
 
         private void butPrintLossBreakdownChart_Click(object sender, RoutedEventArgs e)
         {
-            string somethingType = "Loss Breakdown";
-            PrintChart2Grid(LossBreakDownChart2, somethingType);
+            string chartType = "Loss Breakdown";
+            PrintChart2Grid(LossBreakDownChart2, chartType);
         }
         private void butPrintEfficiencyChart_Click(object sender, RoutedEventArgs e)
         {
-            string somethingType = "Efficiency";
+            string chartType = "Efficiency";
             // The background is set to white only for the capture, so the printed bitmap is not
             // drawn on a transparent background. The next line restores it.
             EfficiencyChart2.Background = Brushes.White;
-            PrintChart2Grid(EfficiencyChart2, somethingType);
+            PrintChart2Grid(EfficiencyChart2, chartType);
             EfficiencyChart2.Background = Brushes.Transparent;
         }
         private void PrintChart2Grid(Chart chart, string Type)
@@ -360,16 +360,16 @@ namespace GalroNia
 
         private void butSaveLossBreakdownChartImage_Click(object sender, RoutedEventArgs e)
         {
-            string somethingType = "Loss Breakdown";
-            SaveChart2Image(LossBreakDownChart2, somethingType);
+            string chartType = "Loss Breakdown";
+            SaveChart2Image(LossBreakDownChart2, chartType);
         }
         private void butSaveEfficiencyChartImage_Click(object sender, RoutedEventArgs e)
         {
-            string somethingType = "Efficiency";
+            string chartType = "Efficiency";
             // The white background applies only while the image is saved. The next line restores
             // transparency.
             EfficiencyChart2.Background = Brushes.White;
-            SaveChart2Image(EfficiencyChart2, somethingType);
+            SaveChart2Image(EfficiencyChart2, chartType);
             EfficiencyChart2.Background = Brushes.Transparent;
         }
 
@@ -383,18 +383,18 @@ namespace GalroNia
             sfd.Title = "Save Chart Image";
 
             // Show save file dialog box
-            Nullable<bool> somethingResult = sfd.ShowDialog();
+            Nullable<bool> dialogResult = sfd.ShowDialog();
 
             // Process save file dialog box results
-            if (somethingResult == true)
+            if (dialogResult == true)
             {
                 // Save document
-                string somethingVar = sfd.FileName;
+                string fileName = sfd.FileName;
                 // Captured at the chart's on-screen size at 96 dpi, as for printing.
                 var rtb = new RenderTargetBitmap((int)chart.ActualWidth, (int)chart.ActualHeight, 96d, 96d, PixelFormats.Pbgra32);
                 rtb.Render(chart);
                 // FileMode.Create overwrites an existing file with the same name.
-                using (Stream fileStream = new FileStream(somethingVar, System.IO.FileMode.Create))
+                using (Stream fileStream = new FileStream(fileName, System.IO.FileMode.Create))
                 {
                     PngBitmapEncoder encoder = new PngBitmapEncoder();
                     encoder.Frames.Add(BitmapFrame.Create(rtb));
@@ -412,9 +412,9 @@ namespace GalroNia
             sfd.Filter = "Text documents (.txt)|*.txt"; // Filter files by extension
             sfd.Title = "Export Efficiency Data";
             // Show save file dialog box
-            Nullable<bool> somethingResult = sfd.ShowDialog();
+            Nullable<bool> dialogResult = sfd.ShowDialog();
             // Process save file dialog box results
-            if (somethingResult == true)
+            if (dialogResult == true)
             {
                 // Save document
                 int loadEffCount = LoadCurrentForCursors.Count<double>();
@@ -426,51 +426,51 @@ namespace GalroNia
                 string[] variableIloDisplay = new string[loadEffCount];
                 string[] variableEffDisplay = new string[loadEffCount];
                 string[] variablePlDisplay = new string[loadEffCount];
-                string somethingVar = sfd.FileName;
-                int somethingIloCount = 0;
-                int somethingEffCount = 0;
-                int somethingPlCount = 0;
+                string fileName = sfd.FileName;
+                int loadIndex = 0;
+                int effIndex = 0;
+                int lossIndex = 0;
                 foreach (double Ilo in variableIlo)
                 {
-                    variableIloDisplay[somethingIloCount++] = Ilo.ToString();
+                    variableIloDisplay[loadIndex++] = Ilo.ToString();
                 }
                 foreach (double Eff in variableEff)
                 {
-                    variableEffDisplay[somethingEffCount++] = Eff.ToString();
+                    variableEffDisplay[effIndex++] = Eff.ToString();
                 }
                 foreach (double Pl in variablePl)
                 {
-                    variablePlDisplay[somethingPlCount++] = Pl.ToString();
+                    variablePlDisplay[lossIndex++] = Pl.ToString();
                 }
 
                 // Each data row is written as tab-separated load, efficiency and loss values.
                 using (StreamWriter W = new StreamWriter(sfd.FileName))
                 {
-                    string somethingGlobal = System.Globalization.CultureInfo.CurrentCulture.Name;
+                    string cultureName = System.Globalization.CultureInfo.CurrentCulture.Name;
                     // The header ends with the current culture name, so a reader of the file can
                     // tell which culture formatted the numbers.
-                    W.WriteLine(string.Format("{0}\t{1}\t{2}\t{3}", "Load(A)", "Efficiency (%)", "PLoss (W)", somethingGlobal));
+                    W.WriteLine(string.Format("{0}\t{1}\t{2}\t{3}", "Load(A)", "Efficiency (%)", "PLoss (W)", cultureName));
                     for (int i = 0; i < variableIlo.Length; i++)
                     {
-                        string[] somethingIloDisplay = new string[loadEffCount];
+                        string[] signedLoadText = new string[loadEffCount];
                         // Positive values get a leading "+", and zero and negative values do not.
                         // Values use the "E" format, so 1.5 becomes "+1.500000E+000" in the
                         // current culture.
                         if (variableIlo[i] > 0)
-                            somethingIloDisplay[i] = "+" + variableIlo[i].ToString("E");
+                            signedLoadText[i] = "+" + variableIlo[i].ToString("E");
                         else
-                            somethingIloDisplay[i] = variableIlo[i].ToString("E");
-                        string[] somethingEffDisplay = new string[loadEffCount];
+                            signedLoadText[i] = variableIlo[i].ToString("E");
+                        string[] signedEffText = new string[loadEffCount];
                         if (variableEff[i] > 0)
-                            somethingEffDisplay[i] = "+" + variableEff[i].ToString("E");
+                            signedEffText[i] = "+" + variableEff[i].ToString("E");
                         else
-                            somethingEffDisplay[i] = variableEff[i].ToString("E");
-                        string[] somethingPlDisplay = new string[loadEffCount];
+                            signedEffText[i] = variableEff[i].ToString("E");
+                        string[] signedLossText = new string[loadEffCount];
                         if (variablePl[i] > 0)
-                            somethingPlDisplay[i] = "+" + variablePl[i].ToString("E");
+                            signedLossText[i] = "+" + variablePl[i].ToString("E");
                         else
-                            somethingPlDisplay[i] = variablePl[i].ToString("E");
-                        W.WriteLine(string.Format("{0}\t{1}\t{2}", somethingIloDisplay[i], somethingEffDisplay[i], somethingPlDisplay[i]));
+                            signedLossText[i] = variablePl[i].ToString("E");
+                        W.WriteLine(string.Format("{0}\t{1}\t{2}", signedLoadText[i], signedEffText[i], signedLossText[i]));
                     }
                     W.Close();
                     W.Dispose();
@@ -639,9 +639,9 @@ namespace GalroNia
         /// </summary>
         private void ThermalsTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
-            string somethingGlobal = System.Globalization.CultureInfo.CurrentCulture.Name;
-            double somethingIcTheta = CheckIfNumAndReturnManyConsiderCulture(tbIcThetaJa.Text, somethingGlobal).Item2;
-            double somethingIcTAmb = CheckIfNumAndReturnManyConsiderCulture(tbIcTa.Text, somethingGlobal).Item2;
+            string cultureName = System.Globalization.CultureInfo.CurrentCulture.Name;
+            double enteredThetaJa = CheckIfNumAndReturnManyConsiderCulture(tbIcThetaJa.Text, cultureName).Item2;
+            double enteredTa = CheckIfNumAndReturnManyConsiderCulture(tbIcTa.Text, cultureName).Item2;
             // Called before the switch below, which reads partTopology.
             CheckOperatingModeForBuckBoost(outputRailData.PartTopology);
             // An unknown topology leaves the rise and junction temperature unchanged.
@@ -693,45 +693,45 @@ namespace GalroNia
             // For cultures other than en-US, commas and apostrophes are turned into dots and the
             // text is parsed with the invariant culture. For example, "1'5" becomes 1.5. If that
             // result is zero, the flag stays false.
-            bool somethingNumber;
-            double somethingData;
+            bool isNumber;
+            double parsedValue;
             // NumberStyles.Any accepts signs, thousands separators, currency symbols and exponents
             // in the given culture.
-            somethingNumber = Double.TryParse(Convert.ToString(Expression), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.GetCultureInfo(cultureInfo), out somethingData);
-            if (somethingNumber == false)
+            isNumber = Double.TryParse(Convert.ToString(Expression), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.GetCultureInfo(cultureInfo), out parsedValue);
+            if (isNumber == false)
             {
                 // Convert.ToString of a null object gives an empty string, so null input also
                 // returns (true, 0).
                 if (Convert.ToString(Expression) == "")
                 {
-                    somethingData = 0;
-                    somethingNumber = true;
+                    parsedValue = 0;
+                    isNumber = true;
                 }
                 else if (Convert.ToString(Expression).IndexOf("OPEN", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    int somethingOneMillion = 1000000;
-                    somethingData = 10 * somethingOneMillion;
-                    somethingNumber = true;
+                    int oneMillion = 1000000;
+                    parsedValue = 10 * oneMillion;
+                    isNumber = true;
                 }
                 else if (cultureInfo != "en-US")
                 {
                     string ApostropheESeparator = "'";
                     string CommaSeparator = ",";
                     string DotSeparator = ".";
-                    string somethingSeparatorChanged = Convert.ToString(Expression).Replace(CommaSeparator, DotSeparator).Replace(ApostropheESeparator, DotSeparator);
+                    string dotSeparatedText = Convert.ToString(Expression).Replace(CommaSeparator, DotSeparator).Replace(ApostropheESeparator, DotSeparator);
                     // When the text is still not a number after the separators are replaced, the
                     // parsed value is zero.
-                    double somethingMilesSeparatorRemovedNumber;
-                    Double.TryParse(somethingSeparatorChanged, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out somethingMilesSeparatorRemovedNumber);
+                    double dotSeparatedNumber;
+                    Double.TryParse(dotSeparatedText, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out dotSeparatedNumber);
                     // A parsed zero is not reported as a number, and the flag stays false.
-                    if (somethingMilesSeparatorRemovedNumber != 0)
+                    if (dotSeparatedNumber != 0)
                     {
-                        somethingData = somethingMilesSeparatorRemovedNumber;
-                        somethingNumber = true;
+                        parsedValue = dotSeparatedNumber;
+                        isNumber = true;
                     }
                 }
             }
-            return Tuple.Create(somethingNumber, somethingData);
+            return Tuple.Create(isNumber, parsedValue);
         }
         #endregion
 
