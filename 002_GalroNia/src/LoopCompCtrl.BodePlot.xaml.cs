@@ -107,7 +107,7 @@ namespace GalroNia
 
                 // These values are assigned only on the Buck paths. The Boost calls never read
                 // them.
-                double target_R1;
+                double target_C1;
                 double target_R2, target_C3, target_R3, target_C2;
 
                 switch (this.partTopology)
@@ -117,15 +117,15 @@ namespace GalroNia
                         // compensator entries instead of the designed part values.
                         if (this.checkboxSetActualToTarget.IsChecked == true)          //For CAD, the third tab, user can specify target compensator values
                         {
-                            target_R1 = outputRailData.circuitPara.CalcUserC1(outputRailData.RfbTopActual, outputRailData.CompensatorGain);
-                            target_R2 = outputRailData.circuitPara.CalcUserR2(target_R1, outputRailData.Z1);
+                            target_C1 = outputRailData.circuitPara.CalcUserC1(outputRailData.RfbTopActual, outputRailData.CompensatorGain);
+                            target_R2 = outputRailData.circuitPara.CalcUserR2(target_C1, outputRailData.Z1);
                             target_C3 = outputRailData.circuitPara.CalcUserC3(outputRailData.RfbTopActual, outputRailData.Z2);
                             target_R3 = outputRailData.circuitPara.CalcUserR3(target_C3, outputRailData.P1);
                             target_C2 = outputRailData.circuitPara.CalcUserC2(target_R2, outputRailData.P2);
                         }
                         else
                         {
-                            target_R1 = outputRailData.C1;              //Design to target before custom entry
+                            target_C1 = outputRailData.C1;              //Design to target before custom entry
                             target_R2 = outputRailData.R2;               //bring this out, don't want to call in loopcomp
                             target_C3 = outputRailData.C3;
                             target_R3 = outputRailData.R3;
@@ -155,7 +155,7 @@ namespace GalroNia
                                     outputRailData.SenseRsDC, outputRailData.SenseCDC, outputRailData.intComponents.UltraLowDCRSensingInternalRx, outputRailData.intComponents.UltraLowDCRSensingInternalCx,
                                     DCMOrCCMConfigType, Ton, RdsControl, Vd, outputRailData.PartTopology, outputRailData.IoToCalc, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1,
                                     outputRailData.icPara.IoutProgType, outputRailData.IlimRangeSelectedMaxValue, outputRailData.icPara.VoutProgType, outputRailData.icPara.RemoteSenseAmpR, outputRailData.SenseCdcr2, this.dcrSensingNetworkHasCdcr2, outputRailData.icPara.Amod,
-                                    outputRailData.RfbTopActual, target_R3, target_C3, target_R2, target_R1, target_C2, outputRailData.icPara.IncludeNonIdealEASpecs, outputRailData.icPara.NonIdealEAAvol, outputRailData.icPara.NonIdealEAGBW, outputRailData.icPara.NonIdealEASlope,
+                                    outputRailData.RfbTopActual, target_R3, target_C3, target_R2, target_C1, target_C2, outputRailData.icPara.IncludeNonIdealEASpecs, outputRailData.icPara.NonIdealEAAvol, outputRailData.icPara.NonIdealEAGBW, outputRailData.icPara.NonIdealEASlope,
                                     outputRailData.Mode, outputRailData.icPara.HasNoKcGainForStdDCRSensing, outputRailData.icPara.HasAthFixed, outputRailData.FixedAth, outputRailData.icPara.RthAreParalleledForPolyPhase,
                                     outputRailData.icPara.IsMasterSlave, outputRailData.NPhSlave,
                                     outputRailData.icPara.CurrentSensingAmpRx, outputRailData.icPara.CurrentSensingAmpGm, outputRailData.icPara.CurrentSensingAmpRcs1, outputRailData.icPara.CurrentSensingAmpRcs2, outputRailData.icPara.CurrentSensingAmpCcs1, outputRailData.icPara.CurrentSensingAmpCcs2,
@@ -181,8 +181,8 @@ namespace GalroNia
                         // boxes are checked, the two curves coincide.
                         if (this.checkboxPlotTargetCompensator.IsChecked == true)
                         {   //User implements their own target compensator
-                            target_R1 = outputRailData.circuitPara.CalcUserC1(outputRailData.RfbTopActual, outputRailData.CompensatorGain);
-                            target_R2 = outputRailData.circuitPara.CalcUserR2(target_R1, outputRailData.Z1);
+                            target_C1 = outputRailData.circuitPara.CalcUserC1(outputRailData.RfbTopActual, outputRailData.CompensatorGain);
+                            target_R2 = outputRailData.circuitPara.CalcUserR2(target_C1, outputRailData.Z1);
                             target_C3 = outputRailData.circuitPara.CalcUserC3(outputRailData.RfbTopActual, outputRailData.Z2);
                             target_R3 = outputRailData.circuitPara.CalcUserR3(target_C3, outputRailData.P1);
                             target_C2 = outputRailData.circuitPara.CalcUserC2(target_R2, outputRailData.P2);
@@ -207,7 +207,7 @@ namespace GalroNia
                                     outputRailData.SenseRsDC, outputRailData.SenseCDC, outputRailData.intComponents.UltraLowDCRSensingInternalRx, outputRailData.intComponents.UltraLowDCRSensingInternalCx,
                                     DCMOrCCMConfigType, Ton, RdsControl, Vd, outputRailData.PartTopology, outputRailData.IoToCalc, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1,
                                     outputRailData.icPara.IoutProgType, outputRailData.IlimRangeSelectedMaxValue, outputRailData.icPara.VoutProgType, outputRailData.icPara.RemoteSenseAmpR, outputRailData.SenseCdcr2, dcrSensingNetworkHasCdcr2, outputRailData.icPara.Amod,
-                                    outputRailData.RfbTopActual, target_R3, target_C3, target_R2, target_R1, target_C2, outputRailData.icPara.IncludeNonIdealEASpecs, outputRailData.icPara.NonIdealEAAvol, outputRailData.icPara.NonIdealEAGBW, outputRailData.icPara.NonIdealEASlope,
+                                    outputRailData.RfbTopActual, target_R3, target_C3, target_R2, target_C1, target_C2, outputRailData.icPara.IncludeNonIdealEASpecs, outputRailData.icPara.NonIdealEAAvol, outputRailData.icPara.NonIdealEAGBW, outputRailData.icPara.NonIdealEASlope,
                                     outputRailData.Mode, outputRailData.icPara.HasNoKcGainForStdDCRSensing, outputRailData.icPara.HasAthFixed, outputRailData.FixedAth, outputRailData.icPara.RthAreParalleledForPolyPhase,
                                     outputRailData.icPara.IsMasterSlave, outputRailData.NPhSlave,
                                     outputRailData.icPara.CurrentSensingAmpRx, outputRailData.icPara.CurrentSensingAmpGm, outputRailData.icPara.CurrentSensingAmpRcs1, outputRailData.icPara.CurrentSensingAmpRcs2, outputRailData.icPara.CurrentSensingAmpCcs1, outputRailData.icPara.CurrentSensingAmpCcs2,
@@ -277,15 +277,15 @@ namespace GalroNia
                         {
                             if (this.checkboxSetActualToTarget.IsChecked == true)          //For CAD, the third tab, user can specify target compensator values
                             {
-                                target_R1 = outputRailData.circuitPara.CalcUserC1(outputRailData.RfbTopActual, outputRailData.CompensatorGain);
-                                target_R2 = outputRailData.circuitPara.CalcUserR2(target_R1, outputRailData.Z1);
+                                target_C1 = outputRailData.circuitPara.CalcUserC1(outputRailData.RfbTopActual, outputRailData.CompensatorGain);
+                                target_R2 = outputRailData.circuitPara.CalcUserR2(target_C1, outputRailData.Z1);
                                 target_C3 = outputRailData.circuitPara.CalcUserC3(outputRailData.RfbTopActual, outputRailData.Z2);
                                 target_R3 = outputRailData.circuitPara.CalcUserR3(target_C3, outputRailData.P1);
                                 target_C2 = outputRailData.circuitPara.CalcUserC2(target_R2, outputRailData.P2);
                             }
                             else
                             {
-                                target_R1 = outputRailData.C1;              //Design to target before custom entry
+                                target_C1 = outputRailData.C1;              //Design to target before custom entry
                                 target_R2 = outputRailData.R2;               //bring this out, don't want to call in loopcomp
                                 target_C3 = outputRailData.C3;
                                 target_R3 = outputRailData.R3;
@@ -313,7 +313,7 @@ namespace GalroNia
                                         outputRailData.SenseRsDC, outputRailData.SenseCDC, outputRailData.intComponents.UltraLowDCRSensingInternalRx, outputRailData.intComponents.UltraLowDCRSensingInternalCx,
                                         DCMOrCCMConfigType, Ton, RdsControl, Vd, outputRailData.PartTopology, outputRailData.IoToCalc, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1,
                                         outputRailData.icPara.IoutProgType, outputRailData.IlimRangeSelectedMaxValue, outputRailData.icPara.VoutProgType, outputRailData.icPara.RemoteSenseAmpR, outputRailData.SenseCdcr2, this.dcrSensingNetworkHasCdcr2, outputRailData.icPara.Amod,
-                                        outputRailData.RfbTopActual, target_R3, target_C3, target_R2, target_R1, target_C2, outputRailData.icPara.IncludeNonIdealEASpecs, outputRailData.icPara.NonIdealEAAvol, outputRailData.icPara.NonIdealEAGBW, outputRailData.icPara.NonIdealEASlope,
+                                        outputRailData.RfbTopActual, target_R3, target_C3, target_R2, target_C1, target_C2, outputRailData.icPara.IncludeNonIdealEASpecs, outputRailData.icPara.NonIdealEAAvol, outputRailData.icPara.NonIdealEAGBW, outputRailData.icPara.NonIdealEASlope,
                                         outputRailData.Mode, outputRailData.icPara.HasNoKcGainForStdDCRSensing, outputRailData.icPara.HasAthFixed, outputRailData.FixedAth, outputRailData.icPara.RthAreParalleledForPolyPhase,
                                         outputRailData.icPara.IsMasterSlave, outputRailData.NPhSlave,
                                         outputRailData.icPara.CurrentSensingAmpRx, outputRailData.icPara.CurrentSensingAmpGm, outputRailData.icPara.CurrentSensingAmpRcs1, outputRailData.icPara.CurrentSensingAmpRcs2, outputRailData.icPara.CurrentSensingAmpCcs1, outputRailData.icPara.CurrentSensingAmpCcs2,
@@ -332,8 +332,8 @@ namespace GalroNia
                             }
                             if (this.checkboxPlotTargetCompensator.IsChecked == true)
                             {   //User implements their own target compensator
-                                target_R1 = outputRailData.circuitPara.CalcUserC1(outputRailData.RfbTopActual, outputRailData.CompensatorGain);
-                                target_R2 = outputRailData.circuitPara.CalcUserR2(target_R1, outputRailData.Z1);
+                                target_C1 = outputRailData.circuitPara.CalcUserC1(outputRailData.RfbTopActual, outputRailData.CompensatorGain);
+                                target_R2 = outputRailData.circuitPara.CalcUserR2(target_C1, outputRailData.Z1);
                                 target_C3 = outputRailData.circuitPara.CalcUserC3(outputRailData.RfbTopActual, outputRailData.Z2);
                                 target_R3 = outputRailData.circuitPara.CalcUserR3(target_C3, outputRailData.P1);
                                 target_C2 = outputRailData.circuitPara.CalcUserC2(target_R2, outputRailData.P2);
@@ -358,7 +358,7 @@ namespace GalroNia
                                         outputRailData.SenseRsDC, outputRailData.SenseCDC, outputRailData.intComponents.UltraLowDCRSensingInternalRx, outputRailData.intComponents.UltraLowDCRSensingInternalCx,
                                         DCMOrCCMConfigType, Ton, RdsControl, Vd, outputRailData.PartTopology, outputRailData.IoToCalc, outputRailData.lossEstimateCtrl.RdsControlStage1, outputRailData.lossEstimateCtrl.RdsSyncStage1,
                                         outputRailData.icPara.IoutProgType, outputRailData.IlimRangeSelectedMaxValue, outputRailData.icPara.VoutProgType, outputRailData.icPara.RemoteSenseAmpR, outputRailData.SenseCdcr2, dcrSensingNetworkHasCdcr2, outputRailData.icPara.Amod,
-                                        outputRailData.RfbTopActual, target_R3, target_C3, target_R2, target_R1, target_C2, outputRailData.icPara.IncludeNonIdealEASpecs, outputRailData.icPara.NonIdealEAAvol, outputRailData.icPara.NonIdealEAGBW, outputRailData.icPara.NonIdealEASlope,
+                                        outputRailData.RfbTopActual, target_R3, target_C3, target_R2, target_C1, target_C2, outputRailData.icPara.IncludeNonIdealEASpecs, outputRailData.icPara.NonIdealEAAvol, outputRailData.icPara.NonIdealEAGBW, outputRailData.icPara.NonIdealEASlope,
                                         outputRailData.Mode, outputRailData.icPara.HasNoKcGainForStdDCRSensing, outputRailData.icPara.HasAthFixed, outputRailData.FixedAth, outputRailData.icPara.RthAreParalleledForPolyPhase,
                                         outputRailData.icPara.IsMasterSlave, outputRailData.NPhSlave,
                                         outputRailData.icPara.CurrentSensingAmpRx, outputRailData.icPara.CurrentSensingAmpGm, outputRailData.icPara.CurrentSensingAmpRcs1, outputRailData.icPara.CurrentSensingAmpRcs2, outputRailData.icPara.CurrentSensingAmpCcs1, outputRailData.icPara.CurrentSensingAmpCcs2,

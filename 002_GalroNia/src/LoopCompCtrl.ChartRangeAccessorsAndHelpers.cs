@@ -338,13 +338,13 @@ namespace GalroNia
         /// </summary>
         private double FindClosest(List<double> numbers, double x)
         {
-            var monad = numbers.Select(number => new
+            var numbersByDistance = numbers.Select(number => new
             {
                 number = number,
                 difference = (double)Math.Abs(number - x)
             }).OrderBy(d => d.difference).ThenBy(d => Math.Abs(d.number)).ThenByDescending(d => d.number).Select(d => d.number);
 
-            return monad.FirstOrDefault<double>();
+            return numbersByDistance.FirstOrDefault<double>();
         }
 
         /// <summary>
@@ -422,9 +422,9 @@ namespace GalroNia
         {
             List<double> values = new List<double>(DataCollection);
 
-            double zero = freqToFind;
+            double targetFreq = freqToFind;
 
-            int indexOfItem = values.IndexOf(values.OrderBy(value => Math.Abs((long)value - zero)).ElementAt(0));
+            int indexOfItem = values.IndexOf(values.OrderBy(value => Math.Abs((long)value - targetFreq)).ElementAt(0));
 
             return indexOfItem;
         }

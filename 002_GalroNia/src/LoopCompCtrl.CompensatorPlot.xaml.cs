@@ -94,7 +94,7 @@ namespace GalroNia
                             double t = Math.Pow(10, LogMINFREQ + i * PlotStep);
                             // This gives the compensator's complex response at frequency t. Its
                             // gain and phase are taken apart below.
-                            Complex wiggle = Compensator_pt.As(t, outputRailData.Cthp,
+                            Complex response = Compensator_pt.As(t, outputRailData.Cthp,
                                                              outputRailData.intComponents.IntCthp,
                                                              outputRailData.Cth,
                                                              outputRailData.intComponents.IntCth,
@@ -121,8 +121,8 @@ namespace GalroNia
                             // GainY5, PhaseY5 and AxisX5 are written at index i up to 99, so each
                             // needs at least 100 entries. The arrays and the KeyValuePair lists
                             // hold the same values.
-                            GainY5[i] = Gain(wiggle);
-                            PhaseY5[i] = PhaseDeg(wiggle);
+                            GainY5[i] = Gain(response);
+                            PhaseY5[i] = PhaseDeg(response);
                             AxisX5[i] = t;
                             // Each point is keyed by frequency, so the chart's x value is the
                             // frequency in the same units as t.
@@ -300,7 +300,7 @@ namespace GalroNia
                             {
 
                                 double t = Math.Pow(10, LogMINFREQ + i * PlotStep);
-                                Complex wiggle = Compensator_pt.As(t, outputRailData.Cthp,
+                                Complex response = Compensator_pt.As(t, outputRailData.Cthp,
                                                                  outputRailData.intComponents.IntCthp,
                                                                  outputRailData.Cth,
                                                                  outputRailData.intComponents.IntCth,
@@ -326,8 +326,8 @@ namespace GalroNia
                                                                  outputRailData.NPhSlave, outputRailData.icPara.ExcludeFBDividerGain, outputRailData.R1, outputRailData.icPara.HasInterCthpOnly, outputRailData.icPara.CompensatorHFPole, outputRailData.icPara.CanDisableOtherRothForPara);
                                 // The target arrays have the same 100-entry requirement as the
                                 // actual arrays.
-                                TargetCompensatorGainY5[i] = Gain(wiggle);
-                                TargetCompensatorPhaseY5[i] = PhaseDeg(wiggle);
+                                TargetCompensatorGainY5[i] = Gain(response);
+                                TargetCompensatorPhaseY5[i] = PhaseDeg(response);
                                 AxisX5_2[i] = t;
                                 targetCompensator_Gain.Add(new KeyValuePair<double, double>(t, TargetCompensatorGainY5[i]));
                                 targetCompensator_Phase.Add(new KeyValuePair<double, double>(t, TargetCompensatorPhaseY5[i]));
@@ -536,7 +536,7 @@ namespace GalroNia
                                 double t = Math.Pow(10, LogMINFREQ + i * PlotStep);
                                 // Cob, ESRb, ESLb and Numb go in as read from the rail data. Only
                                 // the c-bank values can come from the merge above.
-                                Complex wiggle = Vout_VITH_pt.Gcv(t,
+                                Complex response = Vout_VITH_pt.Gcv(t,
                                                                         outputRailData.Cob,
                                                                         outputRailData.ESRb,
                                                                         outputRailData.ESLb,
@@ -611,8 +611,8 @@ namespace GalroNia
 
                                 // The control-to-output arrays need 100 entries, the same as the
                                 // compensator arrays.
-                                ITHToVoutReferenceGainY5[i] = Gain(wiggle);
-                                ITHToVoutReferencePhaseY5[i] = PhaseDeg(wiggle);
+                                ITHToVoutReferenceGainY5[i] = Gain(response);
+                                ITHToVoutReferencePhaseY5[i] = PhaseDeg(response);
                                 AxisX5_3[i] = t;
                                 ithToVoutReference_Gain.Add(new KeyValuePair<double, double>(t, ITHToVoutReferenceGainY5[i]));
                                 ithToVoutReference_Phase.Add(new KeyValuePair<double, double>(t, ITHToVoutReferencePhaseY5[i]));
@@ -808,7 +808,7 @@ namespace GalroNia
                             // AsBoost takes a shorter argument list with a different order. The
                             // feedback components and error-amp settings used by As are not
                             // passed.
-                            Complex wiggle = Compensator_pt.AsBoost(t, outputRailData.Cthp,
+                            Complex response = Compensator_pt.AsBoost(t, outputRailData.Cthp,
                                                                  outputRailData.intComponents.IntCthp,
                                                                  outputRailData.Cth,
                                                                  outputRailData.intComponents.IntCth,
@@ -825,8 +825,8 @@ namespace GalroNia
                                                                  outputRailData.NIc,
                                                                  outputRailData.icPara.IsMasterSlave,
                                                                  outputRailData.NPhSlave, outputRailData.icPara.RthAreParalleledForPolyPhase, outputRailData.icPara.ControlType, outputRailData.icPara.CompensatorHFPole, outputRailData.icPara.CanDisableOtherRothForPara);
-                            GainY5[i] = Gain(wiggle);
-                            PhaseY5[i] = PhaseDeg(wiggle);
+                            GainY5[i] = Gain(response);
+                            PhaseY5[i] = PhaseDeg(response);
                             AxisX5[i] = t;
                             compensator_Gain.Add(new KeyValuePair<double, double>(t, GainY5[i]));
                             compensator_Phase.Add(new KeyValuePair<double, double>(t, PhaseY5[i]));
@@ -871,7 +871,7 @@ namespace GalroNia
                             {
 
                                 double t = Math.Pow(10, LogMINFREQ + i * PlotStep);
-                                Complex wiggle = Compensator_pt.As(t, outputRailData.Cthp,
+                                Complex response = Compensator_pt.As(t, outputRailData.Cthp,
                                                                  outputRailData.intComponents.IntCthp,
                                                                  outputRailData.Cth,
                                                                  outputRailData.intComponents.IntCth,
@@ -895,8 +895,8 @@ namespace GalroNia
                                                                  outputRailData.icPara.RthAreParalleledForPolyPhase,
                                                                  outputRailData.icPara.IsMasterSlave,
                                                                  outputRailData.NPhSlave, outputRailData.icPara.ExcludeFBDividerGain, outputRailData.R1, outputRailData.icPara.HasInterCthpOnly, outputRailData.icPara.CompensatorHFPole, outputRailData.icPara.CanDisableOtherRothForPara);
-                                GainY5[i] = Gain(wiggle);
-                                PhaseY5[i] = PhaseDeg(wiggle);
+                                GainY5[i] = Gain(response);
+                                PhaseY5[i] = PhaseDeg(response);
                                 AxisX5[i] = t;
                                 compensator_Gain.Add(new KeyValuePair<double, double>(t, GainY5[i]));
                                 compensator_Phase.Add(new KeyValuePair<double, double>(t, PhaseY5[i]));
@@ -1052,7 +1052,7 @@ namespace GalroNia
                                 {
 
                                     double t = Math.Pow(10, LogMINFREQ + i * PlotStep);
-                                    Complex wiggle = Compensator_pt.As(t, outputRailData.Cthp,
+                                    Complex response = Compensator_pt.As(t, outputRailData.Cthp,
                                                                      outputRailData.intComponents.IntCthp,
                                                                      outputRailData.Cth,
                                                                      outputRailData.intComponents.IntCth,
@@ -1076,8 +1076,8 @@ namespace GalroNia
                                                                      outputRailData.icPara.RthAreParalleledForPolyPhase,
                                                                      outputRailData.icPara.IsMasterSlave,
                                                                      outputRailData.NPhSlave, outputRailData.icPara.ExcludeFBDividerGain, outputRailData.R1, outputRailData.icPara.HasInterCthpOnly, outputRailData.icPara.CompensatorHFPole, outputRailData.icPara.CanDisableOtherRothForPara);
-                                    TargetCompensatorGainY5[i] = Gain(wiggle);
-                                    TargetCompensatorPhaseY5[i] = PhaseDeg(wiggle);
+                                    TargetCompensatorGainY5[i] = Gain(response);
+                                    TargetCompensatorPhaseY5[i] = PhaseDeg(response);
                                     AxisX5_2[i] = t;
                                     targetCompensator_Gain.Add(new KeyValuePair<double, double>(t, TargetCompensatorGainY5[i]));
                                     targetCompensator_Phase.Add(new KeyValuePair<double, double>(t, TargetCompensatorPhaseY5[i]));
@@ -1259,7 +1259,7 @@ namespace GalroNia
                                 {
 
                                     double t = Math.Pow(10, LogMINFREQ + i * PlotStep);
-                                    Complex wiggle = Vout_VITH_pt.Gcv(t,
+                                    Complex response = Vout_VITH_pt.Gcv(t,
                                                                             outputRailData.Cob,
                                                                             outputRailData.ESRb,
                                                                             outputRailData.ESLb,
@@ -1332,8 +1332,8 @@ namespace GalroNia
                                                                             outputRailData.OutputLCFilterSensingIsLocal,
                                                                             outputRailData.OutputLCFilterSensingIsRemote);
 
-                                    ITHToVoutReferenceGainY5[i] = Gain(wiggle);
-                                    ITHToVoutReferencePhaseY5[i] = PhaseDeg(wiggle);
+                                    ITHToVoutReferenceGainY5[i] = Gain(response);
+                                    ITHToVoutReferencePhaseY5[i] = PhaseDeg(response);
                                     AxisX5_3[i] = t;
                                     ithToVoutReference_Gain.Add(new KeyValuePair<double, double>(t, ITHToVoutReferenceGainY5[i]));
                                     ithToVoutReference_Phase.Add(new KeyValuePair<double, double>(t, ITHToVoutReferencePhaseY5[i]));
@@ -1513,7 +1513,7 @@ namespace GalroNia
 
                                 double t = Math.Pow(10, LogMINFREQ + i * PlotStep);
                                 // This uses the same AsBoost argument order as the Boost topology.
-                                Complex wiggle = Compensator_pt.AsBoost(t, outputRailData.Cthp,
+                                Complex response = Compensator_pt.AsBoost(t, outputRailData.Cthp,
                                                                      outputRailData.intComponents.IntCthp,
                                                                      outputRailData.Cth,
                                                                      outputRailData.intComponents.IntCth,
@@ -1530,8 +1530,8 @@ namespace GalroNia
                                                                      outputRailData.NIc,
                                                                      outputRailData.icPara.IsMasterSlave,
                                                                      outputRailData.NPhSlave, outputRailData.icPara.RthAreParalleledForPolyPhase, outputRailData.icPara.ControlType, outputRailData.icPara.CompensatorHFPole, outputRailData.icPara.CanDisableOtherRothForPara);
-                                GainY5[i] = Gain(wiggle);
-                                PhaseY5[i] = PhaseDeg(wiggle);
+                                GainY5[i] = Gain(response);
+                                PhaseY5[i] = PhaseDeg(response);
                                 AxisX5[i] = t;
                                 compensator_Gain.Add(new KeyValuePair<double, double>(t, GainY5[i]));
                                 compensator_Phase.Add(new KeyValuePair<double, double>(t, PhaseY5[i]));

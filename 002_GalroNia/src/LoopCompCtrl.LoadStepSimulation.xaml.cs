@@ -265,49 +265,49 @@ namespace GalroNia
                             // step is reset to 1. The rest of this iteration then appends index 1,
                             // so all indexing by step stays aligned. The loop then runs totalSteps
                             // more steps measured from the settled state.
-                            double varassign0 = vOutWithEsl[step - 1];
+                            double lastVOutWithEsl = vOutWithEsl[step - 1];
                             vOutWithEsl.Clear();
-                            vOutWithEsl.Add(varassign0);
+                            vOutWithEsl.Add(lastVOutWithEsl);
                             // The slope ramp is appended at the top of the iteration, before this
                             // reset. It therefore gets two copies so that slopeRamp[1] exists for
                             // the trip comparison below.
-                            double varassign1 = slopeRamp[step - 1];
+                            double lastSlopeRamp = slopeRamp[step - 1];
                             slopeRamp.Clear();
-                            slopeRamp.Add(varassign1);
-                            slopeRamp.Add(varassign1);
-                            int varassign2 = switchState[step - 1];
+                            slopeRamp.Add(lastSlopeRamp);
+                            slopeRamp.Add(lastSlopeRamp);
+                            int lastSwitchState = switchState[step - 1];
                             switchState.Clear();
-                            switchState.Add(varassign2);
-                            double varassign3 = vSwitch[step - 1];
+                            switchState.Add(lastSwitchState);
+                            double lastVSwitch = vSwitch[step - 1];
                             vSwitch.Clear();
-                            vSwitch.Add(varassign3);
-                            double varassign4 = loadCurrentOut[step - 1];
+                            vSwitch.Add(lastVSwitch);
+                            double lastLoadCurrentOut = loadCurrentOut[step - 1];
                             loadCurrentOut.Clear();
-                            loadCurrentOut.Add(varassign4);
-                            double varassign5 = vIthOut[step - 1];
+                            loadCurrentOut.Add(lastLoadCurrentOut);
+                            double lastVIthOut = vIthOut[step - 1];
                             vIthOut.Clear();
-                            vIthOut.Add(varassign5);
-                            double varassign6 = vSwitchOut[step - 1];
+                            vIthOut.Add(lastVIthOut);
+                            double lastVSwitchOut = vSwitchOut[step - 1];
                             vSwitchOut.Clear();
-                            vSwitchOut.Add(varassign6);
-                            double varassign7 = inductorCurrent[step - 1];
+                            vSwitchOut.Add(lastVSwitchOut);
+                            double lastInductorCurrent = inductorCurrent[step - 1];
                             inductorCurrent.Clear();
-                            inductorCurrent.Add(varassign7);
-                            double varassign8 = loadCurrent[step - 1];
+                            inductorCurrent.Add(lastInductorCurrent);
+                            double lastLoadCurrent = loadCurrent[step - 1];
                             loadCurrent.Clear();
-                            loadCurrent.Add(varassign8);
-                            double varassign9 = vIth[step - 1];
+                            loadCurrent.Add(lastLoadCurrent);
+                            double lastVIth = vIth[step - 1];
                             vIth.Clear();
-                            vIth.Add(varassign9);
-                            double varassign10 = cthCurrent[step - 1];
+                            vIth.Add(lastVIth);
+                            double lastCthCurrent = cthCurrent[step - 1];
                             cthCurrent.Clear();
-                            cthCurrent.Add(varassign10);
-                            double varassign11 = vSense[step - 1];
+                            cthCurrent.Add(lastCthCurrent);
+                            double lastVSense = vSense[step - 1];
                             vSense.Clear();
-                            vSense.Add(varassign11);
-                            double varassign12 = vInductor[step - 1];
+                            vSense.Add(lastVSense);
+                            double lastVInductor = vInductor[step - 1];
                             vInductor.Clear();
-                            vInductor.Add(varassign12);
+                            vInductor.Add(lastVInductor);
 
                             step = 1;
                             simTime = 0.0;
