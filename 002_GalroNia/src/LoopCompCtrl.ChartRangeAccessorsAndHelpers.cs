@@ -341,7 +341,7 @@ namespace GalroNia
             var numbersByDistance = numbers.Select(number => new
             {
                 number = number,
-                difference = (double)Math.Abs(number - x)
+                difference = Math.Abs(number - x)
             }).OrderBy(d => d.difference).ThenBy(d => Math.Abs(d.number)).ThenByDescending(d => d.number).Select(d => d.number);
 
             return numbersByDistance.FirstOrDefault<double>();
@@ -395,16 +395,14 @@ namespace GalroNia
             if (x > chartWidth)
                 x = chartWidth;
 
-            double time = min + (((double)x / width) * (max - min));
+            double time = min + ((x / width) * (max - min));
 
             return time;
         }
 
         private double FindStripLineXValue(double BandWidthHz)
         {
-            Double y = Math.Log10(BandWidthHz);
-
-            return y;
+            return Math.Log10(BandWidthHz);
         }
 
         public int FindZero(double[] DataCollection, int DataPoints)
