@@ -153,14 +153,14 @@ namespace GalroNia
             List<KeyValuePair<string, double>> eff = new List<KeyValuePair<string, double>>();
             // Only the values 0 and 1 add any entries. For any other value in the non-synchronous
             // case the list stays empty and the chart is cleared.
-            int leModelType_ = outputRailData.icPara.LossModelType;
+            int lossModelType = outputRailData.icPara.LossModelType;
             // A configuration value of 1 takes the free-wheeling diode path. Any other value takes
             // the synchronous path.
             if (outputRailData.SynchronousOrNonSynchronousConfigurationType == 1)
             {
                 // Per-phase losses are multiplied by NPh to get rail totals. Cout loss is already
                 // a rail total, so it is not multiplied and is rounded to 2 decimals instead of 3.
-                if (leModelType_ == 0)
+                if (lossModelType == 0)
                 {
                     //Calculate Model B Each Losses
                     double ControlFetCondLoss = Math.Round(TotalControlCondLoss * outputRailData.NPh, 3);
@@ -200,7 +200,7 @@ namespace GalroNia
                     eff.Add(new KeyValuePair<string, Double>("Rsense (" + RsenseLoss + "W," + RsenseLossPer + "%)", RsenseLoss));
                     eff.Add(new KeyValuePair<string, Double>("Cout (" + CoutLoss + "W," + CoutLossPer + "%)", CoutLoss));
                 }
-                else if (leModelType_ == 1)
+                else if (lossModelType == 1)
                 {
                     // This model shows no separate driving or LDO items. Those appear to be
                     // covered by the single Iq & Driver entry, taken as the rail total with no
