@@ -1,5 +1,5 @@
 /*
- * SystemTab.cs
+ * SystemTab.ClickPart.cs
  * 
  * Tab layout for Multiple Frames --> Each tab is a different frame/design of a system
  * 
