@@ -25,10 +25,10 @@ namespace PellaRen
         /// </summary>
         public List<BaseUIElement> LoadLTP2Parts(SystemTab tab, String[] DataArray)
         {
-            System.Globalization.CultureInfo spoofCulture, ourCulture;
+            System.Globalization.CultureInfo originalCulture, ourCulture;
             // The two clones are kept apart so the caller's culture can be put back after the
             // read, unchanged by the separator override below.
-            spoofCulture = (System.Globalization.CultureInfo)System.Threading.Thread.CurrentThread.CurrentCulture.Clone();
+            originalCulture = (System.Globalization.CultureInfo)System.Threading.Thread.CurrentThread.CurrentCulture.Clone();
             ourCulture = (System.Globalization.CultureInfo)System.Threading.Thread.CurrentThread.CurrentCulture.Clone();        //Created in an attempt to make Local Language Independent File Reads
             // Forcing "." as the decimal separator makes double.Parse read values such as "3.3"
             // the same on machines whose locale uses a comma. Without it, "3.3" in a comma locale
@@ -76,15 +76,14 @@ namespace PellaRen
                     // ";". The value column is fixed-width, so this holds no matter how long the
                     // key name is.
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
-                    // The file's Top becomes partx and its Left becomes party. They are passed to
-                    // Load_Part swapped (party first), so the Left value goes in the first
-                    // coordinate field. Example: Top 347 / 10 = 34.7, rounds to 35, then times 10
-                    // gives 350.
-                    int partx = Convert.ToInt32(Math.Round((double.Parse(DataArray[j + 3].Substring(DataArray[j + 3].IndexOf("Top:") + 13, DataArray[j + 3].IndexOf(";") - DataArray[j + 3].IndexOf("Top:") - 13)) / 10)) * 10);      //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    // The file's Top becomes partTop and its Left becomes partLeft. Load_Part takes
+                    // left before top, so partLeft is passed first. Example: Top 347 / 10 = 34.7,
+                    // rounds to 35, then times 10 gives 350.
+                    int partTop = Convert.ToInt32(Math.Round((double.Parse(DataArray[j + 3].Substring(DataArray[j + 3].IndexOf("Top:") + 13, DataArray[j + 3].IndexOf(";") - DataArray[j + 3].IndexOf("Top:") - 13)) / 10)) * 10);      //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
                     // Left uses Ceiling rather than Round, so 341 becomes 350, not 340.
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Left:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Left:") - 13)) / 10)) * 10); //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Left:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Left:") - 13)) / 10)) * 10); //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     elementCounter++;
-                    thePart = Load_Part(theTab, "Power, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + partName);
+                    thePart = Load_Part(theTab, "Power, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + partName);
                     theElements.Add(thePart);
                     // The height is snapped up to the next multiple of 10. Example: 63 becomes 70.
                     thePart.Height = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Height:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Height:") - 13)) / 10)) * 10);
@@ -130,10 +129,10 @@ namespace PellaRen
                     // Top is floored, then moved down 5, so it lands on a 5-offset and not on a
                     // multiple of 10. Example: 347 gives 340, then 345. Left gets 100 added, which
                     // moves the part 100 units along the first coordinate passed to Load_Part.
-                    int partx = Convert.ToInt32(Math.Floor((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Top:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Top:") - 13)) / 10)) * 10) + 5;      //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Left:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Floor((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Top:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Top:") - 13)) / 10)) * 10) + 5;      //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Left:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     elementCounter++;
-                    thePart = Load_Part(theTab, "Converter, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + partName);
+                    thePart = Load_Part(theTab, "Converter, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + partName);
                     theElements.Add(thePart);
                     // 30 is subtracted before snapping, so the drawn body is shorter than the
                     // stored height. Example: 95 - 30 = 65, which snaps to 70.
@@ -224,10 +223,10 @@ namespace PellaRen
                     string partType = DataArray[j].Substring(DataArray[j].IndexOf("<DualControl") + 12, DataArray[j].IndexOf(" Name:") - DataArray[j].IndexOf("<DualControl") - 12);
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
                     // Unlike the single converter and the LDO, no 5 is added to Top here.
-                    int partx = Convert.ToInt32(Math.Floor((double.Parse(DataArray[j + 7].Substring(DataArray[j + 7].IndexOf("Top:") + 13, DataArray[j + 7].IndexOf(";") - DataArray[j + 7].IndexOf("Top:") - 13)) / 10)) * 10);       //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 8].Substring(DataArray[j + 8].IndexOf("Left:") + 13, DataArray[j + 8].IndexOf(";") - DataArray[j + 8].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Floor((double.Parse(DataArray[j + 7].Substring(DataArray[j + 7].IndexOf("Top:") + 13, DataArray[j + 7].IndexOf(";") - DataArray[j + 7].IndexOf("Top:") - 13)) / 10)) * 10);       //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 8].Substring(DataArray[j + 8].IndexOf("Left:") + 13, DataArray[j + 8].IndexOf(";") - DataArray[j + 8].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     elementCounter++;
-                    thePart = Load_Part(theTab, "Converter, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + partName);
+                    thePart = Load_Part(theTab, "Converter, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + partName);
                     theElements.Add(thePart);
                     // 10 is subtracted from the height before snapping, compared with 30 for the
                     // single converter.
@@ -331,10 +330,10 @@ namespace PellaRen
                 {
                     string partType = DataArray[j].Substring(DataArray[j].IndexOf("<LDO") + 4, DataArray[j].IndexOf(" Name:") - DataArray[j].IndexOf("<LDO") - 4);
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
-                    int partx = Convert.ToInt32(Math.Floor((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Top:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Top:") - 13)) / 10)) * 10) + 5;       //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Left:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Floor((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Top:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Top:") - 13)) / 10)) * 10) + 5;       //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Left:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     elementCounter++;
-                    thePart = Load_Part(theTab, "LDO, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + partName);
+                    thePart = Load_Part(theTab, "LDO, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + partName);
                     theElements.Add(thePart);
                     thePart.Height = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 6].Substring(DataArray[j + 6].IndexOf("Height:") + 13, DataArray[j + 6].IndexOf(";") - DataArray[j + 6].IndexOf("Height:") - 13)) - 30) / 10)) * 10;
                     thePart.heightThumb = thePart.Height;
@@ -398,10 +397,10 @@ namespace PellaRen
                     string partType = DataArray[j].Substring(DataArray[j].IndexOf("<Capacitor") + 10, DataArray[j].IndexOf(" Name:") - DataArray[j].IndexOf("<Capacitor") - 10);
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
                     // Capacitors and the elements below use Ceiling for Top, with no 5-offset.
-                    int partx = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Top:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Left:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Top:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Left:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     elementCounter++;
-                    thePart = Load_Part(theTab, "Capacitor, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + partName);
+                    thePart = Load_Part(theTab, "Capacitor, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + partName);
                     theElements.Add(thePart);
                     thePart.Height = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 6].Substring(DataArray[j + 6].IndexOf("Height:") + 13, DataArray[j + 6].IndexOf(";") - DataArray[j + 6].IndexOf("Height:") - 13)) / 10)) * 10);
                     thePart.heightThumb = thePart.Height;
@@ -425,10 +424,10 @@ namespace PellaRen
                 {
                     string partType = DataArray[j].Substring(DataArray[j].IndexOf("<Resistor") + 9, DataArray[j].IndexOf(" Name:") - DataArray[j].IndexOf("<Resistor") - 9);
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
-                    int partx = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Top:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Top:") - 13)) / 10)) * 10);       //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Left:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Top:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Top:") - 13)) / 10)) * 10);       //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Left:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     elementCounter++;
-                    thePart = Load_Part(theTab, "Resistor, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + partName);
+                    thePart = Load_Part(theTab, "Resistor, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + partName);
                     theElements.Add(thePart);
                     thePart.Height = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 6].Substring(DataArray[j + 6].IndexOf("Height:") + 13, DataArray[j + 6].IndexOf(";") - DataArray[j + 6].IndexOf("Height:") - 13)) / 10)) * 10);
                     thePart.heightThumb = thePart.Height;
@@ -479,10 +478,10 @@ namespace PellaRen
                 {
                     string partType = DataArray[j].Substring(DataArray[j].IndexOf("<Load") + 5, DataArray[j].IndexOf(" Name:") - DataArray[j].IndexOf("<Load") - 5);
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
-                    int partx = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 3].Substring(DataArray[j + 3].IndexOf("Top:") + 13, DataArray[j + 3].IndexOf(";") - DataArray[j + 3].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Left:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 3].Substring(DataArray[j + 3].IndexOf("Top:") + 13, DataArray[j + 3].IndexOf(";") - DataArray[j + 3].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Left:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Left:") - 13)) / 10)) * 10) + 100; //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     elementCounter++;
-                    thePart = Load_Part(theTab, "Load, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + partName);
+                    thePart = Load_Part(theTab, "Load, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + partName);
                     theElements.Add(thePart);
                     thePart.Height = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 5].Substring(DataArray[j + 5].IndexOf("Height:") + 13, DataArray[j + 5].IndexOf(";") - DataArray[j + 5].IndexOf("Height:") - 13)) / 10)) * 10);
                     thePart.heightThumb = thePart.Height;
@@ -519,14 +518,14 @@ namespace PellaRen
                 {
                     string partType = DataArray[j].Substring(DataArray[j].IndexOf("<Text") + 5, DataArray[j].IndexOf(" Name:") - DataArray[j].IndexOf("<Text") - 5);
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
-                    int partx = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 1].Substring(DataArray[j + 1].IndexOf("Top:") + 13, DataArray[j + 1].IndexOf(";") - DataArray[j + 1].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 2].Substring(DataArray[j + 2].IndexOf("Left:") + 13, DataArray[j + 2].IndexOf(";") - DataArray[j + 2].IndexOf("Left:") - 13)) / 10)) * 10); //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 1].Substring(DataArray[j + 1].IndexOf("Top:") + 13, DataArray[j + 1].IndexOf(";") - DataArray[j + 1].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 2].Substring(DataArray[j + 2].IndexOf("Left:") + 13, DataArray[j + 2].IndexOf(";") - DataArray[j + 2].IndexOf("Left:") - 13)) / 10)) * 10); //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     int sizeh = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 3].Substring(DataArray[j + 3].IndexOf("Height:") + 13, DataArray[j + 3].IndexOf(";") - DataArray[j + 3].IndexOf("Height:") - 13)) / 10)) * 10);
                     int sizew = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Width:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Width:") - 13)) / 10)) * 10);
                     // The snapped size is passed in width-then-height order as the symbol's point.
                     Point ploc = new Point(sizew, sizeh);
                     elementCounter++;
-                    theSymbol = Load_Symbol(theTab, "Label, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + ploc.ToString() + ", 0, 0");
+                    theSymbol = Load_Symbol(theTab, "Label, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + ploc.ToString() + ", 0, 0");
                     theElements.Add(theSymbol);
                     // The content runs from 15 characters past "Content:", two more than the usual 13;
                     // a multi-line content, stored with "-!@#$-" breaks, runs from 13.
@@ -548,13 +547,13 @@ namespace PellaRen
                 {
                     string partType = DataArray[j].Substring(DataArray[j].IndexOf("<Rectangle") + 10, DataArray[j].IndexOf(" Name:") - DataArray[j].IndexOf("<Rectangle") - 10);
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
-                    int partx = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 1].Substring(DataArray[j + 1].IndexOf("Top:") + 13, DataArray[j + 1].IndexOf(";") - DataArray[j + 1].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 2].Substring(DataArray[j + 2].IndexOf("Left:") + 13, DataArray[j + 2].IndexOf(";") - DataArray[j + 2].IndexOf("Left:") - 13)) / 10)) * 10); //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 1].Substring(DataArray[j + 1].IndexOf("Top:") + 13, DataArray[j + 1].IndexOf(";") - DataArray[j + 1].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 2].Substring(DataArray[j + 2].IndexOf("Left:") + 13, DataArray[j + 2].IndexOf(";") - DataArray[j + 2].IndexOf("Left:") - 13)) / 10)) * 10); //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     int sizeh = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 3].Substring(DataArray[j + 3].IndexOf("Height:") + 13, DataArray[j + 3].IndexOf(";") - DataArray[j + 3].IndexOf("Height:") - 13)) / 10)) * 10);
                     int sizew = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Width:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Width:") - 13)) / 10)) * 10);
                     Point ploc = new Point(sizew, sizeh);
                     elementCounter++;
-                    theSymbol = Load_Symbol(theTab, "Rectangle, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + ploc.ToString() + ", 0, 0");
+                    theSymbol = Load_Symbol(theTab, "Rectangle, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + ploc.ToString() + ", 0, 0");
                     theElements.Add(theSymbol);
                     // int.Parse is used, so a fractional thickness in the file throws.
                     theSymbol.thickness = int.Parse(DataArray[j + 6].Substring(DataArray[j + 6].IndexOf("Thickness:") + 13, DataArray[j + 6].IndexOf(";") - DataArray[j + 6].IndexOf("Thickness:") - 13));
@@ -578,8 +577,8 @@ namespace PellaRen
                         partType = DataArray[j].Substring(DataArray[j].IndexOf("<ArrowComment") + 13, DataArray[j].IndexOf(" Name:") - DataArray[j].IndexOf("<ArrowComment") - 13);
                     }
                     string partName = DataArray[j].Substring(DataArray[j].IndexOf("Name:") + 13, DataArray[j].IndexOf(";") - DataArray[j].IndexOf("Name:") - 13);
-                    int partx = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 1].Substring(DataArray[j + 1].IndexOf("Top:") + 13, DataArray[j + 1].IndexOf(";") - DataArray[j + 1].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
-                    int party = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 2].Substring(DataArray[j + 2].IndexOf("Left:") + 13, DataArray[j + 2].IndexOf(";") - DataArray[j + 2].IndexOf("Left:") - 13)) / 10)) * 10); //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
+                    int partTop = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 1].Substring(DataArray[j + 1].IndexOf("Top:") + 13, DataArray[j + 1].IndexOf(";") - DataArray[j + 1].IndexOf("Top:") - 13)) / 10)) * 10);    //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction
+                    int partLeft = Convert.ToInt32(Math.Ceiling((double.Parse(DataArray[j + 2].Substring(DataArray[j + 2].IndexOf("Left:") + 13, DataArray[j + 2].IndexOf(";") - DataArray[j + 2].IndexOf("Left:") - 13)) / 10)) * 10); //Rounds part to nearest 10 in order to fit grid (-px, -py) consistent with MoveFunction)
                     // Line sizes use Floor, not Ceiling. Example: 47 becomes 40.
                     int sizeh = Convert.ToInt32(Math.Floor((double.Parse(DataArray[j + 3].Substring(DataArray[j + 3].IndexOf("Height:") + 13, DataArray[j + 3].IndexOf(";") - DataArray[j + 3].IndexOf("Height:") - 13)) / 10)) * 10);
                     int sizew = Convert.ToInt32(Math.Floor((double.Parse(DataArray[j + 4].Substring(DataArray[j + 4].IndexOf("Width:") + 13, DataArray[j + 4].IndexOf(";") - DataArray[j + 4].IndexOf("Width:") - 13)) / 10)) * 10);
@@ -616,7 +615,7 @@ namespace PellaRen
                         ploc = new Point(0, sizeh);
                     }
                     elementCounter++;
-                    theSymbol = Load_Symbol(theTab, "Line, " + elementCounter + ", " + party.ToString() + ", " + partx.ToString() + ", " + ploc.ToString() + ", " + rloc.ToString());
+                    theSymbol = Load_Symbol(theTab, "Line, " + elementCounter + ", " + partLeft.ToString() + ", " + partTop.ToString() + ", " + ploc.ToString() + ", " + rloc.ToString());
                     theElements.Add(theSymbol);
                     theSymbol.thickness = int.Parse(DataArray[j + 7].Substring(DataArray[j + 7].IndexOf("Thickness:") + 13, DataArray[j + 7].IndexOf(";") - DataArray[j + 7].IndexOf("Thickness:") - 13));
                     theSymbol.Line.StrokeThickness = theSymbol.thickness;
@@ -631,7 +630,7 @@ namespace PellaRen
                 j = j + valueIndex;
             }
             // Puts back the culture the thread had before this call.
-            System.Threading.Thread.CurrentThread.CurrentCulture = spoofCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = originalCulture;
             return (theElements);
         }
     }
