@@ -158,7 +158,7 @@ namespace PellaRen
                     {
                         // NaN means the part had no "Dropout" line. Only a real value is copied
                         // onto the terminals that follow.
-                        double dropoutvDrop = double.NaN;
+                        double partDropout = double.NaN;
                         // Keeps the last "Color" value, because the visual switch below resets the
                         // fill. If no "Color" line comes before "VisType", the fill becomes
                         // transparent. The saved order therefore matters.
@@ -225,7 +225,7 @@ namespace PellaRen
                             {
                                 // This value is held back rather than stored on the part. It is
                                 // applied to each terminal as that terminal is created.
-                                dropoutvDrop = double.Parse(DataArray[i + 1].Substring(11, DataArray[i + 1].Length - 11));
+                                partDropout = double.Parse(DataArray[i + 1].Substring(11, DataArray[i + 1].Length - 11));
                             }
                             else if (DataArray[i + 1].Contains("\tCadPath : "))
                             {
@@ -320,7 +320,7 @@ namespace PellaRen
                             myTerminal = Load_Terminal(myBasePart, DataArray[i + 1].Remove(DataArray[i + 1].IndexOf("<Term> "), 7));
                             // A part-level dropout is applied first. A terminal's own "Dropout"
                             // line, read later, replaces it.
-                            if (double.IsNaN(dropoutvDrop) == false) { myTerminal.vDropout = dropoutvDrop; }
+                            if (double.IsNaN(partDropout) == false) { myTerminal.vDropout = partDropout; }
 
                             //loop through the next indexes until a break is found
                             if (DataArray[i + 2] != "")
@@ -506,9 +506,9 @@ namespace PellaRen
                                     
                                     if (DataArray[i + 2].Contains("\tSTermTyp: ") && DataArray[i + 3].Contains("\tSTermNum: "))
                                     {
-                                        // This value is the terminal number within the Input,
-                                        // Output or Aux group, not a part ID.
-                                        int partID = Convert.ToInt32(DataArray[i + 3].Substring(11, DataArray[i + 3].Length - 11));
+                                        // The terminal number within the Input, Output or Aux
+                                        // group.
+                                        int terminalNumber = Convert.ToInt32(DataArray[i + 3].Substring(11, DataArray[i + 3].Length - 11));
 
                                         // The type field holds the enum name as text, for example
                                         // "Output", and is compared directly with TerminalIO
@@ -523,7 +523,7 @@ namespace PellaRen
                                                 // If no terminal carries the saved number,
                                                 // StartTerminal stays unset. If several match, the
                                                 // last one wins.
-                                                if (tempTerminal.terminalNumber == partID) { myWire.StartTerminal = tempTerminal; }
+                                                if (tempTerminal.terminalNumber == terminalNumber) { myWire.StartTerminal = tempTerminal; }
                                             }
                                         }
                                         else if (DataArray[i + 2].Substring(11, DataArray[i + 2].Length - 11) == Terminal.TerminalIO.Output.ToString())
@@ -532,7 +532,7 @@ namespace PellaRen
                                             foreach (Terminal child in myBasePart.OutputTerminals.Children)
                                             {
                                                 tempTerminal = child as Terminal;
-                                                if (tempTerminal.terminalNumber == partID) { myWire.StartTerminal = tempTerminal; }
+                                                if (tempTerminal.terminalNumber == terminalNumber) { myWire.StartTerminal = tempTerminal; }
                                             }
                                         }
                                         else if (DataArray[i + 2].Substring(11, DataArray[i + 2].Length - 11) == Terminal.TerminalIO.Aux.ToString())
@@ -540,7 +540,7 @@ namespace PellaRen
                                             foreach (Terminal child in myBasePart.AuxTerminals.Children)
                                             {
                                                 tempTerminal = child as Terminal;
-                                                if (tempTerminal.terminalNumber == partID) { myWire.StartTerminal = tempTerminal; }
+                                                if (tempTerminal.terminalNumber == terminalNumber) { myWire.StartTerminal = tempTerminal; }
                                             }
                                         }
 
@@ -567,14 +567,14 @@ namespace PellaRen
 
                                     if (DataArray[i + 2].Contains("\tETermTyp: ") && DataArray[i + 3].Contains("\tETermNum: "))
                                     {
-                                        int partID = Convert.ToInt32(DataArray[i + 3].Substring(11, DataArray[i + 3].Length - 11));
+                                        int terminalNumber = Convert.ToInt32(DataArray[i + 3].Substring(11, DataArray[i + 3].Length - 11));
 
                                         if (DataArray[i + 2].Substring(11, DataArray[i + 2].Length - 11) == Terminal.TerminalIO.Input.ToString())
                                         {
                                             foreach (Terminal child in myBasePart.InputTerminals.Children)
                                             {
                                                 tempTerminal = child as Terminal;
-                                                if (tempTerminal.terminalNumber == partID) { myWire.EndTerminal = tempTerminal; }
+                                                if (tempTerminal.terminalNumber == terminalNumber) { myWire.EndTerminal = tempTerminal; }
                                             }
                                         }
                                         else if (DataArray[i + 2].Substring(11, DataArray[i + 2].Length - 11) == Terminal.TerminalIO.Output.ToString())
@@ -582,7 +582,7 @@ namespace PellaRen
                                             foreach (Terminal child in myBasePart.OutputTerminals.Children)
                                             {
                                                 tempTerminal = child as Terminal;
-                                                if (tempTerminal.terminalNumber == partID) { myWire.EndTerminal = tempTerminal; }
+                                                if (tempTerminal.terminalNumber == terminalNumber) { myWire.EndTerminal = tempTerminal; }
                                             }
                                         }
                                         else if (DataArray[i + 2].Substring(11, DataArray[i + 2].Length - 11) == Terminal.TerminalIO.Aux.ToString())
@@ -590,7 +590,7 @@ namespace PellaRen
                                             foreach (Terminal child in myBasePart.AuxTerminals.Children)
                                             {
                                                 tempTerminal = child as Terminal;
-                                                if (tempTerminal.terminalNumber == partID) { myWire.EndTerminal = tempTerminal; }
+                                                if (tempTerminal.terminalNumber == terminalNumber) { myWire.EndTerminal = tempTerminal; }
                                             }
                                         }
 
