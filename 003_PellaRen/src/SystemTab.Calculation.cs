@@ -27,19 +27,19 @@ namespace PellaRen
       List<int> errorNets = new List<int>();
       List<BasePart> errorParts = new List<BasePart>();
       List<List<Terminal>> groups = new List<List<Terminal>>();
-      List<BasePart> noElement = new List<BasePart>();
+      List<BasePart> pendingParts = new List<BasePart>();
       List<BasePart> excessElements = new List<BasePart>();
 
       List<BasePart> nets = new List<BasePart>();
-      List<BasePart> loads = new List<BasePart>();
+      List<BasePart> sourcesAndLoads = new List<BasePart>();
 
-      List<Terminal> noCurrent = new List<Terminal>();
+      List<Terminal> sourceOutputs = new List<Terminal>();
 
       List<BaseUIElement> LDOs = new List<BaseUIElement>();
       List<BaseUIElement> converters = new List<BaseUIElement>();
 
       List<Wire> wires = new List<Wire>();
-      List<Wire> wires2 = new List<Wire>();
+      List<Wire> allWires = new List<Wire>();
 
       int numSources = 0;
       List<List<int>> netgroups = new List<List<int>>();
@@ -51,7 +51,7 @@ namespace PellaRen
         {
           Wire wire = baseElem as Wire;
           wires.Add(wire);
-          wires2.Add(wire);
+          allWires.Add(wire);
         }
         else if (baseElem.Type == GeneralType.BasePart)
         {
@@ -64,12 +64,12 @@ namespace PellaRen
 
           if (basePart.SubType == SubType.Converter || basePart.SubType == SubType.LDO)
           {
-            noElement.Insert(0, basePart);
+            pendingParts.Insert(0, basePart);
             converters.Add(basePart);
           }
           else if (basePart.SubType == SubType.Resistor)
           {
-            noElement.Add(basePart);
+            pendingParts.Add(basePart);
             converters.Add(basePart);
             if (basePart.resistance == 0)
             {
@@ -78,10 +78,10 @@ namespace PellaRen
           }
           else if (basePart.SubType == SubType.Power)
           {
-            loads.Add(basePart);
+            sourcesAndLoads.Add(basePart);
             numSources++;
             foreach (Terminal term in basePart.OutputTerminals.Children)
-              noCurrent.Add(term);
+              sourceOutputs.Add(term);
           }
           else if (basePart.SubType == SubType.Net)
           {
@@ -89,7 +89,7 @@ namespace PellaRen
           }
           else if (basePart.SubType == SubType.Load)
           {
-            loads.Add(basePart);
+            sourcesAndLoads.Add(basePart);
           }
         }
       }
@@ -104,7 +104,7 @@ namespace PellaRen
       #region Grouping the terminals
       // If there are no sources (power Source) no calculation will be done.
       // Cant do any calculation => no calculation.
-      if (numSources == 0 || loads.Count - numSources == 0)
+      if (numSources == 0 || sourcesAndLoads.Count - numSources == 0)
       {
         return;
       }
@@ -365,7 +365,7 @@ namespace PellaRen
             {
               if (net1 == 0)
               {
-                foreach (Wire wire in wires2)
+                foreach (Wire wire in allWires)
                 {
                   if (wire.StartTerminal != null)
                   {
@@ -390,7 +390,7 @@ namespace PellaRen
 
                 foreach (Terminal term2 in c.OutputTerminals.Children)
                 {
-                  foreach (Wire wire in wires2)
+                  foreach (Wire wire in allWires)
                   {
                     if (wire.StartTerminal != null)
                     {
@@ -418,15 +418,15 @@ namespace PellaRen
         for (int i = 0; i < netPoints.Count; i++)
         {
           Point net = netPoints[i];
-          foreach (List<int> tmp2 in netgroups)
+          foreach (List<int> netGroup in netgroups)
           {
-            if (tmp2.Contains((int)net.X))
+            if (netGroup.Contains((int)net.X))
             {
-              net = new Point(tmp2.Min(), net.Y);
+              net = new Point(netGroup.Min(), net.Y);
             }
-            if (tmp2.Contains((int)net.Y))
+            if (netGroup.Contains((int)net.Y))
             {
-              net = new Point(net.X, tmp2.Min());
+              net = new Point(net.X, netGroup.Min());
             }
           }
           netPoints[i] = net;
@@ -461,14 +461,14 @@ namespace PellaRen
             if (!loopNets.Contains((int)p.Y))
               loopNets.Add((int)p.Y);
           }
-          foreach (List<int> temp5 in netgroups)
+          foreach (List<int> netGroup in netgroups)
           {
-            if (loopNets.Intersect(temp5).Count() > 0)
+            if (loopNets.Intersect(netGroup).Count() > 0)
             {
-              loopNets = loopNets.Union(temp5).ToList();
+              loopNets = loopNets.Union(netGroup).ToList();
             }
           }
-          foreach (Wire wire in wires2)
+          foreach (Wire wire in allWires)
           {
             if (loopNets.Contains(wire.Net))
             {
@@ -513,7 +513,7 @@ namespace PellaRen
             }
           }
 
-          foreach (BasePart part in noElement)
+          foreach (BasePart part in pendingParts)
           {
             // A zero-ohm resistor whose two sides both have different fixed voltages cannot be
             // solved. It is rejected here, before the iterative solve.
@@ -521,14 +521,14 @@ namespace PellaRen
             {
               if (part.resistance == 0)
               {
-                Terminal Term1 = part.InputTerminals.Children[0] as Terminal;
-                Terminal Term2 = part.OutputTerminals.Children[0] as Terminal;
+                Terminal resistorInput = part.InputTerminals.Children[0] as Terminal;
+                Terminal resistorOutput = part.OutputTerminals.Children[0] as Terminal;
 
-                if (!double.IsNaN(Term1.voltage) && !double.IsNaN(Term2.voltage))
+                if (!double.IsNaN(resistorInput.voltage) && !double.IsNaN(resistorOutput.voltage))
                 {
-                  if (Term1.voltage != Term2.voltage)
+                  if (resistorInput.voltage != resistorOutput.voltage)
                   {
-                    foreach (Wire w in wires2)
+                    foreach (Wire w in allWires)
                     {
                       if (w.StartTerminal != null)
                       {
@@ -558,8 +558,8 @@ namespace PellaRen
           // Solving the groups that have a voltage value and a current value at the same time.
           this.totalPowerLoss = 0;
           this.totalSolutionSize = 0;
-          int curTerm = 0;
-          int curConv = 0;
+          int groupCountAtPassStart = 0;
+          int pendingCountAtPassStart = 0;
           bool timeoutOverrule = false;
           while (groups.Count > 0)
           {
@@ -567,7 +567,7 @@ namespace PellaRen
             // pass it fires when a whole pass leaves both the group count and the pending-part
             // count unchanged, meaning no progress was made.
             if ((TimeSpan.Compare(new TimeSpan(0, 0, 10), stopwatch.Elapsed) == -1 && timeoutOverrule) ||
-                (curTerm == groups.Count && curConv == noElement.Count))
+                (groupCountAtPassStart == groups.Count && pendingCountAtPassStart == pendingParts.Count))
             {
               if (System.Windows.MessageBox.Show("The power calculation may have timed out.  End process?", "Warning", MessageBoxButton.YesNo, MessageBoxImage.Exclamation) == MessageBoxResult.Yes)
               {
@@ -578,23 +578,23 @@ namespace PellaRen
               {
                 stopwatch.Restart();
                 timeoutOverrule = true;
-                curTerm = 0;
-                curConv = 0;
+                groupCountAtPassStart = 0;
+                pendingCountAtPassStart = 0;
               }
             }
             if (!timeoutOverrule)
             {
               // This records the sizes at the start of the pass so the next iteration can see
               // whether anything was solved.
-              curTerm = groups.Count;
-              curConv = noElement.Count;
+              groupCountAtPassStart = groups.Count;
+              pendingCountAtPassStart = pendingParts.Count;
             }
             // Only one group is removed per pass. The break after the removal is needed because
             // modifying the list ends the foreach.
             foreach (List<Terminal> tempGroup in groups)
             {
               bool modified = false;
-              double ourvoltage = tempGroup[0].voltage;
+              double nodeVoltage = tempGroup[0].voltage;
               bool canSolveUnknown = true;
               bool overRuleCurrentCalc = true;
               double sumCurrent = 0;
@@ -612,13 +612,13 @@ namespace PellaRen
                     // still be solved through the resistor quadratic, but only when every unknown
                     // input is a converter whose input power is ready.
                     canSolveUnknown = false;
-                    BasePart temPart = this.FindPartByID(term.basePartID) as BasePart;
-                    if (temPart != null)
+                    BasePart inputPart = this.FindPartByID(term.basePartID) as BasePart;
+                    if (inputPart != null)
                     {
-                      if (temPart.SubType != SubType.Converter)
+                      if (inputPart.SubType != SubType.Converter)
                         overRuleCurrentCalc = false;
-                      if (temPart.requiredInputPowerReady)
-                        sumPower += temPart.requiredInputPower;
+                      if (inputPart.requiredInputPowerReady)
+                        sumPower += inputPart.requiredInputPower;
                       else
                         overRuleCurrentCalc = false;
                     }
@@ -671,33 +671,33 @@ namespace PellaRen
                       if (!double.IsNaN(input.voltage))
                       {
                         modified = true;
-                        if (double.IsNaN(ourvoltage))
+                        if (double.IsNaN(nodeVoltage))
                         {
-                          double di = Math.Pow(input.voltage - (sumCurrent) * resistor.resistance, 2) - 4 * resistor.resistance * (sumPower);
-                          if (di >= 0)
+                          double discriminant = Math.Pow(input.voltage - (sumCurrent) * resistor.resistance, 2) - 4 * resistor.resistance * (sumPower);
+                          if (discriminant >= 0)
                           {
                             // The larger root is taken, which is the higher-voltage, lower-current
                             // operating point.
-                            ourvoltage = (input.voltage - (sumCurrent) * resistor.resistance + Math.Sqrt(Math.Pow(input.voltage - sumCurrent * resistor.resistance, 2) - 4 * resistor.resistance * (sumPower))) / 2;
-                            output.voltage = ourvoltage;
-                            input.current = (input.voltage - ourvoltage) / resistor.resistance;
+                            nodeVoltage = (input.voltage - (sumCurrent) * resistor.resistance + Math.Sqrt(Math.Pow(input.voltage - sumCurrent * resistor.resistance, 2) - 4 * resistor.resistance * (sumPower))) / 2;
+                            output.voltage = nodeVoltage;
+                            input.current = (input.voltage - nodeVoltage) / resistor.resistance;
                             output.current = input.current;
                             foreach (Terminal t in tempGroup)
                             {
                               if (t.terminalType == Terminal.TerminalIO.Input)
                               {
-                                t.voltage = ourvoltage;
-                                BaseUIElement badPart = this.FindPartByID(t.basePartID);
-                                if (badPart != null)
+                                t.voltage = nodeVoltage;
+                                BaseUIElement fedElement = this.FindPartByID(t.basePartID);
+                                if (fedElement != null)
                                 {
-                                  BasePart part = badPart as BasePart;
+                                  BasePart part = fedElement as BasePart;
                                   // Converters fed from this node go back into the pending list so
                                   // their input is solved again at the new voltage. Their area
                                   // comes off first because it is added back when they settle,
                                   // which keeps the total size from counting them twice.
-                                  if (!noElement.Contains(part))
+                                  if (!pendingParts.Contains(part))
                                   {
-                                    noElement.Add(part);
+                                    pendingParts.Add(part);
                                     this.totalSolutionSize -= part.solutionArea;
                                   }
                                 }
@@ -707,7 +707,7 @@ namespace PellaRen
                           else
                           {
                             // Largest resistance that still gives a real root. With no
-                            // current-type load, di=0 gives R=Vin^2/(4P). Example: Vin=12, P=20
+                            // current-type load, discriminant=0 gives R=Vin^2/(4P). Example: Vin=12, P=20
                             // gives 1.8 ohm.
                             double maxRes = Math.Pow(input.voltage, 2) / (4 * sumPower);
                             if (sumCurrent != 0)
@@ -731,9 +731,9 @@ namespace PellaRen
               List<BasePart> removedThisPass = new List<BasePart>();
               // Each pending part whose outputs all have voltage and current becomes settled. Its
               // required input power is the output power divided by the efficiency in percent.
-              foreach (BasePart part in noElement)
+              foreach (BasePart part in pendingParts)
               {
-                bool pinCorrection = true;
+                bool outputsSettled = true;
                 double total = 0;
                 part.requiredInputPower = 0;
                 part.requiredInputPowerReady = true;
@@ -741,7 +741,7 @@ namespace PellaRen
                 {
                   if (double.IsNaN(terminal.voltage) || (double.IsNaN(terminal.current) && part.SubType != SubType.Resistor))
                   {
-                    pinCorrection = false;
+                    outputsSettled = false;
                     part.requiredInputPowerReady = false;
                   }
                   else
@@ -836,7 +836,7 @@ namespace PellaRen
                         }
                         else
                         {
-                          pinCorrection = false;
+                          outputsSettled = false;
                         }
                       }
                       else if (part.SubType == SubType.Capacitor)
@@ -847,7 +847,7 @@ namespace PellaRen
                     }
                   }
                 }
-                if (pinCorrection)
+                if (outputsSettled)
                 {
                   // Settled parts are taken out of the list only after the loop, because removing
                   // them while iterating over it would throw.
@@ -919,9 +919,9 @@ namespace PellaRen
                     modifiedPart.TextBlockEfficiency.Text += "Eff" + term.terminalNumber.ToString() + "=" + Math.Round(term.voltage * 100 / myVin, 2) + "%";
                   }
                 }
-                if (noElement.Contains(modifiedPart))
+                if (pendingParts.Contains(modifiedPart))
                 {
-                  noElement.Remove(modifiedPart);
+                  pendingParts.Remove(modifiedPart);
                 }
               }
 
@@ -935,12 +935,12 @@ namespace PellaRen
           this.totalPowerIn = 0;
           // Input power is summed from source output terminals only. Total output power is that
           // input minus the accumulated losses.
-          foreach (Terminal terminal in noCurrent)
+          foreach (Terminal terminal in sourceOutputs)
           {
             totalPowerIn += Math.Abs(terminal.voltage * terminal.current);
           }
 
-          foreach (BasePart part in loads)
+          foreach (BasePart part in sourcesAndLoads)
           {
             if (part.SubType == SubType.Power)
             {
