@@ -52,11 +52,11 @@ namespace PellaRen
                         part.Rectangle.StrokeThickness = 3;
                         part.Rectangle.Stroke = Brushes.Aqua;
                     }
-                    Point P = Mouse.GetPosition(part);
+                    Point mousePosition = Mouse.GetPosition(part);
                     // Snap the drag delta to a 5-unit grid. For example, a raw delta of 13 gives
                     // Round(2.6)*5 = 15, and 12 gives 10.
-                    moveX = Math.Round((P.X - part.mouseLocation.X) / 5) * 5;
-                    moveY = Math.Round((P.Y - part.mouseLocation.Y) / 5) * 5;
+                    moveX = Math.Round((mousePosition.X - part.mouseLocation.X) / 5) * 5;
+                    moveY = Math.Round((mousePosition.Y - part.mouseLocation.Y) / 5) * 5;
 
                     // Snap to snap points
                     Point newMove = GetSnapPoints(part, new Point(), new Point(moveX, moveY), 20);
@@ -113,11 +113,11 @@ namespace PellaRen
                 // Find the nets that need to move
                 List<int> nets = GetEnclosedNetsToMove(selectedParts);
 
-                foreach (BaseUIElement wireF in systemCanvas.Children)
+                foreach (BaseUIElement element in systemCanvas.Children)
                 {
-                    if (wireF.Type == GeneralType.Wire)
+                    if (element.Type == GeneralType.Wire)
                     {
-                        Wire wire = wireF as Wire;
+                        Wire wire = element as Wire;
 
                         // Check if the wire is one the nets to move, else check if it needs to be lengthened at both ends
                         int needToMove = 0; // 0 = don't move, 1 = need to lengthen start point, 2 = need to end end point, 3 = move the wire
@@ -454,7 +454,7 @@ namespace PellaRen
         /// <summary>
         /// Resizing symbols after the mouse is up
         /// </summary>
-        public void SymbolResizeEnd(object sneder, RoutedEventArgs e)
+        public void SymbolResizeEnd(object sender, RoutedEventArgs e)
         {
             this.Focus();
             Symbol sym = e.Source as Symbol;
@@ -526,10 +526,10 @@ namespace PellaRen
 
             if (w.StartTerminal != null)
             {
-                BaseUIElement Part = FindPartByID(w.StartTerminal.basePartID);
-                if (Part != null)
+                BaseUIElement partElement = FindPartByID(w.StartTerminal.basePartID);
+                if (partElement != null)
                 {
-                    part = Part as BasePart;
+                    part = partElement as BasePart;
                     Point p = new Point(part.TerminalLocation(w.StartTerminal).X + Canvas.GetLeft(part), part.TerminalLocation(w.StartTerminal).Y + Canvas.GetTop(part));
                     // Polyline.Points and points are kept in step so the two collections match
                     // after the update.
@@ -564,10 +564,10 @@ namespace PellaRen
             if (w.EndTerminal != null)
             {
 
-                BaseUIElement Part = FindPartByID(w.EndTerminal.basePartID);
-                if (Part != null)
+                BaseUIElement partElement = FindPartByID(w.EndTerminal.basePartID);
+                if (partElement != null)
                 {
-                    part = Part as BasePart;
+                    part = partElement as BasePart;
                     Point p = new Point(part.TerminalLocation(w.EndTerminal).X + Canvas.GetLeft(part), part.TerminalLocation(w.EndTerminal).Y + Canvas.GetTop(part));
                     if (w.Polyline.Points[w.Polyline.Points.Count - 1] != p)
                     {
