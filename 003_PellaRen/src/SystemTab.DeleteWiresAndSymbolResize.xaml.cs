@@ -282,52 +282,52 @@ namespace PellaRen
             // Assumes the event came from a BasePart; any other source gives null and the next
             // line throws.
             BasePart basePart = e.OriginalSource as BasePart;
-            Label toolTipGrid = new Label();
-            toolTipGrid.Content = basePart.SubType.ToString() + " " + basePart.ID.ToString();
-            toolTipGrid.Content = toolTipGrid.Content + "\r\nZIndex = " + Canvas.GetZIndex(basePart);
+            Label toolTipLabel = new Label();
+            toolTipLabel.Content = basePart.SubType.ToString() + " " + basePart.ID.ToString();
+            toolTipLabel.Content = toolTipLabel.Content + "\r\nZIndex = " + Canvas.GetZIndex(basePart);
             // Empty terminal groups get no heading at all.
             if(basePart.InputTerminals.Children.Count > 0)
             {
-                toolTipGrid.Content = toolTipGrid.Content + "\r\nInput Terminals:";
+                toolTipLabel.Content = toolTipLabel.Content + "\r\nInput Terminals:";
                 foreach (Terminal terminal in basePart.InputTerminals.Children)
                 {
-                    toolTipGrid.Content = toolTipGrid.Content + "\r\n\tTerminal " + terminal.terminalNumber;
+                    toolTipLabel.Content = toolTipLabel.Content + "\r\n\tTerminal " + terminal.terminalNumber;
                     List<Wire> wires = GetWiresConnectedToTerminal(terminal);
                     foreach (Wire wire in wires)
                     {
-                        toolTipGrid.Content = toolTipGrid.Content + "\r\n\t\tWire " + wire.ID + " (Net " + wire.Net + ")";
+                        toolTipLabel.Content = toolTipLabel.Content + "\r\n\t\tWire " + wire.ID + " (Net " + wire.Net + ")";
                     }
                 }
             }
             if (basePart.OutputTerminals.Children.Count > 0)
             {
 
-                toolTipGrid.Content = toolTipGrid.Content + "\r\nOutput Terminals:";
+                toolTipLabel.Content = toolTipLabel.Content + "\r\nOutput Terminals:";
                 foreach (Terminal terminal in basePart.OutputTerminals.Children)
                 {
-                    toolTipGrid.Content = toolTipGrid.Content + "\r\n\tTerminal " + terminal.terminalNumber;
+                    toolTipLabel.Content = toolTipLabel.Content + "\r\n\tTerminal " + terminal.terminalNumber;
                     List<Wire> wires = GetWiresConnectedToTerminal(terminal);
                     foreach (Wire wire in wires)
                     {
-                        toolTipGrid.Content = toolTipGrid.Content + "\r\n\t\tWire " + wire.ID + " (Net " + wire.Net + ")";
+                        toolTipLabel.Content = toolTipLabel.Content + "\r\n\t\tWire " + wire.ID + " (Net " + wire.Net + ")";
                     }
                 }
             }
             if (basePart.AuxTerminals.Children.Count > 0)
             {
 
-                toolTipGrid.Content = toolTipGrid.Content + "\r\nAux Terminals:";
+                toolTipLabel.Content = toolTipLabel.Content + "\r\nAux Terminals:";
                 foreach (Terminal terminal in basePart.AuxTerminals.Children)
                 {
-                    toolTipGrid.Content = toolTipGrid.Content + "\r\n\tTerminal " + terminal.terminalNumber;
+                    toolTipLabel.Content = toolTipLabel.Content + "\r\n\tTerminal " + terminal.terminalNumber;
                     List<Wire> wires = GetWiresConnectedToTerminal(terminal);
                     foreach (Wire wire in wires)
                     {
-                        toolTipGrid.Content = toolTipGrid.Content + "\r\n\t\tWire " + wire.ID + " (Net " + wire.Net + ")";
+                        toolTipLabel.Content = toolTipLabel.Content + "\r\n\t\tWire " + wire.ID + " (Net " + wire.Net + ")";
                     }
                 }
             }
-            basePart.ToolTip = toolTipGrid;
+            basePart.ToolTip = toolTipLabel;
         }
 
         /// <summary>
@@ -337,40 +337,40 @@ namespace PellaRen
         public void WireTooltip(object sender, RoutedEventArgs e)
         {
             Wire wire = e.OriginalSource as Wire;
-            Label toolTipGrid = new Label();
-            toolTipGrid.Content = "Wire " + wire.ID.ToString() + " (" + wire.Polyline.Points.Count.ToString() + " Points)";
-            toolTipGrid.Content = toolTipGrid.Content + "\r\nNet " + wire.Net.ToString();
+            Label toolTipLabel = new Label();
+            toolTipLabel.Content = "Wire " + wire.ID.ToString() + " (" + wire.Polyline.Points.Count.ToString() + " Points)";
+            toolTipLabel.Content = toolTipLabel.Content + "\r\nNet " + wire.Net.ToString();
             if (wire.StartTerminal != null)
             {
                 // The terminal's basePartID is expected to resolve to a BasePart. A null result
                 // would throw on part.SubType.
                 BasePart part = FindPartByID(wire.StartTerminal.basePartID) as BasePart;
-                toolTipGrid.Content = toolTipGrid.Content + "\r\nStart Terminal: " + part.SubType + " " + part.ID;
+                toolTipLabel.Content = toolTipLabel.Content + "\r\nStart Terminal: " + part.SubType + " " + part.ID;
             }
             // The StartWires and EndWires collections are read without a null check, so this code
             // expects them to be non-null.
             if (wire.StartWires.Count > 0)
             {
-                toolTipGrid.Content = toolTipGrid.Content + "\r\nStart Wires: ";
+                toolTipLabel.Content = toolTipLabel.Content + "\r\nStart Wires: ";
                 foreach (Wire w in wire.StartWires)
                 {
-                    toolTipGrid.Content = toolTipGrid.Content + "\r\n\tWire " + w.ID.ToString();
+                    toolTipLabel.Content = toolTipLabel.Content + "\r\n\tWire " + w.ID.ToString();
                 }
             }
             if (wire.EndTerminal != null)
             {
                 BasePart part = FindPartByID(wire.EndTerminal.basePartID) as BasePart;
-                toolTipGrid.Content = toolTipGrid.Content + "\r\nEnd Terminal: " + part.SubType + " " + part.ID;
+                toolTipLabel.Content = toolTipLabel.Content + "\r\nEnd Terminal: " + part.SubType + " " + part.ID;
             }
             if (wire.EndWires.Count > 0)
             {
-                toolTipGrid.Content = toolTipGrid.Content + "\r\nEnd Wires: ";
+                toolTipLabel.Content = toolTipLabel.Content + "\r\nEnd Wires: ";
                 foreach (Wire w in wire.EndWires)
                 {
-                    toolTipGrid.Content = toolTipGrid.Content + "\r\n\tWire " + w.ID.ToString();
+                    toolTipLabel.Content = toolTipLabel.Content + "\r\n\tWire " + w.ID.ToString();
                 }
             }
-            wire.ToolTip = toolTipGrid;
+            wire.ToolTip = toolTipLabel;
         }
 
         /// <summary>
@@ -491,8 +491,8 @@ namespace PellaRen
         /// </summary>
         public void UpdateText(object sender, RoutedEventArgs e)
         {
-            ChangeText oper = new ChangeText(this, e.Source as Symbol);
-            undoRedoStack.Execute(oper);
+            ChangeText changeTextCommand = new ChangeText(this, e.Source as Symbol);
+            undoRedoStack.Execute(changeTextCommand);
             UpdateUndoRedoButtons();
         }
 
