@@ -60,9 +60,9 @@ namespace PellaRen
                 // After removal, numbers above the deleted one shift down by one to keep them
                 // contiguous, e.g. deleting 2 of 1,2,3 leaves 1,2.
                 part.InputTerminals.Children.Remove((UIElement)terminalToDelete);
-                foreach (Terminal ministerminal in part.InputTerminals.Children)
-                    if (ministerminal.terminalNumber > terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber--;
+                foreach (Terminal otherTerminal in part.InputTerminals.Children)
+                    if (otherTerminal.terminalNumber > terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber--;
             }
             else if (terminalToDelete.terminalType == Terminal.TerminalIO.Output)
             {
@@ -71,16 +71,16 @@ namespace PellaRen
                 part.OutputTerminals.Children.Remove((UIElement)terminalToDelete);
                 part.TextBlockPowerLoss.Margin = new Thickness(part.TextBlockPowerLoss.Margin.Left, part.TextBlockPowerLoss.Margin.Top, part.TextBlockPowerLoss.Margin.Right, part.TextBlockPowerLoss.Margin.Bottom + 16);
                 part.TextBlockEfficiency.Margin = new Thickness(part.TextBlockEfficiency.Margin.Left, part.TextBlockEfficiency.Margin.Top, part.TextBlockEfficiency.Margin.Right, part.TextBlockEfficiency.Margin.Bottom + 16);
-                foreach (Terminal ministerminal in part.OutputTerminals.Children)
-                    if (ministerminal.terminalNumber > terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber--;
+                foreach (Terminal otherTerminal in part.OutputTerminals.Children)
+                    if (otherTerminal.terminalNumber > terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber--;
             }
             else if (terminalToDelete.terminalType == Terminal.TerminalIO.Aux)
             {
                 part.AuxTerminals.Children.Remove((UIElement)terminalToDelete);
-                foreach (Terminal ministerminal in part.AuxTerminals.Children)
-                    if (ministerminal.terminalNumber > terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber--;
+                foreach (Terminal otherTerminal in part.AuxTerminals.Children)
+                    if (otherTerminal.terminalNumber > terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber--;
             }
 
             // Terminal counts changed, so cached calculation results are reset before the
@@ -116,18 +116,18 @@ namespace PellaRen
             {
                 // Numbers at or above the deleted terminal's number shift up first, reopening its
                 // slot; the terminal keeps its own number.
-                foreach (Terminal ministerminal in part.InputTerminals.Children)
-                    if (ministerminal.terminalNumber >= terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber++;
+                foreach (Terminal otherTerminal in part.InputTerminals.Children)
+                    if (otherTerminal.terminalNumber >= terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber++;
                 // Numbers are 1-based and the panel index 0-based, so terminal N goes back at
                 // index N-1, which requires the other terminals to be ordered by number.
                 part.InputTerminals.Children.Insert(terminalToDelete.terminalNumber-1, (UIElement)terminalToDelete);
             }
             else if (terminalToDelete.terminalType == Terminal.TerminalIO.Output)
             {
-                foreach (Terminal ministerminal in part.OutputTerminals.Children)
-                    if (ministerminal.terminalNumber >= terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber++;
+                foreach (Terminal otherTerminal in part.OutputTerminals.Children)
+                    if (otherTerminal.terminalNumber >= terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber++;
                 part.OutputTerminals.Children.Insert(terminalToDelete.terminalNumber - 1, (UIElement)terminalToDelete);
                 // Reverses the +16 margin change made when the output was removed.
                 part.TextBlockPowerLoss.Margin = new Thickness(part.TextBlockPowerLoss.Margin.Left, part.TextBlockPowerLoss.Margin.Top, part.TextBlockPowerLoss.Margin.Right, part.TextBlockPowerLoss.Margin.Bottom - 16);
@@ -135,9 +135,9 @@ namespace PellaRen
             }
             else if (terminalToDelete.terminalType == Terminal.TerminalIO.Aux)
             {
-                foreach (Terminal ministerminal in part.AuxTerminals.Children)
-                    if (ministerminal.terminalNumber >= terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber++;
+                foreach (Terminal otherTerminal in part.AuxTerminals.Children)
+                    if (otherTerminal.terminalNumber >= terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber++;
                 part.AuxTerminals.Children.Insert(terminalToDelete.terminalNumber-1, (UIElement)terminalToDelete);
             }
 
@@ -169,25 +169,25 @@ namespace PellaRen
             if (terminalToDelete.terminalType == Terminal.TerminalIO.Input)
             {
                 part.InputTerminals.Children.Remove((UIElement)terminalToDelete);
-                foreach (Terminal ministerminal in part.InputTerminals.Children)
-                    if (ministerminal.terminalNumber > terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber--;
+                foreach (Terminal otherTerminal in part.InputTerminals.Children)
+                    if (otherTerminal.terminalNumber > terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber--;
             }
             else if (terminalToDelete.terminalType == Terminal.TerminalIO.Output)
             {
                 part.OutputTerminals.Children.Remove((UIElement)terminalToDelete);
                 part.TextBlockPowerLoss.Margin = new Thickness(part.TextBlockPowerLoss.Margin.Left, part.TextBlockPowerLoss.Margin.Top, part.TextBlockPowerLoss.Margin.Right, part.TextBlockPowerLoss.Margin.Bottom + 16);
                 part.TextBlockEfficiency.Margin = new Thickness(part.TextBlockEfficiency.Margin.Left, part.TextBlockEfficiency.Margin.Top, part.TextBlockEfficiency.Margin.Right, part.TextBlockEfficiency.Margin.Bottom + 16);
-                foreach (Terminal ministerminal in part.OutputTerminals.Children)
-                    if (ministerminal.terminalNumber > terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber--;
+                foreach (Terminal otherTerminal in part.OutputTerminals.Children)
+                    if (otherTerminal.terminalNumber > terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber--;
             }
             else if (terminalToDelete.terminalType == Terminal.TerminalIO.Aux)
             {
                 part.AuxTerminals.Children.Remove((UIElement)terminalToDelete);
-                foreach (Terminal ministerminal in part.AuxTerminals.Children)
-                    if (ministerminal.terminalNumber > terminalToDelete.terminalNumber)
-                        ministerminal.terminalNumber--;
+                foreach (Terminal otherTerminal in part.AuxTerminals.Children)
+                    if (otherTerminal.terminalNumber > terminalToDelete.terminalNumber)
+                        otherTerminal.terminalNumber--;
             }
 
             tab.ResetCalculationVariables();
