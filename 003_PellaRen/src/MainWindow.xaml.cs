@@ -264,121 +264,121 @@ namespace PellaRen
             // settings.
             foreach (SystemTab systemTab in this.SystemTabs.Items)
             {
-                PropertyStackPanel wPSP = systemTab.PropertiesExpander.Content as PropertyStackPanel;
+                PropertyStackPanel propertyStackPanel = systemTab.PropertiesExpander.Content as PropertyStackPanel;
 
                 // WPF and System.Drawing colours are different types, so the picker colour is
                 // rebuilt channel by channel, including alpha, to compare it with the stored
                 // setting.
-                System.Drawing.Color adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultBackgroundColor.SelectedColor.A,
-                                                                                  wPSP.ColorPickerDefaultBackgroundColor.SelectedColor.R,
-                                                                                  wPSP.ColorPickerDefaultBackgroundColor.SelectedColor.G,
-                                                                                  wPSP.ColorPickerDefaultBackgroundColor.SelectedColor.B));
+                System.Drawing.Color adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultBackgroundColor.SelectedColor.A,
+                                                                                  propertyStackPanel.ColorPickerDefaultBackgroundColor.SelectedColor.R,
+                                                                                  propertyStackPanel.ColorPickerDefaultBackgroundColor.SelectedColor.G,
+                                                                                  propertyStackPanel.ColorPickerDefaultBackgroundColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.BackgroundColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultBackgroundColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.BackgroundColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultBackgroundColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.BackgroundColor.A,
                                                                                                                                               PellaRen.Properties.Settings.Default.BackgroundColor.R,
                                                                                                                                               PellaRen.Properties.Settings.Default.BackgroundColor.G,
                                                                                                                                               PellaRen.Properties.Settings.Default.BackgroundColor.B);
                     else PellaRen.Properties.Settings.Default.BackgroundColor = adjustedColor;
                 }
 
-                adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultTextFontColor.SelectedColor.A,
-                                                               wPSP.ColorPickerDefaultTextFontColor.SelectedColor.R,
-                                                               wPSP.ColorPickerDefaultTextFontColor.SelectedColor.G,
-                                                                wPSP.ColorPickerDefaultTextFontColor.SelectedColor.B));
+                adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultTextFontColor.SelectedColor.A,
+                                                               propertyStackPanel.ColorPickerDefaultTextFontColor.SelectedColor.R,
+                                                               propertyStackPanel.ColorPickerDefaultTextFontColor.SelectedColor.G,
+                                                                propertyStackPanel.ColorPickerDefaultTextFontColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.TextFontColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultTextFontColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.TextFontColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultTextFontColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.TextFontColor.A,
                                                                                                                                             PellaRen.Properties.Settings.Default.TextFontColor.R,
                                                                                                                                             PellaRen.Properties.Settings.Default.TextFontColor.G,
                                                                                                                                             PellaRen.Properties.Settings.Default.TextFontColor.B);
                     else PellaRen.Properties.Settings.Default.TextFontColor = adjustedColor;
                 }
 
-                adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultPowerSourceColor.SelectedColor.A,
-                                                                wPSP.ColorPickerDefaultPowerSourceColor.SelectedColor.R,
-                                                                wPSP.ColorPickerDefaultPowerSourceColor.SelectedColor.G,
-                                                                wPSP.ColorPickerDefaultPowerSourceColor.SelectedColor.B));
+                adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultPowerSourceColor.SelectedColor.A,
+                                                                propertyStackPanel.ColorPickerDefaultPowerSourceColor.SelectedColor.R,
+                                                                propertyStackPanel.ColorPickerDefaultPowerSourceColor.SelectedColor.G,
+                                                                propertyStackPanel.ColorPickerDefaultPowerSourceColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.PowerColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultPowerSourceColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.PowerColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultPowerSourceColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.PowerColor.A,
                                                                                                                                                 PellaRen.Properties.Settings.Default.PowerColor.R,
                                                                                                                                                 PellaRen.Properties.Settings.Default.PowerColor.G,
                                                                                                                                                 PellaRen.Properties.Settings.Default.PowerColor.B);
                     else PellaRen.Properties.Settings.Default.PowerColor = adjustedColor;
                 }
 
-                adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultConverterColor.SelectedColor.A,
-                                                                wPSP.ColorPickerDefaultConverterColor.SelectedColor.R,
-                                                                wPSP.ColorPickerDefaultConverterColor.SelectedColor.G,
-                                                                wPSP.ColorPickerDefaultConverterColor.SelectedColor.B));
+                adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultConverterColor.SelectedColor.A,
+                                                                propertyStackPanel.ColorPickerDefaultConverterColor.SelectedColor.R,
+                                                                propertyStackPanel.ColorPickerDefaultConverterColor.SelectedColor.G,
+                                                                propertyStackPanel.ColorPickerDefaultConverterColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.ConverterColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultConverterColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.ConverterColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultConverterColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.ConverterColor.A,
                                                                                                                                               PellaRen.Properties.Settings.Default.ConverterColor.R,
                                                                                                                                               PellaRen.Properties.Settings.Default.ConverterColor.G,
                                                                                                                                               PellaRen.Properties.Settings.Default.ConverterColor.B);
                     else PellaRen.Properties.Settings.Default.ConverterColor = adjustedColor;
                 }
-                adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultLDOColor.SelectedColor.A,
-                                                                wPSP.ColorPickerDefaultLDOColor.SelectedColor.R,
-                                                                wPSP.ColorPickerDefaultLDOColor.SelectedColor.G,
-                                                                wPSP.ColorPickerDefaultLDOColor.SelectedColor.B));
+                adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultLDOColor.SelectedColor.A,
+                                                                propertyStackPanel.ColorPickerDefaultLDOColor.SelectedColor.R,
+                                                                propertyStackPanel.ColorPickerDefaultLDOColor.SelectedColor.G,
+                                                                propertyStackPanel.ColorPickerDefaultLDOColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.LDOColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultLDOColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.LDOColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultLDOColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.LDOColor.A,
                                                                                                                                         PellaRen.Properties.Settings.Default.LDOColor.R,
                                                                                                                                         PellaRen.Properties.Settings.Default.LDOColor.G,
                                                                                                                                         PellaRen.Properties.Settings.Default.LDOColor.B);
                     else PellaRen.Properties.Settings.Default.LDOColor = adjustedColor;
                 }
 
-                adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultCapacitorColor.SelectedColor.A,
-                                                                wPSP.ColorPickerDefaultCapacitorColor.SelectedColor.R,
-                                                                wPSP.ColorPickerDefaultCapacitorColor.SelectedColor.G,
-                                                                wPSP.ColorPickerDefaultCapacitorColor.SelectedColor.B));
+                adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultCapacitorColor.SelectedColor.A,
+                                                                propertyStackPanel.ColorPickerDefaultCapacitorColor.SelectedColor.R,
+                                                                propertyStackPanel.ColorPickerDefaultCapacitorColor.SelectedColor.G,
+                                                                propertyStackPanel.ColorPickerDefaultCapacitorColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.CapacitorColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultCapacitorColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.CapacitorColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultCapacitorColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.CapacitorColor.A,
                                                                                                                                               PellaRen.Properties.Settings.Default.CapacitorColor.R,
                                                                                                                                               PellaRen.Properties.Settings.Default.CapacitorColor.G,
                                                                                                                                               PellaRen.Properties.Settings.Default.CapacitorColor.B);
                     else PellaRen.Properties.Settings.Default.CapacitorColor = adjustedColor;
                 }
 
-                adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultResistorColor.SelectedColor.A,
-                                                                wPSP.ColorPickerDefaultResistorColor.SelectedColor.R,
-                                                                wPSP.ColorPickerDefaultResistorColor.SelectedColor.G,
-                                                                wPSP.ColorPickerDefaultResistorColor.SelectedColor.B));
+                adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultResistorColor.SelectedColor.A,
+                                                                propertyStackPanel.ColorPickerDefaultResistorColor.SelectedColor.R,
+                                                                propertyStackPanel.ColorPickerDefaultResistorColor.SelectedColor.G,
+                                                                propertyStackPanel.ColorPickerDefaultResistorColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.ResistorColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultResistorColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.ResistorColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultResistorColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.ResistorColor.A,
                                                                                                                                               PellaRen.Properties.Settings.Default.ResistorColor.R,
                                                                                                                                               PellaRen.Properties.Settings.Default.ResistorColor.G,
                                                                                                                                               PellaRen.Properties.Settings.Default.ResistorColor.B);
                     else PellaRen.Properties.Settings.Default.ResistorColor = adjustedColor;
                 }
 
-                adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultLoadColor.SelectedColor.A,
-                                                                wPSP.ColorPickerDefaultLoadColor.SelectedColor.R,
-                                                                wPSP.ColorPickerDefaultLoadColor.SelectedColor.G,
-                                                                wPSP.ColorPickerDefaultLoadColor.SelectedColor.B));
+                adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultLoadColor.SelectedColor.A,
+                                                                propertyStackPanel.ColorPickerDefaultLoadColor.SelectedColor.R,
+                                                                propertyStackPanel.ColorPickerDefaultLoadColor.SelectedColor.G,
+                                                                propertyStackPanel.ColorPickerDefaultLoadColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.LoadColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultLoadColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.LoadColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultLoadColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.LoadColor.A,
                                                                                                                                         PellaRen.Properties.Settings.Default.LoadColor.R,
                                                                                                                                         PellaRen.Properties.Settings.Default.LoadColor.G,
                                                                                                                                         PellaRen.Properties.Settings.Default.LoadColor.B);
                     else PellaRen.Properties.Settings.Default.LoadColor = adjustedColor;
                 }
 
-                adjustedColor = (System.Drawing.Color.FromArgb(wPSP.ColorPickerDefaultNetColor.SelectedColor.A,
-                                                                wPSP.ColorPickerDefaultNetColor.SelectedColor.R,
-                                                                wPSP.ColorPickerDefaultNetColor.SelectedColor.G,
-                                                                wPSP.ColorPickerDefaultNetColor.SelectedColor.B));
+                adjustedColor = (System.Drawing.Color.FromArgb(propertyStackPanel.ColorPickerDefaultNetColor.SelectedColor.A,
+                                                                propertyStackPanel.ColorPickerDefaultNetColor.SelectedColor.R,
+                                                                propertyStackPanel.ColorPickerDefaultNetColor.SelectedColor.G,
+                                                                propertyStackPanel.ColorPickerDefaultNetColor.SelectedColor.B));
                 if (PellaRen.Properties.Settings.Default.NetColor != adjustedColor)
                 {
-                    if (propertiesToColorPickers) wPSP.ColorPickerDefaultNetColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.NetColor.A,
+                    if (propertiesToColorPickers) propertyStackPanel.ColorPickerDefaultNetColor.SelectedColor = System.Windows.Media.Color.FromArgb(PellaRen.Properties.Settings.Default.NetColor.A,
                                                                                                                                           PellaRen.Properties.Settings.Default.NetColor.R,
                                                                                                                                           PellaRen.Properties.Settings.Default.NetColor.G,
                                                                                                                                           PellaRen.Properties.Settings.Default.NetColor.B);
