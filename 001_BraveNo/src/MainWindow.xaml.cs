@@ -530,11 +530,11 @@ namespace BraveNo
                 FileStream fs = new FileStream(strCompletePath + ".tmp", FileMode.Create);
 
                 // Determine the download size-Attempt to Download
-                System.Net.HttpWebRequest Myrq = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(strUrl);
-                System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse();
-                long totalBytes = myrp.ContentLength;
+                System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(strUrl);
+                System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
+                long totalBytes = response.ContentLength;
 
-                Stream st = myrp.GetResponseStream();
+                Stream st = response.GetResponseStream();
                 progressBar1.Minimum = 0;
                 progressBar1.Maximum = (int)(totalBytes / 128);
                 progressBar1.Value = 0;
