@@ -21,7 +21,7 @@ namespace BraveNo
                 {
                     if ((temp & 1) == 1)
                     {
-                        temp = (UInt32)((temp >> 1) ^ polynomial);
+                        temp = (temp >> 1) ^ polynomial;
                     }
                     else
                     {
@@ -35,7 +35,7 @@ namespace BraveNo
             for (int i = 0; i < bytes.Length; ++i)
             {
                 byte index = (byte)(((crc) & 0xff) ^ bytes[i]);
-                crc = (UInt32)((crc >> 8) ^ table[index]);
+                crc = (crc >> 8) ^ table[index];
             }
             // Hex without padding, so leading zeros are dropped, e.g. 0x0ABC1234 becomes
             // "ABC1234"; compare strings from this same format.
