@@ -564,14 +564,14 @@ namespace PellaRen
 			{
 				// A capacitor's aux terminal sits at its centre rather than below the box, so it
 				// uses a different bottom margin.
-				double ad = -20;
+				double bottomMargin = -20;
 				if (SubType == SubType.Capacitor)
 				{
-					ad = 5;
+					bottomMargin = 5;
 				}
 
 				Terminal t = u as Terminal;
-				t.Margin = new Thickness(Width / 2 + System.Math.Truncate((t.terminalNumber - auxCenter) * tSize / 5) * 5 - 80, 0, 0, ad);
+				t.Margin = new Thickness(Width / 2 + System.Math.Truncate((t.terminalNumber - auxCenter) * tSize / 5) * 5 - 80, 0, 0, bottomMargin);
 				t.Terminal_Label.Visibility = Visibility.Hidden;
 			}
 		}
