@@ -408,8 +408,8 @@ namespace PellaRen
                 // One uniform factor fits both directions, so the drawing is not stretched. For
                 // example, an imageable area of 1056 by 816 against a viewer of 1100 by 850 gives
                 // min(0.96, 0.96) = 0.96.
-                double scaleX = Math.Min(printCap.PageImageableArea.ExtentWidth / print.ActualWidth, printCap.PageImageableArea.ExtentHeight / print.ActualHeight);
-                print.LayoutTransform = new System.Windows.Media.ScaleTransform(scaleX, scaleX);
+                double pageScale = Math.Min(printCap.PageImageableArea.ExtentWidth / print.ActualWidth, printCap.PageImageableArea.ExtentHeight / print.ActualHeight);
+                print.LayoutTransform = new System.Windows.Media.ScaleTransform(pageScale, pageScale);
                 Size pageSize = new Size(printCap.PageImageableArea.ExtentWidth, printCap.PageImageableArea.ExtentHeight);
 
                 //Print the page
