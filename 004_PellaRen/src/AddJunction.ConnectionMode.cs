@@ -258,15 +258,15 @@ namespace PellaRen
         #endregion
 
         /// <summary>
-        /// Records the wire as a child of the end part and stores the net ID on that part. a is a
-        /// segment index along Ptlist: 0 is the segment at ID1's end, and Ptlist.Count - 2 is the
-        /// last segment, the one at ID2's end.
+        /// Records the wire as a child of the end part and stores the net ID on that part.
+        /// segmentIndex counts segments along Ptlist: 0 is the segment at ID1's end, and
+        /// Ptlist.Count - 2 is the last segment, the one at ID2's end.
         /// </summary>
-        private void Setup_1stAnd2ndPart(WireControl wire, int a, NetConnection net) //setup to connect wire with one of two objects
+        private void Setup_1stAnd2ndPart(WireControl wire, int segmentIndex, NetConnection net) //setup to connect wire with one of two objects
         {            
-            //a=0 or a=size situation is wire to Load or Source(source/sink), determine which child point on net it is to connect to Load/source
+            //segmentIndex=0 or segmentIndex=size situation is wire to Load or Source(source/sink), determine which child point on net it is to connect to Load/source
             //note: power is type of source
-            if (a == 0)
+            if (segmentIndex == 0)
             {
                 if (ID1.Contains("Load"))
                 {
@@ -353,7 +353,7 @@ namespace PellaRen
                 }
             }
             // Deliberately not else: a single-segment wire must attach both ends.
-            if (a == Ptlist.Count - 2)
+            if (segmentIndex == Ptlist.Count - 2)
             {
                 
                 if (ID2.Contains("Load"))

@@ -1485,9 +1485,9 @@ namespace PellaRen
                             new_wire1.SPoint = wire1.SPoint;
 
                             List<string> TemporaryRemoveList = new List<string>();
-                            // The list NewMethod returns is used later as the set of entries to
+                            // The list MoveStartPointLinks returns is used later as the set of entries to
                             // drop from wire1's children.
-                            TemporaryRemoveList = NewMethod(wire1, new_wire1);
+                            TemporaryRemoveList = MoveStartPointLinks(wire1, new_wire1);
 
                             // wire2 is split at Ptlist[1] in the same way, and new_wire2 takes
                             // over wire2's old far end.
@@ -1500,7 +1500,7 @@ namespace PellaRen
                             new_wire2.SPoint = wire2.SPoint;
 
                             List<string> TemporaryRemoveList2 = new List<string>();
-                            TemporaryRemoveList2 = NewMethod(wire2, new_wire2);
+                            TemporaryRemoveList2 = MoveStartPointLinks(wire2, new_wire2);
                             
 
                             // Wires adjacent to new_wire1 that still name either original wire are
@@ -1812,7 +1812,7 @@ namespace PellaRen
                             new_wire1.SPoint = wire1.SPoint;
 
                             List<string> TemporaryRemoveList = new List<string>();
-                            TemporaryRemoveList = NewMethod(wire1, new_wire1);
+                            TemporaryRemoveList = MoveStartPointLinks(wire1, new_wire1);
                             if (!listWire.Contains(new_wire1))
                                 listWire.Add(new_wire1);
                             WireControl new_wire2 = new WireControl();
@@ -1825,7 +1825,7 @@ namespace PellaRen
                             new_wire2.SPoint = wire2.SPoint;
 
                             List<string> TemporaryRemoveList2 = new List<string>();
-                            TemporaryRemoveList2 = NewMethod(wire2, new_wire2);
+                            TemporaryRemoveList2 = MoveStartPointLinks(wire2, new_wire2);
                             if (!listWire.Contains(new_wire2))
                                 listWire.Add(new_wire2);
 

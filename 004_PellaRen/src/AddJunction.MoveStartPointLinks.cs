@@ -164,7 +164,7 @@ namespace PellaRen
         /// IDs instead of filling one the caller passes in. An empty list means nothing touched
         /// IDwire's start point. Null IDwire or addWire throws at the first member access.
         /// </summary>
-        private List<string> NewMethod(WireControl IDwire, WireControl addWire)
+        private List<string> MoveStartPointLinks(WireControl IDwire, WireControl addWire)
         {
             // A new list on each call, so IDs from earlier calls never show up here.
             List<string> SptIDList = new List<string>();

@@ -21,11 +21,11 @@ namespace PellaRen
             
             if (net != null)
             {
-                string a = "";
+                string mode = "";
                 // FindConnectionMode returns the mode string, and MODE selects the branch below.
                 // The empty seed value is passed in and replaced.
-                a = FindConnectionMode(a);
-                MODE = a;
+                mode = FindConnectionMode(mode);
+                MODE = mode;
 
                 //switch ID1 and ID2 
                 if(MODE == "Wire_To_IsoPart")
