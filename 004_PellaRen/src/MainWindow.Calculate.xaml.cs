@@ -489,18 +489,18 @@ namespace PellaRen
                             }
                             else if (netConnection_.PartIDList.Count > 2)
                             {
-                                bool interm = false;
+                                bool hasLoad = false;
                                 for (int t_ = 0; t_ < netConnection_.PartIDList.Count; t_++)
                                 {
                                     if (netConnection_.PartIDList[t_].Contains("Load"))
                                     {
-                                        interm = true;
+                                        hasLoad = true;
                                         // The Contains check keeps a net with several loads from
                                         // being added more than once.
                                         if (!intermLoad_stack.Contains(netConnection_)) intermLoad_stack.Add(netConnection_);
                                     }
                                 }
-                                if (!interm)
+                                if (!hasLoad)
                                 {
                                     independentElements_stack.Add(netConnection_);
                                 }

@@ -37,7 +37,7 @@ namespace PellaRen
         /// </summary>
         public List<List<UIElement>> getDeleteParts(UIElement deletePart)
         {
-            DesignCanvas MRU = FindFocusDesignCanvas(designTabs);
+            DesignCanvas focusCanvas = FindFocusDesignCanvas(designTabs);
             List<UIElement> NewComponents = new List<UIElement>();
             List<UIElement> Deletecomponents = new List<UIElement>();
             List<UIElement> newNetParts = new List<UIElement>();
@@ -66,7 +66,7 @@ namespace PellaRen
                     {
                         // This is a linear scan of every canvas child for each wire ID. The cast
                         // throws if any child is not a FrameworkElement.
-                        foreach (Object child in MRU.Children)
+                        foreach (Object child in focusCanvas.Children)
                         {
                             FrameworkElement element = (FrameworkElement)child;
                             if (element.Name.Contains("Wire")) // if found wire
@@ -95,7 +95,7 @@ namespace PellaRen
                     string id = childrenID;
                     if (id.ToString().Contains("Wire"))
                     {
-                        foreach (Object child in MRU.Children)
+                        foreach (Object child in focusCanvas.Children)
                         {
                             FrameworkElement element = (FrameworkElement)child;
                             if (element.Name.Contains("Wire")) // if found wire
@@ -121,7 +121,7 @@ namespace PellaRen
                     string id = childrenID;
                     if (id.ToString().Contains("Wire"))
                     {
-                        foreach (Object child in MRU.Children)
+                        foreach (Object child in focusCanvas.Children)
                         {
                             FrameworkElement element = (FrameworkElement)child;
                             if (element.Name.Contains("Wire")) // if found wire
@@ -147,7 +147,7 @@ namespace PellaRen
                     string id = childrenID;
                     if (id.ToString().Contains("Wire"))
                     {
-                        foreach (Object child in MRU.Children)
+                        foreach (Object child in focusCanvas.Children)
                         {
                             FrameworkElement element = (FrameworkElement)child;
                             if (element.Name.Contains("Wire")) // if found wire
@@ -173,7 +173,7 @@ namespace PellaRen
                     string id = childrenID;
                     if (id.ToString().Contains("Wire"))
                     {
-                        foreach (Object child in MRU.Children)
+                        foreach (Object child in focusCanvas.Children)
                         {
                             FrameworkElement element = (FrameworkElement)child;
                             if (element.Name.Contains("Wire")) // if found wire
@@ -199,7 +199,7 @@ namespace PellaRen
                     string id = childrenID;
                     if (id.ToString().Contains("Wire"))
                     {
-                        foreach (Object child in MRU.Children)
+                        foreach (Object child in focusCanvas.Children)
                         {
                             FrameworkElement element = (FrameworkElement)child;
                             if (element.Name.Contains("Wire")) // if found wire
@@ -225,7 +225,7 @@ namespace PellaRen
                     string id = childrenID;
                     if (id.ToString().Contains("Wire"))
                     {
-                        foreach (Object child in MRU.Children)
+                        foreach (Object child in focusCanvas.Children)
                         {
                             FrameworkElement element = (FrameworkElement)child;
                             if (element.Name.Contains("Wire")) // if found wire
@@ -253,12 +253,12 @@ namespace PellaRen
                     string id = childrenID;
                     if (id.Contains("Wire"))
                     {
-                        WireControl tempWireControl = MRU.findWireControlByID(id);
+                        WireControl tempWireControl = focusCanvas.findWireControlByID(id);
                         newNetWires.Add(tempWireControl);
                     }
                     else if (id.Contains("Capacitor"))
                     {
-                        newNetParts.Add(MRU.findCapacitorByID(id));
+                        newNetParts.Add(focusCanvas.findCapacitorByID(id));
                         // A wire touching any non-wire part is always deleted outright. The
                         // Contains check keeps it from being listed twice.
                         if (!Deletecomponents.Contains(deletePart))
@@ -268,7 +268,7 @@ namespace PellaRen
                     }
                     else if (id.Contains("Dual"))
                     {
-                        newNetParts.Add(MRU.findDualByID(id));
+                        newNetParts.Add(focusCanvas.findDualByID(id));
                         if (!Deletecomponents.Contains(deletePart))
                         {
                             Deletecomponents.Add(deletePart);
@@ -276,7 +276,7 @@ namespace PellaRen
                     }
                     else if (id.Contains("LDO"))
                     {
-                        newNetParts.Add(MRU.findLDOByID(id));
+                        newNetParts.Add(focusCanvas.findLDOByID(id));
                         if (!Deletecomponents.Contains(deletePart))
                         {
                             Deletecomponents.Add(deletePart);
@@ -284,7 +284,7 @@ namespace PellaRen
                     }
                     else if (id.Contains("Load"))
                     {
-                        newNetParts.Add(MRU.findLoadByID(id));
+                        newNetParts.Add(focusCanvas.findLoadByID(id));
                         if (!Deletecomponents.Contains(deletePart))
                         {
                             Deletecomponents.Add(deletePart);
@@ -292,7 +292,7 @@ namespace PellaRen
                     }
                     else if (id.Contains("Power"))
                     {
-                        newNetParts.Add(MRU.findPowerByID(id));
+                        newNetParts.Add(focusCanvas.findPowerByID(id));
                         if (!Deletecomponents.Contains(deletePart))
                         {
                             Deletecomponents.Add(deletePart);
@@ -300,7 +300,7 @@ namespace PellaRen
                     }
                     else if (id.Contains("Resistor"))
                     {
-                        newNetParts.Add(MRU.findResistorByID(id));
+                        newNetParts.Add(focusCanvas.findResistorByID(id));
                         if (!Deletecomponents.Contains(deletePart))
                         {
                             Deletecomponents.Add(deletePart);
@@ -308,7 +308,7 @@ namespace PellaRen
                     }
                     else if (id.Contains("Single"))
                     {
-                        newNetParts.Add(MRU.findSingleByID(id));
+                        newNetParts.Add(focusCanvas.findSingleByID(id));
                         if (!Deletecomponents.Contains(deletePart))
                         {
                             Deletecomponents.Add(deletePart);
@@ -328,7 +328,7 @@ namespace PellaRen
                     if (id.ToString().Contains("Wire"))
                     {
                         WireControl tempWireControl = null;
-                        foreach (Object child in MRU.Children)
+                        foreach (Object child in focusCanvas.Children)
                         {
                             FrameworkElement element = (FrameworkElement)child;
                             if (element.Name.Contains("Wire")) // if found wire
@@ -394,16 +394,16 @@ namespace PellaRen
                 if (!checkedOldWireControls.Contains(wire))
                 {
                     WireControl tempWire1 = wire;
-                    bool oGrecursive = true;
+                    bool followChain = true;
                     // This walks a chain of wires that each have exactly two live children. The
                     // walk ends when it reaches another neighbour wire, a part, or a junction.
-                    while (oGrecursive)
+                    while (followChain)
                     {
                         // Reaching a different neighbour wire means the chain joins two
                         // neighbours, so the end wire is kept.
                         if (tempWire1 != wire && newNetWires.Contains(tempWire1))
                         {
-                            oGrecursive = false;
+                            followChain = false;
                             checkedOldWireControls.Add(tempWire1);
                             if(!NewComponents.Contains(tempWire1)) NewComponents.Add(tempWire1);
                             break;
@@ -425,7 +425,7 @@ namespace PellaRen
                                     if (childrenID.Contains("Wire"))
                                     {
                                         WireControl tempWire2 = null;
-                                        foreach (Object child in MRU.Children)
+                                        foreach (Object child in focusCanvas.Children)
                                         {
                                             FrameworkElement element = (FrameworkElement)child;
                                             if (element.Name.Contains("Wire")) // if found wire
@@ -456,7 +456,7 @@ namespace PellaRen
                                         Deletecomponents.Add(tempWire1);
                                         FrameworkElement foundElement = GetFrameworkElementByID(childrenID);
                                         newNetParts.Add(foundElement);
-                                        oGrecursive = false;
+                                        followChain = false;
                                         break;
                                     }
                                 }
@@ -496,7 +496,7 @@ namespace PellaRen
 
                                         }
                                     }
-                                    oGrecursive = false;
+                                    followChain = false;
                                     break;
 
                                 }
@@ -525,7 +525,7 @@ namespace PellaRen
         /// </summary>
         public List<UIElement> getNewNetParts(WireControl wireFromDesiredNet, WireControl excludedWire)
         {
-            DesignCanvas MRU = FindFocusDesignCanvas(designTabs);
+            DesignCanvas focusCanvas = FindFocusDesignCanvas(designTabs);
             List<WireControl> checkWires = new List<WireControl>();
             List<UIElement> partsToBeConnected = new List<UIElement>();
             foreach(string childrenID in wireFromDesiredNet.ChildrenID)
@@ -536,7 +536,7 @@ namespace PellaRen
                     // crossing the removed wire.
                     if (childrenID != excludedWire.ID)
                     {
-                        checkWires.Add(MRU.findWireControlByID(childrenID));
+                        checkWires.Add(focusCanvas.findWireControlByID(childrenID));
                     }
                 }
             }
@@ -550,10 +550,10 @@ namespace PellaRen
                 {
                     // The element is looked up before the type check. For an excluded wire it is
                     // simply not added.
-                    UIElement addElement = MRU.findByID(childrenID) as UIElement;
+                    UIElement addElement = focusCanvas.findByID(childrenID) as UIElement;
                     if (childrenID.Contains("Wire"))
                     {
-                        WireControl tempWireControl = MRU.findWireControlByID(childrenID);
+                        WireControl tempWireControl = focusCanvas.findWireControlByID(childrenID);
                         if (!checkWires.Contains(tempWireControl) && tempWireControl != excludedWire)
                         {
                             checkWires.Add(tempWireControl);
@@ -576,7 +576,7 @@ namespace PellaRen
                 }
             }
             // Index 0 is always the net connection, even if that lookup returns null.
-            partsToBeConnected.Insert(0, MRU.findNetConnectionByID(wireFromDesiredNet.NetId) as UIElement);
+            partsToBeConnected.Insert(0, focusCanvas.findNetConnectionByID(wireFromDesiredNet.NetId) as UIElement);
             return partsToBeConnected;
         }
 
@@ -586,16 +586,16 @@ namespace PellaRen
         /// </summary>
         public void updateNodes()
         {
-            DesignCanvas MRU = FindFocusDesignCanvas(designTabs);
-            if (MRU != null)
+            DesignCanvas focusCanvas = FindFocusDesignCanvas(designTabs);
+            if (focusCanvas != null)
             {
                 
-                if (MRU.Children.Count > 0)
+                if (focusCanvas.Children.Count > 0)
                 {
                     // Nodes are collected first and removed afterwards, because removing from
                     // Children while enumerating it would throw.
                     List<CommonNode> removeNodes = new List<CommonNode>();
-                    foreach (Object child in MRU.Children)
+                    foreach (Object child in focusCanvas.Children)
                     {
                         FrameworkElement element = (FrameworkElement)child;
                         if (element.Name.Contains("Node"))
@@ -607,12 +607,12 @@ namespace PellaRen
 
                     for (int i = 0; i < removeNodes.Count; i++)
                     {
-                        if (MRU.Children.Contains(removeNodes[i])) MRU.Children.Remove(removeNodes[i]);
+                        if (focusCanvas.Children.Contains(removeNodes[i])) focusCanvas.Children.Remove(removeNodes[i]);
                     }
                 }
 
                 List<Point> nodepoints = new List<Point>();
-                foreach (Object child in MRU.Children) // find the points to display a node
+                foreach (Object child in focusCanvas.Children) // find the points to display a node
                 {
                     FrameworkElement element = (FrameworkElement)child;
                     if (element.Name.Contains("Wire"))
@@ -635,8 +635,8 @@ namespace PellaRen
                             if (childrenids.Count == 2)
                             {
                                 
-                                WireControl wire1 = MRU.findWireControlByID(childrenids[0]);
-                                WireControl wire2 = MRU.findWireControlByID(childrenids[1]);
+                                WireControl wire1 = focusCanvas.findWireControlByID(childrenids[0]);
+                                WireControl wire2 = focusCanvas.findWireControlByID(childrenids[1]);
                                 if ((
                                         (tempWire.FPoint == wire1.FPoint)
                                         && (tempWire.FPoint == wire2.FPoint)
@@ -688,7 +688,7 @@ namespace PellaRen
                                 int count2 = 0;
                                 for (int i = 0; i < childrenids.Count; i++)
                                 {
-                                    WireControl compareWire = MRU.findWireControlByID(childrenids[i]);
+                                    WireControl compareWire = focusCanvas.findWireControlByID(childrenids[i]);
                                     if (compareWire.FPoint == tempWire.FPoint || compareWire.SPoint == tempWire.FPoint)
                                     {
                                         count1++;
@@ -719,7 +719,7 @@ namespace PellaRen
                     double newLeft = nodepoints[i].X - node.Width / 2;
                     Canvas.SetTop(node, newTop);
                     Canvas.SetLeft(node, newLeft);
-                    MRU.Children.Add(node);
+                    focusCanvas.Children.Add(node);
                 }
                 
             }

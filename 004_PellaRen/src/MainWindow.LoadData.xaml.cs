@@ -360,8 +360,8 @@ namespace PellaRen
                                 // setting reads "45.5" differently.
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
-                                newPower.OutputTerminalCoord = came;
+                                Point coord = new Point(tempx, tempy);
+                                newPower.OutputTerminalCoord = coord;
                             }
                             //read Vout max
                             else if (StringArray[i + n].Contains("Vo_max:"))
@@ -602,8 +602,8 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
-                                newLoad.InputTerminalCoord = came;
+                                Point coord = new Point(tempx, tempy);
+                                newLoad.InputTerminalCoord = coord;
                             }
 
                             //read Vin
@@ -820,8 +820,8 @@ namespace PellaRen
                                 double Fx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 int to = Convert.ToInt16(TempString.IndexOf("&")) + 1;
                                 double Fy = Convert.ToDouble(TempString.Substring(to, TempString.Length - to));
-                                Point came = new Point(Fx, Fy);
-                                newControl.SPoint = came;
+                                Point coord = new Point(Fx, Fy);
+                                newControl.SPoint = coord;
                             }
 
                             // Only "SizeNS" and "SizeWE" are recognised; any other value keeps the
@@ -1060,9 +1060,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newConverter.InputTerminalCoord = came;
+                                newConverter.InputTerminalCoord = coord;
                             }
 
                             //read the output coordinate
@@ -1072,9 +1072,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newConverter.OutputTerminalCoord = came;
+                                newConverter.OutputTerminalCoord = coord;
                             }
 
                             //read Effnom
@@ -1620,9 +1620,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newres.InputTerminalCoord = came;
+                                newres.InputTerminalCoord = coord;
                             }
 
                             //read the output coordinate
@@ -1632,9 +1632,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newres.OutputTerminalCoord = came;
+                                newres.OutputTerminalCoord = coord;
                             }
 
                             //read Vinmin
@@ -1977,9 +1977,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newLDO.InputTerminalCoord = came;
+                                newLDO.InputTerminalCoord = coord;
                             }
 
                             //read the output coordinate
@@ -1989,9 +1989,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newLDO.OutputTerminalCoord = came;
+                                newLDO.OutputTerminalCoord = coord;
                             }
 
                             //read Vinput
@@ -2374,9 +2374,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newDual.InputTerminalCoord = came;
+                                newDual.InputTerminalCoord = coord;
                             }
 
                             //read the output1 coordinate
@@ -2386,9 +2386,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newDual.OutputTerminalCoord1 = came;
+                                newDual.OutputTerminalCoord1 = coord;
                             }
 
                             //read the output2 coordinate
@@ -2398,9 +2398,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newDual.OutputTerminalCoord2 = came;
+                                newDual.OutputTerminalCoord2 = coord;
                             }
 
                             //read Vinput
@@ -2965,9 +2965,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newcapacitor.InputTerminalCoord = came;
+                                newcapacitor.InputTerminalCoord = coord;
                             }
 
                             //read the output coordinate
@@ -2977,9 +2977,9 @@ namespace PellaRen
                                                                     StringArray[i + n].IndexOf(":") + 1, StringArray[i + n].IndexOf(";") - StringArray[i + n].IndexOf(":") - 1).Trim();
                                 double tempx = Convert.ToDouble(TempString.Substring(0, TempString.IndexOf("&")));
                                 double tempy = Convert.ToDouble(TempString.Substring(TempString.IndexOf("&") + 1, TempString.Length - TempString.IndexOf("&") - 1));
-                                Point came = new Point(tempx, tempy);
+                                Point coord = new Point(tempx, tempy);
 
-                                newcapacitor.OutputTerminalCoord = came;
+                                newcapacitor.OutputTerminalCoord = coord;
                             }
 
                             // Both labels use OutputCurrent for the current. No enable button is

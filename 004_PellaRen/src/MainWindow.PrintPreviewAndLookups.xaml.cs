@@ -35,7 +35,7 @@ namespace PellaRen
             DesignCanvas focuseddesigncanvas = FindFocusDesignCanvas(designTabs);
             CloseableTabItem tab = designTabs.SelectedItem as CloseableTabItem;
 
-            DesignCanvas tbtouse = focuseddesigncanvas;
+            DesignCanvas canvasToScale = focuseddesigncanvas;
 
 
 
@@ -325,7 +325,7 @@ namespace PellaRen
 
             // A LayoutTransform, unlike a RenderTransform, makes the canvas lay out again at the
             // new size before printing.
-            tbtouse.LayoutTransform = myScaleTransform;
+            canvasToScale.LayoutTransform = myScaleTransform;
 
             
             // The tab keeps the zoom so later zoom steps start from this value.

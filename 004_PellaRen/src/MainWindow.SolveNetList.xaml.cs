@@ -252,15 +252,15 @@ namespace PellaRen
                                 // A capacitor passes its output net's parts through to this
                                 // resistor. Those parts are added to ConverterList so their load
                                 // counts here and they are updated from A.Vo below.
-                                NetConnection AN = designCanvas.findNetConnectionByID(CaNow.OutputNetID);
+                                NetConnection capOutputNet = designCanvas.findNetConnectionByID(CaNow.OutputNetID);
                                 // Parts already on this net are skipped, so they are not counted
                                 // twice.
-                                for (int x1 = 0; x1 < AN.PartIDList.Count; x1++)
+                                for (int x1 = 0; x1 < capOutputNet.PartIDList.Count; x1++)
                                 {
-                                    if (!AN.PartIDList[x1].Contains(CaNow.ID))
+                                    if (!capOutputNet.PartIDList[x1].Contains(CaNow.ID))
                                     {
-                                        if (!PartIDCheck.Contains(AN.PartIDList[x1]))
-                                            ConverterList.Add(AN.PartIDList[x1]);
+                                        if (!PartIDCheck.Contains(capOutputNet.PartIDList[x1]))
+                                            ConverterList.Add(capOutputNet.PartIDList[x1]);
                                     }
                                 }
                                 for (int m1 = 0; m1 < ConverterList.Count; m1++)
@@ -668,7 +668,7 @@ namespace PellaRen
                                 {
                                     DualNow.Io1 = I1 / (List2.Count+DualBonus);
                                     DualNow.Io1 = DualNow.Io1 * Convert.ToInt32(DualNow.EnableStatus1);
-                                    bool Permission = true;
+                                    bool outputsReady = true;
                                     for (int t = 0; t < designCanvas.findNetConnectionByID(DualNow.OutputNetID1).PartIDList.Count; t++)
                                     {
                                         NetConnection N1 = new NetConnection();
@@ -678,11 +678,11 @@ namespace PellaRen
                                         // containing it as a substring is skipped too.
                                         if (!PartID.Contains(DualNow.ID) && !IDreadyParts.Contains(PartID) && !List2.Contains(PartID))
                                         {
-                                            Permission = false;
+                                            outputsReady = false;
                                             break;
                                         }
                                     }
-                                    if (Permission)
+                                    if (outputsReady)
                                     {
                                         for (int t = 0; t < designCanvas.findNetConnectionByID(DualNow.OutputNetID2).PartIDList.Count; t++)
                                         {
@@ -691,12 +691,12 @@ namespace PellaRen
                                             string PartID = N1.PartIDList[t];
                                             if (!PartID.Contains(DualNow.ID) && !IDreadyParts.Contains(PartID) && !List2.Contains(PartID))
                                             {
-                                                Permission = false;
+                                                outputsReady = false;
                                                 break;
                                             }
                                         }
                                     }
-                                    if (Permission)
+                                    if (outputsReady)
                                     {
                                         SolveDualControl(DualNow);
                                         IDreadyParts.Add(DualNow.ID);
@@ -706,29 +706,29 @@ namespace PellaRen
                                 {
                                     DualNow.Io2 = I1 / (List2.Count+DualBonus);
                                     DualNow.Io2 = DualNow.Io2 * Convert.ToInt32(DualNow.EnableStatus2);
-                                    bool Permission = true;
+                                    bool outputsReady = true;
                                     for (int t = 0; t < designCanvas.findNetConnectionByID(DualNow.OutputNetID2).PartIDList.Count; t++)
                                     {
                                         string PartID = designCanvas.findNetConnectionByID(DualNow.OutputNetID2).PartIDList[t];
                                         if (!PartID.Contains(DualNow.ID) && !IDreadyParts.Contains(PartID) && !List2.Contains(PartID))
                                         {
-                                            Permission = false;
+                                            outputsReady = false;
                                             break;
                                         }
                                     }
-                                    if (Permission)
+                                    if (outputsReady)
                                     {
                                         for (int t = 0; t < designCanvas.findNetConnectionByID(DualNow.OutputNetID1).PartIDList.Count; t++)
                                         {
                                             string PartID = designCanvas.findNetConnectionByID(DualNow.OutputNetID1).PartIDList[t];
                                             if (!PartID.Contains(DualNow.ID) && !IDreadyParts.Contains(PartID) && !List2.Contains(PartID))
                                             {
-                                                Permission = false;
+                                                outputsReady = false;
                                                 break;
                                             }
                                         }
                                     }
-                                    if (Permission)
+                                    if (outputsReady)
                                     {
                                         SolveDualControl(DualNow);
                                         IDreadyParts.Add(DualNow.ID);

@@ -160,10 +160,10 @@ namespace PellaRen
 
 
             double tempEfficiency;
-            double TotalloserPower;
+            double totalPowerLoss;
             // For example, 10 W in and 8 W out gives a loss of 2 W and an efficiency of 8 * 100 /
             // 10 = 80.0 %.
-            TotalloserPower = Inpower - Outpower;
+            totalPowerLoss = Inpower - Outpower;
             tempEfficiency = (Outpower * 100 / Inpower);
 
             newSummary.FontSize = 16;
@@ -173,7 +173,7 @@ namespace PellaRen
             // Watt values are rounded to two decimals and efficiency to one decimal.
             newSummary.Text.Content += "  Total Input Power     =   " + Math.Round(Inpower, 2) + "W\n";
             newSummary.Text.Content += "  Total Output Power   =   " + Math.Round(Outpower, 2) + "W\n";
-            newSummary.Text.Content += "  Total Power Loss       =   " + Math.Round(TotalloserPower, 2) + "W\n";
+            newSummary.Text.Content += "  Total Power Loss       =   " + Math.Round(totalPowerLoss, 2) + "W\n";
             newSummary.Text.Content += "  Total Efficiency         =   " + Math.Round(tempEfficiency, 1) + "%\n";
             newSummary.Text.Content += "  Total Solution size     =   " + Math.Round(SolutionSize, 2) + " ";
             // The area unit follows lengthMetric. Any value other than "mm" or "In" shows a
