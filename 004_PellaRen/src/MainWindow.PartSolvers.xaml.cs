@@ -37,11 +37,9 @@ namespace PellaRen
         /// </summary>
         double Sol1_QuadraticEquation(double A, double B, double C)
         {
-            double temp = 0, ret = 0;
+            double temp = 0;
             temp = Math.Pow(B, 2) - (4 * A * C);
-            ret = (-B + Math.Pow(temp, 0.5)) / (2 * A);
-           
-            return ret; 
+            return (-B + Math.Pow(temp, 0.5)) / (2 * A);
         }
 
         /// <summary>
@@ -49,10 +47,9 @@ namespace PellaRen
         /// </summary>
         double Sol2_QuadraticEquation(double A, double B, double C)
         {
-            double temp = 0, ret = 0;
+            double temp = 0;
             temp = Math.Pow(B, 2) - (4 * A * C);
-            ret = (-B - Math.Pow(temp, 0.5)) / (2 * A);
-            return ret;
+            return (-B - Math.Pow(temp, 0.5)) / (2 * A);
         }
 
         /// <summary>
