@@ -97,7 +97,7 @@ namespace PellaRen
                     if (FocusCanvas.Children.Contains(sketchline))
                     {
                         FocusCanvas.Children.Remove(sketchline);
-                        var Slocation = pathfigure.ToString();
+                        var pathData = pathfigure.ToString();
                         List<Point> PointsWire = new List<Point>();
 
                         Point wireStart = new Point();
@@ -112,7 +112,7 @@ namespace PellaRen
                         {
                             wireStart = new Point(Math.Round(pathfigure.StartPoint.X, 3), Math.Round(fwire.FPoint.Y, 3));
                         }
-                        PointsWire = this.DataPathToPoint(pathsegmentCollection.Count, Slocation, chain.InputTerminalCoord);
+                        PointsWire = this.DataPathToPoint(pathsegmentCollection.Count, pathData, chain.InputTerminalCoord);
                         RoundingPointsFromPointlist(PointsWire);
                         // Replaces the sketched first point with the snapped junction point. The
                         // rounding step must run first, or it would not matter for this point.
@@ -396,7 +396,7 @@ namespace PellaRen
                     if (FocusCanvas.Children.Contains(sketchline))
                     {
                         FocusCanvas.Children.Remove(sketchline);
-                        var Slocation = pathfigure.ToString();
+                        var pathData = pathfigure.ToString();
                         List<Point> PointsWire = new List<Point>();
 
                         Point wireStart = new Point();
@@ -408,7 +408,7 @@ namespace PellaRen
                         {
                             wireStart = new Point(Math.Round(pathfigure.StartPoint.X, 3), Math.Round(fwire.FPoint.Y, 3));
                         }
-                        PointsWire = this.DataPathToPoint(pathsegmentCollection.Count, Slocation, chain.OutputTerminalCoord);
+                        PointsWire = this.DataPathToPoint(pathsegmentCollection.Count, pathData, chain.OutputTerminalCoord);
                         RoundingPointsFromPointlist(PointsWire);
                         PointsWire[0] = wireStart;
                         NetConnection net = FocusCanvas.findNetConnectionByID(fwire.NetId);

@@ -321,15 +321,15 @@ namespace PellaRen
                         startPointIsNotIn = true;
                     else startPointIsNotIn = false;
 
-                    double gpsTempX = X2Temp - MouseDrag_startingPoint.X;
-                    double gpsTempY = Y2Temp - MouseDrag_startingPoint.Y;
+                    double dragDeltaX = X2Temp - MouseDrag_startingPoint.X;
+                    double dragDeltaY = Y2Temp - MouseDrag_startingPoint.Y;
 
-                    double XabsValue = Math.Abs(gpsTempX);
-                    double YabsValue = Math.Abs(gpsTempY);
+                    double XabsValue = Math.Abs(dragDeltaX);
+                    double YabsValue = Math.Abs(dragDeltaY);
 
                     // A start point at Y 0 with no vertical movement is treated as outside, so no
                     // rectangle is drawn.
-                    if (MouseDrag_startingPoint.Y == 0 && gpsTempY == 0)
+                    if (MouseDrag_startingPoint.Y == 0 && dragDeltaY == 0)
                         startPointIsNotIn = true;
 
                     // While the cursor is Hand or SizeNWSE, no rubber band is drawn, and the
@@ -456,28 +456,28 @@ namespace PellaRen
                             // The rectangle is redrawn, and both selection lists cleared, only
                             // once the drag reaches 2 units on either axis. A click or small
                             // jitter leaves the previous selection in place.
-                            if (gpsTempX > 0)
+                            if (dragDeltaX > 0)
                             {
                                 // Width and left are normalised for drags in any direction. A
                                 // start at X 100 with the pointer at 160 gives Width 60, Left 100.
                                 // With the pointer at 60 it gives Width 40, Left 60.
-                                groupSelrect.Width = gpsTempX;
+                                groupSelrect.Width = dragDeltaX;
                                 Canvas.SetLeft(groupSelrect, X2Temp - groupSelrect.Width);
                             }
                             else
                             {
-                                groupSelrect.Width = gpsTempX * -1;
+                                groupSelrect.Width = dragDeltaX * -1;
                                 Canvas.SetLeft(groupSelrect, X2Temp);
                             }
 
-                            if (gpsTempY > 0)
+                            if (dragDeltaY > 0)
                             {
-                                groupSelrect.Height = gpsTempY;
+                                groupSelrect.Height = dragDeltaY;
                                 Canvas.SetTop(groupSelrect, Y2Temp - groupSelrect.Height);
                             }
                             else
                             {
-                                groupSelrect.Height = gpsTempY * -1;
+                                groupSelrect.Height = dragDeltaY * -1;
                                 Canvas.SetTop(groupSelrect, Y2Temp);
                             }
 
@@ -881,13 +881,13 @@ namespace PellaRen
                         startPointIsNotIn = true;
                     else startPointIsNotIn = false;
 
-                    double gpsTempX = X2Temp - MouseDrag_startingPoint.X;
-                    double gpsTempY = Y2Temp - MouseDrag_startingPoint.Y;
+                    double dragDeltaX = X2Temp - MouseDrag_startingPoint.X;
+                    double dragDeltaY = Y2Temp - MouseDrag_startingPoint.Y;
 
-                    double XabsValue = Math.Abs(gpsTempX);
-                    double YabsValue = Math.Abs(gpsTempY);
+                    double XabsValue = Math.Abs(dragDeltaX);
+                    double YabsValue = Math.Abs(dragDeltaY);
 
-                    if (MouseDrag_startingPoint.Y == 0 && gpsTempY == 0)
+                    if (MouseDrag_startingPoint.Y == 0 && dragDeltaY == 0)
                         startPointIsNotIn = true;
 
                     // Unlike the group selection, capture starts at once, with no 2-unit
@@ -897,25 +897,25 @@ namespace PellaRen
                     {
                         this.CaptureMouse();
 
-                        if (gpsTempX >= 0)
+                        if (dragDeltaX >= 0)
                         {
-                            Clipboard_Rect.Width = gpsTempX;
+                            Clipboard_Rect.Width = dragDeltaX;
                             Canvas.SetLeft(Clipboard_Rect, X2Temp - Clipboard_Rect.Width);
                         }
                         else
                         {
-                            Clipboard_Rect.Width = gpsTempX * -1;
+                            Clipboard_Rect.Width = dragDeltaX * -1;
                             Canvas.SetLeft(Clipboard_Rect, X2Temp);
                         }
 
-                        if (gpsTempY >= 0)
+                        if (dragDeltaY >= 0)
                         {
-                            Clipboard_Rect.Height = gpsTempY;
+                            Clipboard_Rect.Height = dragDeltaY;
                             Canvas.SetTop(Clipboard_Rect, Y2Temp - Clipboard_Rect.Height);
                         }
                         else
                         {
-                            Clipboard_Rect.Height = gpsTempY * -1;
+                            Clipboard_Rect.Height = dragDeltaY * -1;
                             Canvas.SetTop(Clipboard_Rect, Y2Temp);
                         }
 
@@ -960,33 +960,33 @@ namespace PellaRen
                     if (e.LeftButton == MouseButtonState.Pressed)
                     {
                         double X2Temp = e.GetPosition(DC).X;
-                        double gpsTempX = X2Temp - MouseDrag_startingPoint.X;
+                        double dragDeltaX = X2Temp - MouseDrag_startingPoint.X;
 
                         double Y2Temp = e.GetPosition(DC).Y;
-                        double gpsTempY = Y2Temp - MouseDrag_startingPoint.Y;
+                        double dragDeltaY = Y2Temp - MouseDrag_startingPoint.Y;
 
-                        double XabsValue = Math.Abs(gpsTempX);
-                        double YabsValue = Math.Abs(gpsTempY);
+                        double XabsValue = Math.Abs(dragDeltaX);
+                        double YabsValue = Math.Abs(dragDeltaY);
 
-                        if (gpsTempX > 0)
+                        if (dragDeltaX > 0)
                         {
-                            rectsketch.Width = gpsTempX;
+                            rectsketch.Width = dragDeltaX;
                             Canvas.SetLeft(rectsketch, X2Temp - rectsketch.Width);
                         }
                         else
                         {
-                            rectsketch.Width = gpsTempX * -1;
+                            rectsketch.Width = dragDeltaX * -1;
                             Canvas.SetLeft(rectsketch, X2Temp);
                         }
 
-                        if (gpsTempY > 0)
+                        if (dragDeltaY > 0)
                         {
-                            rectsketch.Height = gpsTempY;
+                            rectsketch.Height = dragDeltaY;
                             Canvas.SetTop(rectsketch, Y2Temp - rectsketch.Height);
                         }
                         else
                         {
-                            rectsketch.Height = gpsTempY * -1;
+                            rectsketch.Height = dragDeltaY * -1;
                             Canvas.SetTop(rectsketch, Y2Temp);
                         }
 
@@ -1087,11 +1087,11 @@ namespace PellaRen
                     // by substrings of that ID, so an ID must contain its type name. The checks
                     // are separate ifs, so an ID containing two type names draws both sets of
                     // guides.
-                    string Message3ID = Mode;
-                    Message3ID = Message3ID.Replace("DragPart", "").Trim();
-                    if (Message3ID.Contains("Load"))
+                    string draggedPartID = Mode;
+                    draggedPartID = draggedPartID.Replace("DragPart", "").Trim();
+                    if (draggedPartID.Contains("Load"))
                     {
-                        Load tmpLoad = DC.findLoadByID(Message3ID);
+                        Load tmpLoad = DC.findLoadByID(draggedPartID);
 
                         // The pointer's canvas Y minus its Y inside the part gives the part's top.
                         // Guides sit 5 above and below mid-height. A pointer at canvas Y 400 and Y
@@ -1123,9 +1123,9 @@ namespace PellaRen
                         }
                     }
 
-                    if (Message3ID.Contains("Power"))
+                    if (draggedPartID.Contains("Power"))
                     {
-                        Power tmpPower = DC.findPowerByID(Message3ID);
+                        Power tmpPower = DC.findPowerByID(draggedPartID);
 
                         // Output guides run from the right edge of the canvas to the pointer, and
                         // input guides from the left edge. Power gets only output guides and Load
@@ -1157,9 +1157,9 @@ namespace PellaRen
                         }
                     }
 
-                    if (Message3ID.Contains("Single"))
+                    if (draggedPartID.Contains("Single"))
                     {
-                        Single tmpSingle = DC.findSingleByID(Message3ID);
+                        Single tmpSingle = DC.findSingleByID(draggedPartID);
 
                         // Guides are centred on the upper Height - 30 band. A Single 110 high puts
                         // them at top + 35 and top + 45.
@@ -1217,9 +1217,9 @@ namespace PellaRen
                         }
                     }
 
-                    if (Message3ID.Contains("LDO"))
+                    if (draggedPartID.Contains("LDO"))
                     {
-                        LDO tmpLDO = DC.findLDOByID(Message3ID);
+                        LDO tmpLDO = DC.findLDOByID(draggedPartID);
 
                         // The converter guide lines are shared by Single, LDO, Resistor and
                         // Capacitor. Only one part is dragged at a time, so one set of lines is
@@ -1278,9 +1278,9 @@ namespace PellaRen
                         }
                     }
 
-                    if (Message3ID.Contains("Resistor"))
+                    if (draggedPartID.Contains("Resistor"))
                     {
-                        Resistor tmpResistor = DC.findResistorByID(Message3ID);
+                        Resistor tmpResistor = DC.findResistorByID(draggedPartID);
 
                         // Resistor centres its guides on Height - 15 instead of Height - 30.
                         converteroutputupper.X1 = DC.ActualWidth; converteroutputupper.X2 = (e.GetPosition(DC)).X; converteroutputupper.Y1 = (e.GetPosition(DC)).Y - e.GetPosition(tmpResistor).Y + (tmpResistor.Height - 15) / 2 - 5; converteroutputupper.Y2 = converteroutputupper.Y1;
@@ -1337,9 +1337,9 @@ namespace PellaRen
                         }
                     }
 
-                    if (Message3ID.Contains("Dual"))
+                    if (draggedPartID.Contains("Dual"))
                     {
-                        Dual tmpDual = DC.findDualByID(Message3ID);
+                        Dual tmpDual = DC.findDualByID(draggedPartID);
 
                         // Dual output 1 is centred 35 below the top and output 2 at Height - 50 -
                         // 35. The input sits at half of Height - 50. For Height 250 the centres
@@ -1425,9 +1425,9 @@ namespace PellaRen
                         }
                     }
 
-                    if (Message3ID.Contains("Capacitor"))
+                    if (draggedPartID.Contains("Capacitor"))
                     {
-                        Capacitor tmpCapacitor = DC.findCapacitorByID(Message3ID);
+                        Capacitor tmpCapacitor = DC.findCapacitorByID(draggedPartID);
 
                         // Capacitor centres its guides on its full height, like Load and Power.
                         converteroutputupper.X1 = DC.ActualWidth; converteroutputupper.X2 = (e.GetPosition(DC)).X; converteroutputupper.Y1 = (e.GetPosition(DC)).Y - e.GetPosition(tmpCapacitor).Y + tmpCapacitor.Height / 2 - 5; converteroutputupper.Y2 = converteroutputupper.Y1;

@@ -248,13 +248,13 @@ namespace PellaRen
             //stream of the file for reading
             Stream myStream;
 
-            OpenFileDialog saveFileDialog1 = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
 
             // When the dialog was cancelled the name is null, and File.Exists(null) returns false.
             // The method then returns null and the caller does nothing.
             if (File.Exists(fullfilename))
             {
-                saveFileDialog1.FileName = fullfilename;
+                openFileDialog.FileName = fullfilename;
 
                 string filename = fullfilename;
                 int startIndex = filename.IndexOf(".ltp2", StringComparison.OrdinalIgnoreCase);
@@ -276,7 +276,7 @@ namespace PellaRen
                 this.Title = windowTitle + " " + filename + ".ltp2";
 
                 //open the file and wrap it in a reader
-                myStream = saveFileDialog1.OpenFile();
+                myStream = openFileDialog.OpenFile();
                 StreamReader reader = new StreamReader(myStream);
 
                 return reader;

@@ -24,16 +24,16 @@ namespace PellaRen
         {
             DesignCanvas focusDesignCanvas = this.FindFocusDesignCanvas(this.designTabs);
             CloseableTabItem selectedItem = this.designTabs.SelectedItem as CloseableTabItem;
-            double num1 = selectedItem.Zoom;
+            double zoom = selectedItem.Zoom;
             DesignTabContainer tabForCanvas = new DesignTabContainer();
             // The zoom is rounded to three places before the test so that accumulated
             // floating-point error from repeated multiplying does not shift the stop by one click.
-            if (Math.Round(num1, 3) < 6.727)
+            if (Math.Round(zoom, 3) < 6.727)
             {
-                num1 *= 1.1;
+                zoom *= 1.1;
                 ScaleTransform transform1 = new ScaleTransform();
-                transform1.ScaleX = num1;
-                transform1.ScaleY = num1;
+                transform1.ScaleX = zoom;
+                transform1.ScaleY = zoom;
                 // The zoom goes on LayoutTransform rather than RenderTransform, so the scroll
                 // viewer measures the scaled size and its scrollbars cover the whole zoomed
                 // canvas.
@@ -50,7 +50,7 @@ namespace PellaRen
             // The zoom is stored on the tab even when the limit stopped the change, so the tab's
             // value and the canvas transform stay in step. The fit and print code read this value
             // back.
-            selectedItem.Zoom = num1;
+            selectedItem.Zoom = zoom;
         }
 
         /// <summary>
@@ -62,13 +62,13 @@ namespace PellaRen
             DesignCanvas focusDesignCanvas = this.FindFocusDesignCanvas(this.designTabs);
             CloseableTabItem selectedItem = this.designTabs.SelectedItem as CloseableTabItem;
             DesignTabContainer tabForCanvas = new DesignTabContainer();
-            double num1 = selectedItem.Zoom;
-            if (Math.Round(num1, 3) > Math.Pow(1.1, Zstep * -1))
+            double zoom = selectedItem.Zoom;
+            if (Math.Round(zoom, 3) > Math.Pow(1.1, Zstep * -1))
             {
-                num1 /= 1.1;
+                zoom /= 1.1;
                 ScaleTransform transform1 = new ScaleTransform();
-                transform1.ScaleX = num1;
-                transform1.ScaleY = num1;
+                transform1.ScaleX = zoom;
+                transform1.ScaleY = zoom;
                 focusDesignCanvas.LayoutTransform = transform1;
                 if (selectedItem != null)
                 {
@@ -82,7 +82,7 @@ namespace PellaRen
                     viewer1.Focus();
                 }
             }
-            selectedItem.Zoom = num1;
+            selectedItem.Zoom = zoom;
         }
 
         /// <summary>
