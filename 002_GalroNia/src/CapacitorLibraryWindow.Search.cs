@@ -9,13 +9,13 @@ namespace GalroNia
     {
         // Sort keys of GetFinalList, built once: ESR first, then the smallest footprint (length,
         // then width).
-        private static Func<Capacitor, double?> jg;
-        private static Func<Capacitor, double?> jh;
-        private static Func<Capacitor, double?> ji;
+        private static Func<Capacitor, double?> esrOrder;
+        private static Func<Capacitor, double?> lengthOrder;
+        private static Func<Capacitor, double?> widthOrder;
 
-        private static double? jm(Capacitor part) { return part.ESR; }
-        private static double? jn(Capacitor part) { return part.Length; }
-        private static double? jo(Capacitor part) { return part.Width; }
+        private static double? PartEsr(Capacitor part) { return part.ESR; }
+        private static double? PartLength(Capacitor part) { return part.Length; }
+        private static double? PartWidth(Capacitor part) { return part.Width; }
 
         /// <summary>
         /// The user parts in the order of GetFinalList.

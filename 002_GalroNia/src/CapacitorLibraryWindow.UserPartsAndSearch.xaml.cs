@@ -465,12 +465,12 @@ namespace GalroNia
         private List<Capacitor> GetFinalList(List<Capacitor> incomingList)
         {
             List<Capacitor> qualifiedList = GetQualifiedList(incomingList);
-            if (jg == null) jg = new Func<Capacitor, double?>(jm);
-            IOrderedEnumerable<Capacitor> ordered = qualifiedList.OrderBy(jg);
-            if (jh == null) jh = new Func<Capacitor, double?>(jn);
-            IOrderedEnumerable<Capacitor> thenOrdered = ordered.ThenBy(jh);
-            if (ji == null) ji = new Func<Capacitor, double?>(jo);
-            List<Capacitor> finalList = thenOrdered.ThenBy(ji).ToList();
+            if (esrOrder == null) esrOrder = new Func<Capacitor, double?>(PartEsr);
+            IOrderedEnumerable<Capacitor> ordered = qualifiedList.OrderBy(esrOrder);
+            if (lengthOrder == null) lengthOrder = new Func<Capacitor, double?>(PartLength);
+            IOrderedEnumerable<Capacitor> thenOrdered = ordered.ThenBy(lengthOrder);
+            if (widthOrder == null) widthOrder = new Func<Capacitor, double?>(PartWidth);
+            List<Capacitor> finalList = thenOrdered.ThenBy(widthOrder).ToList();
             return finalList;
         }
 
