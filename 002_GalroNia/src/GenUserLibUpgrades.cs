@@ -38,24 +38,21 @@ namespace GalroNia
             {
                 return;
             }
-            string[] array = files;
-            foreach (string text in array)
+            foreach (string file in files)
             {
                 // Contains matches anywhere in the full path, so any file or folder whose path
                 // includes TempXLS.xls is also skipped.
-                if (!text.Contains("TempXLS.xls") && !text.Contains("TempXLS.xlsm") && !text.Contains("TempXLS.xlsx"))
+                if (!file.Contains("TempXLS.xls") && !file.Contains("TempXLS.xlsm") && !file.Contains("TempXLS.xlsx"))
                 {
-                    FileInfo fileInfo = new FileInfo(text);
+                    FileInfo fileInfo = new FileInfo(file);
                     DataRow dataRow = dtUserLib.NewRow();
                     // Assumes every path starts with the root path; "C:\Lib" and "C:\Lib\a\b.dat"
                     // give "\a\b.dat".
-                    dataRow[0] = text.Substring(strStartPath.Length);
+                    dataRow[0] = file.Substring(strStartPath.Length);
                     dataRow[1] = fileInfo.Length;
                     dataRow[2] = fileInfo.LastWriteTimeUtc;
-                    byte[] value = ReadBytes(text);
-                    Crc32 crc = new Crc32(value);
-                    string value2 = crc.CRCString;
-                    dataRow[3] = value2;
+                    Crc32 crc = new Crc32(ReadBytes(file));
+                    dataRow[3] = crc.CRCString;
                     dtUserLib.Rows.Add(dataRow);
                 }
             }
@@ -65,23 +62,23 @@ namespace GalroNia
         {
             FileStream inStream = new FileStream(FileName, FileMode.Open, FileAccess.Read);
             // The cast limits files to int range; larger lengths overflow.
-            byte[] array = new byte[(int)inStream.Length];
-            int num = (int)inStream.Length;
-            int num2 = 0;
-            while (num > 0)
+            byte[] bytes = new byte[(int)inStream.Length];
+            int len = (int)inStream.Length;
+            int index = 0;
+            while (len > 0)
             {
-                int num3 = inStream.Read(array, num2, num);
+                int n = inStream.Read(bytes, index, len);
                 // A zero read means end of stream; the rest of the buffer stays zero.
-                if (num3 == 0)
+                if (n == 0)
                 {
                     break;
                 }
-                num2 += num3;
-                num -= num3;
+                index += n;
+                len -= n;
             }
-            num = array.Length;
+            len = bytes.Length;
             inStream.Dispose();
-            return array;
+            return bytes;
         }
     }
 }
