@@ -160,9 +160,8 @@ namespace PellaRen
                     // layout root so they stay in step with the canvas. The dialogs read their
                     // background from that button.
                     controlInfo.Background = acolor;
-                    MainWindow mw = null;
                     // This requires the application's main window to be a MainWindow.
-                    mw = Application.Current.MainWindow as MainWindow;
+                    MainWindow mw = Application.Current.MainWindow as MainWindow;
                     mw.CanvasColorButton.Background = acolor;
                     mw.LayoutRoot.Background = acolor;
                 }
@@ -255,8 +254,7 @@ namespace PellaRen
                 {
                     DesignCanvas controlInfo = this.uiElement as DesignCanvas;
                     controlInfo.Background = initColor;
-                    MainWindow mw = null;
-                    mw = Application.Current.MainWindow as MainWindow;
+                    MainWindow mw = Application.Current.MainWindow as MainWindow;
                     // Undoing a canvas colour also restores the button and layout root, matching
                     // what Execute changed.
                     mw.CanvasColorButton.Background = initColor;
@@ -352,8 +350,7 @@ namespace PellaRen
                 {
                     DesignCanvas controlInfo = this.uiElement as DesignCanvas;
                     controlInfo.Background = newColor;
-                    MainWindow mw = null;
-                    mw = Application.Current.MainWindow as MainWindow;
+                    MainWindow mw = Application.Current.MainWindow as MainWindow;
                     mw.CanvasColorButton.Background = newColor;
                     mw.LayoutRoot.Background = newColor;
                 }

@@ -501,8 +501,7 @@ namespace PellaRen
                 if (netToUpdateList.Count > 0)
                 {
                     NetConnection foundNet = new NetConnection();
-                    MainWindow win = null;
-                    win = (MainWindow)System.Windows.Application.Current.MainWindow;
+                    MainWindow win = (MainWindow)System.Windows.Application.Current.MainWindow;
 
                     win.netIndex++;
                     string newNetID = "NetConnection" + win.netIndex.ToString();

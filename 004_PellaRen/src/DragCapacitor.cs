@@ -379,8 +379,7 @@ namespace PellaRen
                             // incremented and wire2 takes "Wire" + the old counter value + 1.
                             // Example: with a counter of 7, the counter becomes 8 and the ID is
                             // "Wire8".
-                            MainWindow mw;
-                            mw = Application.Current.MainWindow as MainWindow;
+                            MainWindow mw = Application.Current.MainWindow as MainWindow;
                             i_temp = mw.wireIndex;
                             mw.wireIndex = mw.wireIndex + 1;
                             int j_temp;

@@ -431,8 +431,7 @@ namespace PellaRen
                             int t1 = 0;
                             // The ID counter lives on the application's main window. Example:
                             // wireIndex 7 gives the ID "Wire8" and leaves wireIndex at 8.
-                            MainWindow main_temp;
-                            main_temp = (MainWindow)(System.Windows.Application.Current.MainWindow as MainWindow);
+                            MainWindow main_temp = System.Windows.Application.Current.MainWindow as MainWindow;
                             t1 = main_temp.wireIndex;
                             main_temp.wireIndex = main_temp.wireIndex + 1;
                             int t2 = t1 + 1;

@@ -264,8 +264,7 @@ namespace PellaRen
                              // bumped here, so IDs stay unique across commands. The new ID is the
                              // old counter + 1; for example, a counter of 7 gives "Wire8" and
                              // leaves the counter at 8.
-                             MainWindow win;
-                             win = System.Windows.Application.Current.MainWindow as MainWindow;
+                             MainWindow win = System.Windows.Application.Current.MainWindow as MainWindow;
                              wireID = win.wireIndex;
                              win.wireIndex = win.wireIndex + 1;
                              int loc = wireID + 1;

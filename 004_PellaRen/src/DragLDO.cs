@@ -314,8 +314,7 @@ namespace PellaRen
                             // The counter is advanced before the ID is built, so the ID is the old
                             // counter value plus one. For example, wireIndex 7 gives "Wire8" and
                             // leaves the counter at 8.
-                            MainWindow mainWindow;
-                            mainWindow = Application.Current.MainWindow as MainWindow;
+                            MainWindow mainWindow = Application.Current.MainWindow as MainWindow;
                             x = mainWindow.wireIndex;
                             mainWindow.wireIndex = mainWindow.wireIndex + 1;
                             var number = x + 1;

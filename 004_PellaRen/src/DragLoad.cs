@@ -257,8 +257,7 @@ namespace PellaRen
                                     // The new wire number comes from the main window's shared
                                     // counter, which is advanced here so later wires get different
                                     // IDs; the ID is the old counter plus one.
-                                    MainWindow mw;
-                                    mw = System.Windows.Application.Current.MainWindow as MainWindow;
+                                    MainWindow mw = System.Windows.Application.Current.MainWindow as MainWindow;
                                     ind = mw.wireIndex;
                                     mw.wireIndex = mw.wireIndex + 1;
                                     int wi = ind + 1;

@@ -216,8 +216,7 @@ namespace PellaRen
                                     wire_new = new WireControl();
                                     wire_new.ChildrenID = new List<string>();
                                     int wireIndex = 0;
-                                    MainWindow mw;
-                                    mw = System.Windows.Application.Current.MainWindow as MainWindow;
+                                    MainWindow mw = System.Windows.Application.Current.MainWindow as MainWindow;
                                     wireIndex = (mw).wireIndex;
                                     (mw).wireIndex++;
                                     int wire1id = wireIndex + 1;

@@ -444,8 +444,7 @@ namespace PellaRen
               // The wire counter lives on the application's main window, so every new wire ID
               // comes from that shared counter and the counter is advanced before the ID is built.
               // Example: wireIndex 7 yields "Wire8" and leaves the counter at 8.
-              MainWindow _p;
-              _p = System.Windows.Application.Current.MainWindow as MainWindow;
+              MainWindow _p = System.Windows.Application.Current.MainWindow as MainWindow;
               MaxwireIndex = _p.wireIndex;
               _p.wireIndex = _p.wireIndex + 1;
 

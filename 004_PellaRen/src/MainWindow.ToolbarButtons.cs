@@ -97,8 +97,7 @@ namespace PellaRen
             DesignTabContainer tabForCanvas = new DesignTabContainer();
             double zoom = selectedItem.Zoom;
             double windowHeight = 1, windowWidth = 1;
-            MainWindow mainWindow = null;
-            mainWindow = Application.Current.MainWindow as MainWindow;
+            MainWindow mainWindow = Application.Current.MainWindow as MainWindow;
             // The window size is divided by the current zoom, which turns the visible area into
             // unscaled canvas units. The item bounds are measured in the same units.
             windowWidth = (mainWindow.ActualWidth - 100) / zoom; //back of envelope: the width of widnow minus the width of the palette and seperation: 5*(padding+border) + palette width
@@ -744,8 +743,7 @@ namespace PellaRen
                     }
                 }
 
-                MainWindow mainWindow = null;
-                mainWindow = Application.Current.MainWindow as MainWindow;
+                MainWindow mainWindow = Application.Current.MainWindow as MainWindow;
                 windowWidth = (mainWindow.ActualWidth - 100) / zoom; //back of envelope: the width of widnow minus the width of the palette and seperation: 5*(padding+border) + palette width
                 windowHeight = (mainWindow.ActualHeight - 250) / zoom; // back of envelope:  the height of the window minus height of tabs and ribbon: ribbon height etc etc
 
