@@ -22,7 +22,7 @@ namespace PellaRen
         /// Used only for its lengthMetric in DualControlPartBinding; cursor, snapping and tabs go
         /// through MW.
         /// </summary>
-        MainWindow mainWindow = Application.Current.MainWindow as MainWindow ?? new MainWindow();
+        MainWindow mainWindow = Application.Current.MainWindow as MainWindow;
         /// <summary>
         /// Creates the block with both outputs enabled and nominal efficiency selected for both.
         /// Labels start from the dependency-property defaults: "0V, 0A" for the input, and "2.5V,

@@ -85,7 +85,7 @@ namespace PellaRen
 
         private Point CursorLocation { get; set; }
         private MainWindow AppMainWindow { get; set; }
-        private MainWindow mainWindow = Application.Current.MainWindow as MainWindow ?? new MainWindow();
+        private MainWindow mainWindow = Application.Current.MainWindow as MainWindow;
 
         public string ConverterName
         {
