@@ -1803,11 +1803,6 @@ namespace GalroNia
         {
 
             FileInfo file = new FileInfo(strCompletePath);
-            if (file.Exists)
-            {
-                file.Delete();
-            }
-
             if (!file.Directory.Exists)
             {
                 file.Directory.Create();
@@ -1815,7 +1810,7 @@ namespace GalroNia
 
             try
             {
-                System.IO.FileStream outStream = new System.IO.FileStream(strCompletePath, System.IO.FileMode.Create);
+                System.IO.FileStream outStream = new System.IO.FileStream(strCompletePath + ".tmp", System.IO.FileMode.Create);
                 System.Net.HttpWebRequest req = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(strUrl);
                 System.IO.Stream resStream = req.GetResponse().GetResponseStream();
                 byte[] buffer = new byte[512];
@@ -1829,6 +1824,12 @@ namespace GalroNia
 
                 outStream.Close();
                 resStream.Close();
+                file.Refresh();
+                if (file.Exists)
+                {
+                    file.Delete();
+                }
+                File.Move(strCompletePath + ".tmp", strCompletePath);
                 return true;
             }
             catch (Exception e)
