@@ -229,14 +229,14 @@ namespace GalroNia
             bool failed = false;
             string dataBasePath = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + "\\UserLibraries\\LTCustDataBase.sdf";
             SqlCeConnection connection = new SqlCeConnection("datasource=" + dataBasePath);
-            if (connection.State == ConnectionState.Closed)
-            {
-                connection.Open();
-            }
             SqlCeCommand command;
             string deleteQuery = "DELETE FROM CustCapacitor WHERE PartName=@partName";
             try
             {
+                if (connection.State == ConnectionState.Closed)
+                {
+                    connection.Open();
+                }
                 command = new SqlCeCommand(deleteQuery, connection);
                 command.Parameters.AddWithValue("@partName", partName);
                 command.ExecuteNonQuery();

@@ -116,14 +116,13 @@ namespace GalroNia
             string connectString = @"datasource=" + databasePath;
             SqlCeConnection conn = new SqlCeConnection(connectString);
 
-            if (conn.State == ConnectionState.Closed) conn.Open();
-
             // Deletion matches on PartName, so every row with that name is removed. If no row
             // matches, no rows change and success is still reported.
             string sqlCommandString = "DELETE FROM CustDiodes WHERE PartName=@partName";
 
             try
             {
+                if (conn.State == ConnectionState.Closed) conn.Open();
                 SqlCeCommand command = new SqlCeCommand(sqlCommandString, conn);
                 command.Parameters.AddWithValue("@partName", partName);
                 command.ExecuteNonQuery();

@@ -533,14 +533,14 @@ namespace GalroNia
             string dataBasePath = fileInfo.DirectoryName + "\\" + @"UserLibraries\LTCustDataBase.sdf";
             SqlCeConnection con = new SqlCeConnection("datasource=" + dataBasePath);
 
-            if (con.State == System.Data.ConnectionState.Closed)
-            {
-                con.Open();
-            }
             // The name is passed as a parameter, so names containing quotes still match exactly.
             string Sql = "DELETE FROM CustInductors WHERE PartName=@partName";
             try
             {
+                if (con.State == System.Data.ConnectionState.Closed)
+                {
+                    con.Open();
+                }
                 SqlCeCommand sqlcmd = new SqlCeCommand(Sql, con);
                 sqlcmd.Parameters.AddWithValue("@partName", partName);
                 sqlcmd.ExecuteNonQuery();

@@ -429,15 +429,15 @@ namespace GalroNia
             bool error = false;
             string pathToLTCustDataBaseFile = new FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).DirectoryName + @"\UserLibraries\LTCustDataBase.sdf";
             SqlCeConnection con = new SqlCeConnection("datasource=" + pathToLTCustDataBaseFile);
-            if (con.State == System.Data.ConnectionState.Closed)
-            {
-                con.Open();
-            }
             String deleteQuery = "DELETE FROM CustSenseResistors WHERE PartName=@partName";
             SqlCeCommand deleteCommand;
 
             try
             {
+                if (con.State == System.Data.ConnectionState.Closed)
+                {
+                    con.Open();
+                }
                 deleteCommand = new SqlCeCommand(deleteQuery, con);
                 deleteCommand.Parameters.AddWithValue("@partName", partName);
                 deleteCommand.ExecuteNonQuery();
