@@ -652,16 +652,15 @@ namespace GalroNia
             var connectionString = "datasource=" + dataPath;
             var connection = new SqlCeConnection(connectionString);
 
-            if (connection.State == System.Data.ConnectionState.Closed)
-            {
-                connection.Open();
-            }
-
             // Every row carrying that name is removed, not only the selected one.
             const string sqltextDeleteRow = "DELETE FROM CustSolutions WHERE SolutionName=@solutionName";
 
             try
             {
+                if (connection.State == System.Data.ConnectionState.Closed)
+                {
+                    connection.Open();
+                }
                 var commandDeleteRow = new SqlCeCommand(sqltextDeleteRow, connection);
                 commandDeleteRow.Parameters.AddWithValue("@solutionName", @solutionName);
 
@@ -730,9 +729,20 @@ namespace GalroNia
             var connection = new SqlCeConnection(connectionString);
 
 
-            if (connection.State == System.Data.ConnectionState.Closed)
+            try
             {
-                connection.Open();
+                if (connection.State == System.Data.ConnectionState.Closed)
+                {
+                    connection.Open();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message,
+                    "Error Exception - New Solution Not Added",
+                    MessageBoxButton.OK,
+                    MessageBoxImage.Error);
+                return false;
             }
 
             const string sqltextAddRow = "insert into CustSolutions (PartName, SolutionName, VinMin, VinNom, VinMax, Vouts, Iouts, Description, FileName, Type, VoutNum, Vout1, Iout1, Vout2, Iout2, Vout3, Iout3, Vout4, Iout4, SwitchingFreq, PhasesNum, CurrentSensing, BenchTested, SetAsTypicalApplicationForPart, Topology, Efficiency1, Efficiency2, Efficiency3, Efficiency4, SolutionAreamm2, Vout1RipplePercent, Vout2RipplePercent, Vout3RipplePercent, Vout4RipplePercent, Vout1LossCoefficients, Vout2LossCoefficients, Vout3LossCoefficients, Vout4LossCoefficients, SolutionComponentCount, SolutionMaxHeightmm)values (@partName, @solutionName, @vinMin, @vinNom, @vinMax, @vouts, @iouts, @description, @fileName, @type, @voutNum, @vout1, @iout1, @vout2, @iout2, @vout3, @iout3, @vout4, @iout4, @switchingFreq, @phasesNum, @currentSensing, @benchTested, @setAsTypicalApplicationForPart, @topology, @efficiency1, @efficiency2, @efficiency3, @efficiency4, @solutionAreamm2, @vout1RipplePercent, @vout2RipplePercent, @vout3RipplePercent, @vout4RipplePercent, @vout1LossCoefficients, @vout2LossCoefficients, @vout3LossCoefficients, @vout4LossCoefficients, @solutionComponentCount, @solutionMaxHeightmm)";
