@@ -617,9 +617,10 @@ namespace PellaRen
                     Vdropout = Convert.ToDouble(temp);
                 }
 
+                // The dialog has no boxes for the eight DC/AC values, so each keeps its own value.
                 try
                 {
-                    VinDCmin = Convert.ToDouble(temp);
+                    VinDCmin = Convert.ToDouble(VinDCmin);
                 }
                 catch
                 {
@@ -630,7 +631,7 @@ namespace PellaRen
 
                 try
                 {
-                    VinDCmax = Convert.ToDouble(temp);
+                    VinDCmax = Convert.ToDouble(VinDCmax);
                 }
                 catch
                 {
@@ -641,7 +642,7 @@ namespace PellaRen
 
                 try
                 {
-                    VinACpk = Convert.ToDouble(temp);
+                    VinACpk = Convert.ToDouble(VinACpk);
                 }
                 catch
                 {
@@ -652,7 +653,7 @@ namespace PellaRen
 
                 try
                 {
-                    VinACvalley = Convert.ToDouble(temp);
+                    VinACvalley = Convert.ToDouble(VinACvalley);
                 }
                 catch
                 {
@@ -663,7 +664,7 @@ namespace PellaRen
 
                 try
                 {
-                    VoDCmin = Convert.ToDouble(temp);
+                    VoDCmin = Convert.ToDouble(VoDCmin);
                 }
                 catch
                 {
@@ -674,7 +675,7 @@ namespace PellaRen
 
                 try
                 {
-                    VoDCmax = Convert.ToDouble(temp);
+                    VoDCmax = Convert.ToDouble(VoDCmax);
                 }
                 catch
                 {
@@ -685,7 +686,7 @@ namespace PellaRen
 
                 try
                 {
-                    VoACpk = Convert.ToDouble(temp);
+                    VoACpk = Convert.ToDouble(VoACpk);
                 }
                 catch
                 {
@@ -696,7 +697,7 @@ namespace PellaRen
 
                 try
                 {
-                    VoACvalley = Convert.ToDouble(temp);
+                    VoACvalley = Convert.ToDouble(VoACvalley);
                 }
                 catch
                 {

@@ -581,9 +581,10 @@ namespace PellaRen
                     this.Resistance = Convert.ToDouble(temp);
                 }
                 
+                // The dialog has no boxes for the eight DC/AC values, so each keeps its own value.
                 try
                 {
-                    this.VinDCmin = Convert.ToDouble(temp);
+                    this.VinDCmin = Convert.ToDouble(VinDCmin);
                 }
                 catch
                 {
@@ -593,7 +594,7 @@ namespace PellaRen
                 }
                 try
                 {
-                    this.VinDCmax = Convert.ToDouble(temp);
+                    this.VinDCmax = Convert.ToDouble(VinDCmax);
                 }
                 catch
                 {
@@ -603,7 +604,7 @@ namespace PellaRen
                 }
                 try
                 {
-                    this.VinACpk = Convert.ToDouble(temp);
+                    this.VinACpk = Convert.ToDouble(VinACpk);
                 }
                 catch
                 {
@@ -613,7 +614,7 @@ namespace PellaRen
                 }
                 try
                 {
-                    this.VinACvalley = Convert.ToDouble(temp);
+                    this.VinACvalley = Convert.ToDouble(VinACvalley);
                 }
                 catch
                 {
@@ -623,7 +624,7 @@ namespace PellaRen
                 }
                 try
                 {
-                    this.VoDCmin = Convert.ToDouble(temp);
+                    this.VoDCmin = Convert.ToDouble(VoDCmin);
                 }
                 catch
                 {
@@ -633,7 +634,7 @@ namespace PellaRen
                 }
                 try
                 {
-                    this.VoDCmax = Convert.ToDouble(temp);
+                    this.VoDCmax = Convert.ToDouble(VoDCmax);
                 }
                 catch
                 {
@@ -643,7 +644,7 @@ namespace PellaRen
                 }
                 try
                 {
-                    this.VoACpk = Convert.ToDouble(temp);
+                    this.VoACpk = Convert.ToDouble(VoACpk);
                 }
                 catch
                 {
@@ -653,7 +654,7 @@ namespace PellaRen
                 }
                 try
                 {
-                    this.VoACvalley = Convert.ToDouble(temp);
+                    this.VoACvalley = Convert.ToDouble(VoACvalley);
                 }
                 catch
                 {
