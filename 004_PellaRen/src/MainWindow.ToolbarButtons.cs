@@ -822,7 +822,7 @@ namespace PellaRen
                 }
                 string filename = tab.ID + ".bmp";
                 string source = System.IO.Path.Combine(path, filename);
-                image.Source = new BitmapImage(new Uri(source, UriKind.Relative));//in the below sections, we render the canvas into the temp bmp file at the print resolution.  
+                //in the below sections, we render the canvas into the temp bmp file at the print resolution.  
                 // The size runs from the canvas origin to the right and bottom bounds, so space to
                 // the left of and above the items is included. Convert.ToInt16 throws above 32767.
                 int width = System.Convert.ToInt16(right * zoom);
@@ -844,6 +844,8 @@ namespace PellaRen
                     stm.Close();
                     stm.Dispose();
                 }
+                // The image reads the file only once it has been written; its path is absolute.
+                image.Source = new BitmapImage(new Uri(source, UriKind.Absolute));
                 // The image gets the on-screen size, not the bitmap's pixel size, so the page
                 // scale below works in the same units as the window.
                 image.Width = width;
