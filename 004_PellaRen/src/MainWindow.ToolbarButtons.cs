@@ -24,6 +24,9 @@ namespace PellaRen
         {
             DesignCanvas focusDesignCanvas = this.FindFocusDesignCanvas(this.designTabs);
             CloseableTabItem selectedItem = this.designTabs.SelectedItem as CloseableTabItem;
+            // Ctrl+wheel reaches the zoom handlers with no design tab open, and then there is
+            // nothing to zoom.
+            if (selectedItem == null) return;
             double zoom = selectedItem.Zoom;
             DesignTabContainer tabForCanvas = new DesignTabContainer();
             // The zoom is rounded to three places before the test so that accumulated
@@ -62,6 +65,7 @@ namespace PellaRen
             DesignCanvas focusDesignCanvas = this.FindFocusDesignCanvas(this.designTabs);
             CloseableTabItem selectedItem = this.designTabs.SelectedItem as CloseableTabItem;
             DesignTabContainer tabForCanvas = new DesignTabContainer();
+            if (selectedItem == null) return;
             double zoom = selectedItem.Zoom;
             if (Math.Round(zoom, 3) > Math.Pow(1.1, Zstep * -1))
             {
