@@ -141,14 +141,14 @@ namespace GalroNia
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.InputCapNum, BindingToPropertyName = "NCin", BindingConverter = new ValuetoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.InputCapacitorManufacturer, BindingToPropertyName = "CinManufacturer", BindingConverter = new StringtoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.InputCapacitorPartNumber, BindingToPropertyName = "CinPartNumber", BindingConverter = new StringtoStringConverter() });
-                // IinRMS, IinRMSBulk and IinRMSCeramic each appear twice in this table with
-                // different converters, milli here and unscaled later. A search by field type or
-                // by property name finds both entries.
-                Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMS, BindingToPropertyName = "IinRMS", BindingConverter = new mValuetoStringConverter() });
+                // IinRMS, IinRMSBulk and IinRMSCeramic each appear twice in this table, both times
+                // unscaled like IinRMSAtVinMax. A search by field type or by property name finds
+                // both entries.
+                Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMS, BindingToPropertyName = "IinRMS", BindingConverter = new ValuetoStringConverter() });
                 // The VinMax variant of the input RMS current is unscaled.
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMSAtVinMax, BindingToPropertyName = "IinRMSAtVinMax", BindingConverter = new ValuetoStringConverter() });
-                Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMSBulk, BindingToPropertyName = "IinRMSBulk", BindingConverter = new mValuetoStringConverter() });
-                Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMSCeramic, BindingToPropertyName = "IinRMSCeramic", BindingConverter = new mValuetoStringConverter() });
+                Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMSBulk, BindingToPropertyName = "IinRMSBulk", BindingConverter = new ValuetoStringConverter() });
+                Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMSCeramic, BindingToPropertyName = "IinRMSCeramic", BindingConverter = new ValuetoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.InputCeramicCapCNom, BindingToPropertyName = "CinCeramicAtNoVoltage", BindingConverter = new uValuetoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.InputCeramicCapC, BindingToPropertyName = "CinCeramic", BindingConverter = new uValuetoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.InputCeramicCapESR, BindingToPropertyName = "CinCeramicESR", BindingConverter = new mValuetoStringConverter() });
@@ -272,8 +272,8 @@ namespace GalroNia
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.VrefForProgrammingVout, BindingToPropertyName = "VrefForProgrammingVout", BindingConverter = new ValuetoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.DutyCycleDisplay, BindingToPropertyName = "DutyCycleDisplay", BindingConverter = new ValuetoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.DutyCycleAtVinMinDisplay, BindingToPropertyName = "DutyCycleAtVinMinDisplay", BindingConverter = new ValuetoStringConverter() });
-                // These three entries repeat field types already listed with the milli scale, this
-                // time with the unscaled converter.
+                // These three entries repeat field types already listed above, with the same
+                // unscaled converter.
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMS, BindingToPropertyName = "IinRMS", BindingConverter = new ValuetoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMSBulk, BindingToPropertyName = "IinRMSBulk", BindingConverter = new ValuetoStringConverter() });
                 Entries.Add(new Entry { TextboxValueType = EnumTypes.enumTextboxValueType.IinRMSCeramic, BindingToPropertyName = "IinRMSCeramic", BindingConverter = new ValuetoStringConverter() });
