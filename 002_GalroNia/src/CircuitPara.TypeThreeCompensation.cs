@@ -9,7 +9,7 @@ namespace GalroNia
     public partial class CircuitPara : Control
     {
         /// <summary>
-        /// Returns a rounded capacitor value. It rebuilds the same chain as the other suggestion
+        /// Returns a rounded resistor value. It rebuilds the same chain as the other suggestion
         /// methods (Gcv at Fc, w7, w3s clamp), so a change to that chain has to be made in all of
         /// them to keep the suggested values consistent.
         /// </summary>
@@ -152,9 +152,9 @@ namespace GalroNia
             {
                 C2_final = C3_suggest;
             }
-            // Rounds to a standard capacitor value. A zero result is passed through this call as
+            // Rounds to a standard resistor value. A zero result is passed through this call as
             // well.
-            C2_final = FindCapacitorValue(C2_final);
+            C2_final = FindResistorValue(C2_final);
             return C2_final;
         }
 
