@@ -745,17 +745,17 @@ namespace PellaRen
                         // Strict inequalities mean landing exactly on the segment's far end does
                         // not count as sliding.
                         if (sliderWire.Polyline.Points[0].X == sliderWire.Polyline.Points[1].X &&
-                            ((sliderWire.Polyline.Points[0].X < newPoint.X && newPoint.X < sliderWire.Polyline.Points[1].X) ||
-                             (sliderWire.Polyline.Points[1].X < newPoint.X && newPoint.X < sliderWire.Polyline.Points[0].X)))
+                            ((sliderWire.Polyline.Points[0].Y < newPoint.Y && newPoint.Y < sliderWire.Polyline.Points[1].Y) ||
+                             (sliderWire.Polyline.Points[1].Y < newPoint.Y && newPoint.Y < sliderWire.Polyline.Points[0].Y)))
                             return true;
                     }
                     else if (sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1] == oldPoint)
                     {
-                        // This is the wire-end case, but the orientation test still reads the
-                        // first segment, points 0 and 1.
-                        if (sliderWire.Polyline.Points[0].X == sliderWire.Polyline.Points[1].X &&
-                            ((sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].X < newPoint.X && newPoint.X < sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].X) ||
-                             (sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].X < newPoint.X && newPoint.X < sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].X)))
+                        // This is the wire-end case, so the orientation test reads the last
+                        // segment.
+                        if (sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].X == sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].X &&
+                            ((sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].Y < newPoint.Y && newPoint.Y < sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].Y) ||
+                             (sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].Y < newPoint.Y && newPoint.Y < sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].Y)))
                             return true;
                     }
                 }
@@ -770,19 +770,19 @@ namespace PellaRen
                     // This case is for the wire's first point moving.
                     if (sliderWire.Polyline.Points[0] == oldPoint)
                     {
-                        // The same strict range test is applied along Y.
+                        // The same strict range test is applied along X.
                         if (sliderWire.Polyline.Points[0].Y == sliderWire.Polyline.Points[1].Y &&
-                            ((sliderWire.Polyline.Points[0].Y < newPoint.Y && newPoint.Y < sliderWire.Polyline.Points[1].Y) ||
-                             (sliderWire.Polyline.Points[1].Y < newPoint.Y && newPoint.Y < sliderWire.Polyline.Points[0].Y)))
+                            ((sliderWire.Polyline.Points[0].X < newPoint.X && newPoint.X < sliderWire.Polyline.Points[1].X) ||
+                             (sliderWire.Polyline.Points[1].X < newPoint.X && newPoint.X < sliderWire.Polyline.Points[0].X)))
                             return true;
                     }
                     else if (sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1] == oldPoint)
                     {
-                        // As in the X case, the orientation test reads points 0 and 1 even for the
+                        // As in the X case, the orientation test reads the last segment for the
                         // end point.
-                        if (sliderWire.Polyline.Points[0].Y == sliderWire.Polyline.Points[1].Y &&
-                            ((sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].Y < newPoint.Y && newPoint.Y < sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].Y) ||
-                             (sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].Y < newPoint.Y && newPoint.Y < sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].Y)))
+                        if (sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].Y == sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].Y &&
+                            ((sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].X < newPoint.X && newPoint.X < sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].X) ||
+                             (sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 2].X < newPoint.X && newPoint.X < sliderWire.Polyline.Points[sliderWire.Polyline.Points.Count - 1].X)))
                             return true;
                     }
                 }
