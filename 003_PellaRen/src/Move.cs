@@ -189,15 +189,16 @@ namespace PellaRen {
                     foreach (Wire w in wires[i].StartWires) {
                         // A start neighbour is treated as spliced only if it holds every end
                         // neighbour of this wire; those links are then swapped back for the single
-                        // link to this wire. An empty EndWires always passes this test.
-                        if (!wires[i].EndWires.Except(w.StartWires).Any()) {
+                        // link to this wire. With no end neighbours that test says nothing, so the
+                        // spliced end is the one that was given the connecting terminal.
+                        if (!wires[i].EndWires.Except(w.StartWires).Any() && (wires[i].EndWires.Any() || w.StartTerminal == connectingTerminal)) {
                             w.StartWires = w.StartWires.Except(wires[i].EndWires).ToList();
                             w.StartWires.Add(wires[i]);
                             if (connectingTerminal != null && w.StartTerminal == connectingTerminal && startConnected == false) {
                                 w.StartTerminal = null;
                             }
                         }
-                        if (!wires[i].EndWires.Except(w.EndWires).Any()) {
+                        if (!wires[i].EndWires.Except(w.EndWires).Any() && (wires[i].EndWires.Any() || w.EndTerminal == connectingTerminal)) {
                             w.EndWires = w.EndWires.Except(wires[i].EndWires).ToList();
                             w.EndWires.Add(wires[i]);
                             if (connectingTerminal != null && w.EndTerminal == connectingTerminal && startConnected == false) {
@@ -208,14 +209,14 @@ namespace PellaRen {
                     // Mirror of the loop above for end neighbours, which were given this wire's
                     // start neighbours during the merge.
                     foreach (Wire w in wires[i].EndWires) {
-                        if (!wires[i].StartWires.Except(w.StartWires).Any()) {
+                        if (!wires[i].StartWires.Except(w.StartWires).Any() && (wires[i].StartWires.Any() || w.StartTerminal == connectingTerminal)) {
                             w.StartWires = w.StartWires.Except(wires[i].StartWires).ToList();
                             w.StartWires.Add(wires[i]);
                             if (connectingTerminal != null && w.StartTerminal == connectingTerminal && startConnected == true) {
                                 w.StartTerminal = null;
                             }
                         }
-                        if (!wires[i].StartWires.Except(w.EndWires).Any()) {
+                        if (!wires[i].StartWires.Except(w.EndWires).Any() && (wires[i].StartWires.Any() || w.EndTerminal == connectingTerminal)) {
                             w.EndWires = w.EndWires.Except(wires[i].StartWires).ToList();
                             w.EndWires.Add(wires[i]);
                             if (connectingTerminal != null && w.EndTerminal == connectingTerminal && startConnected == true) {
