@@ -243,9 +243,10 @@ namespace GalroNia
             // Row format is "b2,b1,b0,r2;Vout,fsw,MinVin,NomVin,MaxVin". The values after ';'
             // record the operating point the fit belongs to. The numbers are written with the
             // invariant culture, so the decimal separator is always '.' and never a comma.
-            outputRailData.LossCurveFit_BMatrix_RowA2 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8}", Math.Round(b2_a2, 10), Math.Round(b1_a2, 10), Math.Round(b0_a2, 10), Math.Round(r2_a2, 10), outputRailData.OutputVol, outputRailData.SwitchingFreq, outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin);
-            outputRailData.LossCurveFit_BMatrix_RowA1 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8}", Math.Round(b2_a1, 10), Math.Round(b1_a1, 10), Math.Round(b0_a1, 10), Math.Round(r2_a1, 10), outputRailData.OutputVol, outputRailData.SwitchingFreq, outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin);
-            outputRailData.LossCurveFit_BMatrix_RowA0 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8}", Math.Round(b2_a0, 10), Math.Round(b1_a0, 10), Math.Round(b0_a0, 10), Math.Round(r2_a0, 10), outputRailData.OutputVol, outputRailData.SwitchingFreq, outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin);
+            const string bRowFormat = "{0},{1},{2},{3};{4},{5},{6},{7},{8}";
+            outputRailData.LossCurveFit_BMatrix_RowA2 = string.Format(CultureInfo.InvariantCulture, bRowFormat, Math.Round(b2_a2, 10), Math.Round(b1_a2, 10), Math.Round(b0_a2, 10), Math.Round(r2_a2, 10), outputRailData.OutputVol, outputRailData.SwitchingFreq, outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin);
+            outputRailData.LossCurveFit_BMatrix_RowA1 = string.Format(CultureInfo.InvariantCulture, bRowFormat, Math.Round(b2_a1, 10), Math.Round(b1_a1, 10), Math.Round(b0_a1, 10), Math.Round(r2_a1, 10), outputRailData.OutputVol, outputRailData.SwitchingFreq, outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin);
+            outputRailData.LossCurveFit_BMatrix_RowA0 = string.Format(CultureInfo.InvariantCulture, bRowFormat, Math.Round(b2_a0, 10), Math.Round(b1_a0, 10), Math.Round(b0_a0, 10), Math.Round(r2_a0, 10), outputRailData.OutputVol, outputRailData.SwitchingFreq, outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin);
         }
 
         /// <summary>
@@ -309,47 +310,48 @@ namespace GalroNia
             // Row format is
             // "c2,c1,c0,r2;Rail,fsw,VoutMin,VoutNom,VoutMax,MinVin,NomVin,MaxVin,Iout". Unlike the
             // B rows, these rows carry the rail number and the output current.
-            outputRailData.LossCurveFit_CMatrix_RowB2A2 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            const string cRowFormat = "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}";
+            outputRailData.LossCurveFit_CMatrix_RowB2A2 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b2a2, 10), Math.Round(c1_b2a2, 10), Math.Round(c0_b2a2, 10), Math.Round(r2_b2a2, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
 
-            outputRailData.LossCurveFit_CMatrix_RowB1A2 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            outputRailData.LossCurveFit_CMatrix_RowB1A2 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b1a2, 10), Math.Round(c1_b1a2, 10), Math.Round(c0_b1a2, 10), Math.Round(r2_b1a2, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
 
-            outputRailData.LossCurveFit_CMatrix_RowB0A2 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            outputRailData.LossCurveFit_CMatrix_RowB0A2 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b0a2, 10), Math.Round(c1_b0a2, 10), Math.Round(c0_b0a2, 10), Math.Round(r2_b0a2, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
 
-            outputRailData.LossCurveFit_CMatrix_RowB2A1 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            outputRailData.LossCurveFit_CMatrix_RowB2A1 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b2a1, 10), Math.Round(c1_b2a1, 10), Math.Round(c0_b2a1, 10), Math.Round(r2_b2a1, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
 
-            outputRailData.LossCurveFit_CMatrix_RowB1A1 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            outputRailData.LossCurveFit_CMatrix_RowB1A1 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b1a1, 10), Math.Round(c1_b1a1, 10), Math.Round(c0_b1a1, 10), Math.Round(r2_b1a1, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
 
-            outputRailData.LossCurveFit_CMatrix_RowB0A1 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            outputRailData.LossCurveFit_CMatrix_RowB0A1 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b0a1, 10), Math.Round(c1_b0a1, 10), Math.Round(c0_b0a1, 10), Math.Round(r2_b0a1, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
 
-            outputRailData.LossCurveFit_CMatrix_RowB2A0 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            outputRailData.LossCurveFit_CMatrix_RowB2A0 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b2a0, 10), Math.Round(c1_b2a0, 10), Math.Round(c0_b2a0, 10), Math.Round(r2_b2a0, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
 
-            outputRailData.LossCurveFit_CMatrix_RowB1A0 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            outputRailData.LossCurveFit_CMatrix_RowB1A0 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b1a0, 10), Math.Round(c1_b1a0, 10), Math.Round(c0_b1a0, 10), Math.Round(r2_b1a0, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
 
-            outputRailData.LossCurveFit_CMatrix_RowB0A0 = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3};{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+            outputRailData.LossCurveFit_CMatrix_RowB0A0 = string.Format(CultureInfo.InvariantCulture, cRowFormat,
                 Math.Round(c2_b0a0, 10), Math.Round(c1_b0a0, 10), Math.Round(c0_b0a0, 10), Math.Round(r2_b0a0, 10),
                 outputRailData.RailNumber, outputRailData.SwitchingFreq, outputVolMin, outputVolNom, ouputVolMax,
                 outputRailData.MinVin, outputRailData.NomVin, outputRailData.MaxVin, outputRailData.OutputCur);
