@@ -1824,7 +1824,6 @@ namespace GalroNia
 
                 outStream.Close();
                 resStream.Close();
-                file.Refresh();
                 if (file.Exists)
                 {
                     file.Delete();
