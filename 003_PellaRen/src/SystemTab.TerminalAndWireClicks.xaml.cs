@@ -844,11 +844,10 @@ namespace PellaRen
                         // second-to-last point.
                         if (myWire.Polyline.Points[myWire.Polyline.Points.Count - 1].Y == myWire.Polyline.Points[myWire.Polyline.Points.Count - 2].Y)
                         {
-                            // The appended point copies the last point's X and the second-to-last
-                            // point's Y. After the add, the old last point becomes the
-                            // second-to-last and is the one that gets moved.
+                            // A 2-point wire duplicates its far start first, so moving the
+                            // second-to-last point leaves the far start where it was.
                             if (myWire.Polyline.Points.Count == 2)
-                                myWire.Polyline.Points.Add(new Point(myWire.Polyline.Points[myWire.Polyline.Points.Count - 1].X, myWire.Polyline.Points[myWire.Polyline.Points.Count - 2].Y));
+                                myWire.Polyline.Points.Insert(0, new Point(myWire.Polyline.Points[0].X, myWire.Polyline.Points[0].Y));
                             // The second-to-last point takes newPoint.Y.
                             myWire.Polyline.Points[myWire.Polyline.Points.Count - 2] = new Point(myWire.Polyline.Points[myWire.Polyline.Points.Count - 2].X, newPoint.Y);
                         }
@@ -859,10 +858,9 @@ namespace PellaRen
                         // point to newPoint.X.
                         if (myWire.Polyline.Points[myWire.Polyline.Points.Count - 1].X == myWire.Polyline.Points[myWire.Polyline.Points.Count - 2].X)
                         {
-                            // A copy of the point before the end is appended first, then the new
-                            // second-to-last point is moved.
+                            // A 2-point wire duplicates its far start first, for the same reason.
                             if (myWire.Polyline.Points.Count == 2)
-                                myWire.Polyline.Points.Add(new Point(myWire.Polyline.Points[myWire.Polyline.Points.Count - 2].X, myWire.Polyline.Points[myWire.Polyline.Points.Count - 2].Y));
+                                myWire.Polyline.Points.Insert(0, new Point(myWire.Polyline.Points[0].X, myWire.Polyline.Points[0].Y));
                             // The second-to-last point takes newPoint.X.
                             myWire.Polyline.Points[myWire.Polyline.Points.Count - 2] = new Point(newPoint.X, myWire.Polyline.Points[myWire.Polyline.Points.Count - 2].Y);
                         }
