@@ -325,16 +325,15 @@ namespace PellaRen
                             foundPointList.Add(wireControl.SPoint);
                         }
                         // A terminal counts as still connected only if its coordinate equals an
-                        // endpoint of one of the wires that remain. Because this is an else-if, at
-                        // most one terminal is detached per pass, and the input terminal is tested
-                        // before the output.
+                        // endpoint of one of the wires that remain. Each terminal is tested on its
+                        // own, so a part that lost the wires on both terminals leaves both nets.
                         if (!foundPointList.Contains(item.InputTerminalCoord) && item.InputNetID != null)
                         {
                             NetConnection foundNetConnection = designCanvas.findNetConnectionByID(item.InputNetID);
                             foundNetConnection.PartIDList.Remove(item.ID);
                             item.InputNetID = null;
                         }
-                        else if (!foundPointList.Contains(item.OutputTerminalCoord) && item.OutputNetID != null)
+                        if (!foundPointList.Contains(item.OutputTerminalCoord) && item.OutputNetID != null)
                         {
                             NetConnection foundNetConnection = designCanvas.findNetConnectionByID(item.OutputNetID);
                             foundNetConnection.PartIDList.Remove(item.ID);
@@ -361,13 +360,13 @@ namespace PellaRen
                             foundNetConnection.PartIDList.Remove(item.ID);
                             item.InputNetID = null;
                         }
-                        else if (!foundPointList.Contains(item.OutputTerminalCoord1) && item.OutputNetID1 != null)
+                        if (!foundPointList.Contains(item.OutputTerminalCoord1) && item.OutputNetID1 != null)
                         {
                             NetConnection foundNetConnection = designCanvas.findNetConnectionByID(item.OutputNetID1);
                             foundNetConnection.PartIDList.Remove(item.ID);
                             item.OutputNetID1 = null;
                         }
-                        else if (!foundPointList.Contains(item.OutputTerminalCoord2) && item.OutputNetID2 != null)
+                        if (!foundPointList.Contains(item.OutputTerminalCoord2) && item.OutputNetID2 != null)
                         {
                             NetConnection foundNetConnection = designCanvas.findNetConnectionByID(item.OutputNetID2);
                             foundNetConnection.PartIDList.Remove(item.ID);
@@ -393,7 +392,7 @@ namespace PellaRen
                             foundNetConnection.PartIDList.Remove(item.ID);
                             item.InputNetID = null;
                         }
-                        else if (!foundPointList.Contains(item.OutputTerminalCoord) && item.OutputNetID != null)
+                        if (!foundPointList.Contains(item.OutputTerminalCoord) && item.OutputNetID != null)
                         {
                             NetConnection foundNetConnection = designCanvas.findNetConnectionByID(item.OutputNetID);
                             foundNetConnection.PartIDList.Remove(item.ID);
@@ -447,7 +446,7 @@ namespace PellaRen
                             foundNetConnection.PartIDList.Remove(item.ID);
                             item.InputNetID = null;
                         }
-                        else if (!foundPointList.Contains(item.OutputTerminalCoord) && item.OutputNetID != null)
+                        if (!foundPointList.Contains(item.OutputTerminalCoord) && item.OutputNetID != null)
                         {
                             NetConnection foundNetConnection = designCanvas.findNetConnectionByID(item.OutputNetID);
                             foundNetConnection.PartIDList.Remove(item.ID);
@@ -473,7 +472,7 @@ namespace PellaRen
                             foundNetConnection.PartIDList.Remove(item.ID);
                             item.InputNetID = null;
                         }
-                        else if (!foundPointList.Contains(item.OutputTerminalCoord) && item.OutputNetID != null)
+                        if (!foundPointList.Contains(item.OutputTerminalCoord) && item.OutputNetID != null)
                         {
                             NetConnection foundNetConnection = designCanvas.findNetConnectionByID(item.OutputNetID);
                             foundNetConnection.PartIDList.Remove(item.ID);
