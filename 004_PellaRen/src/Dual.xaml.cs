@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;
@@ -201,7 +202,7 @@ namespace PellaRen
                 {
                     temp = CCPW.VoDualControl1.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vo1 = Convert.ToDouble(temp);
+                    Vo1 = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -215,7 +216,7 @@ namespace PellaRen
                 {
                     temp = CCPW.VoDualControl2.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vo2 = Convert.ToDouble(temp);
+                    Vo2 = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -229,7 +230,7 @@ namespace PellaRen
                 {
                     temp = CCPW.IoDualControl2max.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Io2max = Convert.ToDouble(temp);
+                    Io2max = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -242,7 +243,7 @@ namespace PellaRen
                 {
                     temp = CCPW.IoDualControl1max.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Io1max = Convert.ToDouble(temp);
+                    Io1max = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -254,7 +255,7 @@ namespace PellaRen
                 {
                     temp = CCPW.Vinmin_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vinmin = Convert.ToDouble(temp);
+                    Vinmin = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -267,7 +268,7 @@ namespace PellaRen
                 {
                     temp = CCPW.Vinmax_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vinmax = Convert.ToDouble(temp);
+                    Vinmax = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -281,7 +282,7 @@ namespace PellaRen
                 {
                     temp = CCPW.VoDualControl1min_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vo1min = Convert.ToDouble(temp);
+                    Vo1min = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -294,7 +295,7 @@ namespace PellaRen
                 {
                     temp = CCPW.VoDualControl2min_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vo2min = Convert.ToDouble(temp);
+                    Vo2min = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -306,7 +307,7 @@ namespace PellaRen
                 {
                     temp = CCPW.VoDualControl1max_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vo1max = Convert.ToDouble(temp);
+                    Vo1max = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -320,7 +321,7 @@ namespace PellaRen
                 {
                     temp = CCPW.VoDualControl2max_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vo2max = Convert.ToDouble(temp);
+                    Vo2max = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -334,7 +335,7 @@ namespace PellaRen
                 {
                     temp = CCPW.EffPkDualControl1.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    EffPk1 = Convert.ToDouble(temp);
+                    EffPk1 = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -346,7 +347,7 @@ namespace PellaRen
                 {
                     temp = CCPW.EffPkDualControl2.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    EffPk2 = Convert.ToDouble(temp);
+                    EffPk2 = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -359,7 +360,7 @@ namespace PellaRen
                 {
                     temp = CCPW.EffNomDualControl1.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    EffNom1 = Convert.ToDouble(temp);
+                    EffNom1 = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -373,7 +374,7 @@ namespace PellaRen
                 {
                     temp = CCPW.EffNomDualControl2.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    EffNom2 = Convert.ToDouble(temp);
+                    EffNom2 = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -509,11 +510,11 @@ namespace PellaRen
                 try
                 {
                     temp = LDOPropertyWindow.Vout.Text.ToString();
-                    // Each numeric field swaps commas for dots, then parses. A field that fails
-                    // shows a message and takes the fallback named in it, and the remaining fields
-                    // are still read.
+                    // Each numeric field swaps commas for dots, then parses with the invariant
+                    // culture. A field that fails shows a message and takes the fallback named in
+                    // it, and the remaining fields are still read.
                     temp = ParseStr_CommaForDouble(temp);
-                    Vo = Convert.ToDouble(temp);
+                    Vo = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -526,7 +527,7 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Vinmin_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vinmin = Convert.ToDouble(temp);
+                    Vinmin = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -539,7 +540,7 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Vinmax_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vinmax = Convert.ToDouble(temp);
+                    Vinmax = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -554,7 +555,7 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Vomin_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vomin = Convert.ToDouble(temp);
+                    Vomin = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -566,7 +567,7 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Vomax_input.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vomax = Convert.ToDouble(temp);
+                    Vomax = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -581,7 +582,7 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Io_max.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Ioutmax = Convert.ToDouble(temp);
+                    Ioutmax = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -594,7 +595,7 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Io_min.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Ioutmin = Convert.ToDouble(temp);
+                    Ioutmin = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -608,13 +609,13 @@ namespace PellaRen
                 {
                     temp = LDOPropertyWindow.Vdropout.Text.ToString();
                     temp = ParseStr_CommaForDouble(temp);
-                    Vdropout = Convert.ToDouble(temp);
+                    Vdropout = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
                     MessageBox.Show("Illegal characters are used for Vdropout. Temporarily reset it to 0.1");
                     temp = "0.1";
-                    Vdropout = Convert.ToDouble(temp);
+                    Vdropout = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
 
                 // The dialog has no boxes for the eight DC/AC values, so each keeps its own value.

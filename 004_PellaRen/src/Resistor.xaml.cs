@@ -578,7 +578,7 @@ namespace PellaRen
                     // The fallback resistance is 0.001, while a new control starts at 0.01.
                     MessageBox.Show("Illegal characters are used for Resistance. Temporarily reset it to 0.001");
                     temp = "0.001";
-                    this.Resistance = Convert.ToDouble(temp);
+                    this.Resistance = Convert.ToDouble(temp, CultureInfo.InvariantCulture);
                 }
                 
                 // The dialog has no boxes for the eight DC/AC values, so each keeps its own value.
