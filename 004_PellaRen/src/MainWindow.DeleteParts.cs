@@ -900,14 +900,15 @@ namespace PellaRen
             // The base directory already ends with a separator, so this path contains a doubled
             // backslash. Windows treats that the same as the path used at line 776.
             string path = AppDomain.CurrentDomain.BaseDirectory + "\\Temp\\Search.ltpc";
-            if (File.Exists(path))
-            {
-                // The old file is deleted first, so a failed save leaves no stale spec behind.
-                // This delete sits outside the try block, though, so an error here is not caught.
-                System.IO.File.Delete(path);
-            }
             try
             {
+                if (File.Exists(path))
+                {
+                    // The old file is deleted first, so a failed save leaves no stale spec behind.
+                    // A delete that fails, as when the file is still held open, is reported like
+                    // a failed save and the old file stays.
+                    System.IO.File.Delete(path);
+                }
                 FileInfo tempFileInfo = new FileInfo(path);
                 // Creates the Temp folder if it is missing. This does nothing when the folder
                 // already exists.
