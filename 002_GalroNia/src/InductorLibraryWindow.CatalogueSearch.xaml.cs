@@ -507,7 +507,7 @@ namespace GalroNia
                 }
 
                 if (Path.GetExtension(filename.ToLower()) == ".sdf")
-                    connstring = string.Format("Data Source={0}", filename); ;
+                    connstring = string.Format("Provider=Microsoft.SQLSERVER.CE.OLEDB.4.0;Data Source={0};", filename);
 
                 if (Path.GetExtension(filename.ToLower()) == ".mdb")
                     connstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", filename);
