@@ -199,7 +199,8 @@ namespace GalroNia
             // Convert.ToInt16 rounds to the nearest integer and throws OverflowException above
             // 32767, so 4000·period/totalCap must stay in that range. For example, 500 kHz gives a
             // period of 2 µs; with 100 µF this is 4000·2e-6/1e-4 = 80 periods, or 80·180 = 14400
-            // steps.
+            // steps. Until the run settles it is given this window on top of totalSteps, so a
+            // window longer than totalSteps (small capacitance) can still be passed.
             int settleWindow = Convert.ToInt16(4000.0 * period / totalCap) * stepsPerPeriod;
 
             vSense.Add(vSenseValley);
@@ -234,7 +235,7 @@ namespace GalroNia
             vSwitchOut.Add(vSwitch[0]);
             timeScaled.Add(0.0);
 
-            for (int step = 1; step < totalSteps + 1; step++)
+            for (int step = 1; step < totalSteps + 1 + (settled ? 0 : settleWindow); step++)
             {
                 simTime = dt + simTime;
                 bool periodStart;
