@@ -345,6 +345,10 @@ namespace GalroNia
                     {
                         outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorLength = newValue;
                     }
+                    else if (componentName.Contains("Ls"))
+                    {
+                        outputRailDataList[componentOutputRailNum].FilterInductorLength = newValue;
+                    }
                     else if (componentName.Contains("Cob"))
                     {
                         outputRailDataList[componentOutputRailNum].BulkCapacitorLength = newValue;
@@ -416,6 +420,10 @@ namespace GalroNia
                     else if (componentName.Contains("Cocf"))
                     {
                         outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorWidth = newValue;
+                    }
+                    else if (componentName.Contains("Ls"))
+                    {
+                        outputRailDataList[componentOutputRailNum].FilterInductorWidth = newValue;
                     }
                     else if (componentName.Contains("Cob"))
                     {
@@ -490,6 +498,10 @@ namespace GalroNia
                     else if (componentName.Contains("Cocf"))
                     {
                         outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorHeight = newValue;
+                    }
+                    else if (componentName.Contains("Ls"))
+                    {
+                        outputRailDataList[componentOutputRailNum].FilterInductorHeight = newValue;
                     }
                     else if (componentName.Contains("Cob"))
                     {
@@ -567,6 +579,10 @@ namespace GalroNia
                     {
                         outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorManufacturer = newValueString;
                     }
+                    else if (componentName.Contains("Ls"))
+                    {
+                        outputRailDataList[componentOutputRailNum].FilterInductorManufacturer = newValueString;
+                    }
                     else if (componentName.Contains("Cob"))
                     {
                         outputRailDataList[componentOutputRailNum].BulkCapacitorManufacturer = newValueString;
@@ -638,6 +654,10 @@ namespace GalroNia
                     {
                         outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorPartNumber = newValueString;
                     }
+                    else if (componentName.Contains("Ls"))
+                    {
+                        outputRailDataList[componentOutputRailNum].FilterInductorPartNumber = newValueString;
+                    }
                     else if (componentName.Contains("Cob"))
                     {
                         outputRailDataList[componentOutputRailNum].BulkCapacitorPartNumber = newValueString;
@@ -707,6 +727,10 @@ namespace GalroNia
                     else if (componentName.Contains("Cocf"))
                     {
                         outputRailDataList[componentOutputRailNum].CeramicFilterCapacitorUserNote = newValueString;
+                    }
+                    else if (componentName.Contains("Ls"))
+                    {
+                        outputRailDataList[componentOutputRailNum].FilterInductorUserNote = newValueString;
                     }
                     else if (componentName.Contains("Cob"))
                     {
